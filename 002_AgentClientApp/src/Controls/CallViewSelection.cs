@@ -1,0 +1,13 @@
+namespace AgentClient.App.Controls
+{
+    /// <summary>
+    /// Which calls a call list shows by direction.
+    /// </summary>
+    internal enum CallViewSelection
+    {
+        All,
+        Missed,
+        Inbound,
+        Outbound
+    }
+}

@@ -1,0 +1,11 @@
+namespace AgentClient.App.Controls.MonthCalendar
+{
+    /// <summary>
+    /// Day number display format; only the short form exists.
+    /// </summary>
+    enum McDayFormat
+    {
+        Short,	 			// dd
+    }
+
+}

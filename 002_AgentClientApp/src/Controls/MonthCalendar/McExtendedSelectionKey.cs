@@ -1,0 +1,13 @@
+namespace AgentClient.App.Controls.MonthCalendar
+{
+    /// <summary>
+    /// Modifier key used for extended day selection.
+    /// </summary>
+    enum McExtendedSelectionKey
+    {
+        None,
+        Ctrl,
+        Shift,
+        Alt,
+    }
+}

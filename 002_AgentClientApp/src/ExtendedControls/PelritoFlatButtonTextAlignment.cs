@@ -1,0 +1,11 @@
+namespace AgentClient.App.ExtendedControls
+{
+    /// <summary>
+    /// Text alignment options for the flat button.
+    /// </summary>
+    internal enum PelritoFlatButtonTextAlignment
+    {
+        Centered,
+        Right,
+    }
+}

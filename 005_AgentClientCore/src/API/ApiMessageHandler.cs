@@ -1,0 +1,4 @@
+namespace AgentClient.Core.API
+{
+    public delegate void ApiMessageHandler(object sender, ApiMessage message);
+}

@@ -1,0 +1,55 @@
+namespace AgentClient.Core.API.Messages
+{
+  using AgentClient.Core.Common;
+
+  /// <summary>
+  /// The Api blind transfer request.
+  /// </summary>
+  [ApiMessage(MessageId = ApiMessageId.ApiBlindTransferRequest)]
+  public class ApiBlindTransferRequest : ApiMessage
+  {
+    #region Fields
+
+    /// <summary>
+    /// The number.
+    /// </summary>
+    private readonly string number;
+    #endregion
+
+    #region Constructors and Destructors
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="ApiBlindTransferRequest"/> class.
+    /// </summary>
+    /// <param name="header">
+    /// The header.
+    /// </param>
+    /// <param name="data">
+    /// The data.
+    /// </param>
+    public ApiBlindTransferRequest(ApiHeader header, string data)
+      : base(header)
+    {
+      string[] splitString = data.Split(new[] { '|' });
+
+      this.number = PhoneNumber.CleanPhoneNumber(splitString[0]);
+    }
+
+    #endregion
+
+    #region Properties
+
+    /// <summary>
+    /// Gets Number.
+    /// </summary>
+    internal string Number
+    {
+      get
+      {
+        return this.number;
+      }
+    }
+
+    #endregion
+  }
+}

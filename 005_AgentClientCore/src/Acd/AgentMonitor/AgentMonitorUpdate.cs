@@ -1,0 +1,20 @@
+using AgentClient.Core.Communication;
+
+namespace AgentClient.Core.Acd.AgentMonitor
+{
+    /// <summary>
+    /// Message "AcdAgentMonitorDataUpdate"
+    /// </summary>
+    [PowerMessage(MessageId = PowerMessageId.AcdAgentMonitorDataUpdate)]
+    public class AgentMonitorUpdate : AgentMonitorData
+    {
+        /// <summary>
+        /// Consturctor 
+        /// </summary>
+        /// <param name="header">Header</param>
+        /// <param name="data">Data in clear text formated according to XRP-949</param>
+        public AgentMonitorUpdate(PowerHeader header, string data)
+            : base(header, data)
+        { }
+    }
+}

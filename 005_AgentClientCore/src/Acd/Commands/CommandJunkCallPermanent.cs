@@ -1,0 +1,18 @@
+using System;
+
+using AgentClient.Core.Common;
+using AgentClient.Core.Acd.CallControl;
+using AgentClient.Core.Communication;
+
+namespace AgentClient.Core.Acd.Commands
+{
+    /// <summary>
+    /// Reports the nuisance call as permanent.
+    /// </summary>
+    internal class CommandJunkCallPermanent : CommandJunkCall
+    {
+        public CommandJunkCallPermanent(GetId agentId, InboundCall call, string comment, AsyncCallback callback) :
+            base(agentId, call, comment, callback, PowerMessageId.AcdJunkCallPermanent)
+        { }
+    }
+}

@@ -1,0 +1,26 @@
+namespace AgentClient.Core.Acd.ExtendedStates
+{
+  using Core.Enums;
+  using AgentClient.Core.Communication;
+
+  /// <summary>
+  /// Adds no permissions of its own; hang-up and a new outbound call come from OutboundNoConnect,
+  /// and it reports Call.
+  /// </summary>
+  [ExtendedState(ExtendedStateValue = ExtendedStateValues.OutboundNoConnectOther)]
+  public class OutboundNoConnectOther : OutboundNoConnect
+  {
+    public OutboundNoConnectOther(ExtendedStateValues extendedStateValue)
+      : base(extendedStateValue)
+    {
+    }
+
+    public override StrongSimplifiedState StrongSimplifiedState
+    {
+      get
+      {
+        return StrongSimplifiedState.Call;
+      }
+    }
+  }
+}

@@ -1,0 +1,10 @@
+using System;
+using AgentClient.Core.CustomEventArgs;
+
+namespace AgentClient.Core.Acd
+{
+    public interface IExtendedAgentStateChangedProvider
+    {
+        event EventHandler<ExtendedStateEventArgs> ExtendedAgentStateChanged;
+    }
+}

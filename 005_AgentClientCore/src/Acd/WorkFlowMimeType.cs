@@ -1,0 +1,8 @@
+namespace AgentClient.Core.Acd
+{
+    public enum WorkFlowMimeType
+    {
+        VBScript,
+        LUA
+    }
+}

@@ -1,0 +1,7 @@
+namespace AgentClient.Core.BindingListView
+{
+    public interface IItemFilter<in T>
+    {
+        bool Include(T item);
+    }
+}

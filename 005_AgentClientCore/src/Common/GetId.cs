@@ -1,0 +1,4 @@
+namespace AgentClient.Core.Common
+{
+    public delegate int GetId();
+}

@@ -1,0 +1,8 @@
+namespace AgentClient.Core.Common
+{
+    public interface IRemoteInfo
+    {
+        int RemoteAgentId { get; }
+        string OwnConnectionName { get; }
+    }
+}

@@ -1,0 +1,4 @@
+namespace AgentClient.Core.Communication
+{
+    public delegate void LoginDeniedHandler(object sender, ILoginResponse response);
+}

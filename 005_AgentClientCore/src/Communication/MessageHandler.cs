@@ -1,0 +1,4 @@
+namespace AgentClient.Core.Communication
+{
+  public delegate void MessageHandler(object sender, PowerMessage message);
+}

@@ -1,0 +1,6 @@
+using System;
+
+namespace AgentClient.Core.Communication
+{
+    public delegate void OnReceiveCallBackMethod(IAsyncResult result);
+}

@@ -1,0 +1,40 @@
+using AgentClient.CrossCutting.Logger;
+
+namespace AgentClient.Core.Communication
+{
+    /// <summary>
+    /// Encrypt and Decrypt leave the buffer unchanged, both resets do nothing, and CheckWord is
+    /// empty.
+    /// </summary>
+    public class RC4Stereo : ICrypter
+    {
+        public RC4Stereo()
+        {
+            Logger.InfoM("Not Supported anymore!");
+        }
+
+        public void ResetChannelIn()
+        {
+        }
+
+        public void ResetChannelOut()
+        {
+        }
+
+        public void Encrypt(byte[] secret)
+        {
+        }
+
+        public void Decrypt(byte[] secret)
+        {
+        }
+
+        public string CheckWord
+        {
+            get
+            {
+                return "";
+            }
+        }
+    }
+}

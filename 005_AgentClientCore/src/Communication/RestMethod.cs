@@ -1,0 +1,12 @@
+namespace AgentClient.Core.Communication
+{
+    /// <summary>
+    /// Only these three HTTP verbs are defined here.
+    /// </summary>
+    public enum RestMethod
+    {
+        GET,
+        POST,
+        PUT
+    }
+}

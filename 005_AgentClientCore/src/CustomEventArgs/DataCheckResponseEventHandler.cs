@@ -1,0 +1,7 @@
+namespace AgentClient.Core.CustomEventArgs
+{
+    /// <summary>
+    /// Signature for events that deliver a data check response.
+    /// </summary>
+    public delegate void DataCheckResponseEventHandler(object sender, DataCheckResponseEventArgs args);
+}

@@ -1,0 +1,20 @@
+namespace AgentClient.Core.Enums
+{
+    public enum AgentStateValue
+    {
+        /// <summary>
+        /// OutDialError is negative, outside the run 0 to 8. Code that treats values at or above
+        /// zero as regular states leaves it out.
+        /// </summary>
+        OutDialError = -3,
+        Offline      = 0,
+        TelOnline    = 1,
+        Pause        = 2,
+        Online       = 3,
+        Reserved     = 4,
+        Preparation  = 5,
+        Connected    = 6,
+        Rework       = 7,
+        Ringing      = 8
+    }
+}

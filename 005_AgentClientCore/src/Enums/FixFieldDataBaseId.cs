@@ -1,0 +1,55 @@
+namespace AgentClient.Core.Enums;
+
+/// <summary>
+/// MinValue aliases the first id 600; MaxValue 1005 is one past the last id 1004, with gaps in
+/// between.
+/// </summary>
+public enum FixFieldDataBaseId
+{
+    MinValue = 600,
+    Kampagnenname = 600,
+    Agentenname = 601,
+    ResultKürzelAndDescription = 602,
+    Resultkommentar = 603,
+    Telefonnummer1 = 605,
+    Telefonnummer2 = 606,
+    Telefonnummer3 = 607,
+    Kundennummer = 608,
+    TelAuswahl = 611,
+    ResultKürzel = 612,
+    ResultText = 613,
+    TerminDatumZeit = 622,
+    TerminDatum = 623,
+    TerminZeit = 624,
+    TerminZeitKurz = 629,
+    Vorname = 630,
+    Nachname = 631,
+    Strasse = 632,
+    Nummer = 633,
+    Plz = 634,
+    Ort = 635,
+    LVorname = 636,
+    LNachname = 637,
+    LStrasse = 638,
+    LNummer = 639,
+    LPlz = 640,
+    LOrt = 641,
+    AltInhaber = 642,
+    Bank = 643,
+    Kto = 644,
+    Blz = 645,
+    TerminDatumDeutsch = 649,
+    AgentenId = 665,
+    Ergebniscode = 667,
+    Anrede = 700,
+    Titel = 701,
+    Firma = 702,
+    LAnrede = 703,
+    LTitel = 704,
+    LFirma = 705,
+    AgentenBenutzername = 1001,
+    AgentenPin = 1002,
+    WindowsBenutzername = 1003,
+    WindowsComputername = 1004,
+    MaxValue = 1005
+}

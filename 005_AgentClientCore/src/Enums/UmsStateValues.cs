@@ -1,0 +1,12 @@
+namespace AgentClient.Core.Enums;
+
+/// <summary>
+/// Idle is 0, the default for an unset field.
+/// </summary>
+public enum UmsStateValues
+{
+    Idle = 0,
+    WaitingForUms = 1,
+    ProcessingUms = 2,
+    ReservedForMessage = 3
+}

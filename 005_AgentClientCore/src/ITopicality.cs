@@ -1,0 +1,9 @@
+using System;
+
+namespace AgentClient.Core
+{
+    public interface ITopicality
+    {
+        DateTime Topicality { get; }
+    }
+}
