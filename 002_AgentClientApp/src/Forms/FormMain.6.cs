@@ -18,6 +18,7 @@ namespace AgentClient.App.Forms
             this.webBrowser = new System.Windows.Forms.WebBrowser();
             this.tableLayoutPanelMain = new System.Windows.Forms.TableLayoutPanel();
             this.dockPanel = new WeifenLuo.WinFormsUI.Docking.DockPanel();
+            this.dockPanel.Theme = new DockPanelTheme.PlainTheme();
             this.dialerCommonToolStrip = new AgentClient.App.ToolStrips.DialerCommonToolStrip();
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.loginToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -236,7 +237,7 @@ namespace AgentClient.App.Forms
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient31;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             skin1.DockPaneStripSkin = dockPaneStripSkin1;
-            this.dockPanel.Skin = skin1;
+            this.dockPanel.Theme.Skin = skin1;
             this.dockPanel.TabIndex = 5;
             //
             // menuStrip

@@ -51,6 +51,7 @@ namespace AgentClient.App.Forms
       WeifenLuo.WinFormsUI.Docking.TabGradient tabGradient7 = new WeifenLuo.WinFormsUI.Docking.TabGradient();
       this.trackBarImage = new System.Windows.Forms.TrackBar();
       this.dockPanel = new WeifenLuo.WinFormsUI.Docking.DockPanel();
+      this.dockPanel.Theme = new DockPanelTheme.PlainTheme();
       this.supervisorCommonToolStrip = new AgentClient.App.ToolStrips.SupervisorCommonToolStrip();
       this.menuStrip = new System.Windows.Forms.MenuStrip();
       this.loginToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -152,7 +153,7 @@ namespace AgentClient.App.Forms
       dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
       dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
       dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-      this.dockPanel.Skin = dockPanelSkin1;
+      this.dockPanel.Theme.Skin = dockPanelSkin1;
       // 
       // supervisorCommonToolStrip
       // 
