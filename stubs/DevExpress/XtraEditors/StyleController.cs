@@ -1,0 +1,30 @@
+// Stands in for DevExpress: shared appearance for the controls that name it; the settings are kept.
+using System.ComponentModel;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraEditors;
+
+public class StyleController : Component
+{
+    public StyleController()
+    {
+    }
+
+    public StyleController(IContainer container)
+    {
+        container?.Add(this);
+    }
+
+    public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+    public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
+
+    public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
+
+    public AppearanceObject AppearanceDropDown { get; } = new AppearanceObject();
+
+    public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+    public Controls.BorderStyles BorderStyle { get; set; }
+}
