@@ -10,6 +10,6 @@ public class ExtendFieldLog : System.Attribute
 {
 }
 
-public class UnlimitedLog : System.Attribute
+public class UnlimitedLogAttribute : System.Attribute
 {
 }

@@ -1,0 +1,9 @@
+namespace AgentClient.CrossCutting.Helper
+{
+    /// <summary>
+    /// Named by an alias in the view profiles; none of its members is called yet.
+    /// </summary>
+    public static class SystemHelper
+    {
+    }
+}
