@@ -19,7 +19,12 @@ public enum ScreenshotModeValues
     /// <summary>
     /// Capture from given regions list
     /// </summary>
-    List
+    List,
+
+    /// <summary>
+    /// Capture only the client's own windows, all others hidden
+    /// </summary>
+    CaptureApplication
 }
 
 public enum ScreenRecorderOutputType
