@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using AgentClient.CrossCutting.Logger;
-using DevExpress.XtraPrinting.Native;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Resources;
 using AgentClient.Core.Ums;

@@ -22,7 +22,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.EditForm.Helpers.Controls;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.EditForm.ViewInfo;
 
 namespace AgentClient.App.Controls
 {

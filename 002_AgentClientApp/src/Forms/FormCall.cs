@@ -34,7 +34,6 @@ using Timer = System.Windows.Forms.Timer;
 using DevExpress.XtraBars;
 using AgentClient.App.Properties;
 using AgentClient.Core.Helper;
-using DevExpress.XtraRichEdit.Keyboard;
 using AgentClient.Core.LorisHelper;
 using AgentClient.CrossCutting.KeyValueData;
 using AgentClient.CrossCutting.Gdpr;

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Reflection.Emit;
 using DevExpress.XtraEditors;
 using DevExpress.XtraRichEdit;
-using DevExpress.XtraRichEdit.Commands;
 using DevExpress.XtraBars;
 using WeifenLuo.WinFormsUI.Docking;
 using AgentClient.Core;

@@ -19,8 +19,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DevExpress.XtraGrid.Views.Card;
-using DevExpress.XtraSpellChecker;
 
 namespace AgentClient.App.Forms {  
   public class FormCampaignList : FormSettings {

@@ -9,7 +9,6 @@ using AgentClient.CrossCutting.Logger;
 using AgentClient.App.Controls;
 using MSScriptControl;
 using DevExpress.Internal;
-using DevExpress.XtraPrinting.Native;
 using Label = System.Windows.Forms.Label;
 using TextBox = System.Windows.Forms.TextBox;
 using Button = System.Windows.Forms.Button;

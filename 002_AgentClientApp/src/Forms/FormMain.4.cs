@@ -30,7 +30,6 @@ using AgentClient.Core.Enums;
 using AgentClient.Core.Extensions;
 using AgentClient.Core.Session;
 using DevExpress.XtraBars;
-using DevExpress.XtraSpellChecker;
 using ScreenRecording;
 using AgentClient.Core.ViewProfiles.ViewStates;
 using AgentClient.Core.EmailQualify;

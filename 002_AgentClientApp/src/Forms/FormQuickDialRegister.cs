@@ -15,7 +15,6 @@ using DevExpress.XtraTab;
 using DevExpress.Utils;
 using DevExpress.XtraTab.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraEditors;
 using AgentClient.App.Controls;
 using AgentClient.App.ExtendedControls;

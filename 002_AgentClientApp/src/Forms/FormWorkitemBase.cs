@@ -20,7 +20,6 @@ using DevExpress.XtraGrid.Localization;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraPdfViewer;
-using DevExpress.XtraPrinting.Native;
 using DevExpress.XtraRichEdit;
 
 namespace AgentClient.App.Forms

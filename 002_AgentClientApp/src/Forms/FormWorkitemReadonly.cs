@@ -20,7 +20,6 @@ namespace AgentClient.App.Forms
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraLayout.Utils;
     using DevExpress.XtraPdfViewer;
-    using DevExpress.XtraPrinting.Native;
     using DevExpress.XtraRichEdit;
 
     /// <summary>

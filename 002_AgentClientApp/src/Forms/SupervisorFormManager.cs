@@ -9,7 +9,6 @@ using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Session;
 using AgentClient.App.Properties;
 using DevExpress.Utils.Svg;
-using DevExpress.XtraCharts.Native;
 using DevExpress.XtraEditors;
 using AgentClient.CrossCutting.Logger;
 using WeifenLuo.WinFormsUI.Docking;
