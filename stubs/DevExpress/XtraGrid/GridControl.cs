@@ -42,7 +42,9 @@ namespace DevExpress.XtraGrid
             get => this.dataSource;
             set
             {
+                if (ListBindingHelper.GetList(this.dataSource) is IBindingList oldList) oldList.ListChanged -= this.HandleListChanged;
                 this.dataSource = value;
+                if (ListBindingHelper.GetList(value) is IBindingList newList) newList.ListChanged += this.HandleListChanged;
                 this.DataSourceChanged?.Invoke(this, EventArgs.Empty);
                 this.RefreshDataSource();
             }
@@ -78,6 +80,12 @@ namespace DevExpress.XtraGrid
         public void RefreshDataSource()
         {
             this.mainView?.RefreshData();
+        }
+
+        private void HandleListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (!this.InvokeRequired) this.RefreshDataSource();
+            else if (this.IsHandleCreated) this.BeginInvoke(new Action(this.RefreshDataSource));
         }
 
         public void BeginInit()

@@ -206,10 +206,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public int LocateByValue(string fieldName, object value)
         {
-            GridColumn column = this.Columns[fieldName] ?? new GridColumn { FieldName = fieldName };
             for (int i = 0; i < this.rows.Count; i++)
             {
-                if (Equals(this.GetValue(i, column), value)) return i;
+                if (Equals(this.GetValue(i, this.Columns[fieldName], fieldName), value)) return i;
             }
             return InvalidRowHandle;
         }
@@ -436,15 +435,21 @@ namespace DevExpress.XtraGrid.Views.Grid
             return value is IFormattable formattable ? formattable.ToString(format, CultureInfo.CurrentCulture) : value.ToString();
         }
 
-        private PropertyDescriptor PropertyOf(GridColumn column)
+        private PropertyDescriptor PropertyOf(GridColumn column) => this.PropertyOf(column.FieldName);
+
+        private PropertyDescriptor PropertyOf(string fieldName)
         {
-            return string.IsNullOrEmpty(column.FieldName) ? null : this.properties?.Find(column.FieldName, false);
+            return string.IsNullOrEmpty(fieldName) ? null : this.properties?.Find(fieldName, false);
         }
 
-        private object GetValue(int rowHandle, GridColumn column)
+        private object GetValue(int rowHandle, GridColumn column) => this.GetValue(rowHandle, column, column.FieldName);
+
+        /// <summary>The row's value of the field; a column that no property backs gets it from CustomUnboundColumnData.</summary>
+        private object GetValue(int rowHandle, GridColumn column, string fieldName)
         {
-            PropertyDescriptor property = this.PropertyOf(column);
-            if (property != null && column.UnboundType == UnboundColumnType.Bound) return property.GetValue(this.rows[rowHandle]);
+            PropertyDescriptor property = this.PropertyOf(fieldName);
+            if (property != null && (column == null || column.UnboundType == UnboundColumnType.Bound)) return property.GetValue(this.rows[rowHandle]);
+            if (column == null) return null;
             var args = new CustomColumnDataEventArgs(column, this.sourceIndexes[rowHandle], this.rows[rowHandle], true);
             this.CustomUnboundColumnData?.Invoke(this, args);
             return args.Value;
@@ -473,7 +478,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             for (int i = this.rows.Count - 1; i >= 0; i--)
             {
                 int row = i;
-                bool keep = this.ActiveFilter.Matches(field => this.GetValue(row, this.Columns[field] ?? new GridColumn { FieldName = field }))
+                bool keep = this.ActiveFilter.Matches(field => this.GetValue(row, this.Columns[field], field))
                     && (find.Length == 0 || this.Columns.Where(column => column.Visible).Any(column => this.GetRowCellDisplayText(row, column).IndexOf(find, StringComparison.CurrentCultureIgnoreCase) >= 0));
                 if (keep) continue;
                 this.rows.RemoveAt(i);
@@ -491,8 +496,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 foreach (GridColumn column in keys)
                 {
-                    GridColumn sortColumn = string.IsNullOrEmpty(column.FieldNameSortGroup) ? column : new GridColumn { FieldName = column.FieldNameSortGroup };
-                    int result = Comparer.Default.Compare(this.GetValue(a, sortColumn), this.GetValue(b, sortColumn));
+                    string field = string.IsNullOrEmpty(column.FieldNameSortGroup) ? column.FieldName : column.FieldNameSortGroup;
+                    int result = Comparer.Default.Compare(this.GetValue(a, column, field), this.GetValue(b, column, field));
                     if (result != 0) return column.SortOrder == ColumnSortOrder.Descending ? -result : result;
                 }
                 return a.CompareTo(b);
@@ -541,7 +546,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (this.grid == null) return;
             this.rebuilding = true;
-            this.grid.RowCount = this.rows.Count;
+            this.grid.RowCount = this.grid.ColumnCount == 0 ? 0 : this.rows.Count;
             this.grid.Invalidate();
             this.rebuilding = false;
             this.SetFocusedRow(this.grid.CurrentCell?.RowIndex ?? (this.rows.Count > 0 ? 0 : InvalidRowHandle));
