@@ -9,7 +9,6 @@ namespace AgentClient.Core.API
   /// The API-Message Attribute.
   /// </summary>
   [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = false)]
-  [MeansImplicitUse]
   [AgentClient.Core.Annotations.MeansImplicitUse]
   internal class ApiMessageAttribute : MessageFactoryAttribute
   {

@@ -1,7 +1,6 @@
 using AgentClient.CrossCutting;
 using AgentClient.Core.Common.AuditTrail;
 using AgentClient.Core.Common.ClientCache;
-using AgentClient.Core.Common.ErrorReporting;
 using AgentClient.Core.Common.ShellExecute;
 using AgentClient.Core.Communication;
 using AgentClient.Core.CustomEventArgs;
@@ -18,8 +17,6 @@ using Logger = AgentClient.CrossCutting.Logger.Logger;
 
 namespace AgentClient.Core.Common
 {
-    public delegate int GetId();
-
     public abstract class Agent : ControllerBase, IDisposable, IAgentInfo, IIncomingMessageBroker
     {
         #region Nested Types

@@ -3,7 +3,6 @@ namespace AgentClient.Core.Common
     using System;
     using System.Timers;
     using AgentClient.Core.CustomEventArgs;
-    using AgentClient.Core.CustomExceptions;
     using AgentClient.CrossCutting.Logger;
 
 	public class WrapUpTime : ControllerBase

@@ -5,8 +5,6 @@ using System.Threading;
 using System.Timers;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Enums;
-using AgentClient.Core.Extensions;
-using AgentClient.Core.Queue;
 using AgentClient.CrossCutting.Logger;
 using Environment = System.Environment;
 

@@ -10,17 +10,13 @@ using System.Timers;
 using System.Web.Script.Serialization;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Enums;
-using AgentClient.Core.ScriptControl.Model;
 using AgentClient.CrossCutting.Logger;
 using ConnectionStateChangedEventArgs = AgentClient.Core.CustomEventArgs.ConnectionStateChangedEventArgs;
 using ConnectionStateEventArgs = AgentClient.Core.CustomEventArgs.ConnectionStateEventArgs;
-using HandshakeResponse = AgentClient.Core.HandshakeResponse;
-using StateEventHandler = AgentClient.Core.CustomEventArgs.StateEventHandler;
+using HandshakeResponse = AgentClient.Core.Communication.HandshakeResponse;
+using StateEventHandler = AgentClient.Core.Communication.StateEventHandler;
 using Timer = System.Timers.Timer;
 using AgentClient.CrossCutting;
-using AgentClient.Core.Contact;
-using AgentClient.Core.Account;
-using AgentClient.Core.Capabilities;
 
 namespace AgentClient.Core.Communication
 {

@@ -1,4 +1,5 @@
 using System;
+using AgentClient.Core.Communication;
 
 namespace AgentClient.Core.CustomEventArgs
 {

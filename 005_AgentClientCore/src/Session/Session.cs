@@ -343,6 +343,38 @@ namespace AgentClient.Core.Session
 
         public bool IsDisposed { get { return isDisposed; } }
 
+        /// <summary>
+        /// Runs once: detaches the softphone, which outlives the session, and disposes the agent
+        /// with its connections. Derived sessions release their controllers first.
+        /// </summary>
+        public virtual void Dispose()
+        {
+            if (isDisposed)
+                return;
+            isDisposed = true;
+            Logger.SavingLog -= LogSelf;
+
+            if (null != softphone)
+            {
+                softphone.StartCall -= HandleHeadsetActionStartCall;
+                softphone.DisregardCall -= HandleHeadsetActionDisregardCall;
+                softphone.HeadsetActionLogin -= HandleHeadsetActionLogin;
+                softphone.HeadsetActionLogoff -= HandleHeadsetActionLogoff;
+                softphone.HeadsetActionPause -= HandleHeadsetActionPause;
+                softphone.HeadsetActionReady -= HandleHeadsetActionReady;
+                HeadsetActionReadyInvoked -= softphone.HandleHeadsetActionReadyInvoked;
+                HeadsetActionPauseInvoked -= softphone.HandleHeadsetActionPauseInvoked;
+                HeadsetActionLogoutInvoked -= softphone.HandleHeadsetActionLogoutInvoked;
+                HeadsetActionLoginInvoked -= softphone.HandleHeadsetActionLoginInvoked;
+            }
+
+            if (null != softphoneController)
+                softphoneController.AbleToAnswerCallChanged -= HandleAbleToAnswerVoIpCallChanged;
+
+            agent.LoginConfirmed -= HandleAgentLoginConfirmed;
+            agent.Dispose();
+        }
+
         public override string ToString()
         {
             return string.Format("{0}-Session ({1})", OperatingMode, agent);
