@@ -27,6 +27,7 @@ using AgentClient.Core.Acd.ConfigData;
 using AgentClient.Core.Acd.CallControl;
 using System.Dynamic;
 using System.IO;
+using UmsStates = AgentClient.Core.Acd.Ums.UmsStates;
 
 namespace AgentClient.Core.Ums
 {

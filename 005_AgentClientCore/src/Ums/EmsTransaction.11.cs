@@ -7,11 +7,8 @@ using AgentClient.Core.Ums.XSD;
 
 namespace AgentClient.Core.Ums
 {
-    public class EmsTransaction
+    public partial class EmsTransaction
     {
-        readonly private dynamic dynamicXml;
-        dynamic workitem;
-
         /// <summary>
         /// Returns the first work item whose uuid matches, or null when a collection holds no
         /// match. If the container or single item is absent it is created, so a lone item is

@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using AgentClient.Core.Ums.XSD;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
-using Classificator = AgentClient.Core.Ums.XSD.Classificator;
 
 namespace AgentClient.Core.Ums
 {

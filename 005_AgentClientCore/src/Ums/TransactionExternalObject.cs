@@ -5,7 +5,7 @@ namespace AgentClient.Core.Ums
     using AgentClient.Core.Acd.Calls;
     using AgentClient.Core.Helper;
     using AgentClient.CrossCutting.Logger;
-    using EmsController;
+    using static EmsController;
     using Microsoft.Win32;
     using Toss;
 

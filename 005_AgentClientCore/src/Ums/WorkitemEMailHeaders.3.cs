@@ -15,48 +15,6 @@ namespace AgentClient.Core.Ums
     public partial class WorkitemEMailHeaders
     {
         /// <summary>
-        /// Header values are fixed once the instance exists; every field except sentDate is
-        /// readonly, and no setter is exposed for any of them.
-        /// </summary>
-        private readonly string subject;
-
-        private readonly string messageId;
-
-        /// <summary>
-        /// Not readonly like the others, so sentDate is the one header value this class could
-        /// change after construction.
-        /// </summary>
-        private System.DateTimeOffset sentDate;
-
-        private readonly string fromAddresses;
-
-        /// <summary>
-        /// Typed as object rather than string, so callers must cast it to whatever shape was
-        /// stored; only FromAddresses gives the plain text form.
-        /// </summary>
-        private readonly object fromAddressesComplete;
-
-        /// <summary>
-        /// To, cc and bcc are each one string per header, not a list, so any split into single
-        /// addresses happens in the caller.
-        /// </summary>
-        private readonly string toAddresses;
-
-        private readonly string ccAddresses;
-
-        private readonly string bccAddresses;
-
-        /// <summary>
-        /// The phone number fields stand beside the address fields so a work item from a non-mail
-        /// channel can carry its numbers in the same header object.
-        /// </summary>
-        private readonly string toPhonenumber;
-
-        private readonly string fromPhonenumber;
-
-        private readonly string references;
-
-        /// <summary>
         /// Gets the subject.
         /// </summary>
         /// <value>

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 
 using AgentClient.Core.Annotations;
+using AgentClient.Core.Acd.GroupData;
 using AgentClient.Core.Communication;
 using AgentClient.Core.Dialer.Common;
 using AgentClient.Core.Enums;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using AgentClient.Core.Common;
+using AgentClient.Core.Acd.GroupData;
 using AgentClient.Core.Communication;
 using AgentClient.Core.Dialer.ConfigData;
 
