@@ -35,7 +35,6 @@ using AgentClient.CrossCutting;
 using AgentClient.CrossCutting.Dict;
 using AgentClient.CrossCutting.Logger;
 using DevExpress.Data.Access;
-using DevExpress.XtraBars.Helpers;
 using DevExpress.XtraEditors.Customization;
 using Settings = AgentClient.App.Properties.Settings;
 using static AgentClient.App.ToolStrips.VoiceRecordingViewController;

@@ -14,7 +14,6 @@ using Label = System.Windows.Forms.Label;
 using TextBox = System.Windows.Forms.TextBox;
 using Button = System.Windows.Forms.Button;
 using DevExpress.XtraEditors;
-using DevExpress.XtraBars.Docking;
 using System.Drawing;
 
 namespace AgentClient.App.Forms

@@ -1,0 +1,96 @@
+// Stands in for DevExpress: a bar item that hosts the editor of its repository item.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraBars;
+
+public class BarEditItem : BarItem
+{
+    private RepositoryItem edit;
+    private object editValue;
+    private int width;
+
+    public RepositoryItem Edit
+    {
+        get => this.edit;
+        set
+        {
+            this.edit = value;
+            this.Rebuild();
+        }
+    }
+
+    /// <summary>Setting a new value shows it in the editors and raises EditValueChanged.</summary>
+    public object EditValue
+    {
+        get => this.editValue;
+        set
+        {
+            if (Equals(this.editValue, value))
+            {
+                return;
+            }
+            this.editValue = value;
+            this.Refresh();
+            this.EditValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
+
+    public int Width
+    {
+        get => this.width;
+        set
+        {
+            this.width = value;
+            this.Refresh();
+        }
+    }
+
+    public Font Font => (this.Links.Count > 0 ? ((BarEditItemLink)this.Links[0]).ActiveEditor?.Font : null) ?? Control.DefaultFont;
+
+    public event EventHandler EditValueChanged;
+
+    public event ItemClickEventHandler HiddenEditor;
+
+    internal override BarItemLink CreateLink() => new BarEditItemLink(this);
+
+    internal override ToolStripItem CreateStripItem(BarItemLink link, bool inMenu)
+    {
+        if (this.edit == null)
+        {
+            return new ToolStripLabel();
+        }
+        var editor = this.edit.CreateEditor();
+        var editLink = (BarEditItemLink)link;
+        editor.Enter += (sender, e) =>
+        {
+            if (this.Manager != null)
+            {
+                this.Manager.ActiveEditItemLink = editLink;
+            }
+        };
+        editor.Leave += (sender, e) =>
+        {
+            editLink.PostEditor();
+            this.HiddenEditor?.Invoke(this, new ItemClickEventArgs(this, link));
+        };
+        return new ToolStripControlHost(editor) { AutoSize = false };
+    }
+
+    internal override void UpdateStripItem(ToolStripItem strip, BarItemLink link, bool inMenu)
+    {
+        base.UpdateStripItem(strip, link, inMenu);
+        if (strip is ToolStripControlHost host)
+        {
+            host.Width = this.width > 0 ? this.width : host.Control.PreferredSize.Width;
+            var editor = (BaseEdit)host.Control;
+            if (!Equals(editor.EditValue, this.editValue))
+            {
+                editor.EditValue = this.editValue;
+            }
+        }
+    }
+}
