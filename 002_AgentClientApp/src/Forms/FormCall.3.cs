@@ -13,7 +13,6 @@ using AgentClient.Core.Services.Schedule;
 using AgentClient.CrossCutting.Logger;
 using DevExpress.XtraCharts.Designer.Native;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraScheduler;
 using DevExpress.XtraScheduler.Drawing;

@@ -8,7 +8,6 @@ using AgentClient.Core.Session;
 using AgentClient.CrossCutting.Logger;
 using AgentClient.App.Controls;
 using MSScriptControl;
-using DevExpress.Internal;
 using DevExpress.XtraPrinting.Native;
 using Label = System.Windows.Forms.Label;
 using TextBox = System.Windows.Forms.TextBox;

@@ -8,7 +8,6 @@ using AgentClient.Core.Contact.Monitoring;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Session;
 using AgentClient.App.Properties;
-using DevExpress.Utils.Svg;
 using DevExpress.XtraCharts.Native;
 using DevExpress.XtraEditors;
 using AgentClient.CrossCutting.Logger;

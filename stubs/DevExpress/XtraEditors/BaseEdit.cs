@@ -15,7 +15,7 @@ public class BaseControl : Control
     private ToolTipController toolTipController;
     private string toolTip;
 
-    public StyleController StyleController { get; set; }
+    public IStyleController StyleController { get; set; }
 
     public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
@@ -106,8 +106,8 @@ public class BaseEdit : BaseControl
         control.KeyDown += (s, e) => { this.OnKeyDown(e); this.properties.RaiseKeyDown(this, e); };
         control.KeyUp += (s, e) => this.OnKeyUp(e);
         control.KeyPress += (s, e) => this.OnKeyPress(e);
-        control.Click += (s, e) => this.OnClick(e);
-        control.DoubleClick += (s, e) => this.OnDoubleClick(e);
+        control.Click += (s, e) => { this.OnClick(e); this.properties.RaiseClick(this, false); };
+        control.DoubleClick += (s, e) => { this.OnDoubleClick(e); this.properties.RaiseClick(this, true); };
         control.MouseDown += (s, e) => this.OnMouseDown(e);
         control.MouseUp += (s, e) => this.OnMouseUp(e);
         control.MouseClick += (s, e) => this.OnMouseClick(e);

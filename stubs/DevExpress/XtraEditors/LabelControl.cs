@@ -22,7 +22,7 @@ public class LabelControl : Label
 
     public AppearanceObject Appearance { get; } = new AppearanceObject();
 
-    public StyleController StyleController { get; set; }
+    public IStyleController StyleController { get; set; }
 
     public bool AllowHtmlString { get; set; }
 

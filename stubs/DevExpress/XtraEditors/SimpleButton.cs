@@ -20,7 +20,7 @@ public class SimpleButton : Button
 
     public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
-    public StyleController StyleController { get; set; }
+    public IStyleController StyleController { get; set; }
 
     public SuperToolTip SuperTip { get; set; }
 

@@ -5,7 +5,12 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors;
 
-public class StyleController : Component
+/// <summary>What controls take their shared appearance from (a style controller, a layout control).</summary>
+public interface IStyleController
+{
+}
+
+public class StyleController : Component, IStyleController
 {
     public StyleController()
     {

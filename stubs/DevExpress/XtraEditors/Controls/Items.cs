@@ -78,8 +78,14 @@ public class ImageComboBoxItem
         this.ImageIndex = imageIndex;
     }
 
-    public ImageComboBoxItem(string description, object value)
-        : this(description, value, -1)
+    /// <summary>An item that stands for its own description.</summary>
+    public ImageComboBoxItem(string description)
+        : this(description, description, -1)
+    {
+    }
+
+    public ImageComboBoxItem(string description, int imageIndex)
+        : this(description, description, imageIndex)
     {
     }
 
@@ -167,6 +173,8 @@ public class LookUpColumnInfo
     public int Width { get; set; } = 20;
 
     public bool Visible { get; set; } = true;
+
+    public DevExpress.Data.ColumnSortOrder SortOrder { get; set; }
 }
 
 public class LookUpColumnInfoCollection : Collection<LookUpColumnInfo>

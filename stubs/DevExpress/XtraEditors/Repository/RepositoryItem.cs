@@ -26,6 +26,10 @@ public class RepositoryItem : Component, ISupportInitialize
 
     public event KeyEventHandler KeyDown;
 
+    public event EventHandler Click;
+
+    public event EventHandler DoubleClick;
+
     /// <summary>Raised when a setting that the editors show changes.</summary>
     public event EventHandler PropertiesChanged;
 
@@ -112,4 +116,6 @@ public class RepositoryItem : Component, ISupportInitialize
     internal void RaiseEditValueChanging(BaseEdit editor, ChangingEventArgs e) => this.EditValueChanging?.Invoke(editor, e);
 
     internal void RaiseKeyDown(BaseEdit editor, KeyEventArgs e) => this.KeyDown?.Invoke(editor, e);
+
+    internal void RaiseClick(BaseEdit editor, bool twice) => (twice ? this.DoubleClick : this.Click)?.Invoke(editor, EventArgs.Empty);
 }

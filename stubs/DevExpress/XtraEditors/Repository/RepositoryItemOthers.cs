@@ -53,7 +53,16 @@ public class RepositoryItemPictureEdit : RepositoryItem
     protected override BaseEdit CreateEditorCore() => new PictureEdit();
 }
 
-public class RepositoryItemProgressBar : RepositoryItem
+public class RepositoryItemBaseProgressBar : RepositoryItem
+{
+    public Color StartColor { get; set; }
+
+    public Color EndColor { get; set; }
+
+    public bool ShowTitle { get; set; }
+}
+
+public class RepositoryItemProgressBar : RepositoryItemBaseProgressBar
 {
     private int minimum;
     private int maximum = 100;
@@ -72,22 +81,14 @@ public class RepositoryItemProgressBar : RepositoryItem
 
     public int Step { get; set; } = 10;
 
-    public Color StartColor { get; set; }
-
-    public Color EndColor { get; set; }
-
-    public bool ShowTitle { get; set; }
-
     public bool PercentView { get; set; } = true;
 
     protected override BaseEdit CreateEditorCore() => new ProgressBarControl();
 }
 
-public class RepositoryItemMarqueeProgressBar : RepositoryItem
+public class RepositoryItemMarqueeProgressBar : RepositoryItemBaseProgressBar
 {
     public int MarqueeAnimationSpeed { get; set; } = 100;
-
-    public bool ShowTitle { get; set; }
 
     protected override BaseEdit CreateEditorCore() => new MarqueeProgressBarControl();
 }
