@@ -78,7 +78,9 @@ public class BarButtonItemLink : BarItemLink
     {
     }
 
-    public bool Opened => this.StripItem is ToolStripDropDownItem dropDownItem ? dropDownItem.DropDown.Visible : PopupStrips.Opened(((BarButtonItem)this.Item).DropDownControl);
+    public new BarButtonItem Item => (BarButtonItem)base.Item;
+
+    public bool Opened => this.StripItem is ToolStripDropDownItem dropDownItem ? dropDownItem.DropDown.Visible : PopupStrips.Opened(this.Item.DropDownControl);
 
     public void ShowPopup()
     {
@@ -86,7 +88,7 @@ public class BarButtonItemLink : BarItemLink
         {
             dropDownItem.ShowDropDown();
         }
-        else if (((BarButtonItem)this.Item).DropDownControl is var popup && popup != null && this.StripItem?.Owner != null)
+        else if (this.Item.DropDownControl is var popup && popup != null && this.StripItem?.Owner != null)
         {
             var bounds = this.StripItem.Bounds;
             PopupStrips.Show(popup, this.StripItem.Owner.PointToScreen(new Point(bounds.Left, bounds.Bottom)));

@@ -15,6 +15,7 @@ public abstract class BaseLayoutItem : Component, ISupportInitialize
     private Size size;
     private Rectangle arranged;
     private LayoutVisibility visibility = LayoutVisibility.Always;
+    private bool enabled = true;
 
     public string Name { get; set; }
 
@@ -82,6 +83,17 @@ public abstract class BaseLayoutItem : Component, ISupportInitialize
         }
     }
 
+    /// <summary>Enables or disables the controls the item places.</summary>
+    public bool Enabled
+    {
+        get => this.enabled;
+        set
+        {
+            this.enabled = value;
+            this.SetEnabled(value);
+        }
+    }
+
     public LayoutVisibility Visibility
     {
         get => this.visibility;
@@ -132,6 +144,10 @@ public abstract class BaseLayoutItem : Component, ISupportInitialize
 
     /// <summary>Shows or hides what the item puts on the layout control.</summary>
     internal virtual void SetShown(bool shown)
+    {
+    }
+
+    internal virtual void SetEnabled(bool enable)
     {
     }
 

@@ -1,5 +1,6 @@
 // Stands in for DevExpress: a group of layout items, drawn with a caption frame where it has borders.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -46,6 +47,12 @@ public class LayoutControlGroup : BaseLayoutItem
             this.Relayout();
         }
     }
+
+    /// <summary>The width its shown items take.</summary>
+    public int Width => this.Needed().Width;
+
+    /// <summary>The height its shown items take; rows that only hidden items hold take none.</summary>
+    public int Height => this.Needed().Height;
 
     /// <summary>The layout control whose root this group is.</summary>
     internal LayoutControl RootOf { get; set; }
@@ -161,21 +168,46 @@ public class LayoutControlGroup : BaseLayoutItem
     /// <summary>Places the shown items where they were put; those at the right or bottom edge take up a change of size, a smaller area shrinks all.</summary>
     internal void ArrangeItems(Rectangle area, Control host)
     {
-        var shown = this.Items.Where(item => item.IsVisible).ToList();
         foreach (var item in this.Items.Where(item => !item.IsVisible))
         {
             item.SetShown(false);
         }
-        var width = shown.Select(item => item.DesignBounds.Right).DefaultIfEmpty(0).Max();
-        var height = shown.Select(item => item.DesignBounds.Bottom).DefaultIfEmpty(0).Max();
-        foreach (var item in shown)
+        var shown = this.ShownBounds();
+        var width = shown.Select(item => item.Bounds.Right).DefaultIfEmpty(0).Max();
+        var height = shown.Select(item => item.Bounds.Bottom).DefaultIfEmpty(0).Max();
+        foreach (var (item, design) in shown)
         {
-            var design = item.DesignBounds;
             Fit(design.X, design.Width, width, area.Width, out var x, out var w);
             Fit(design.Y, design.Height, height, area.Height, out var y, out var h);
             item.Arrange(new Rectangle(area.X + x, area.Y + y, w, h), host);
         }
     }
+
+    internal override void SetEnabled(bool enable)
+    {
+        foreach (var item in this.Items)
+        {
+            item.SetEnabled(enable && item.Enabled);
+        }
+    }
+
+    /// <summary>The shown items with the bounds they were given, moved up by the rows that only hidden items hold.</summary>
+    private List<(BaseLayoutItem Item, Rectangle Bounds)> ShownBounds()
+    {
+        var shown = this.Items.Where(item => item.IsVisible).ToList();
+        var held = new HashSet<int>(shown.SelectMany(item => Rows(item.DesignBounds)));
+        var cut = this.Items.Where(item => !item.IsVisible).SelectMany(item => Rows(item.DesignBounds)).Where(row => !held.Contains(row)).Distinct().ToList();
+        return shown.Select(item => (item, new Rectangle(item.DesignBounds.X, item.DesignBounds.Y - cut.Count(row => row < item.DesignBounds.Y), item.DesignBounds.Width, item.DesignBounds.Height))).ToList();
+    }
+
+    private Size Needed()
+    {
+        var shown = this.ShownBounds();
+        var inner = this.Inner(new Rectangle(0, 0, 100, 100));
+        return new Size(shown.Select(item => item.Bounds.Right).DefaultIfEmpty(0).Max() + 100 - inner.Width, shown.Select(item => item.Bounds.Bottom).DefaultIfEmpty(0).Max() + 100 - inner.Height);
+    }
+
+    private static IEnumerable<int> Rows(Rectangle bounds) => Enumerable.Range(bounds.Top, Math.Max(0, bounds.Height));
 
     internal override void SetShown(bool shown)
     {

@@ -106,6 +106,14 @@ public class LayoutControlItem : BaseLayoutItem
         }
     }
 
+    internal override void SetEnabled(bool enable)
+    {
+        if (this.control != null)
+        {
+            this.control.Enabled = enable;
+        }
+    }
+
     internal override Size ContentSize()
     {
         if (this.control == null)
