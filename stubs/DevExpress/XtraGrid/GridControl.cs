@@ -2,6 +2,7 @@
 namespace DevExpress.XtraGrid
 {
     using System;
+    using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.ComponentModel;
     using System.Drawing;
@@ -67,7 +68,7 @@ namespace DevExpress.XtraGrid
 
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
 
-        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+        public List<RepositoryItem> RepositoryItems { get; } = new List<RepositoryItem>();
 
         public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
 

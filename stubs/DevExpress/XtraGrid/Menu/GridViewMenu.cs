@@ -2,18 +2,14 @@
 namespace DevExpress.XtraGrid.Menu
 {
     using System;
-    using System.Collections.Generic;
-    using System.Collections.ObjectModel;
     using System.Drawing;
-    using System.Linq;
-    using System.Windows.Forms;
     using DevExpress.Data;
     using DevExpress.Utils.Menu;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Localization;
     using DevExpress.XtraGrid.Views.Grid;
 
-    public class GridViewMenu
+    public class GridViewMenu : DXPopupMenu
     {
         public GridViewMenu(GridView view)
         {
@@ -22,18 +18,9 @@ namespace DevExpress.XtraGrid.Menu
 
         public GridView View { get; }
 
-        public Collection<DXMenuItem> Items { get; } = new Collection<DXMenuItem>();
-
         public void Show(Point point)
         {
-            var strip = new ContextMenuStrip();
-            foreach (DXMenuItem item in this.Items.Where(item => item.Visible))
-            {
-                DXMenuItem clicked = item;
-                strip.Items.Add(item.Caption, null, (sender, e) => clicked.GenerateClickEvent());
-            }
-            strip.Closed += (sender, e) => strip.BeginInvoke(new Action(strip.Dispose));
-            strip.Show(this.View.GridControl, point);
+            this.ShowPopup(this.View.GridControl, point);
         }
     }
 

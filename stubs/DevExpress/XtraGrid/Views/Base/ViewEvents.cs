@@ -21,6 +21,12 @@ namespace DevExpress.XtraGrid.Views.Base
         Never,
     }
 
+    public enum EditorShowMode
+    {
+        Default,
+        Click,
+    }
+
     public enum ShowButtonModeEnum
     {
         Default,
