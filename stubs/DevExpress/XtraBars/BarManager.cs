@@ -26,7 +26,6 @@ public class BarManager : Component, ISupportInitialize, IDXMenuManager
         });
         this.Items = new BarItems(item => item.Manager = this);
         this.DockControls = new OwnedCollection<BarDockControl>(dock => dock.Manager = this);
-        this.RepositoryItems = new OwnedCollection<RepositoryItem>(null);
     }
 
     public BarManager(IContainer container)
@@ -41,7 +40,7 @@ public class BarManager : Component, ISupportInitialize, IDXMenuManager
 
     public OwnedCollection<BarDockControl> DockControls { get; }
 
-    public OwnedCollection<RepositoryItem> RepositoryItems { get; }
+    public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
 
     public Bar MainMenu { get; set; }
 
@@ -172,7 +171,7 @@ public class OwnedCollection<T> : Collection<T>
     protected override void InsertItem(int index, T item)
     {
         base.InsertItem(index, item);
-        this.added?.Invoke(item);
+        this.added(item);
     }
 }
 

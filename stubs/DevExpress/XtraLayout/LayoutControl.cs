@@ -8,9 +8,8 @@ using DevExpress.XtraLayout.Utils;
 
 namespace DevExpress.XtraLayout;
 
-public class LayoutControl : Control, ISupportInitialize
+public class LayoutControl : Control, ISupportInitialize, IStyleController
 {
-    private readonly StyleController styleController = new StyleController();
     private LayoutControlGroup root;
     private bool arranging;
 
@@ -42,9 +41,6 @@ public class LayoutControl : Control, ISupportInitialize
             this.PerformLayout();
         }
     }
-
-    /// <summary>A layout control styles the editors that name it as their style controller.</summary>
-    public static implicit operator StyleController(LayoutControl layoutControl) => layoutControl?.styleController;
 
     public BaseLayoutItem AddItem(BaseLayoutItem item, BaseLayoutItem baseItem, InsertType insertType) => this.root.AddItem(item, baseItem, insertType);
 
