@@ -14,6 +14,7 @@ using System.Runtime.Remoting.Messaging;
 using System.Text;
 using System.Threading;
 using Logger = AgentClient.CrossCutting.Logger.Logger;
+using ThreadSafe = AgentClient.CrossCutting.Logger.ThreadSafe;
 
 namespace AgentClient.Core.Common
 {
@@ -325,7 +326,7 @@ namespace AgentClient.Core.Common
             if (LiveConnection == null)
                 throw new InvalidOperationException("Connection is null, call 'Init' first");
             this.loginData = loginData;
-            LiveConnection.Login(new LoginRequest(loginData, false, clientInitData, null, InitResponse != null ? InitResponse.ServerInterfaceId : 18));
+            LiveConnection.Login(new LoginRequest(loginData, false, clientInitData, null, InitResponse != null ? InitResponse.ServerInterfaceId : (ushort)18));
         }
 
         private void Login(LoginData loginData, bool blended, GetClientInitData getClientInitData)
@@ -1610,7 +1611,7 @@ namespace AgentClient.Core.Common
 
         public MonitoringMode MonitoringMode
         {
-            get { return (MonitoringMode)(info != null ? (int)info.MonitoringMode : (int)MonitoringMode.None); }
+            get { return (MonitoringMode)(info != null ? (int)info.MonitoringMode : (int)MonitoringMode.Disabled); }
         }
 
         public bool IsTapiAgent

@@ -36,7 +36,7 @@ namespace AgentClient.Core.Common
                 {
                     serializedData = CleanupConnectionString(serializedData);
 
-                    serializedData = serializedData.Trim().DecodeBase64(true);
+                    serializedData = StringHelper.DecodeBase64(serializedData.Trim(), true);
                 }
                 catch (Exception)
                 {
@@ -50,7 +50,7 @@ namespace AgentClient.Core.Common
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            info.AddValue("data", Serialize().EncodeBase64());
+            info.AddValue("data", StringHelper.EncodeBase64(Serialize()));
         }
 
         public string Serialize()

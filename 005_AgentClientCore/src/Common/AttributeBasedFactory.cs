@@ -15,7 +15,7 @@ namespace AgentClient.Core.Common
     {
         private Dictionary<int, ConstructorInfo> constructorInfos;
 
-        internal AttributeBasedFactory(Type[] constructorParameters)
+        internal AttributeBasedFactory(params Type[] constructorParameters)
         {
             CreateConstructorInfos(constructorParameters);
         }
@@ -74,7 +74,7 @@ namespace AgentClient.Core.Common
         /// An unknown key or a constructor that throws is logged, then rethrown wrapped in an
         /// Exception naming the key. This method never returns a default value.
         /// </summary>
-        public TClass Create(int significantProperty, object[] parameters)
+        public TClass Create(int significantProperty, params object[] parameters)
         {
             try
             {

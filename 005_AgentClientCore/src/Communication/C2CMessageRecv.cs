@@ -15,7 +15,7 @@ namespace AgentClient.Core.Communication
         {
             DataItems dataItems = new DataItems(data);
             this.MessageHeader = new C2CMessageHeader(dataItems[0]);
-            this.Payload = Encoding.UTF8.GetString(Convert.FromBase64String(dataItems[1].GetString()));
+            this.Payload = Encoding.UTF8.GetString(System.Convert.FromBase64String(dataItems[1].GetString()));
         }
 
         public C2CMessageHeader MessageHeader { get; private set; }

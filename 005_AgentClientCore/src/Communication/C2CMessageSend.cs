@@ -17,7 +17,7 @@ namespace AgentClient.Core.Communication
             base(PowerMessageId.C2CMessageSend)
         {
             this.header = header;
-            this.payload = Convert.ToBase64String(Encoding.UTF8.GetBytes(payload));
+            this.payload = System.Convert.ToBase64String(Encoding.UTF8.GetBytes(payload));
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace AgentClient.Core.Communication
             // Decodes on every read and returns the original UTF-8 text.
             get
             {
-                byte[] data = Convert.FromBase64String(this.payload);
+                byte[] data = System.Convert.FromBase64String(this.payload);
                 string decodedString = Encoding.UTF8.GetString(data);
                 return decodedString;
             }

@@ -215,20 +215,20 @@ namespace AgentClient.Core.Communication
         /// Takes as many complete frames from the buffer as it can. The method recurses once per
         /// frame while still holding the lock, which Monitor permits on the same thread. It stops
         /// when fewer than a header's bytes remain or the frame is incomplete. Each frame is
-        /// PowerHeader.Length bytes followed by ContentLength bytes of content.
+        /// PowerHeader.HeaderSize bytes followed by ContentLength bytes of content.
         /// </summary>
         protected void ReadDataFromBuffer()
         {
             Monitor.Enter(readBuffer);
             try
             {
-                if (readBuffer.Count < PowerHeader.Length) return;
+                if (readBuffer.Count < PowerHeader.HeaderSize) return;
 
                 // peek first 16 bytes for header
-                var powerHeader = new PowerHeader(readBuffer.Peek(PowerHeader.Length));
+                var powerHeader = new PowerHeader(readBuffer.Peek(PowerHeader.HeaderSize));
 
                 // incomplete messages will be skipped
-                uint msgLength = powerHeader.ContentLength + PowerHeader.Length;
+                uint msgLength = powerHeader.ContentLength + PowerHeader.HeaderSize;
                 // Nothing is pulled from the buffer while the frame is incomplete, so the header
                 // is read again on the next call. Example: if the header says 100 content bytes
                 // but only 60 have arrived, the method waits for the rest.
@@ -242,7 +242,7 @@ namespace AgentClient.Core.Communication
                 waitingForMoreBytes = false;
 
                 // advance to message content
-                readBuffer.Pull(PowerHeader.Length);
+                readBuffer.Pull(PowerHeader.HeaderSize);
                 // The header bytes are pulled before the content is read. If this order were
                 // reversed, the content would include the header.
                 var content = readBuffer.Read((int) powerHeader.ContentLength);
@@ -317,7 +317,7 @@ namespace AgentClient.Core.Communication
         }
 
         /// <summary>
-        /// Builds SendDataCache: PowerHeader.Length reserved bytes followed by the payload. The
+        /// Builds SendDataCache: PowerHeader.HeaderSize reserved bytes followed by the payload. The
         /// header bytes stay zero here and are filled by the sender. Each call consumes a new
         /// transaction id. Returns false and logs on any failure.
         /// </summary>
@@ -348,10 +348,10 @@ namespace AgentClient.Core.Communication
                     string sBase64 = Convert.ToBase64String(buffer1);
 
                     // Convert String to ASCII bytes
-                    message.SendDataCache = new byte[PowerHeader.Length + sBase64.Length];
+                    message.SendDataCache = new byte[PowerHeader.HeaderSize + sBase64.Length];
                     // The Base64 bytes are placed after the reserved header area. Base64 is ASCII,
                     // so its byte count equals sBase64.Length.
-                    Array.ConstrainedCopy(GlobalConstantValues.Encoding.GetBytes(sBase64), 0, message.SendDataCache, PowerHeader.Length, sBase64.Length);
+                    Array.ConstrainedCopy(GlobalConstantValues.Encoding.GetBytes(sBase64), 0, message.SendDataCache, PowerHeader.HeaderSize, sBase64.Length);
                 }
                 else
                 {
@@ -359,8 +359,8 @@ namespace AgentClient.Core.Communication
                                         ? GlobalConstantValues.Encoding.GetBytes(SessionKey + PowerMessage.S[1] + message.LastDataCache)
                                         : GlobalConstantValues.Encoding.GetBytes(message.LastDataCache);
 
-                    message.SendDataCache = new byte[PowerHeader.Length + buffer.Length];
-                    Array.ConstrainedCopy(buffer, 0, message.SendDataCache, PowerHeader.Length, buffer.Length);
+                    message.SendDataCache = new byte[PowerHeader.HeaderSize + buffer.Length];
+                    Array.ConstrainedCopy(buffer, 0, message.SendDataCache, PowerHeader.HeaderSize, buffer.Length);
                 }
 
                 return true;

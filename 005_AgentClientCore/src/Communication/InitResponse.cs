@@ -44,7 +44,7 @@ namespace AgentClient.Core.Communication
                 if (header.ServerInterfaceId > 0x10)
                 {
                     this.AuthenticatenType = (AuthenticatenType)dataItems[0].GetInt(0);
-                    this.usernameRequired = this.AuthenticatenType != AuthenticatenType.OnlyPIN;
+                    this.usernameRequired = this.AuthenticatenType != AuthenticatenType.PINOnly;
 
                     this.serverVersion = new Version(dataItems[1].GetString("0.0.0"));
                     this.pinObfuscated = dataItems[2].GetBool(false);

@@ -1434,19 +1434,19 @@ namespace AgentClient.Core.Communication
                 }
                 if (FillDataCache(message))
                 {
-                    PowerHeader header = new PowerHeader(message);
+                    PowerHeader header = new PowerHeader(message, false);
                     // Login is always framed with loginServerInterfaceId. Every other message uses
                     // the version agreed in the login confirm, so the header version can differ
                     // before and after login.
                     ushort sendMessageInterfaceVersion = message.Id == PowerMessageId.Login ? loginServerInterfaceId : agreedUponMiv;
                     // The length in the header excludes the header itself, so it is the cache
-                    // length minus Crypter.HEADER_LENGTH. The transaction id is cut to 16 bits, so
+                    // length minus PowerHeader.HeaderSize. The transaction id is cut to 16 bits, so
                     // ids above 65535 wrap in the header.
-                    byte[] headerData = header.GetData(sendMessageInterfaceVersion, (uint)(message.SendDataCache.Length - Crypter.HEADER_LENGTH), (ushort)message.TransactionId);
+                    byte[] headerData = header.GetData(sendMessageInterfaceVersion, (uint)(message.SendDataCache.Length - PowerHeader.HeaderSize), (ushort)message.TransactionId);
                     message.SentTime = DateTime.Now;
-                    // FillDataCache reserves the first HEADER_LENGTH bytes of the cache. The
+                    // FillDataCache reserves the first HeaderSize bytes of the cache. The
                     // finished header is copied over them here.
-                    Array.ConstrainedCopy(headerData, 0, message.SendDataCache, 0, Crypter.HEADER_LENGTH);
+                    Array.ConstrainedCopy(headerData, 0, message.SendDataCache, 0, PowerHeader.HeaderSize);
                     Logger.Debug("#{5} -{4} TX->{7} | Live-Channel | {3} TransactionId={2} ServerMessageInterfaceId={6} send: {0} Bytes Data={1}", message.SendDataCache.Length, message.GetLogAbleData(message.LastDataCache), message.TransactionId, message, AgentServerName, (int)message.Id, header.ServerInterfaceId, AgentServerConnection.Info);
                     AgentServerConnection?.Send(message, SessionKey);
                     return true;

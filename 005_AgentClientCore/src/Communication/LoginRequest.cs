@@ -69,7 +69,7 @@ namespace AgentClient.Core.Communication
             // Interface ids above 16 expect base64 UTF-8 for the user name and password. For
             // example, "ab" is sent as "YWI=".
             if (LoginServerInterfaceId > 16)
-                return Convert.ToBase64String(Encoding.UTF8.GetBytes(value));
+                return System.Convert.ToBase64String(Encoding.UTF8.GetBytes(value));
             return value;
         }
 

@@ -15,6 +15,7 @@ namespace AgentClient.Core.Enums
         Connected,
         Confirmation,
         AutoConfirmation,
-        Confirmed
+        Confirmed,
+        Unknown
     }
 }
