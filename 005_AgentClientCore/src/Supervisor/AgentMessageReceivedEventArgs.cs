@@ -11,3 +11,11 @@ public delegate void MonitoringRequestReceivedEvent(object sender, CustomEventAr
 
 //old Supervisor
 public delegate void AgentMessageReceivedEventhandler(object sender, AgentMessageReceivedEventArgs e);
+
+/// <summary>
+/// A message for the agent arrived; a form that shows it sets Handled.
+/// </summary>
+public class AgentMessageReceivedEventArgs : System.EventArgs
+{
+    public bool Handled { get; set; }
+}

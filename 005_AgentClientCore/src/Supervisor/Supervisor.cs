@@ -28,5 +28,21 @@ namespace AgentClient.Core.Supervisor
         {
             get { return true; }
         }
+
+        /// <summary>
+        /// How this supervisor may monitor agents, as the login confirmation grants it.
+        /// </summary>
+        public MonitoringMode MonitoringMode { get; private set; }
+
+        internal override UserType UserType
+        {
+            get { return UserType.Supervisor; }
+        }
+
+        protected override void HandleLoginConfirm(LoginConfirm loginConfirm)
+        {
+            MonitoringMode = loginConfirm.MonitoringMode;
+            base.HandleLoginConfirm(loginConfirm);
+        }
     }
 }

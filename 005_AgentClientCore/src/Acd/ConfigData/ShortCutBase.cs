@@ -62,15 +62,15 @@ namespace AgentClient.Core.Acd.ConfigData
 		}
 		public bool Alt
 		{
-			get { return (((int) modifiers) & ((int) HotKeyModifiers.ALT)) > 0; }
+			get { return (((int) modifiers) & ((int) HotKeyModifiers.Alt)) > 0; }
 		}
 		public bool Control
 		{
-			get { return (((int) modifiers) & ((int) HotKeyModifiers.CTRL)) > 0; }
+			get { return (((int) modifiers) & ((int) HotKeyModifiers.Control)) > 0; }
 		}
 		public bool Shift
 		{
-			get { return (((int) modifiers) & ((int) HotKeyModifiers.SHIFT)) > 0; }
+			get { return (((int) modifiers) & ((int) HotKeyModifiers.Shift)) > 0; }
 		}
 		public Keys Key
 		{
@@ -181,9 +181,9 @@ namespace AgentClient.Core.Acd.ConfigData
 			// Builds the result bit by bit using BitVector32 masks. Each source mask is copied to
 			// a HotKeyModifiers flag, and any other input bits are dropped.
 			var xlatBits = new System.Collections.Specialized.BitVector32(0);
-			xlatBits[(int) HotKeyModifiers.ALT] = bits[4];
-			xlatBits[(int) HotKeyModifiers.CTRL] = bits[2];
-			xlatBits[(int) HotKeyModifiers.SHIFT] = bits[1];
+			xlatBits[(int) HotKeyModifiers.Alt] = bits[4];
+			xlatBits[(int) HotKeyModifiers.Control] = bits[2];
+			xlatBits[(int) HotKeyModifiers.Shift] = bits[1];
 
 			return (HotKeyModifiers) xlatBits.Data;
 		}
