@@ -200,6 +200,11 @@ namespace AgentClient.Core.Communication
             }
         }
 
+        /// <summary>
+        /// Separates the fields of a message's data.
+        /// </summary>
+        protected static readonly string SeparationToken = S[1].ToString();
+
         // Static Methods to Convert Out in String Data
 
         public static string Convert(bool value)

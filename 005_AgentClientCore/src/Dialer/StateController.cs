@@ -15,6 +15,7 @@ using AgentClient.Core.Softphone;
 using AgentClient.Core.TapiCore;
 using AgentClient.Core.VoiceRecording;
 using AgentClient.CrossCutting.Logger;
+using AuditTrail = AgentClient.Core.Common.AuditTrail;
 
 namespace AgentClient.Core.Dialer
 {
@@ -670,7 +671,7 @@ namespace AgentClient.Core.Dialer
             InvokeAsyncEventHandler(CallUrlBrowser, new StringEventArgs(urlToInvoke));
         }
 
-        internal void NotifyTapiChangeState(NewCallContext context, ToGoState toGoState, AgentStateValue state, int customerFsm)
+        internal void NotifyTapiChangeState(NewCallContext context, ToGoState toGoState, AgentStateValue state, int customerFsm = 0)
         {
             // Only valid for TAPI/Snom agents; they report their line state changes themselves.
             if (!IsTapiOrSnomAgent) throw new InvalidOperationException("Only for TapiAgent-LINEDISCONNECTMODE possible!");

@@ -7,6 +7,7 @@ namespace AgentClient.Core.Enums
         /// zero as regular states leaves it out.
         /// </summary>
         OutDialError = -3,
+        OutDialStart = -2,
         Offline      = 0,
         TelOnline    = 1,
         Pause        = 2,
@@ -15,6 +16,11 @@ namespace AgentClient.Core.Enums
         Preparation  = 5,
         Connected    = 6,
         Rework       = 7,
-        Ringing      = 8
+        Ringing      = 8,
+
+        /// <summary>
+        /// The break (pause) state; states above it are the working ones.
+        /// </summary>
+        Break        = Pause
     }
 }

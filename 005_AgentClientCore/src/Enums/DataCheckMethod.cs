@@ -13,6 +13,7 @@ namespace AgentClient.Core.Enums
         Bank        = 1,
         Address     = 2,
         Extended    = 4,
-        Phone       = 8
+        Phone       = 8,
+        AddressSmart = 16
     }
 }

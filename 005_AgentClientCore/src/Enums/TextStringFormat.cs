@@ -23,5 +23,14 @@ public enum TextStringFormat
     DateUs = 14,
     DateTimeUs = 15,
     Numeric = 16,
-    RegEx = 17
+    RegEx = 17,
+    NumberGreaterZero = 18,
+    NumberGreaterThanZero = 19,
+    NumberForNegotiable = 20,
+    EuroForNegotiable = 21,
+
+    /// <summary>
+    /// A number without decimals, the same as NumberDecimal0.
+    /// </summary>
+    Number = NumberDecimal0
 }

@@ -9,6 +9,7 @@ using AgentClient.Core.Communication;
 using AgentClient.Core.Dialer;
 using AgentClient.CrossCutting.Logger;
 using HtmlAgilityPack;
+using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 
 namespace AgentClient.Core.TextModules
 {

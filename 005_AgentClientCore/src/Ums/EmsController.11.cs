@@ -7,7 +7,6 @@ using AgentClient.Core.Acd.Commands;
 using AgentClient.Core.Acd.ConfigData;
 using AgentClient.Core.Acd.Ums;
 using AgentClient.Core.Communication;
-using AgentClient.Core.Common.EmsConfigurations;
 using AgentClient.Core.Common.ShellExecute;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Enums;
@@ -99,7 +98,7 @@ namespace AgentClient.Core.Ums
             {
                 //using our connection send a GET to retrieve our historical data
                 var endpoint = $"{TransManEndpoint_Transactions}/{uuid}";
-                content = emsConnection.Send(endpoint, RestMethod.GET);
+                content = emsConnection.Send(endpoint, RestMethod.GET, null, null);
 
             }
             catch (Exception e)
@@ -203,7 +202,7 @@ namespace AgentClient.Core.Ums
 
         private ShellExecuteCall createExecuteCall(string url, bool useExternal)
         {
-            var operation = useExternal ? ShellExecuteOperation.OpenUrlExternal : ShellExecuteOperation.OpenOrSwitchToUrlInternal;
+            var operation = useExternal ? ShellExecuteOperation.Open : ShellExecuteOperation.OpenAgentClientBrowser;
             var executeCall = new ShellExecuteCall(operation, url, "", "", ShellExecuterShowCmd.Show, "Chat", true, ShellExecuteAcdFeatureType.HttpRequestBlock);
             return executeCall;
         }
@@ -250,7 +249,7 @@ namespace AgentClient.Core.Ums
 
         #endregion
 
-        private void InvokeTransactionReceived(bool readOnly)
+        private void InvokeTransactionReceived(bool readOnly = false)
         {
             Logger.Debug("#{0} {1}", 404, Logger.GetMyFullName());
             InvokeEventHandler(readOnly ? ReadonlyTransactionReceived : TransactionReceived, new EmsTransactionEventArgs(emsTransaction));

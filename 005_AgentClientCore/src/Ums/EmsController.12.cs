@@ -387,7 +387,7 @@ namespace AgentClient.Core.Ums
                     AcdAgent.Send(new AcdClientCommUmsCancelWorkitem(AcdAgent.GetAgentId, CurrentMessage.UmsMessageId));
                     InvokeEventHandler(ReleaseEmsTransaction, EventArgs.Empty);
                     if (CurrentMessage != null && CurrentMessage.IsNewMessage
-                                                     && ((UmsPersonalStates)AcdAgent.CurrentUmsState.UmsStateValue == UmsPersonalStates.Free)
+                                                     && (AcdAgent.CurrentUmsState.UmsStateValue == UmsStateValues.Idle)
                                                      && CurrentMessage.CreatedDuringCall)
                     {
                         CurrentMessage = null;

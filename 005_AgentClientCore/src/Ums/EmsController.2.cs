@@ -5,11 +5,8 @@ using System.Xml.Linq;
 using System.Xml.XPath;
 using System.Web.Script.Serialization;
 
-using ACD_HTML_Parser;
 
 using AgentClient.Core.Communication;
-using AgentClient.Core.CustomerData;
-using AgentClient.Core.XmlConfiguration;
 
 using AgentClient.CrossCutting;
 using AgentClient.CrossCutting.Enums;
@@ -19,7 +16,6 @@ using AgentClient.CrossCutting.Logger;
 
 using AgentClient.Core.Acd.ContactPicking;
 using AgentClient.Core.Acd;
-using AgentClient.Core.Acd.Xsd;
 using AgentClient.Core.Acd.Ums;
 
 using AgentClient.Core.Ums.XSD;

@@ -1,16 +1,6 @@
 using AgentClient.Core.Acd.ContactPicking;
 using AgentClient.Core.Acd.Ums;
-using AgentClient.Core.Dashboard;
-using AgentClient.Core.Emails;
-using AgentClient.Core.Emails.Helper;
 using AgentClient.Core.Enums;
-using AgentClient.Core.Models.Ums;
-using AgentClient.Core.Ums.Definitions;
-using AgentClient.Core.Ums.Enums;
-using AgentClient.Core.Ums.Helpers;
-using AgentClient.Core.Ums.Response;
-using AgentClient.Core.Ums.UmsWebsocket;
-using AgentClient.Core.Ums.UmsWebsocket.Websocket;
 using AgentClient.Core.Ums.XSD;
 using AgentClient.CrossCutting.Configuration;
 using AgentClient.CrossCutting.Logger;
@@ -18,10 +8,6 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AgentClient.Core.Ums.Settings;
-using AgentClient.Core.Helpers;
-using AgentClient.Core.TwoWayCommunication;
-using AgentClient.Core.Agent;
 
 namespace AgentClient.Core.Ums
 {

@@ -6,11 +6,8 @@ using AgentClient.Core.Acd;
 using AgentClient.Core.Acd.Commands;
 using AgentClient.Core.Acd.Ums;
 using AgentClient.Core.Communication;
-using AgentClient.Core.Config;
 using AgentClient.Core.CustomEventArgs;
-using AgentClient.Core.Diagnostic;
 using AgentClient.Core.Dialer;
-using AgentClient.Core.Entities;
 using AgentClient.Core.Resources;
 using AgentClient.Core.TextModules;
 using AgentClient.Core.Ums.XSD;
@@ -629,7 +626,7 @@ namespace AgentClient.Core.Ums
         // No tone is played while an item is already being processed.
         if (!(AcdAgent.CurrentUmsState.UmsStateValue == UmsStateValues.ProcessingUms))
         {
-          NonVoiceRingingEventArgs args = new NonVoiceRingingEventArgs(playRingtone: true);
+          NonVoiceRingingEventArgs args = new NonVoiceRingingEventArgs(true);
           PlayNonVoiceRingtone(this, args);
         }
       }
@@ -641,7 +638,7 @@ namespace AgentClient.Core.Ums
       if (emsTransaction != null)
       {
         InvokeTransactionReceived();
-        RequestTransaction(CurrentTransactionUuid, isDialerTransaction: false);
+        RequestTransaction(CurrentTransactionUuid, false);
       }
       else
       {

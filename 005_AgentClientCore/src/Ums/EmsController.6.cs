@@ -253,7 +253,7 @@ namespace AgentClient.Core.Ums
 
     private bool DoGetRestRequest(string endPoint, out string responseValue)
     {
-      responseValue = emsConnection.Send(endPoint, RestMethod.GET);
+      responseValue = emsConnection.Send(endPoint, RestMethod.GET, null, null);
       if (string.IsNullOrEmpty(responseValue))
       {
         return true;

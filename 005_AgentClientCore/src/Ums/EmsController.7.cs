@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using AgentClient.Core.Acd.AssignedLocations;
 using AgentClient.Core.Acd.CallHistory;
-using AgentClient.Core.Acd.ScreenPops;
 using AgentClient.Core.Acd.Ums;
-using AgentClient.Core.Acd.Ums.Logger;
-using AgentClient.Core.Acd.Ums.Util;
 using AgentClient.Core.Ums.XSD;
 using AgentClient.CrossCutting.Logger;
 using AgentClient.Core.Enums;
@@ -47,11 +43,11 @@ namespace AgentClient.Core.Ums
                     // Any direction other than "to_extern", including a missing one, counts as
                     // received.
                     if (item.direction == "to_extern")
-                        historyEntry.CallStatus = AcdCallStatus.Completed;
+                        historyEntry.CallStatus = AcdCallStatus.MailOutbound;
                     else
-                        historyEntry.CallStatus = AcdCallStatus.Received;
+                        historyEntry.CallStatus = AcdCallStatus.MailInbound;
                     // A recognised channel overrides the direction status; unknown or other
-                    // channels keep Completed or Received.
+                    // channels keep MailOutbound or MailInbound.
                     if (item.channel != null)
                     {
                         EmsChannelSimpleType emsChannelSimpleType;

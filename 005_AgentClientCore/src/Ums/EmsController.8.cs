@@ -1,15 +1,7 @@
 using AgentClient.Core.Acd.Ums;
-using AgentClient.Core.Attributes;
-using AgentClient.Core.Base;
-using AgentClient.Core.CloudFileStorage;
 using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
-using AgentClient.Core.ContactHistory;
-using AgentClient.Core.Controllers;
 using AgentClient.Core.Enums;
-using AgentClient.Core.Settings;
-using AgentClient.Core.Status;
-using AgentClient.Core.Textmodules;
 using AgentClient.Core.Ums.XSD;
 using AgentClient.CrossCutting;
 using AgentClient.CrossCutting.Logger;

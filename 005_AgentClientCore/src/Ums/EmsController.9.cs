@@ -2,21 +2,10 @@ using DevExpress.XtraEditors;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using AgentClient.Core.Acd.Interfaces;
 using AgentClient.Core.Acd.Ums;
-using AgentClient.Core.Enums.UmsSystem;
-using AgentClient.Core.Ums.WebReferences;
 using AgentClient.Core.Ums.XSD;
 using AgentClient.CrossCutting.Logger;
-using AgentClient.Core.Config;
 using AgentClient.Core.Enums;
-using AgentClient.Core.Enums.UMS;
-using AgentClient.Core.Enums.UMS.Email;
-using AgentClient.Core.Enums.Users;
-using AgentClient.Core.Ims;
-using AgentClient.Core.Ums.Bases;
-using iceTHORapi = AgentClient.Core.Ums.WebReferences.ICEtobackend;
-using AgentClient.Core.Util.Extensions;
 using AgentClient.CrossCutting;
 
 namespace AgentClient.Core.Ums

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using AgentClient.CrossCutting.Logger;
-using AgentClient.Core.Requests;
-using AgentClient.Core.Events;
 using AgentClient.Core.Ums.XSD;
 
 namespace AgentClient.Core.Ums

@@ -2,9 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 
-using AgentClient.Core.Agent.Response;
-using AgentClient.Core.Ems;
-using AgentClient.Core.Ums.Strategy;
 using AgentClient.Core.Ums.XSD;
 
 using AgentClient.CrossCutting.Exceptions;

@@ -15,7 +15,7 @@ namespace AgentClient.Core.Ums
         /// </summary>
         private DynamicXml GetLastWorkItem(dynamic dynamicXml)
         {
-            Debug("#{0} {1}", Line(), GetMyFullName());
+            Debug("#{0} {1}", 404, GetMyFullName());
             if (dynamicXml.workitems != null)
             {
                 // Several workitem elements come back as a sequence; a single one comes back as
@@ -38,7 +38,7 @@ namespace AgentClient.Core.Ums
         public DynamicXml GetFirstWorkItem()
         {
             DynamicXml firstWorkItem = null;
-            Debug("#{0} {1}", Line(), GetMyFullName());
+            Debug("#{0} {1}", 404, GetMyFullName());
             if (dynamicXml.workitems != null)
             {
                 dynamic workitems = dynamicXml.workitems.workitem;

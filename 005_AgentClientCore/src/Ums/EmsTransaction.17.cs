@@ -3,15 +3,9 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Xml.Serialization;
 using AgentClient.CrossCutting.Logger;
-using AgentClient.Core.Refresh;
-using AgentClient.Core.Ums.Base;
-using AgentClient.Core.Ums.Extensions;
-using AgentClient.Core.Helpers;
-using EmsController;
 using Newtonsoft.Json;
 using WorkitemStatus = AgentClient.Core.Enums.WorkitemStatus;
 using AgentClient.Core.Ums.XSD;
-using AgentClient.Core.Services;
 
 namespace AgentClient.Core.Ums
 {
@@ -34,7 +28,7 @@ namespace AgentClient.Core.Ums
             if (workitem.external_content == null)
                 return externalObjects;
             EmsController.WorkitemExternalType externalType;
-            foreach (var externalObject in GetList(typeof(DynamicXml), workitem.external_content.external_object))
+            foreach (var externalObject in DynamicXml.GetList(workitem.external_content.external_object))
             {
                 // TryParse ignores case; on an unrecognised value externalType becomes the enum's
                 // default, not the previous entry's type.
@@ -60,6 +54,16 @@ namespace AgentClient.Core.Ums
             }
 
             return errorCode;
+        }
+
+        /// <summary>
+        /// The error element of the current work item (its code attribute names the mail error) as the value
+        /// of a pair, or null when the work item has none.
+        /// </summary>
+        private KeyValuePair<string, object>? GetEmailErrorElement()
+        {
+            object error = workitem.error;
+            return error == null ? (KeyValuePair<string, object>?)null : new KeyValuePair<string, object>("error", error);
         }
     }
 }

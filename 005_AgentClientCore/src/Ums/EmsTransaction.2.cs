@@ -7,7 +7,6 @@ using System.Linq;
 using System.Net;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
-using AgentClient.Core.DataLayerRdbms;
 
 namespace AgentClient.Core.Ums
 {

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using AgentClient.CrossCutting.Services;
 using AgentClient.Core.Properties;
 using AgentClient.Core.Session;
-using AgentClient.Core.TimeTrackerRun;
-using AgentClient.Core.Services;
 using Newtonsoft.Json;
 
 namespace AgentClient.Core.Ums

@@ -92,6 +92,8 @@ namespace AgentClient.Core.Ums
             set { sourceIdentifier = value; }
         }
 
+        public List<DataField> DataFields { get; private set; }
+
         public Classificator CurrentClassificator
         {
             get { return currentClassificator; }

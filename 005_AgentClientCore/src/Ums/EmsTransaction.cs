@@ -9,10 +9,13 @@ using AgentClient.Core.Ums.XSD;
 using System;
 using System.Collections.Generic;
 using AgentClient.CrossCutting.Logger;
-using AgentClient.Core.Ums.XSD.UserInterface;
-using AgentClient.Core.Acd.Api;
 
 using System.Net.Mail;
+using System.Globalization;
+using System.Linq;
+using System.Xml.Linq;
+using AgentClient.Core.Common;
+using Newtonsoft.Json.Linq;
 
 #endregion
 
@@ -115,6 +118,98 @@ namespace AgentClient.Core.Ums
 
                 return lastWorkItem.uuid;
             }
+        }
+
+        /// <summary>
+        /// Set when the whole transaction, not only its newest work item, has to be posted.
+        /// </summary>
+        public bool SendComplete { get; set; }
+
+        public bool IsNewMail => isNewMail;
+
+        public StandingDataEntry CurrentStandingData
+        {
+            get { return currentStandingData; }
+            set { currentStandingData = value; }
+        }
+
+        /// <summary>
+        /// A transaction the agent started himself, not yet known to the server.
+        /// </summary>
+        public static bool IsNewTransaction(EmsTransaction transaction)
+        {
+            return transaction != null && transaction.isNewMail;
+        }
+
+        /// <summary>
+        /// Reads a time of the transaction document: Unix seconds (e.g. "86400" gives 1970-01-02 00:00 UTC)
+        /// or a date text such as a mail's Date header, given as UTC.
+        /// </summary>
+        public static DateTime GetTransactionDateTime(object value)
+        {
+            string text = Convert.ToString(value, CultureInfo.InvariantCulture).Trim();
+            long seconds;
+            if (long.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out seconds))
+            {
+                return DateTime.SpecifyKind(DateTimeExtensions.FromUnixTimestamp(seconds), DateTimeKind.Utc);
+            }
+
+            return DateTimeOffset.Parse(text, CultureInfo.InvariantCulture).UtcDateTime;
+        }
+
+        /// <summary>
+        /// Removes the work items that hold nothing, as left by looking up a work item the document did not have.
+        /// </summary>
+        public void ClearEmptyWorkItem()
+        {
+            foreach (XElement item in ((IEnumerable<XElement>)dynamicXml.XPath("workitems/workitem")).ToList())
+            {
+                if (!item.HasElements && !item.HasAttributes && string.IsNullOrEmpty(item.Value))
+                {
+                    item.Remove();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Takes the source identifier (sender address and signature) the server answered with.
+        /// Returns whether it differs from the one held before.
+        /// </summary>
+        public bool AddSourceIdentifier(string response)
+        {
+            if (string.IsNullOrEmpty(response))
+            {
+                return false;
+            }
+
+            JToken token = JToken.Parse(response);
+            if (token is JArray)
+            {
+                token = token.First;
+            }
+
+            if (token == null)
+            {
+                return false;
+            }
+
+            var identifier = new SourceIdentifier(token);
+            bool changed = sourceIdentifier == null || sourceIdentifier.Uuid != identifier.Uuid;
+            sourceIdentifier = identifier;
+            return changed;
+        }
+
+        /// <summary>
+        /// A copy built from this transaction's document, so work on one does not change the other.
+        /// </summary>
+        public EmsTransaction Clone()
+        {
+            return new EmsTransaction(DynamicXml.Parse(ToString()), groups, emsInfo, isNewMail)
+            {
+                CurrentStandingData = currentStandingData,
+                SourceIdentifier = sourceIdentifier,
+                SendComplete = SendComplete
+            };
         }
 
         public string HtmlText

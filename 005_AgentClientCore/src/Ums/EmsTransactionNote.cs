@@ -3,14 +3,7 @@ using System.Text;
 
 using HtmlAgilityPack;
 
-using AgentClient.Core.Misc;
 using AgentClient.Core.Session;
-using AgentClient.Core.Ums.Forms;
-using AgentClient.Core.Ums.Helpers;
-using AgentClient.Model.Interface.Service.Response;
-using AgentClient.Model.Misc;
-using AgentClient.Service;
-using AgentClient.UserInformation.Helper;
 using AgentClient.Core.Ums.XSD;
 using Microsoft.CSharp.RuntimeBinder;
 using System.Security.Cryptography.X509Certificates;

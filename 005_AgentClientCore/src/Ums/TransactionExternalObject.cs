@@ -2,12 +2,10 @@ namespace AgentClient.Core.Ums
 {
     using System;
     using System.IO;
-    using AgentClient.Core.Acd.Calls;
     using AgentClient.Core.Helper;
     using AgentClient.CrossCutting.Logger;
     using static EmsController;
     using Microsoft.Win32;
-    using Toss;
 
     /// <summary>
     /// Class 'TransactionExternalObject'

@@ -14,7 +14,7 @@ namespace AgentClient.Core.Ums
         private readonly GetId getCustomerId;
         private readonly int tag;
 
-        internal UmsJobOverviewRequest(GetId agentId, GetId getCustomerId, int tag, AsyncCallback asyncCallback) : base(PowerMessageId.UmsJobsOverviewRequest, agentId, asyncCallback)
+        internal UmsJobOverviewRequest(GetId agentId, GetId getCustomerId, int tag, AsyncCallback asyncCallback = null) : base(PowerMessageId.UmsJobsOverviewRequest, agentId, asyncCallback)
         {
             this.getCustomerId = getCustomerId;
             this.tag = tag;

@@ -22,7 +22,7 @@ namespace AgentClient.Core.Ums
                     {
                         // The clone is retagged "to" while the original header keeps type "from".
                         fromAddressesComplete = header.Clone();
-                        fromAddressesComplete.type = "to";
+                        ((dynamic)fromAddressesComplete).type = "to";
                         if (header.mailaddress != null)
                         {
                             fromAddresses = header.mailaddress.Value;

@@ -6,7 +6,6 @@ namespace AgentClient.Core.Ums
     using AgentClient.Core.Helper;
     using AgentClient.CrossCutting.Logger;
     using HtmlAgilityPack;
-    using AgentClient.Core.Ums.Model;
     using Newtonsoft.Json.Linq;
 
     /// <summary>

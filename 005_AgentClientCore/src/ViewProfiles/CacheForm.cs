@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using AgentClient.Core.Extensions;
 using AgentClient.Core.Ums.XSD;
 using AgentClient.CrossCutting.Helper;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using AgentClient.Core.Ums.UmsBase;
 
 namespace AgentClient.Core.ViewProfiles
 {

@@ -9,7 +9,7 @@ namespace AgentClient.Core.ViewProfiles
     {
         private readonly IList<ProfileInfo> profileInfos;
 
-        internal ViewProfileRequest(GetId agentId, IList<ProfileInfo> profileInfos, System.AsyncCallback callback)
+        internal ViewProfileRequest(GetId agentId, IList<ProfileInfo> profileInfos, System.AsyncCallback callback = null)
             : base(PowerMessageId.ViewProfileRequest, agentId, callback)
         {
             this.profileInfos = profileInfos;

@@ -9,7 +9,7 @@ namespace AgentClient.Core.Dialer.AgentStates {
 		protected readonly object CentralStateLockObject = new object();
 		protected readonly object IdLockObject = new object();
 		public event EventHandler<CustomEventArgs.DialerAgentStateEventArgs> AgentStateChanged = delegate { };
-		public event EventHandler<CustomEventArgs.StateChangeEventArgs> StateChangeFeedbackMessageReceived = delegate { };
+		public event EventHandler<CustomEventArgs.StateChangeEventArgs<ChangeState>> StateChangeFeedbackMessageReceived = delegate { };
 		public event EventHandler<CustomEventArgs.CallBackRequestEventArgs> CallBackRequestReceived = delegate { };
 		public event EventHandler<CustomEventArgs.LeadImportRequestEventArgs> LeadImportRequestReceived = delegate { };
 		public event EventHandler<CustomEventArgs.MessageRequestEventArgs> MessageRequestReceived = delegate { };
@@ -28,5 +28,12 @@ namespace AgentClient.Core.Dialer.AgentStates {
 		public event GuidelineEventHandler GuidelineUpdated = delegate { };
 
 		public event GuidelineConfigurationHandler GuidelineConfigurationChanged = delegate { };
+
+		public abstract System.Collections.Generic.IEnumerable<GuidelineInfo> GuidelineInfos { get; }
+		public abstract Guideline.Guideline GetGuideline(int guidelineId);
+		public abstract void ReloadGuideline(int guidelineId);
+		public abstract void UpdateGuidelineResult(IGuidedCall call, GuidelineResult guidelineResult);
+		public abstract bool PreviewFeatured { get; }
+		public abstract bool GuidelineSaveNotBeforeComplete { get; }
 	}
 }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using AgentClient.Core.Annotations;
 using AgentClient.Core.Acd.GroupData;
 using AgentClient.Core.Communication;
-using AgentClient.Core.Dialer.Common;
 using AgentClient.Core.Enums;
 using AgentClient.CrossCutting.Logger;
 using AgentClient.Core.Resources;

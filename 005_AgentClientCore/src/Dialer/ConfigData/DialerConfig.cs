@@ -4,8 +4,6 @@ using System.Linq;
 
 using AgentClient.Core.Annotations;
 using AgentClient.Core.Communication;
-using AgentClient.Core.CrmModul;
-using AgentClient.Core.Dialer.Common;
 using AgentClient.Core.Enums;
 using AgentClient.Core.Ums.UmsChannels;
 using System.Web;

@@ -54,7 +54,7 @@ namespace AgentClient.Core.Dialer.Statistic
 			{
 				if(resultJobdefItem.IsEmpty) continue;
 				var group = new Group(resultJobdefItem[0].GetInt(0), resultJobdefItem[1].GetString(string.Empty));
-				groups[group.Id] = group;
+				groups[group.ItemId] = group;
 			}
 
       foreach(var agentCallHistoryItem in dataItems[5])

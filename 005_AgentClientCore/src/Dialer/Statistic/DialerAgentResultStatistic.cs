@@ -77,8 +77,8 @@ namespace AgentClient.Core.Dialer.Statistic
                     agentResultStatisticItems.Add(returnItem);
                 }
             }
-            connectedTimeAvr = dataItems[4][0].GetFloat();
-            wrapUpTimeAvr = dataItems[4][1].GetFloat();
+            connectedTimeAvr = dataItems[4][0].GetFloat(0);
+            wrapUpTimeAvr = dataItems[4][1].GetFloat(0);
 
             callsCount = dataItems[4][2].GetInt();
             finishedCount = dataItems[4][3].GetInt();

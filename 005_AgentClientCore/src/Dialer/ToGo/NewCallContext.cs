@@ -14,6 +14,7 @@ using AgentClient.Core.Dialer.AgentStates;
 using AgentClient.Core.Dialer.ConfigData;
 using AgentClient.Core.Dialer.Result;
 using AgentClient.Core.Dialer.WorkingTime;
+using AgentClient.Core.Dialer.WrapUpTime;
 using AgentClient.Core.Enums;
 using AgentClient.Core.Guideline;
 using AgentClient.Core.Resources;
@@ -416,7 +417,7 @@ namespace AgentClient.Core.Dialer.ToGo {
 				case AgentStateValue.Rework: {
 						if (lastValue != AgentStateValue.Rework && WrapUpTimeController != null)
 							WrapUpTimeController.Start();
-						if (changeState.ToGoState >= ToGoState.Fu) HandleDialerCallFailed(changeState);
+						if (changeState.ToGoState >= ToGoState.FollowUp) HandleDialerCallFailed(changeState);
 						ContextState = NewCallContextState.WrapUp;
 						break;
 					}
@@ -1430,7 +1431,7 @@ namespace AgentClient.Core.Dialer.ToGo {
 		protected void CallUrlLocal(string url) {
 			try {
 				Logger.Logger.Trace("NewCallContext.CallUrlLocal {0}", url);
-				newCallController?.Agent?.ExecuteShellCallInOwnThread(new ShellExecute.ShellExecuteCall(url));
+				newCallController?.Agent?.ExecuteShellCallInOwnThread(new Common.ShellExecute.ShellExecuteCall(url));
 			} catch (Exception ex) {
 				Logger.Logger.ErrorException(ex);
 			}
@@ -1774,13 +1775,13 @@ namespace AgentClient.Core.Dialer.ToGo {
 		public ToGoState ToGoDataState {
 			get {
 				var customResultCode = newCall.ResultCode as SystemResultCode;
-				if (customResultCode == null) return newCall.FollowUp.Setted ? ToGoState.Fu : ToGoState.Void;
+				if (customResultCode == null) return newCall.FollowUp.Setted ? ToGoState.FollowUp : ToGoState.Void;
 				switch (customResultCode.SystemResultCodeValue) {
 					case SystemResultCodeValue.ConnectVoiceBox: return ToGoState.ConnectVoiceBox;
 					case SystemResultCodeValue.NoConnectBusy: return ToGoState.NoConnectBusy;
 					case SystemResultCodeValue.NoConnectNoAnswer: return ToGoState.NoConnectNoAnswer;
 					case SystemResultCodeValue.NoConnectOther: return ToGoState.NoConnectOther;
-					default: return newCall.FollowUp.Setted ? ToGoState.Fu : ToGoState.Void;
+					default: return newCall.FollowUp.Setted ? ToGoState.FollowUp : ToGoState.Void;
 				}
 			}
 		}
@@ -1815,7 +1816,7 @@ namespace AgentClient.Core.Dialer.ToGo {
 		public NewCallDataContext GetNewCallDataContextItemById(int id, NewCallDataContextType fieldType) {
 			var item =NewCallDataContextItems.Find(x=>x.Position == id && x.FieldTyp == fieldType);
 			if (NewCall.CurrentPhoneNumberIndex > 0 &&
-				fieldType == NewCallDataContextType.Regular &&
+				fieldType == NewCallDataContextType.FixField &&
 				(id == 605 || id == 606 || id == 607))
 			{
 				if (stateController != null && stateController.CurrentState.Value == AgentStateValue.Connected &&

@@ -8,6 +8,8 @@ using AgentClient.CrossCutting.Logger;
 
 namespace AgentClient.Core.Dialer.ToGo
 {
+    using StateController = AgentClient.Core.Acd.StateController;
+
     /// <summary>
     /// NewCallContext that is linked to an ACD call. The call can be continued after call termination. 
     /// </summary>
@@ -25,7 +27,7 @@ namespace AgentClient.Core.Dialer.ToGo
         public NewCallContextAcd(NewCall newCall, NewCallController newCallController, VoiceRecordingController recordingController)
             : base(newCall, newCallController, UsageTag.EditToGoAcd)
         {
-            ContextState = newCall.Editable ? NewCallContextState.EditActive :  NewCallContextState.Show;
+            ContextState = newCall.Editable ? NewCallContextState.Edit :  NewCallContextState.Show;
             this.recordingController = recordingController;
         }
 

@@ -13,7 +13,7 @@ namespace AgentClient.Core.Dialer.ToGo
         public NewCallContextDemo(NewCall newCall, NewCallController newCallController)
             : base(newCall, newCallController, UsageTag.Demo)
         {
-            ContextState = newCall.Editable ? NewCallContextState.EditActive :  NewCallContextState.Show;
+            ContextState = newCall.Editable ? NewCallContextState.Edit :  NewCallContextState.Show;
             // Overrides the previous line, so a demo context always starts in Show even when the
             // call is editable.
             ContextState = NewCallContextState.Show;

@@ -42,8 +42,8 @@ namespace AgentClient.Core.Dialer.ToGo
             ContextState = usageTag == UsageTag.Dialer
                                ? NewCallContextState.Preparation
                                : newCall.Editable
-                                     ? NewCallContextState.ReadyForEditing
-                                     : NewCallContextState.ReadOnly;
+                                     ? NewCallContextState.Edit
+                                     : NewCallContextState.Show;
         }
 
         protected override void AssumeOptions()

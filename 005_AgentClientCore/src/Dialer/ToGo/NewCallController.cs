@@ -9,10 +9,7 @@ using AgentClient.Core.Dialer.Result;
 using AgentClient.Core.Enums;
 using AgentClient.Core.Guideline;
 using AgentClient.Core.TextModules;
-using AgentClient.Core.Users;
 using AgentClient.Core.VoiceRecording;
-using AgentClient.Core.Wtt.Snom;
-using AgentClient.Core.Wtt.Tapi;
 using AgentClient.CrossCutting.Logger;
 
 namespace AgentClient.Core.Dialer.ToGo

@@ -1,5 +1,4 @@
 using AgentClient.Core.Annotations;
-using AgentClient.Core.CampaignDefinition;
 using AgentClient.Core.Communication;
 using AgentClient.Core.Enums;
 using AgentClient.Core.Properties;

@@ -325,7 +325,7 @@ namespace AgentClient.Core.Dialer.ToGo
                 throw new InvalidOperationException("CallAgainHandle must be setted!");
 
             // Line calls wrap up as a WrapUpCall; every other usage tag is sent as WrapUpToGo.
-            var wrapUpCall = context.UsageTag == NewCallerEventTyp.Line 
+            var wrapUpCall = context.UsageTag == UsageTag.Dialer 
                                             ? new WrapUpCall(GetAgentId, context)
                                             : new WrapUpToGo(GetAgentId, context);
             // Add throws ArgumentException if this ToGoId is still pending, so a duplicate
@@ -358,7 +358,7 @@ namespace AgentClient.Core.Dialer.ToGo
         /// </summary>
         public void PseudoWrapUp(int toGoId, bool normalReworkPossible)
         {
-            Send(new AgentClient.Core.Dialer.ToGo.PseudoWrapUp(GetAgentId, toGoId, normalReworkPossible));
+            Send(new AgentClient.Core.Dialer.PseudoWrapUp(GetAgentId, toGoId, normalReworkPossible));
         }
 
         public void PseudoWrapUp(int toGoId, DateTime stateTimeWv, bool normalReworkPossible)

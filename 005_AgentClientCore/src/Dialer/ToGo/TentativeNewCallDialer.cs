@@ -1,7 +1,6 @@
 namespace AgentClient.Core.Dialer.ToGo
 {
     using AgentClient.Core.Communication;
-    using AgentClient.Core.Dialer.CampaignInformation;
     using AgentClient.Core.Enums;
 
     /// <summary>

@@ -1,0 +1,11 @@
+using System;
+
+namespace AgentClient.Core.CustomEventArgs
+{
+    /// <summary>
+    /// Raised when the dialer reports the edit state of ToGo data.
+    /// </summary>
+    public class EditToGoDataStateEventArgs2 : EventArgs
+    {
+    }
+}
