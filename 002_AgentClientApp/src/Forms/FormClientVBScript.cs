@@ -9,12 +9,10 @@ using AgentClient.CrossCutting.Logger;
 using AgentClient.App.Controls;
 using MSScriptControl;
 using DevExpress.Internal;
-using DevExpress.XtraPrinting.Native;
 using Label = System.Windows.Forms.Label;
 using TextBox = System.Windows.Forms.TextBox;
 using Button = System.Windows.Forms.Button;
 using DevExpress.XtraEditors;
-using DevExpress.XtraBars.Docking;
 using System.Drawing;
 
 namespace AgentClient.App.Forms

@@ -6,11 +6,8 @@ using AgentClient.Core.Acd;
 using AgentClient.Core.Acd.Commands;
 using AgentClient.Core.Acd.Ums;
 using AgentClient.Core.Communication;
-using AgentClient.Core.Config;
 using AgentClient.Core.CustomEventArgs;
-using AgentClient.Core.Diagnostic;
 using AgentClient.Core.Dialer;
-using AgentClient.Core.Entities;
 using AgentClient.Core.Resources;
 using AgentClient.Core.TextModules;
 using AgentClient.Core.Ums.XSD;
@@ -27,6 +24,7 @@ using AgentClient.Core.Acd.ConfigData;
 using AgentClient.Core.Acd.CallControl;
 using System.Dynamic;
 using System.IO;
+using UmsStates = AgentClient.Core.Acd.Ums.UmsStates;
 
 namespace AgentClient.Core.Ums
 {
@@ -628,7 +626,7 @@ namespace AgentClient.Core.Ums
         // No tone is played while an item is already being processed.
         if (!(AcdAgent.CurrentUmsState.UmsStateValue == UmsStateValues.ProcessingUms))
         {
-          NonVoiceRingingEventArgs args = new NonVoiceRingingEventArgs(playRingtone: true);
+          NonVoiceRingingEventArgs args = new NonVoiceRingingEventArgs(true);
           PlayNonVoiceRingtone(this, args);
         }
       }
@@ -640,7 +638,7 @@ namespace AgentClient.Core.Ums
       if (emsTransaction != null)
       {
         InvokeTransactionReceived();
-        RequestTransaction(CurrentTransactionUuid, isDialerTransaction: false);
+        RequestTransaction(CurrentTransactionUuid, false);
       }
       else
       {
