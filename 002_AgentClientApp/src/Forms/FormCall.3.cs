@@ -12,7 +12,6 @@ using AgentClient.Core.Session;
 using AgentClient.Core.Services.Schedule;
 using AgentClient.CrossCutting.Logger;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraScheduler;
 using DevExpress.XtraBars;

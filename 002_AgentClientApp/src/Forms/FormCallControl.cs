@@ -34,8 +34,6 @@ using AgentClient.Core.VoiceRecording;
 using AgentClient.CrossCutting;
 using AgentClient.CrossCutting.Dict;
 using AgentClient.CrossCutting.Logger;
-using DevExpress.Data.Access;
-using DevExpress.XtraEditors.Customization;
 using Settings = AgentClient.App.Properties.Settings;
 using static AgentClient.App.ToolStrips.VoiceRecordingViewController;
 using UserControl = System.Windows.Forms.UserControl;
