@@ -59,12 +59,12 @@ namespace AgentClient.Core.Session
         #region AuditTrail
         public void AppendLogfileWritingToAuditTrail(string text)
         {
-            AppendToAuditTrail(AuditTrail.AuditType.LogfileWritten, text);
+            AppendToAuditTrail(AuditType.LogfileWritten, text);
         }
         
-        public void AppendToAuditTrail(AuditTrail.AuditType adt, string data)
+        public void AppendToAuditTrail(AuditType adt, string data)
         {
-            AuditTrail.AuditTrail.Append(agent, adt, data);
+            AuditTrail.Append(agent, adt, data);
         }
         #endregion
 
