@@ -15,6 +15,7 @@ using AgentClient.Core.Enums;
 using AgentClient.Core.Session;
 using AgentClient.CrossCutting.Helper;
 using AgentClient.CrossCutting.Logger;
+using StateController = AgentClient.Core.Dialer.StateController;
 
 
 namespace AgentClient.Core.Blending

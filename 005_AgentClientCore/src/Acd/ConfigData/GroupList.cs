@@ -1,3 +1,4 @@
+using AgentClient.Core.BindingListView;
 using AgentClient.Core.Acd.GroupData;
 
 namespace AgentClient.Core.Acd.ConfigData

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Threading;
 using AgentClient.Core.Acd.StandingData;
 using AgentClient.Core.Common;
-using AgentClient.Core.Common.Agent;
+using static AgentClient.Core.Common.Agent;
 using AgentClient.Core.Communication;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Enums;

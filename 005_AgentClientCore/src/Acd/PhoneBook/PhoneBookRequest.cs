@@ -1,6 +1,6 @@
 using AgentClient.Core.Acd.ContactPicking;
 using AgentClient.Core.Common;
-using AgentClient.Core.Common.Agent;
+using static AgentClient.Core.Common.Agent;
 using AgentClient.Core.Communication;
 using AgentClient.CrossCutting;
 

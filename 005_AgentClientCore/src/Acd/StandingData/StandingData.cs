@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using AgentClient.Core.Acd.PhoneBook.SearchCriteria;
+using static AgentClient.Core.Acd.PhoneBook.SearchCriteria;
 using AgentClient.Core.Annotations;
 using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
