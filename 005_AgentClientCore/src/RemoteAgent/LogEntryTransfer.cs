@@ -1,27 +1,28 @@
 using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
+using AgentClient.Core.Enums;
 
 namespace AgentClient.Core.RemoteAgent
 {
     /// <summary>
-    /// Sends log text to the remote agent that asked for it: the remote agent's id and connection
-    /// name as the request carried them, then the text. Rows of the text stay joined by S[2].
+    /// Sends lines of this client's log to the remote agent that asked for them, in the layout of
+    /// its request: remote agent id, its connection name, then the log text.
     /// </summary>
     public class LogEntryTransfer : OutgoingMessage
     {
         private readonly IRemoteInfo remoteInfo;
-        private readonly string entry;
+        private readonly string logEntry;
 
-        public LogEntryTransfer(IRemoteInfo remoteInfo, string entry)
+        public LogEntryTransfer(IRemoteInfo remoteInfo, string logEntry)
             : base(PowerMessageId.C2CLogEntryTransfer)
         {
             this.remoteInfo = remoteInfo;
-            this.entry = entry;
+            this.logEntry = logEntry;
         }
 
         public override string Data
         {
-            get { return remoteInfo.RemoteAgentId.ToString("d") + S[1] + remoteInfo.OwnConnectionName + S[1] + entry; }
+            get { return Convert(remoteInfo.RemoteAgentId) + SeparationToken + Convert(remoteInfo.OwnConnectionName) + SeparationToken + Convert(logEntry); }
         }
     }
 }
