@@ -14,7 +14,6 @@ using AgentClient.Core.Communication;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Dialer.AgentStates;
 using AgentClient.Core.Enums;
-using AgentClient.Core.Profile;
 using AgentClient.CrossCutting.Logger;
 
 namespace AgentClient.Core.Acd

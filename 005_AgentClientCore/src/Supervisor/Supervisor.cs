@@ -1,8 +1,6 @@
 using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
-using AgentClient.Core.Controller;
 using AgentClient.Core.Enums;
-using AgentClient.Core.SipCore;
 using AgentClient.CrossCutting;
 using AgentClient.CrossCutting.Logger;
 
@@ -29,20 +27,9 @@ namespace AgentClient.Core.Supervisor
             get { return true; }
         }
 
-        /// <summary>
-        /// How this supervisor may monitor agents, as the login confirmation grants it.
-        /// </summary>
-        public MonitoringMode MonitoringMode { get; private set; }
-
         internal override UserType UserType
         {
             get { return UserType.Supervisor; }
-        }
-
-        protected override void HandleLoginConfirm(LoginConfirm loginConfirm)
-        {
-            MonitoringMode = loginConfirm.MonitoringMode;
-            base.HandleLoginConfirm(loginConfirm);
         }
     }
 }

@@ -15,7 +15,7 @@ using AgentClient.CrossCutting.Logger;
 
     namespace AgentClient.Core.Supervisor
     {
-        public abstract class SupervisorControllerBase : ControllerBase, IAgentMonitorController
+        public abstract class SupervisorControllerBase : ControllerBase, IAgentMonitorController, IChatHost
         {
             #region Private Members
 

@@ -1,5 +1,6 @@
 using System;
 using AgentClient.Core.Common;
+using AgentClient.Core.Communication;
 using AgentClient.Core.Enums;
 
 namespace AgentClient.Core.TapiController

@@ -1,6 +1,5 @@
 using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
-using AgentClient.Core.Controller;
 using AgentClient.Core.Enums;
 using AgentClient.Core.TapiCore;
 using AgentClient.Core.Properties;

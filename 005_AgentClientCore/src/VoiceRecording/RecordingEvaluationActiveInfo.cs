@@ -1,4 +1,3 @@
-using AgentClient.Core.Acd.States;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Communication;
 using AgentClient.Core.Enums;

@@ -1,6 +1,5 @@
 using System;
 using AgentClient.Core.Acd.Commands;
-using AgentClient.Core.Acd.States;
 using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
 using AgentClient.Core.Enums;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AgentClient.Core.Acd;
-using AgentClient.Core.Acd.Logging;
 using AgentClient.Core.Common;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Communication;

@@ -7,7 +7,6 @@ using AgentClient.Core.Acd.ConfigData;
 using AgentClient.Core.Acd.PhoneBook;
 using AgentClient.Core.Acd.StandingData;
 using AgentClient.Core.Annotations;
-using AgentClient.Core.Code;
 using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
 using AgentClient.Core.CustomEventArgs;

@@ -8,7 +8,6 @@ using AgentClient.Core.Acd.ExtendedStates;
 using AgentClient.Core.Acd.GroupData;
 using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
-using AgentClient.Core.Configuration;
 using AgentClient.Core.Enums;
 using AgentClient.CrossCutting.Logger;
 

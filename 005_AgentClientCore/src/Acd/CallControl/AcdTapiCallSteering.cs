@@ -10,7 +10,6 @@ using AgentClient.Core.CustomEventArgs;
 using AgentClient.CrossCutting.Logger;
 using AgentClient.Core.TapiCore;
 using AgentClient.Core.Enums;
-using AgentClient.Core.Exceptions;
 
 namespace AgentClient.Core.Acd.CallControl
 {

@@ -2,7 +2,6 @@ using System.Linq;
 
 using AgentClient.Core.Acd.ConfigData;
 using AgentClient.Core.Communication;
-using AgentClient.Resources;
 
 namespace AgentClient.Core.Acd.Commands
 {

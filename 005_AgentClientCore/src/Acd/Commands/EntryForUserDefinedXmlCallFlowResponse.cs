@@ -1,6 +1,5 @@
 using AgentClient.Core.Acd.ConfigData;
 using AgentClient.Core.Communication;
-using AgentClient.Resources;
 
 namespace AgentClient.Core.Acd.Commands
 {

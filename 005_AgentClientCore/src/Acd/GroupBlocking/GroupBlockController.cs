@@ -6,7 +6,6 @@ using AgentClient.Core.Annotations;
 using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
 using AgentClient.Core.Enums;
-using AgentClient.Core.Log;
 using AgentClient.CrossCutting.Logger;
 using GroupData = AgentClient.Core.Acd.GroupData;
 namespace AgentClient.Core.Acd.GroupBlocking

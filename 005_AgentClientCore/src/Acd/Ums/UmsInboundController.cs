@@ -9,7 +9,6 @@ using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Enums;
-using AgentClient.Core.Extensions;
 using AgentClient.CrossCutting.Logger;
 using System;
 using System.Collections.Generic;
@@ -18,7 +17,6 @@ using System.Reflection;
 using System.Threading;
 using System.Linq;
 using AgentClient.Core.Acd.ExtendedStates;
-using AgentClient.Core.Acd.Commands.AcwCalls;
 
 namespace AgentClient.Core.Acd.Ums
 {

@@ -1,0 +1,109 @@
+using System;
+using AgentClient.Core.Common;
+using AgentClient.Core.Communication;
+using AgentClient.Core.CustomEventArgs;
+using AgentClient.Core.Enums;
+using AgentClient.Core.Supervisor.Messages;
+using AgentClient.CrossCutting.Logger;
+
+namespace AgentClient.Core.Supervisor
+{
+    /// <summary>
+    /// The agent's side of supervisor monitoring: answers a supervisor who wants to connect (one at
+    /// a time, only as far as the customer's monitoring setting permits), asks the agent where the
+    /// supervisor's mode says so, answers requests for the screen picture and passes on chats.
+    /// </summary>
+    public abstract class AgentMonitoringControllerBase : ControllerBase, IChatHost, IDisposable
+    {
+        private readonly Agent agent;
+        private int connectedSupervisorId;
+
+        public event OpenNewC2CChatWindowEvent OpenNewChatWindow;
+
+        public event MonitoringRequestReceivedEvent MonitoringRequest;
+
+        public event GeneralMessageReceivedEvent GeneralMessageReceivedEventHandler;
+
+        public event ErrorC2CChatGeneralResponseEvent C2CChatGeneralResponseEventHandler;
+
+        protected AgentMonitoringControllerBase(SupervisorMonitoringSetting supervisorMonitoringSetting, Agent agent)
+        {
+            SupervisorMonitoringSetting = supervisorMonitoringSetting;
+            this.agent = agent;
+            agent.RegisterMessageHandler(PowerMessageId.C2CConnectAgent, HandleConnectAgent);
+            agent.RegisterMessageHandler(PowerMessageId.C2CDisconnectAgent, HandleDisconnectAgent);
+            agent.RegisterMessageHandler(PowerMessageId.C2CVideoMonitoringRequest, HandleVideoMonitoringRequest);
+            agent.RegisterMessageHandler(PowerMessageId.C2CChat, HandleChat);
+        }
+
+        public SupervisorMonitoringSetting SupervisorMonitoringSetting { get; set; }
+
+        public ChannelType SendingChannelType { get; private set; } = ChannelType.Live;
+
+        public ChatController CreateChatController(C2CChatEventArgs args)
+        {
+            return new ChatController(agent, this, args.MessageC2CChat.SenderInformation);
+        }
+
+        private bool MonitoringPermitted => SupervisorMonitoringSetting != null && SupervisorMonitoringSetting.Permitted;
+
+        private void HandleConnectAgent(object sender, PowerMessage message)
+        {
+            var connect = (C2CConnectAgent)message;
+            try
+            {
+                if (!MonitoringPermitted)
+                {
+                    agent.Send(new C2CMonitoringBlocked(agent.AgentId, connect.SendAgentId, SendingChannelType));
+                    return;
+                }
+                if (connectedSupervisorId != 0 && connectedSupervisorId != connect.SendAgentId)
+                {
+                    agent.Send(new C2CAcceptSupervisor(agent.AgentId, connect.SendAgentId, C2CConnectResponse.AlreadyConnected, SendingChannelType));
+                    return;
+                }
+                connectedSupervisorId = connect.SendAgentId;
+                agent.Send(new C2CAcceptSupervisor(agent.AgentId, connect.SendAgentId, C2CConnectResponse.Positive, SendingChannelType));
+                if (connect.MonitoringMode == MonitoringMode.AskForAudio)
+                    InvokeEventHandler(MonitoringRequest, new BoolEventArgs(false));
+                else if (connect.MonitoringMode == MonitoringMode.AskForVideo || connect.MonitoringMode == MonitoringMode.AskForVideoAudio)
+                    InvokeEventHandler(MonitoringRequest, new BoolEventArgs(true));
+            }
+            catch (Exception exception)
+            {
+                Logger.ErrorException(exception);
+            }
+        }
+
+        private void HandleDisconnectAgent(object sender, PowerMessage message)
+        {
+            if (((C2CDisconnectAgent)message).SendAgentId == connectedSupervisorId) connectedSupervisorId = 0;
+        }
+
+        private void HandleVideoMonitoringRequest(object sender, PowerMessage message)
+        {
+            var request = (C2CVideoMonitoringRequest)message;
+            var state = MonitoringPermitted ? VideoMonitoringState.Confirmed : VideoMonitoringState.Blocked;
+            agent.Send(new C2CVideoMonitoringResponse(agent.AgentId, request.SendAgentId, state, SendingChannelType));
+        }
+
+        /// <summary>
+        /// An open chat with the sender takes the message (it sets Handled); otherwise a new chat
+        /// window is asked for.
+        /// </summary>
+        private void HandleChat(object sender, PowerMessage message)
+        {
+            var args = new C2CChatEventArgs((C2CChat)message);
+            GeneralMessageReceivedEventHandler?.Invoke(this, args);
+            if (!args.Handled) InvokeEventHandler(OpenNewChatWindow, args);
+        }
+
+        public virtual void Dispose()
+        {
+            agent.DeregisterMessageHandler(PowerMessageId.C2CConnectAgent, HandleConnectAgent);
+            agent.DeregisterMessageHandler(PowerMessageId.C2CDisconnectAgent, HandleDisconnectAgent);
+            agent.DeregisterMessageHandler(PowerMessageId.C2CVideoMonitoringRequest, HandleVideoMonitoringRequest);
+            agent.DeregisterMessageHandler(PowerMessageId.C2CChat, HandleChat);
+        }
+    }
+}
