@@ -94,7 +94,7 @@ namespace AgentClient.Core.TapiController {
 
         #region Actions
 
-        public void Answer(AsyncCallback callback) {
+        public void Answer(AsyncCallback callback = null) {
             Synchronize();
             CallControl.Answer(callback);
         }
@@ -178,11 +178,11 @@ namespace AgentClient.Core.TapiController {
             CallControl.Drop();
         }
 
-        public void Hold(AsyncCallback callback) {
+        public void Hold(AsyncCallback callback = null) {
             CallControl.Hold(callback);
         }
 
-        public void Unhold(AsyncCallback callback) {
+        public void Unhold(AsyncCallback callback = null) {
             CallControl.Unhold(callback);
         }
 

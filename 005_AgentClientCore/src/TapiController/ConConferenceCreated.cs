@@ -10,7 +10,7 @@ namespace AgentClient.Core.TapiController {
         /// A conference id of 0 is rejected. The id is sent in invariant culture, so it is never
         /// formatted with culture-specific digits.
         /// </summary>
-        internal ConConferenceCreated(Common.GetId getAgentId, ITransitInfo info, int id, AsyncCallback callback) : base(PowerMessageId.TapiCtrlTransitConConferenceCreated, getAgentId, info) {
+        internal ConConferenceCreated(Common.GetId getAgentId, ITransitInfo info, int id, AsyncCallback callback = null) : base(PowerMessageId.TapiCtrlTransitConConferenceCreated, getAgentId, info) {
             ResultHandshake = new AsyncResultHandshake(callback);
             ConferenceId = id;
             if (ConferenceId == 0) throw new InvalidValueException(PowerMessageId.TapiCtrlTransitCreateConference, nameof(ConferenceId));

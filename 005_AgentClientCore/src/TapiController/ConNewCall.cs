@@ -11,7 +11,7 @@ namespace AgentClient.Core.TapiController
         /// <summary>
         /// Initializes a new instance of the <see cref="ConNewCall"/> class.
         /// </summary>
-        internal ConNewCall(GetId getAgentId, ITransitInfo iTransitInfo, AsyncCallback callback)
+        internal ConNewCall(GetId getAgentId, ITransitInfo iTransitInfo, AsyncCallback callback = null)
             : base(PowerMessageId.TapiCtrlTransitConNewCall, getAgentId, iTransitInfo)
         {
             // The callback runs through this handshake when the controller answers the new-call

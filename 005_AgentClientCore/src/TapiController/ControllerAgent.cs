@@ -3,6 +3,7 @@ using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Enums;
 using AgentClient.Core.TapiCore;
 using AgentClient.CrossCutting;
+using Logger = AgentClient.CrossCutting.Logger;
 using AgentClient.TapiController.Customer;
 using System;
 using System.Collections.Generic;

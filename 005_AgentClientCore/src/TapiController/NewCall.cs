@@ -11,7 +11,7 @@ namespace AgentClient.Core.TapiController
     {
         private readonly IAcdCall acdCall;
 
-        internal NewCall(GetId getAgentId, AcdCall call, AsyncCallback callback)
+        internal NewCall(GetId getAgentId, AcdCall call, AsyncCallback callback = null)
             :base(PowerMessageId.TapiCtrlTransitNewCall, getAgentId, call)
         {
             ResultHandshake = new AsyncResultHandshake(callback);

@@ -14,7 +14,7 @@ namespace AgentClient.Core.TapiController
         private readonly GetId getAgentId;
         private readonly Tapi tapi;
 
-        internal UpdateTapiDevices(GetId getAgentId, Tapi tapi, System.AsyncCallback callback)
+        internal UpdateTapiDevices(GetId getAgentId, Tapi tapi, System.AsyncCallback callback = null)
             : base(PowerMessageId.ControllerUpdateTapiDevices, new AsyncResultHandshake(callback))
         {
             this.getAgentId = getAgentId;

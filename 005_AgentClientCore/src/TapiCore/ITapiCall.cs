@@ -100,5 +100,5 @@ public interface ITapiCall
 
     IAsyncResult AddToConference(ITapiCall iTapiCall, AsyncCallback callback);
 
-    IAsyncResult Accept(AsyncCallback callback);
+    IAsyncResult Accept(AsyncCallback callback = null);
 }

@@ -14,7 +14,7 @@ namespace AgentClient.Core.VoiceRecording
     {
         readonly int callId;
 
-        public RecordingEvaluationStopRequest(GetId agentId, int callId, AsyncCallback callback)
+        public RecordingEvaluationStopRequest(GetId agentId, int callId, AsyncCallback callback = null)
             : base(PowerMessageId.AcdTransitRecodingEvaluationEmergencyStopRequest, agentId, callback)
         {
             this.callId = callId;

@@ -16,7 +16,7 @@ namespace AgentClient.Core.Acd.CallControl
         private const bool Tapi = true;
         private readonly string tag;
 
-        public CheckPhoneNumberRequest(GetId agent, CallSetupInformation callSetupInformation, string tag, AsyncCallback callback)
+        public CheckPhoneNumberRequest(GetId agent, CallSetupInformation callSetupInformation, string tag, AsyncCallback callback = null)
             : base(PowerMessageId.AcdTransitCheckPhonenumberRequest, agent, callback)
         {
             this.callSetupInformation = callSetupInformation;

@@ -12,7 +12,7 @@ namespace AgentClient.Core.Acd.Commands
     {
         private readonly string phoneNumber;
 
-        internal CommandAcdLogin(GetId agentId, string phoneNumber, AsyncCallback callback)
+        internal CommandAcdLogin(GetId agentId, string phoneNumber, AsyncCallback callback = null)
             : base(PowerMessageId.AcdLoginAndSetNumber, agentId, callback)
         {
             this.phoneNumber = phoneNumber;
@@ -29,7 +29,7 @@ namespace AgentClient.Core.Acd.Commands
     /// </summary>
     internal class CommandAcdLogout : AcdCommand
     {
-        internal CommandAcdLogout(GetId agentId, AsyncCallback callback)
+        internal CommandAcdLogout(GetId agentId, AsyncCallback callback = null)
             : base(PowerMessageId.AcdLogout, agentId, callback) { }
 
     }

@@ -13,7 +13,7 @@ namespace AgentClient.Core.Acd.Commands
     {
         private readonly int callId;
 
-        internal CommandAddWrapUpTime(GetId agentId, int callId, AsyncCallback callback)
+        internal CommandAddWrapUpTime(GetId agentId, int callId, AsyncCallback callback = null)
             : base(PowerMessageId.AcdAddWrapupTime, agentId, callback)
         {
             this.callId = callId;

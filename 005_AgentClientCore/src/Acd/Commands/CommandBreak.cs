@@ -12,7 +12,7 @@ namespace AgentClient.Core.Acd.Commands
     {
         readonly BreakReason breakReason;
 
-        internal CommandBreak(GetId agentId, BreakReason breakReason, AsyncCallback callback)
+        internal CommandBreak(GetId agentId, BreakReason breakReason, AsyncCallback callback = null)
             : base(PowerMessageId.AcdSetBreakCode, agentId, callback)
         {
             this.breakReason = breakReason;

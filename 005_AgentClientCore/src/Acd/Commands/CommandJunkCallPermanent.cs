@@ -11,7 +11,7 @@ namespace AgentClient.Core.Acd.Commands
     /// </summary>
     internal class CommandJunkCallPermanent : CommandJunkCall
     {
-        public CommandJunkCallPermanent(GetId agentId, InboundCall call, string comment, AsyncCallback callback) :
+        public CommandJunkCallPermanent(GetId agentId, InboundCall call, string comment, AsyncCallback callback = null) :
             base(agentId, call, comment, callback, PowerMessageId.AcdJunkCallPermanent)
         { }
     }

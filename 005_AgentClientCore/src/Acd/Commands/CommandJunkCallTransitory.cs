@@ -12,7 +12,7 @@ namespace AgentClient.Core.Acd.Commands
     internal class CommandJunkCallTransitory : CommandJunkCall
     {
         public CommandJunkCallTransitory(GetId agentId, InboundCall call, string comment,
-                                         AsyncCallback callback)
+                                         AsyncCallback callback = null)
             : base(agentId, call, comment, callback, PowerMessageId.AcdJunkCallTransitory)
         { }
     }

@@ -4,6 +4,7 @@ using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
 using AgentClient.Core.Enums;
 using AgentClient.CrossCutting;
+using Logger = AgentClient.CrossCutting.Logger;
 
 namespace AgentClient.Core.Acd.GroupMonitor
 {

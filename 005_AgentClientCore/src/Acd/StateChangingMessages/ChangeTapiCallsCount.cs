@@ -14,7 +14,7 @@ namespace AgentClient.Core.Acd.StateChangingMessages
     {
         private readonly int callsCount;
 
-        internal ChangeTapiCallsCount(GetId agentId, int callsCount, AsyncCallback callback)
+        internal ChangeTapiCallsCount(GetId agentId, int callsCount, AsyncCallback callback = null)
             : base(PowerMessageId.AcdTransitTapiCallsCount, agentId, callback)
         {
             this.callsCount = callsCount;
