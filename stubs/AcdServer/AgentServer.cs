@@ -1,0 +1,283 @@
+// Stand-in for the agent server (ACD), which commands a call centre's switches. It answers the
+// client's PowerMessages as the client's own parsers read them (layouts taken from the message
+// classes of AgentClient.Core), keeps each agent's state from what the client asks, and offers
+// calls, e-mails and chats on typed commands.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using AgentClient.Core.Communication;
+using AgentClient.Core.Enums;
+using AgentClient.CrossCutting;
+
+namespace AcdServer
+{
+    public class AgentServer
+    {
+        public static readonly char S1 = GlobalConstantValues.MessageSeparator[1];
+        public static readonly char S2 = GlobalConstantValues.MessageSeparator[2];
+        public static readonly char S3 = GlobalConstantValues.MessageSeparator[3];
+
+        /// <summary>The state each command of the client puts its agent in.</summary>
+        private static readonly Dictionary<PowerMessageId, ExtendedStateValues> States = new Dictionary<PowerMessageId, ExtendedStateValues>
+        {
+            { PowerMessageId.AcdLoginAndSetNumber, ExtendedStateValues.Pause },
+            { PowerMessageId.AcdSetBreakCode, ExtendedStateValues.Pause },
+            { PowerMessageId.AcdReady, ExtendedStateValues.Free },
+            { PowerMessageId.AcdLogout, ExtendedStateValues.IdleOffline },
+            { PowerMessageId.AcdTransitAnswerCall, ExtendedStateValues.Connected },
+            { PowerMessageId.AcdReconnect, ExtendedStateValues.Connected },
+            { PowerMessageId.AcdPutOnHold, ExtendedStateValues.OnHold },
+            { PowerMessageId.AcdEndCall, ExtendedStateValues.WrapUp },
+        };
+
+        private readonly Roster roster;
+        private readonly List<Connection> connections = new List<Connection>();
+        private TcpListener listener;
+        private int offers;
+
+        public AgentServer(Roster roster)
+        {
+            this.roster = roster;
+        }
+
+        public void Start(int port)
+        {
+            this.listener = new TcpListener(IPAddress.Loopback, port);
+            this.listener.Start();
+            this.listener.BeginAcceptTcpClient(this.Accept, null);
+        }
+
+        public void Stop()
+        {
+            this.listener.Stop();
+            lock (this)
+                this.connections.ToList().ForEach(c => c.Close());
+        }
+
+        private void Accept(IAsyncResult result)
+        {
+            try
+            {
+                var client = this.listener.EndAcceptTcpClient(result);
+                lock (this)
+                    this.connections.Add(new Connection(this, client));
+                this.listener.BeginAcceptTcpClient(this.Accept, null);
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+        }
+
+        internal void Closed(Connection connection)
+        {
+            lock (this)
+            {
+                this.connections.Remove(connection);
+                if (connection.Agent != null && connection.Agent.Connection == connection)
+                    connection.Agent.Connection = null;
+            }
+        }
+
+        internal void Handle(Connection connection, PowerMessageId id, int transId, string data)
+        {
+            Console.WriteLine("<- {0} {1}", id, Printable(data));
+            var fields = data.Split(S1);
+            var agent = connection.Agent;
+            lock (this)
+            {
+                switch (id)
+                {
+                    case PowerMessageId.Init:
+                        connection.Send(PowerMessageId.InitResponse, string.Join(S1.ToString(), (int)AuthenticatenType.Password, "1.0.0", 0,
+                            Now(), string.Empty, 0, "AcdServer@" + Environment.MachineName, 256000, string.Empty));
+                        return;
+                    case PowerMessageId.Login:
+                        this.Login(connection, fields);
+                        return;
+                    case PowerMessageId.Ping:
+                        var seconds = DateTime.Now.TimeOfDay.TotalSeconds.ToString(CultureInfo.InvariantCulture);
+                        connection.Send(PowerMessageId.Pong, fields[0] + S1 + seconds + S1 + seconds);
+                        return;
+                    case PowerMessageId.Pong:
+                        return;
+                }
+                if (agent == null)
+                {
+                    if (id != PowerMessageId.ClientExit)
+                        connection.Send(PowerMessageId.GeneralResponse, string.Join(S1.ToString(), (int)ResponseCode.NotLoggedIn, (uint)id, transId, string.Empty));
+                    return;
+                }
+                switch (id)
+                {
+                    case PowerMessageId.ClientExit:
+                        this.SetState(agent, ExtendedStateValues.IdleOffline);
+                        agent.Connection = null;
+                        connection.Agent = null;
+                        return;
+                    case PowerMessageId.AgentStateQuery:
+                        this.SetState(agent, agent.State);
+                        return;
+                    case PowerMessageId.ClientCacheSetRequest:
+                        agent.ClientCache = data.Substring(data.IndexOf(S1) + 1);
+                        return;
+                    case PowerMessageId.AcdLoginAndSetNumber:
+                        agent.Number = data.Split(S2).Last();
+                        break;
+                }
+                if (States.TryGetValue(id, out var state))
+                    this.SetState(agent, state);
+                else if (id.ToString().EndsWith("Request") && Enum.TryParse(id.ToString().Replace("Request", "Response"), out PowerMessageId response))
+                    connection.Send(response, this.Answer(response, agent, fields));
+            }
+        }
+
+        /// <summary>Checks the customer, login name, password and groups in that order.</summary>
+        private void Login(Connection connection, string[] fields)
+        {
+            var credentials = fields[1].Split(S2);
+            var mode = fields[2].Split(S2)[0];
+            var agent = this.roster.Find(Decode(credentials[1]));
+            LoginResult result;
+            if (fields[0] != this.roster.CustomerId.ToString())
+                result = LoginResult.UnknownCustomerSession;
+            else if (agent == null)
+                result = LoginResult.WrongUserId;
+            else if (agent.Password != Decode(credentials[3]))
+                result = LoginResult.DataInvalid;
+            else if (agent.GroupIds.Count == 0)
+                result = LoginResult.AgentHaveNoGroup;
+            else if (agent.Connection != null && agent.Connection != connection && mode == LoginMode.Human.ToString())
+                result = LoginResult.AlreadyLoggedIn;
+            else
+                result = LoginResult.Success;
+            if (result != LoginResult.Success)
+            {
+                connection.Send(PowerMessageId.LoginConfirm, ((int)result).ToString());
+                return;
+            }
+            if (agent.Connection != null && agent.Connection != connection)
+                agent.Connection.Agent = null;
+            agent.Connection = connection;
+            agent.SessionKey = Guid.NewGuid().ToString("N");
+            connection.Agent = agent;
+            connection.Send(PowerMessageId.LoginConfirm, string.Join(S1.ToString(),
+                (int)LoginResult.Success,
+                string.Join(S2.ToString(), agent.Id, agent.Name, 0, string.Empty, string.Empty, string.Empty),
+                string.Join(S2.ToString(), 1, agent.Number, agent.Number, 0, 0, 0, 0, 0, 0, 0, string.Empty, 0, 1, 0, 0),
+                string.Join(S2.ToString(), agent.SessionKey, 0, 0)));
+        }
+
+        /// <summary>The content of the response to a request, from the roster and the agent.</summary>
+        private string Answer(PowerMessageId response, Agent agent, string[] fields)
+        {
+            switch (response)
+            {
+                case PowerMessageId.AcdCustomerConfigDataResponse:
+                    var customer = new string[58];
+                    customer[0] = ((int)ResponseCode.Ok).ToString();
+                    customer[1] = string.Join(S2.ToString(), this.roster.Groups.Select(g => string.Join(S3.ToString(),
+                        g.Id, g.Name, agent.GroupIds.Contains(g.Id) ? 1 : 0, 0, 0, string.Empty, g.Channel, string.Empty, 0))) + S2;
+                    customer[11] = Now();
+                    customer[23] = agent.GroupIds[0].ToString();
+                    customer[54] = this.roster.CustomerName;
+                    return string.Join(S1.ToString(), customer);
+                case PowerMessageId.AcdGroupConfigDataResponse:
+                    var group = this.roster.Groups.FirstOrDefault(g => g.Id.ToString() == fields.Last()) ?? new Group();
+                    return string.Join(S1.ToString(), 0, group.Id, Now(), string.Empty, string.Empty, group.Name);
+                case PowerMessageId.AcdGroupBlockingListResponse:
+                    return string.Join(S1.ToString(), string.Empty, string.Join(S2.ToString(), agent.GroupIds) + S2, 0, agent.GroupIds.Count);
+                case PowerMessageId.ClientCacheGetResponse:
+                    return agent.Id.ToString() + S1 + agent.ClientCache;
+                case PowerMessageId.TimeZoneResponse:
+                    return Now() + S1 + TimeZoneInfo.Local.Id + S2 + TimeZoneInfo.Local.Id;
+                default:
+                    return string.Empty;
+            }
+        }
+
+        private void SetState(Agent agent, ExtendedStateValues state)
+        {
+            agent.State = state;
+            agent.Connection?.Send(PowerMessageId.AcdExtendedState, ((int)state).ToString());
+        }
+
+        /// <summary>
+        /// Typed commands: "agents", "call login [caller number]", "mail login [sender] [subject]",
+        /// "chat login". Returns what happened.
+        /// </summary>
+        public string Command(string line)
+        {
+            var words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0)
+                return string.Empty;
+            lock (this)
+            {
+                if (!new[] { "agents", "call", "mail", "chat" }.Contains(words[0]))
+                    return "commands: agents | call <login> [number] | mail <login> [sender] [subject] | chat <login> | quit";
+                if (words[0] == "agents")
+                    return string.Join(Environment.NewLine, this.roster.Agents.Select(a => string.Format("{0} ({1}): {2}{3}", a.Login, a.Name, a.State, a.Connection == null ? ", not connected" : string.Empty)));
+                var agent = words.Length > 1 ? this.roster.Find(words[1]) : null;
+                if (agent?.Connection == null)
+                    return "no logged-in agent " + (words.Length > 1 ? words[1] : string.Empty);
+                var offer = ++this.offers;
+                switch (words[0])
+                {
+                    case "call":
+                        if (agent.State != ExtendedStateValues.Free)
+                            return agent.Login + " is not free but " + agent.State;
+                        var group = this.roster.GroupOf(agent, (int)AcdChannel.Telephony);
+                        agent.Connection.Send(PowerMessageId.AcdInboundCall, string.Join(S1.ToString(),
+                            string.Join(S2.ToString(), group.Id, offer, string.Empty),
+                            string.Join(S2.ToString(), offer, words.Length > 2 ? words[2] : "0301234567", string.Empty, string.Empty),
+                            string.Empty, string.Empty));
+                        this.SetState(agent, ExtendedStateValues.Alerting);
+                        return "call offered to " + agent.Login;
+                    case "mail":
+                        this.OfferMessage(agent, offer, UmsInboundChannels.Mail, words.Length > 2 ? words[2] : "customer@example.org",
+                            words.Length > 3 ? string.Join(" ", words.Skip(3)) : "Question", string.Empty);
+                        return "e-mail offered to " + agent.Login;
+                    case "chat":
+                    default:
+                        this.OfferMessage(agent, offer, UmsInboundChannels.Transaction, string.Empty, "Chat", "chat");
+                        return "chat offered to " + agent.Login;
+                }
+            }
+        }
+
+        private void OfferMessage(Agent agent, int offer, UmsInboundChannels channel, string sender, string subject, string entrance)
+        {
+            var group = this.roster.GroupOf(agent, (int)AcdChannel.Ums);
+            agent.Connection.Send(PowerMessageId.AcdNewUmsInboundMessage, string.Join(S1.ToString(),
+                string.Join(S2.ToString(), offer, (int)channel, offer, string.Empty),
+                string.Join(S2.ToString(), sender, string.Empty, subject, 0),
+                string.Join(S2.ToString(), group.Id, Now()),
+                string.Join(S2.ToString(), 0, 0, 0, Guid.NewGuid().ToString(), 0, entrance, 0)));
+        }
+
+        private static string Decode(string base64)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(Convert.FromBase64String(base64));
+            }
+            catch (FormatException)
+            {
+                return string.Empty;
+            }
+        }
+
+        private static string Now()
+        {
+            return DateTime.Now.ToString(GlobalConstantValues.CommonDataTimeFormat);
+        }
+
+        internal static string Printable(string data)
+        {
+            return new string(data.Select(c => c < ' ' ? '|' : c).ToArray());
+        }
+    }
+}
