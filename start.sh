@@ -1,0 +1,23 @@
+#!/usr/bin/env bash
+# Starts the agent server stand-in (stubs/AcdServer) on 127.0.0.1 and then the client pointed at
+# it, under Xvfb where no display is set. The stand-in reads its commands from this terminal:
+# agents | call <login> [number] | mail <login> [sender] [subject] | chat <login> | quit
+set -euo pipefail
+cd "$(dirname "$0")"
+port="${ACD_PORT:-7006}"   # below 32768: the client keeps server ports as short
+
+dotnet build AgentClient.sln -nologo -v q -clp:NoSummary
+
+# The client reads its server list from LocalAgentClientConfig.txt in its working folder:
+# RegKey:<base64 of AgentServerConfiguration.Serialize()>, "0;layout;last config id" and then
+# "|customer name;customer id;server 1;port 1;server 2;port 2;proxy;proxy port;http;proxy;service (1 = ACD);config id;;hash;blending id;".
+client=004_AgentClientClientPremium/bin/Debug
+config="0;1;0|StandIn;1;127.0.0.1;$port;127.0.0.1;$port;;0;0;0;1;0;;;0;"
+rm -f "$client/LocalAgentClientConfig.txt"
+echo "RegKey:$(printf %s "$config" | base64 -w0)" > "$client/LocalAgentClientConfig.txt"
+
+screen=()
+[ -z "${DISPLAY:-}" ] && screen=(xvfb-run -a)
+(sleep 2; cd "$client" && MONO_IOMAP=all exec "${screen[@]}" mono AgentClient.ClientPremium.exe) &
+trap 'kill $! 2>/dev/null || true' EXIT
+mono stubs/AcdServer/bin/Debug/AcdServer.exe "$port"
