@@ -14,11 +14,11 @@ namespace AgentClient.App
         /// </summary>
         static CultureInfo uiCulture;
 
-        public AgentClientApplicationInfo(string name, Version version, bool IsClickOnce, SystemType systemType, StartUpInfo info)
+        public AgentClientApplicationInfo(string name, Version version, bool isNetworkDeployed, SystemType systemType, StartUpInfo info)
         {
             this.name = name;
             this.version = version;
-            this.IsClickOnce = IsClickOnce;
+            this.IsClickOnce = isNetworkDeployed;
             RunningSystem = systemType;
             // A null startup info is replaced by an empty one, so StartInfo is never null.
             StartInfo = info ?? StartUpInfo.CreateEmpty();
