@@ -1,4 +1,3 @@
-using AgentClient.CrossCutting.Persistence;
 using DevExpress.LookAndFeel;
 using System.IO;
 using System.Xml;

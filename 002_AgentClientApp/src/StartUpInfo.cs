@@ -31,7 +31,7 @@ namespace AgentClient.App
             if (!string.IsNullOrEmpty(clickDialPhonenumber))
             {
                 // make click to dial behaviour
-                ProtocolMessage = new PipeSimpleMessage(PipeSimpleMessage.MessageType.ClickDialMessage, clickDialPhonenumber);
+                ProtocolMessage = new PipeSimpleMessage(PipeSimpleMessage.MessageType.makeCall, clickDialPhonenumber);
             }
         }
 
