@@ -41,7 +41,7 @@ namespace AgentClient.Core.Dialer
         {
             // The agent ID delegate is called here, at serialization time. The request text
             // follows S[1] unchanged as the last field.
-            get { return this.Convert(this.agentId()) + S[1] + this.httpRequest; }
+            get { return Convert(this.agentId()) + S[1] + this.httpRequest; }
         }
     }
 

@@ -9,8 +9,6 @@ using System.Web.Script.Serialization;
 using AgentClient.Core.Communication;
 
 using AgentClient.CrossCutting;
-using AgentClient.CrossCutting.Enums;
-using AgentClient.CrossCutting.Extentions;
 
 using AgentClient.CrossCutting.Logger;
 

@@ -2,7 +2,6 @@ using AgentClient.Core.Acd.ContactPicking;
 using AgentClient.Core.Acd.Ums;
 using AgentClient.Core.Enums;
 using AgentClient.Core.Ums.XSD;
-using AgentClient.CrossCutting.Configuration;
 using AgentClient.CrossCutting.Logger;
 using Newtonsoft.Json;
 using System;

@@ -9,9 +9,7 @@ using AgentClient.Core.Properties;
 using AgentClient.Core.Session;
 using AgentClient.Core.Ums.XSD;
 using AgentClient.CrossCutting;
-using AgentClient.CrossCutting.Data;
 using AgentClient.CrossCutting.Logger;
-using AgentClient.CrossCutting.Security;
 using DevExpress.XtraEditors;
 
 namespace AgentClient.Core.Ums

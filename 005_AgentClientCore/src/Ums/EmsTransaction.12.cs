@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 
 using AgentClient.Core.Ums.XSD;
 
-using AgentClient.CrossCutting.Exceptions;
 using AgentClient.CrossCutting.Logger;
 
 using static AgentClient.CrossCutting.Util.Helper.ExceptionHandler;

@@ -4,7 +4,6 @@ using System.Dynamic;
 using System.Xml.Serialization;
 using AgentClient.CrossCutting.Logger;
 using Newtonsoft.Json;
-using WorkitemStatus = AgentClient.Core.Enums.WorkitemStatus;
 using AgentClient.Core.Ums.XSD;
 
 namespace AgentClient.Core.Ums

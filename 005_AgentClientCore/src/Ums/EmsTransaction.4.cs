@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using AgentClient.CrossCutting.Services;
 using AgentClient.Core.Properties;
 using AgentClient.Core.Session;
 using Newtonsoft.Json;

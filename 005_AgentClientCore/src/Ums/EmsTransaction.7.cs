@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AgentClient.CrossCutting;
+using Logger = AgentClient.CrossCutting.Logger;
 
 namespace AgentClient.Core.Ums
 {

@@ -1,7 +1,6 @@
 namespace AgentClient.Core.Ums
 {
     using System;
-    using Core.Localization.Properties;
     using Ums.UmsChannels;
     using Core.Acd.ConfigData;
     using CrossCutting.Logger;

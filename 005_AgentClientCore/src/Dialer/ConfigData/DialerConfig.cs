@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 
 using AgentClient.Core.Annotations;
+using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
 using AgentClient.Core.Enums;
 using AgentClient.Core.Ums.UmsChannels;
 using System.Web;
-using AgentClient.CrossCutting.Native;
 using AgentClient.CrossCutting.Logger;
 
 namespace AgentClient.Core.Dialer.ConfigData

@@ -26,6 +26,8 @@ using AgentClient.CrossCutting.Logger;
 using AuditType = AgentClient.Core.Common.AuditTrail.AuditType;
 
 namespace AgentClient.Core.Dialer.ToGo {
+	using Logger = AgentClient.CrossCutting.Logger;
+
 	public abstract class NewCallContext : ControllerBase, IGuidelineController, IGuidedCall, IDisposable {
 		private readonly Dictionary<String, CheckPhoneNumberEventArgs> phoneNumberCheckResults;
 		private string pendingDialNowNumber;

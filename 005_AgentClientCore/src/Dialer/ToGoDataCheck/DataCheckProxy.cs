@@ -4,6 +4,7 @@ namespace AgentClient.Core.Dialer.ToGoDataCheck
     using System.Collections.Generic;
     using System.Reflection;
     using AgentClient.CrossCutting;
+    using Logger = AgentClient.CrossCutting.Logger;
 
     using AgentClient.Core.Communication;
     using AgentClient.Core.Common;

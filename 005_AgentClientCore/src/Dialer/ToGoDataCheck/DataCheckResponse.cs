@@ -3,6 +3,7 @@ namespace AgentClient.Core.Dialer.ToGoDataCheck
     using System;
     using System.Collections.Generic;
     using AgentClient.CrossCutting;
+    using Logger = AgentClient.CrossCutting.Logger;
 
     using AgentClient.Core.Communication;
     using AgentClient.Core.Enums;
