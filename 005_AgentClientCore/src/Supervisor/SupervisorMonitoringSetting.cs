@@ -1,6 +1,6 @@
 namespace AgentClient.Core.Supervisor
 {
-    using ScreenRecording;
+    using global::ScreenRecording;
 
     public class SupervisorMonitoringSetting : ScreenshotSetting
     {
