@@ -16,7 +16,7 @@ namespace AgentClient.Core.ViewProfiles
             return viewProfile;
         }
 
-        public static ViewProfile CreateDefaultDialerProfile(string name, ProfileTypes profileType)
+        public static ViewProfile CreateDefaultDialerProfile(string name, ProfileTypes profileType = ProfileTypes.Agent)
         {
             return new ViewProfile(name, profileType, DefaultDialerPanelConfig);
         }
