@@ -8,7 +8,7 @@ namespace AgentClient.Core.Common
     /// </summary>
     internal class CommandStartRecording : Command
     {
-        internal CommandStartRecording(GetId agentId, AsyncCallback callback) :
+        internal CommandStartRecording(GetId agentId, AsyncCallback callback = null) :
             base(PowerMessageId.VoiceRecStart, agentId, callback) { }
 
         protected override string CommandParameter { get { return "0"; } }
@@ -20,7 +20,7 @@ namespace AgentClient.Core.Common
     /// </summary>
     internal class CommandStopRecording : Command
     {
-        internal CommandStopRecording(GetId agentId, AsyncCallback callback) :
+        internal CommandStopRecording(GetId agentId, AsyncCallback callback = null) :
             base(PowerMessageId.VoiceRecStop, agentId, callback) { }
 
         protected override string CommandParameter { get { return string.Empty; } }

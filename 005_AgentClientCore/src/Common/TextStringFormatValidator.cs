@@ -43,7 +43,7 @@ namespace AgentClient.Core.Common
                 case TextStringFormat.ZipCode:
                     return new ZipCodeValidator();
                 case TextStringFormat.EMail:
-                    return new EmailValidator();
+                    return new EmailValidatorSimple();
                 case TextStringFormat.DateUs:
                     return new UsDateValidator();
                 case TextStringFormat.DateTimeUs:

@@ -17,7 +17,7 @@ namespace AgentClient.Core.CustomEventArgs
         /// <param name="newState">The new state.</param>
         /// <param name="lastState">The last state.</param>
         /// <param name="breakReason">The break reason key.</param>
-        public DialerAgentStateEventArgs(ChangeState newState, ChangeState lastState, BreakReason breakReason)
+        public DialerAgentStateEventArgs(ChangeState newState, ChangeState lastState, BreakReason breakReason = null)
         {
             // The fields are assigned in a different order from the parameters; they match by
             // name, and the order has no effect.

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using AgentClient.Core.Acd;
-using AgentClient.Core.Acd.AcdWebClient;
 using AgentClient.Core.Acd.AgentCallHistory;
 using AgentClient.Core.Acd.AgentMonitor;
 using AgentClient.Core.Acd.CallControl;
@@ -27,12 +26,10 @@ using AgentClient.Core.Guideline;
 using AgentClient.Core.OpenCTI;
 using AgentClient.Core.Softphone;
 using AgentClient.Core.ScreenRecording;
-using AgentClient.Core.Statistics;
 using AgentClient.Core.Supervisor;
 using AgentClient.Core.TextModules;
 using AgentClient.Core.Ums;
 using AgentClient.Core.VoiceRecording;
-using AgentClient.CrossCutting.LogWriter;
 using AgentClient.CrossCutting;
 using AgentClient.CrossCutting.Logger;
 using Newtonsoft.Json.Linq;
@@ -1092,7 +1089,7 @@ namespace AgentClient.Core.Session
         }
         private void HandleC2CUserStateResponse(C2CMessageRecv msg)
         {
-            var dynamicDataXml = DynamicXml.Parse(msg.Payload);
+            dynamic dynamicDataXml = DynamicXml.Parse(msg.Payload);
             bool callbackRequest = false;
             try
             {
@@ -1114,7 +1111,7 @@ namespace AgentClient.Core.Session
             try
             {
                 int SendingAgentId = msg.MessageHeader.AgentId;
-                var dynamicDataXml = DynamicXml.Parse(msg.Payload);
+                dynamic dynamicDataXml = DynamicXml.Parse(msg.Payload);
                 int CallbackCampaignId = 0;
                 // A missing or non-numeric campaign id becomes 0.
                 int.TryParse(dynamicDataXml.StatusQuery.CampaignId, out CallbackCampaignId);
@@ -1138,7 +1135,7 @@ namespace AgentClient.Core.Session
         {
             try
             {
-                var dynamicDataXml = DynamicXml.Parse(response.Payload);
+                dynamic dynamicDataXml = DynamicXml.Parse(response.Payload);
                 var eventArgs = new C2CCallbackRequestEventArgs(
                 int.Parse(dynamicDataXml.CallbackRequest.Id),
                 response.MessageHeader.AgentId,
@@ -1161,7 +1158,7 @@ namespace AgentClient.Core.Session
         {
             try
             {
-                var dynamicDataXml = DynamicXml.Parse(msg.Payload);
+                dynamic dynamicDataXml = DynamicXml.Parse(msg.Payload);
                 // A response carries only the request id, the decline reason and the accept state.
                 // The other fields are left empty or set to zero.
                 var eventArgs = new C2CCallbackRequestEventArgs(

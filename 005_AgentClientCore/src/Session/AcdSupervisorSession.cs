@@ -3,7 +3,6 @@ using AgentClient.Core.Acd.ConfigData;
 using AgentClient.Core.Acd.ExtendedStates;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Enums;
-using AgentClient.Core.Messages.MessageParameters;
 using AgentClient.Core.Softphone;
 using AgentClient.Core.Supervisor;
 using AgentClient.Core.ViewProfiles;

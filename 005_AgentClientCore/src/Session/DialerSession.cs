@@ -9,7 +9,6 @@ using AgentClient.Core.Dialer.ToGo;
 using AgentClient.Core.Dialer.Statistic;
 using AgentClient.Core.Dialer.CallPreview;
 using AgentClient.Core.Dialer.CampaignBlocking;
-using AgentClient.Core.Dialer.Fdr;
 using AgentClient.Core.Dialer.ToGoDataCheck;
 using AgentClient.Core.Enums;
 using AgentClient.Core.ScreenRecording;
@@ -415,14 +414,14 @@ namespace AgentClient.Core.Session
         {
             set
             {
-                // Ignored until controllers exist. Any value other than ACD maps to FDR.
+                // Ignored until controllers exist. Any value other than ACD maps to OM.
                 if (this.stateController == null)
                 {
                     return;
                 }
                 this.configController.CurrentService = (value == Enums.Service.ACD)
                     ? Enums.Service.ACD
-                    : Enums.Service.FDR;
+                    : Enums.Service.OM;
             }
         }
 

@@ -1,4 +1,3 @@
-using AgentClient.Core.Messages.MessageParameters;
 using AgentClient.Core.Supervisor;
 using AgentClient.Core.TapiCore;
 using AgentClient.Core.ViewProfiles;

@@ -21,7 +21,7 @@ namespace AgentClient.Core.ViewProfiles
             return new ViewProfile(name, profileType, DefaultDialerPanelConfig);
         }
 
-        public static ViewProfile CreateDefaultSupervisorProfile(string name, ProfileTypes profileType)
+        public static ViewProfile CreateDefaultSupervisorProfile(string name, ProfileTypes profileType = ProfileTypes.Agent)
         {
             return new ViewProfile(name, profileType, DefaultSupervisorPanelConfig);
         }

@@ -10,6 +10,8 @@ using AgentClient.Core.Properties;
 
 namespace AgentClient.Core.ViewProfiles
 {
+    using Resources = AgentClient.Core.Properties.Resources;
+
     /// <summary>
     /// Serializable so that Clone can deep-copy it through BinaryFormatter. Every field type it
     /// reaches must stay serializable.

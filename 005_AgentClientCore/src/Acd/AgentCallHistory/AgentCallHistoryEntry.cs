@@ -11,6 +11,8 @@ using AgentClient.Core.Session;
 
 namespace AgentClient.Core.Acd.AgentCallHistory
 {
+    using Resources = AgentClient.Core.Properties.Resources;
+
     /// <summary>
     /// One history row: the number, time, direction and connect state of a call, plus any contact
     /// entries matched to that number.

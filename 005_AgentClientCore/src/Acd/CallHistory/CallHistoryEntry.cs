@@ -7,6 +7,8 @@ using AgentClient.Core.Properties;
 
 namespace AgentClient.Core.Acd.CallHistory
 {
+    using Resources = AgentClient.Core.Properties.Resources;
+
     /// <summary>
     /// One contact in the agent history, with display text and icons derived from CallStatus.
     /// </summary>

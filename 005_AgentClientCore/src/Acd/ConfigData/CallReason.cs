@@ -6,6 +6,8 @@ using AgentClient.Core.Properties;
 
 namespace AgentClient.Core.Acd.ConfigData
 {
+    using Resources = AgentClient.Core.Properties.Resources;
+
     /// <summary>
     /// A call reason selectable for a call. FreeCode marks one entered by the agent with id 0.
     /// Count holds how often it has been saved.

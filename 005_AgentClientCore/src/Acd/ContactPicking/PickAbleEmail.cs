@@ -8,6 +8,8 @@ using AgentClient.Core.Ums;
 
 namespace AgentClient.Core.Acd.ContactPicking
 {
+    using Resources = AgentClient.Core.Properties.Resources;
+
     /// <summary>
     /// An email or other channel contact waiting in a queue that an agent can pick; the sender is
     /// passed to the base as the caller-side party and the email id as the item id.

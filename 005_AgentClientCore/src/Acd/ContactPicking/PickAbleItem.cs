@@ -8,6 +8,8 @@ using AgentClient.Core.Properties;
 
 namespace AgentClient.Core.Acd.ContactPicking
 {
+    using Resources = AgentClient.Core.Properties.Resources;
+
     /// <summary>
     /// Base row for the picking list. Subtypes override the display members, and the defaults here,
     /// "--" and 0, stand for no value.

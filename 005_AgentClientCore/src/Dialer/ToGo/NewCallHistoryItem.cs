@@ -6,6 +6,8 @@ using System;
 using System.Drawing;
 
 namespace AgentClient.Core.Dialer.ToGo {
+    using Resources = AgentClient.Core.Properties.Resources;
+
     public class NewCallHistoryItem {
         /// <summary>
         /// Therefore we have: (Client - NewCallHistoryItem.Result)
