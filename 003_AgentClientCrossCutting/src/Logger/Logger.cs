@@ -344,7 +344,7 @@ namespace AgentClient.CrossCutting.Logger
         /// A method version of Trace with namespace and method information.
         /// </summary>
         /// <param name="report"></param>
-        public static void TraceM(string reportFormat, params object[] arg)
+        public static void TraceM(string reportFormat = "", params object[] arg)
         {
             // The caller name is built first and the format placeholders are kept, so arg still
             // fills the reportFormat placeholders.
@@ -365,7 +365,7 @@ namespace AgentClient.CrossCutting.Logger
         /// A method version of Debug with namespace and method information.
         /// </summary>
         /// <param name="report"></param>
-        public static void DebugM(string reportFormat, params object[] arg)
+        public static void DebugM(string reportFormat = "", params object[] arg)
         {
             Debug(string.Format("{0}: {1}", GetCallersFullName(), reportFormat), arg);
         }

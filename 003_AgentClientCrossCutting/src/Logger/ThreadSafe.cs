@@ -46,5 +46,10 @@ namespace AgentClient.CrossCutting.Logger
                 },
                 null);
         }
+
+        public static void InvokeExceptionLess<T>(this EventHandler<T> handler, object sender, T args, SynchronizationContext context)
+        {
+            InvokeExceptionLess(handler, new object[] { sender, args }, context);
+        }
     }
 }

@@ -9,12 +9,15 @@ using AgentClient.Core.Acd.Commands;
 using AgentClient.Core.Acd.ExtendedStates;
 using AgentClient.Core.Acd.StateChangingMessages;
 using AgentClient.Core.Acd.Ums.UmsStates;
+using Idle = AgentClient.Core.Acd.Ums.UmsStates.Idle;
+using Reserved = AgentClient.Core.Acd.Ums.UmsStates.Reserved;
 using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Dialer.AgentStates;
 using AgentClient.Core.Enums;
 using AgentClient.CrossCutting.Logger;
+using AuditTrail = AgentClient.Core.Common.AuditTrail;
 
 namespace AgentClient.Core.Acd
 {
@@ -136,7 +139,7 @@ namespace AgentClient.Core.Acd
 
             // The extended state is replaced only when the value differs, so an equal value raises
             // no state-change event.
-            if (ms.Value != lastExtState.Value)
+            if ((ExtendedStateValues)ms.Value != lastExtState.Value)
             {
                 ExtendedState tmpState = ExtendedStateFactory.Create((int)ms.Value);
                 Logger.Warn(@"{0}.{1} faking extendedState to {2}",

@@ -16,6 +16,7 @@ using AgentClient.Core.Acd.ExtendedStates;
 using AgentClient.Core.Acd.StateChangingMessages;
 using AgentClient.Core.Acd.Ums;
 using AgentClient.Core.Acd.Ums.UmsStates;
+using Idle = AgentClient.Core.Acd.Ums.UmsStates.Idle;
 using AgentClient.Core.Annotations;
 using AgentClient.Core.API.Messages;
 using AgentClient.Core.Common;

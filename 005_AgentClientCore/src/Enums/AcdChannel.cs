@@ -6,6 +6,7 @@ namespace AgentClient.Core.Enums
         /// Numbering starts at 1, so 0 is not a named channel.
         /// </summary>
         Telephony = 1,
-        Ums = 2
+        Ums = 2,
+        EmailOut = 3
     }
 }

@@ -8,6 +8,8 @@ namespace AgentClient.Core.Enums
         Phone = 0,
         Agent = 1,
         TelephonyGroup = 3,
-        UmsGroup = 4
+        UmsGroup = 4,
+        GroupTelephony = TelephonyGroup,
+        GroupOtherChannel = UmsGroup
     }
 }

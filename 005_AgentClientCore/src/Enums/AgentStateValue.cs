@@ -21,6 +21,16 @@ namespace AgentClient.Core.Enums
         /// <summary>
         /// The break (pause) state; states above it are the working ones.
         /// </summary>
-        Break        = Pause
+        Break        = Pause,
+
+        /// <summary>
+        /// Waiting for a call; this and the states above it need a registered line.
+        /// </summary>
+        WaitForCall  = Online,
+
+        /// <summary>
+        /// In a call.
+        /// </summary>
+        Busy         = Connected
     }
 }

@@ -6,6 +6,11 @@ namespace AgentClient.Core.Enums;
 public enum StrongSimplifiedState
 {
     /// <summary>
+    /// The state is not known yet.
+    /// </summary>
+    Unknown = -1,
+
+    /// <summary>
     /// 
     /// If the function WrapUpWithAcw is used, a Call state will represent an ACW state.
     /// 

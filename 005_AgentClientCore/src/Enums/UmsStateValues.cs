@@ -5,6 +5,10 @@ namespace AgentClient.Core.Enums;
 /// </summary>
 public enum UmsStateValues
 {
+    /// <summary>
+    /// No UMS state given.
+    /// </summary>
+    None = -1,
     Idle = 0,
     WaitingForUms = 1,
     ProcessingUms = 2,

@@ -15,6 +15,7 @@ using AgentClient.Core.Acd.GroupData;
 using AgentClient.Core.Common;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.CrossCutting.Logger;
+using AuditTrail = AgentClient.Core.Common.AuditTrail;
 
 using System.Text;
 

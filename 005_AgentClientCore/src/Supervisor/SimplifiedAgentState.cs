@@ -13,6 +13,14 @@ namespace AgentClient.Core.Supervisor
         private readonly UmsStateValues umsStateValue;
         private readonly int tapiCallsCount;
 
+        /// <summary>
+        /// A new state of an agent who is offline, with no messaging work and no calls.
+        /// </summary>
+        public static SimplifiedAgentState DefaultOffline
+        {
+            get { return new Acd.AcdSimplifiedAgentState(); }
+        }
+
         protected SimplifiedAgentState()
             : this(UmsStateValues.Idle, 0)
         {

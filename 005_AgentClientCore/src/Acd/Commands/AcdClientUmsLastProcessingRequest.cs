@@ -21,7 +21,7 @@ namespace AgentClient.Core.Acd.Commands
 		private readonly Task task;
 		private readonly BreakReason breakReason = null;
 
-		internal AcdClientUmsLastProcessingRequest(GetId agentId, Task task, BreakReason breakReason, AsyncCallback callback = null)
+		internal AcdClientUmsLastProcessingRequest(GetId agentId, Task task, BreakReason breakReason = null, AsyncCallback callback = null)
 			: base(PowerMessageId.AcdClientUmsLastProcessingRequest, agentId, callback)
 		{
 			this.breakReason = breakReason;

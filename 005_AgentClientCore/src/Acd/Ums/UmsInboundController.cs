@@ -5,6 +5,7 @@ using AgentClient.Core.Acd.ContactPicking;
 using AgentClient.Core.Acd.GroupData;
 using AgentClient.Core.Acd.PhoneBook;
 using AgentClient.Core.Acd.Ums.UmsStates;
+using Idle = AgentClient.Core.Acd.Ums.UmsStates.Idle;
 using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
 using AgentClient.Core.CustomEventArgs;
