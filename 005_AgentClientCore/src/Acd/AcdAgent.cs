@@ -15,6 +15,8 @@ using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Dialer.AgentStates;
 using AgentClient.Core.Enums;
 using AgentClient.CrossCutting.Logger;
+using Idle = AgentClient.Core.Acd.Ums.UmsStates.Idle;
+using Reserved = AgentClient.Core.Acd.Ums.UmsStates.Reserved;
 
 namespace AgentClient.Core.Acd
 {

@@ -30,6 +30,7 @@ using AgentClient.Core.Ums;
 using Logger = AgentClient.CrossCutting.Logger;
 using AgentClient.Core.VoiceRecording;
 using System.Threading;
+using Idle = AgentClient.Core.Acd.Ums.UmsStates.Idle;
 
 namespace AgentClient.Core.Acd
 {

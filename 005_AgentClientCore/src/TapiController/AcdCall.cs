@@ -104,7 +104,7 @@ namespace AgentClient.Core.TapiController {
         /// the caller's callback runs, so a later Synchronize does not wait on a finished
         /// operation.
         /// </summary>
-        public IAsyncResult Transfer(AcdLine destination, AsyncCallback callback) {
+        public IAsyncResult Transfer(AcdLine destination, AsyncCallback callback = null) {
             Logger.Trace("---ToLine---> " + destination.TapiLine.DialableAddress);
             Synchronize();
             asyncResult = CallControl.Transfer(destination, delegate (IAsyncResult result) {
@@ -119,7 +119,7 @@ namespace AgentClient.Core.TapiController {
         /// The number is cleaned, then prefixed when it is longer than the internal length, before
         /// dialing.
         /// </summary>
-        public void Transfer(string destination, int countryCode, AsyncCallback callback) {
+        public void Transfer(string destination, int countryCode = 0, AsyncCallback callback = null) {
             var validated = acdLine.AddPrefix(acdLine.Validate(destination));
             Logger.Trace($"---ToDest---> {destination} ({validated})");
             Synchronize();

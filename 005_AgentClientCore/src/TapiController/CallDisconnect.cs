@@ -10,7 +10,7 @@ namespace AgentClient.Core.TapiController {
         /// <summary>
         /// Sends the disconnect mode read from the call at construction time, as a decimal number.
         /// </summary>
-        internal CallDisconnect(Common.GetId getAgentId, AcdCall call, AsyncCallback callback) : base(PowerMessageId.TapiCtrlTransitDisconnect, getAgentId, call) {
+        internal CallDisconnect(Common.GetId getAgentId, AcdCall call, AsyncCallback callback = null) : base(PowerMessageId.TapiCtrlTransitDisconnect, getAgentId, call) {
             ResultHandshake = new AsyncResultHandshake(callback);
             disconnectMode = call.DisconnectMode;
         }
@@ -18,7 +18,7 @@ namespace AgentClient.Core.TapiController {
         /// <summary>
         /// Without a call object, the mode sent is NONE.
         /// </summary>
-        public CallDisconnect(Common.GetId getAgentId, ITransitInfo transitInfo, AsyncCallback callback) : base(PowerMessageId.TapiCtrlTransitDisconnect, getAgentId, transitInfo) {
+        public CallDisconnect(Common.GetId getAgentId, ITransitInfo transitInfo, AsyncCallback callback = null) : base(PowerMessageId.TapiCtrlTransitDisconnect, getAgentId, transitInfo) {
             ResultHandshake = new AsyncResultHandshake(callback);
             disconnectMode = LINEDISCONNECTMODE.NONE;
         }

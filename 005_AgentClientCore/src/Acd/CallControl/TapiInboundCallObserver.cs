@@ -152,7 +152,7 @@ namespace AgentClient.Core.Acd.CallControl
              
             // A call already past that state on arrival is dropped at once, yet AbleToAnswerCall
             // is still set to true afterwards.
-            if (offeringTapiCall.LineCallState > ((CALLSTATE) 4))
+            if (offeringTapiCall.LineCallState > ((LINECALLSTATE) 4))
                 RemoveOfferingTapiCall();
             AbleToAnswerCall = true;
         }
@@ -185,7 +185,7 @@ namespace AgentClient.Core.Acd.CallControl
         private void OnOfferingTapiCall_CallState(object sender, CallStateEventArgs args)
         {
             // Stops tracking the call once its state goes beyond that threshold.
-            if (args.NewState > ((CALLSTATE) 4))
+            if (args.NewState > ((LINECALLSTATE) 4))
                 RemoveOfferingTapiCall();
         }
 

@@ -17,6 +17,7 @@ using System.Reflection;
 using System.Threading;
 using System.Linq;
 using AgentClient.Core.Acd.ExtendedStates;
+using Idle = AgentClient.Core.Acd.Ums.UmsStates.Idle;
 
 namespace AgentClient.Core.Acd.Ums
 {
