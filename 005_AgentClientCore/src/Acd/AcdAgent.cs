@@ -9,8 +9,6 @@ using AgentClient.Core.Acd.Commands;
 using AgentClient.Core.Acd.ExtendedStates;
 using AgentClient.Core.Acd.StateChangingMessages;
 using AgentClient.Core.Acd.Ums.UmsStates;
-using Idle = AgentClient.Core.Acd.Ums.UmsStates.Idle;
-using Reserved = AgentClient.Core.Acd.Ums.UmsStates.Reserved;
 using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
 using AgentClient.Core.CustomEventArgs;
@@ -18,6 +16,8 @@ using AgentClient.Core.Dialer.AgentStates;
 using AgentClient.Core.Enums;
 using AgentClient.CrossCutting.Logger;
 using AuditTrail = AgentClient.Core.Common.AuditTrail;
+using Idle = AgentClient.Core.Acd.Ums.UmsStates.Idle;
+using Reserved = AgentClient.Core.Acd.Ums.UmsStates.Reserved;
 
 namespace AgentClient.Core.Acd
 {

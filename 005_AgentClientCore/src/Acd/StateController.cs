@@ -16,7 +16,6 @@ using AgentClient.Core.Acd.ExtendedStates;
 using AgentClient.Core.Acd.StateChangingMessages;
 using AgentClient.Core.Acd.Ums;
 using AgentClient.Core.Acd.Ums.UmsStates;
-using Idle = AgentClient.Core.Acd.Ums.UmsStates.Idle;
 using AgentClient.Core.Annotations;
 using AgentClient.Core.API.Messages;
 using AgentClient.Core.Common;
@@ -31,6 +30,7 @@ using AgentClient.Core.Ums;
 using Logger = AgentClient.CrossCutting.Logger;
 using AgentClient.Core.VoiceRecording;
 using System.Threading;
+using Idle = AgentClient.Core.Acd.Ums.UmsStates.Idle;
 
 namespace AgentClient.Core.Acd
 {

@@ -5,7 +5,6 @@ using AgentClient.Core.Acd.ContactPicking;
 using AgentClient.Core.Acd.GroupData;
 using AgentClient.Core.Acd.PhoneBook;
 using AgentClient.Core.Acd.Ums.UmsStates;
-using Idle = AgentClient.Core.Acd.Ums.UmsStates.Idle;
 using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
 using AgentClient.Core.CustomEventArgs;
@@ -18,6 +17,7 @@ using System.Reflection;
 using System.Threading;
 using System.Linq;
 using AgentClient.Core.Acd.ExtendedStates;
+using Idle = AgentClient.Core.Acd.Ums.UmsStates.Idle;
 
 namespace AgentClient.Core.Acd.Ums
 {
