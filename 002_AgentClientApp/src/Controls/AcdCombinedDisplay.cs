@@ -16,7 +16,6 @@ using AgentClient.Core.Acd.ExtendedStates;
 using AgentClient.Core.Acd.GroupData;
 using AgentClient.Core.Acd.Ums;
 using AgentClient.Core.Annotations;
-using AgentClient.Core.Language;
 using AgentClient.Core.Session;
 using AgentClient.Core.Ums;
 using Resources = AgentClient.Core.Resources;

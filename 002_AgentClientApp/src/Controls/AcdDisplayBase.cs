@@ -1,5 +1,4 @@
 using AgentClient.Core.Enums;
-using AgentClient.Core.MessageBrokerMessengers.PrioIndicator.Entities.Calls;
 
 namespace AgentClient.App.Controls
 {
@@ -11,14 +10,10 @@ namespace AgentClient.App.Controls
     using System.Windows.Forms;
     using AgentClient.Core.Acd;
     using AgentClient.Core.Acd.CallControl;
-    using AgentClient.Core.Acd.Data;
-    using AgentClient.Core.Acd.Recording;
     using AgentClient.Core.Acd.Ums;
     using AgentClient.Core.CustomEventArgs;
-    using AgentClient.Core.CustomEventArgs.Acd;
     using AgentClient.Core.Enums;
     using AgentClient.CrossCutting;
-    using AgentClient.CrossCutting.Ipc;
     using AgentClient.App.Properties;
     using DevExpress.Utils;
     using DevExpress.XtraEditors;

@@ -4,15 +4,12 @@ using System.Windows.Forms;
 using AgentClient.Core.Acd;
 using AgentClient.Core.Acd.Ums;
 using AgentClient.Core.CustomEventArgs;
-using AgentClient.Core.DataModel.EntityFramework;
 using AgentClient.Core.Enums;
-using AgentClient.Core.Exceptions;
 using AgentClient.Core.Resources;
 using AgentClient.Core.Session;
 using AgentClient.Core.Ums;
 using AgentClient.CrossCutting;
 using AgentClient.CrossCutting.Logger;
-using AgentClient.CrossCutting.Utils;
 using DevExpress.XtraEditors;
 
 namespace AgentClient.App.Controls

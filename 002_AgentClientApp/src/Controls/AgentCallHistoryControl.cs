@@ -12,7 +12,6 @@ using AgentClient.Core.Acd.CallControl;
 using AgentClient.Core.Acd.StandingData;
 using AgentClient.Core.Annotations;
 using AgentClient.Core.CustomEventArgs;
-using AgentClient.Core.Interface;
 using AgentClient.Core.Resources;
 using AgentClient.CrossCutting.Logger;
 using DevExpress.Utils;

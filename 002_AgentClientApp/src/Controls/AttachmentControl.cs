@@ -6,7 +6,6 @@ using AgentClient.CrossCutting.Logger;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Resources;
 using AgentClient.Core.Ums;
-using AgentClient.Core.Ums.EmsController;
 
 namespace AgentClient.App.Controls
 {

@@ -10,7 +10,6 @@ using AgentClient.Core.Dialer.ToGo;
 using AgentClient.Core.Dialer.ToGoDataCheck;
 using AgentClient.Core.Enums;
 using AgentClient.Core.Resources;
-using AgentClient.Core.Tracing;
 using AgentClient.CrossCutting.Logger;
 using DevExpress.XtraEditors;
 using Timer = System.Windows.Forms.Timer;

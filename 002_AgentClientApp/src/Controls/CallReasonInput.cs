@@ -14,7 +14,6 @@ using AgentClient.Core.Common;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Enums;
 using AgentClient.Core.Resources;
-using AgentClient.Core.Util.Diagnostics;
 using AgentClient.CrossCutting.Logger;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;

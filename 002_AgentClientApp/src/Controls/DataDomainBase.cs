@@ -8,7 +8,6 @@ using AgentClient.App.ExtendedControls;
 using AgentClient.App.Forms;
 using AgentClient.Core.Common;
 using AgentClient.Core.Dialer.ConfigData;
-using AgentClient.Core.Dialer.Phone;
 using AgentClient.Core.Dialer.Result;
 using AgentClient.Core.Dialer.ToGo;
 using AgentClient.Core.Enums;

@@ -12,7 +12,6 @@ using AgentClient.Core.Dialer.ToGoDataCheck;
 using AgentClient.Core.Enums;
 using AgentClient.Core.Resources;
 using AgentClient.CrossCutting.Logger;
-using AgentClient.Core.Logging;
 using DataCheckMode = AgentClient.Core.Enums.DataCheckMode;
 
 namespace AgentClient.App.Controls

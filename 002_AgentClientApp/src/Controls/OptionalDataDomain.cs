@@ -9,7 +9,6 @@ using AgentClient.Core;
 using AgentClient.Core.Dialer.ConfigData;
 using AgentClient.Core.Dialer.ToGo;
 using AgentClient.Core.Enums;
-using AgentClient.Core.MathParser;
 using Logger = AgentClient.CrossCutting.Logger;
 using Captions = AgentClient.Core.Resources.Captions;
 

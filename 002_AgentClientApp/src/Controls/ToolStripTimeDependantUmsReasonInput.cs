@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using AgentClient.App.CallManagement;
 using AgentClient.Core.Acd;
 using AgentClient.Core.Acd.CallControl;
 using AgentClient.Core.Acd.ConfigData;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using AgentClient.App.Controls;
 using AgentClient.App.Forms;
 using AgentClient.App.Properties;
-using AgentClient.Controllers.CallDispatcher;
 using AgentClient.Core.Enums;
 using AgentClient.Core.Resources;
 using AgentClient.Core.Session;

@@ -15,7 +15,6 @@ using AgentClient.Core.Resources;
 using AgentClient.Core.Session;
 using AgentClient.Core.Ums;
 using AgentClient.CrossCutting.Logger;
-using AgentClient.CrossCutting.Settings;
 using Type = System.Type;
 
 namespace AgentClient.App.ToolStrips

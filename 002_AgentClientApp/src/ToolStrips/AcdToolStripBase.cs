@@ -10,9 +10,7 @@ namespace AgentClient.App.ToolStrips
   using AgentClient.Core;
   using AgentClient.Core.Acd;
   using AgentClient.Core.Acd.CallControl;
-  using AgentClient.Core.Acd.ClientClickSensor;
   using AgentClient.Core.Acd.ConfigData;
-  using AgentClient.Core.Acd.ShellExecuteController;
   using AgentClient.Core.Annotations;
   using AgentClient.Core.BindingListView;
   using AgentClient.Core.Common;

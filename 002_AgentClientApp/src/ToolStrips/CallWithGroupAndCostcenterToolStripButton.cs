@@ -7,7 +7,6 @@ using AgentClient.App.Controls;
 using AgentClient.Core.Acd;
 using AgentClient.Core.Acd.ConfigData;
 using AgentClient.Core.Annotations;
-using AgentClient.Core.Interfaces.Application;
 using AgentClient.CrossCutting;
 using AgentClient.CrossCutting.Logger;
 

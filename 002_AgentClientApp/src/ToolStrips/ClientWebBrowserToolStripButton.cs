@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using AgentClient.App.Controls;
 using AgentClient.CrossCutting;
-using AgentClient.CrossCutting.Abstract;
 using AgentClient.CrossCutting.Logger;
 using AgentClient.Core.Session;
 

@@ -1,7 +1,6 @@
 using AgentClient.App.Controls;
 using AgentClient.Core.Acd.GroupMonitor;
 using AgentClient.CrossCutting;
-using AgentClient.CrossCutting.Abstract;
 using AgentClient.CrossCutting.Logger;
 using System;
 using System.ComponentModel;

@@ -2,7 +2,6 @@ using AgentClient.App.Controls;
 using AgentClient.Core.Acd.CallControl;
 using AgentClient.Core.Guideline;
 using AgentClient.CrossCutting;
-using AgentClient.CrossCutting.Abstract;
 using AgentClient.CrossCutting.Logger;
 using System;
 using System.ComponentModel;

@@ -2,7 +2,6 @@ using AgentClient.Core.Acd;
 using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
 using AgentClient.CrossCutting;
-using AgentClient.CrossCutting.Abstract;
 using AgentClient.CrossCutting.Logger;
 using System;
 using System.Windows.Forms;

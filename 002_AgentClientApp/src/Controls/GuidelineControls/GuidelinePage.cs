@@ -6,7 +6,6 @@ using AgentClient.App.Properties;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Guideline;
 using AgentClient.Core.Resources;
-using AgentClient.CrossCutting.Checker;
 using AgentClient.CrossCutting.Logger;
 
 namespace AgentClient.App.Controls.GuidelineControls
