@@ -805,9 +805,9 @@ namespace AgentClient.App.Controls
             return dateTimePicker;
         }
 
-        private static TimePicker CreateCalendarAndPickerControl(OptDataFieldConfig config, string value)
+        private static ExtendedControls.TimePicker CreateCalendarAndPickerControl(OptDataFieldConfig config, string value)
         {
-            TimePicker dateTimePicker = new TimePicker();
+            ExtendedControls.TimePicker dateTimePicker = new ExtendedControls.TimePicker();
             dateTimePicker.ShowCalendar = config.IsDateAndTimeFormat || config.IsDateFormat;
             dateTimePicker.ShowTimePicker = config.IsDateAndTimeFormat;
             dateTimePicker.Dock = DockStyle.Fill;
