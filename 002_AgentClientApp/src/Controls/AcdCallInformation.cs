@@ -566,7 +566,7 @@ namespace AgentClient.App.Controls
             {
                 if (InvokeRequired)
                 {
-                    Invoke(new CrossCutting.Action<Call, Group>(ShowCallInformations), call, group);
+                    Invoke(new System.Action<Call, Group>(ShowCallInformations), call, group);
                     return;
                 }
 

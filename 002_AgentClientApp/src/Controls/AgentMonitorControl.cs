@@ -1061,7 +1061,7 @@ namespace AgentClient.App.Controls
 		{
 			if (agentMonitorGridView.InvokeRequired)
 			{
-				agentMonitorGridView.Invoke(new CrossCutting.Action<AgentMonitorGridView.AgentMonitorGridView, int>(SetSettingToAgentMonitorGridView), agentMonitorGridView, widthMargin);
+				agentMonitorGridView.Invoke(new System.Action<AgentMonitorGridView.AgentMonitorGridView, int>(SetSettingToAgentMonitorGridView), agentMonitorGridView, widthMargin);
 				return;
 			}
 			agentMonitorGridView.AgentSymbolVisible = agentGridView.AgentSymbolVisible;
@@ -1094,7 +1094,7 @@ namespace AgentClient.App.Controls
 		{
 			if (groupBox.InvokeRequired)
 			{
-				groupBox.Invoke(new CrossCutting.Action<CollapsibleGroupBox, int, int>(SetGroupboxSizes), groupBox, height, widthMargin);
+				groupBox.Invoke(new System.Action<CollapsibleGroupBox, int, int>(SetGroupboxSizes), groupBox, height, widthMargin);
 				return;
 			}
 			try

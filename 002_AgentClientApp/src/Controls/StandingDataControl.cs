@@ -196,7 +196,7 @@ namespace AgentClient.App.Controls
             // doing anything else.
             if (InvokeRequired)
             {
-                Invoke(new AgentClient.CrossCutting.Action<object, StandingDataEntryEventArgs>(HandleStandingDataReceived), sender, args);
+                Invoke(new System.Action<object, StandingDataEntryEventArgs>(HandleStandingDataReceived), sender, args);
                 return;
             }
             // A null entry yields an empty list rather than null. The list must stay non-null,
@@ -224,7 +224,7 @@ namespace AgentClient.App.Controls
         {
             if (InvokeRequired)
             {
-                Invoke(new AgentClient.CrossCutting.Action<object, CallHandlerEventArgs>(HandleNewCall), sender, args);
+                Invoke(new System.Action<object, CallHandlerEventArgs>(HandleNewCall), sender, args);
                 return;
             }
 

@@ -37,10 +37,10 @@ namespace AgentClient.App.Controls
             this.LabelInfoAgentConnection = new DevExpress.XtraEditors.LabelControl();
             this.LabelInfoVideoConnection = new DevExpress.XtraEditors.LabelControl();
             this.label4 = new DevExpress.XtraEditors.LabelControl();
-            this.signalLightInfoAudioConnection = new AgentClient.App.Controls.SignalLight();
-            this.signalLightInfoAgentConnection = new AgentClient.App.Controls.SignalLight();
-            this.signalLightInfoC2CConnection = new AgentClient.App.Controls.SignalLight();
-            this.signalLightInfoVideoConnection = new AgentClient.App.Controls.SignalLight();
+            this.signalLightInfoAudioConnection = new AgentClient.App.SignalLight();
+            this.signalLightInfoAgentConnection = new AgentClient.App.SignalLight();
+            this.signalLightInfoC2CConnection = new AgentClient.App.SignalLight();
+            this.signalLightInfoVideoConnection = new AgentClient.App.SignalLight();
             this.tableLayoutPanel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -104,8 +104,8 @@ namespace AgentClient.App.Controls
             this.signalLightInfoAudioConnection.BackColor = System.Drawing.Color.Transparent;
             this.signalLightInfoAudioConnection.Blinking = false;
             this.signalLightInfoAudioConnection.BlinkingInterval = 1000;
-            this.signalLightInfoAudioConnection.LightColor = AgentClient.App.Controls.SignalLightColor.Grey;
-            this.signalLightInfoAudioConnection.LightStyle = AgentClient.App.Controls.SignalLightStyle.Embedded14;
+            this.signalLightInfoAudioConnection.LightColor = AgentClient.App.SignalLightColor.Grey;
+            this.signalLightInfoAudioConnection.LightStyle = AgentClient.App.SignalLightStyle.Embedded14;
             this.signalLightInfoAudioConnection.Name = "signalLightInfoAudioConnection";
             this.signalLightInfoAudioConnection.ToolTipText = "Status des Gesprächsmonitorings zwischen User und Kunde";
             // 
@@ -115,8 +115,8 @@ namespace AgentClient.App.Controls
             this.signalLightInfoAgentConnection.BackColor = System.Drawing.Color.Transparent;
             this.signalLightInfoAgentConnection.Blinking = false;
             this.signalLightInfoAgentConnection.BlinkingInterval = 1000;
-            this.signalLightInfoAgentConnection.LightColor = AgentClient.App.Controls.SignalLightColor.Grey;
-            this.signalLightInfoAgentConnection.LightStyle = AgentClient.App.Controls.SignalLightStyle.Embedded14;
+            this.signalLightInfoAgentConnection.LightColor = AgentClient.App.SignalLightColor.Grey;
+            this.signalLightInfoAgentConnection.LightStyle = AgentClient.App.SignalLightStyle.Embedded14;
             this.signalLightInfoAgentConnection.Name = "signalLightInfoAgentConnection";
             this.signalLightInfoAgentConnection.ToolTipText = "Status des Gesprächs zwischen Coach und Agent";
             // 
@@ -126,8 +126,8 @@ namespace AgentClient.App.Controls
             this.signalLightInfoC2CConnection.BackColor = System.Drawing.Color.Transparent;
             this.signalLightInfoC2CConnection.Blinking = false;
             this.signalLightInfoC2CConnection.BlinkingInterval = 1000;
-            this.signalLightInfoC2CConnection.LightColor = AgentClient.App.Controls.SignalLightColor.Grey;
-            this.signalLightInfoC2CConnection.LightStyle = AgentClient.App.Controls.SignalLightStyle.Embedded14;
+            this.signalLightInfoC2CConnection.LightColor = AgentClient.App.SignalLightColor.Grey;
+            this.signalLightInfoC2CConnection.LightStyle = AgentClient.App.SignalLightStyle.Embedded14;
             this.signalLightInfoC2CConnection.Name = "signalLightInfoC2CConnection";
             this.signalLightInfoC2CConnection.ToolTipText = "Status des allgemeinen Verbindungsaufbaus zum User";
             // 
@@ -137,8 +137,8 @@ namespace AgentClient.App.Controls
             this.signalLightInfoVideoConnection.BackColor = System.Drawing.Color.Transparent;
             this.signalLightInfoVideoConnection.Blinking = false;
             this.signalLightInfoVideoConnection.BlinkingInterval = 1000;
-            this.signalLightInfoVideoConnection.LightColor = AgentClient.App.Controls.SignalLightColor.Grey;
-            this.signalLightInfoVideoConnection.LightStyle = AgentClient.App.Controls.SignalLightStyle.Embedded14;
+            this.signalLightInfoVideoConnection.LightColor = AgentClient.App.SignalLightColor.Grey;
+            this.signalLightInfoVideoConnection.LightStyle = AgentClient.App.SignalLightStyle.Embedded14;
             this.signalLightInfoVideoConnection.Name = "signalLightInfoVideoConnection";
             this.signalLightInfoVideoConnection.ToolTipText = "Status des Videomonitorings";
             // 

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Windows.Forms.Design;
 using AgentClient.Core.Acd.CallControl;
 using AgentClient.Core.Acd.PhoneBook;
 using AgentClient.Core.Annotations;

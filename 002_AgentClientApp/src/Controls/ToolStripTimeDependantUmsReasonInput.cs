@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using System.Windows.Forms.Design;
 using AgentClient.Core.Acd;
 using AgentClient.Core.Acd.CallControl;
 using AgentClient.Core.Acd.ConfigData;
