@@ -5,21 +5,15 @@ using System.Xml.Linq;
 using System.Xml.XPath;
 using System.Web.Script.Serialization;
 
-using ACD_HTML_Parser;
 
 using AgentClient.Core.Communication;
-using AgentClient.Core.CustomerData;
-using AgentClient.Core.XmlConfiguration;
 
 using AgentClient.CrossCutting;
-using AgentClient.CrossCutting.Enums;
-using AgentClient.CrossCutting.Extentions;
 
 using AgentClient.CrossCutting.Logger;
 
 using AgentClient.Core.Acd.ContactPicking;
 using AgentClient.Core.Acd;
-using AgentClient.Core.Acd.Xsd;
 using AgentClient.Core.Acd.Ums;
 
 using AgentClient.Core.Ums.XSD;

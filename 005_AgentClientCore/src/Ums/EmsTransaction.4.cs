@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
-using AgentClient.CrossCutting.Services;
 using AgentClient.Core.Properties;
 using AgentClient.Core.Session;
-using AgentClient.Core.TimeTrackerRun;
-using AgentClient.Core.Services;
 using Newtonsoft.Json;
 
 namespace AgentClient.Core.Ums
