@@ -128,9 +128,11 @@ namespace AcdServer
                         agent.Number = data.Split(S2).Last();
                         break;
                 }
+                // A request's response has the next message id, as the client's message ids pair them.
+                var response = id + 1;
                 if (States.TryGetValue(id, out var state))
                     this.SetState(agent, state);
-                else if (id.ToString().EndsWith("Request") && Enum.TryParse(id.ToString().Replace("Request", "Response"), out PowerMessageId response))
+                else if (id.ToString().EndsWith("Request") && response.ToString().EndsWith("Response"))
                     connection.Send(response, this.Answer(response, agent, fields));
             }
         }
