@@ -14,8 +14,9 @@ using AgentClient.Core.Communication;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Dialer.AgentStates;
 using AgentClient.Core.Enums;
-using AgentClient.Core.Profile;
 using AgentClient.CrossCutting.Logger;
+using Idle = AgentClient.Core.Acd.Ums.UmsStates.Idle;
+using Reserved = AgentClient.Core.Acd.Ums.UmsStates.Reserved;
 
 namespace AgentClient.Core.Acd
 {

@@ -1,8 +1,6 @@
 using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
-using AgentClient.Core.Controller;
 using AgentClient.Core.Enums;
-using AgentClient.Core.SipCore;
 using AgentClient.CrossCutting;
 using AgentClient.CrossCutting.Logger;
 
@@ -27,6 +25,11 @@ namespace AgentClient.Core.Supervisor
         protected override bool IsClientCacheSupported
         {
             get { return true; }
+        }
+
+        internal override UserType UserType
+        {
+            get { return UserType.Supervisor; }
         }
     }
 }

@@ -5,24 +5,11 @@ using System.Globalization;
 using System.Windows.Forms;
 using AgentClient.Core.Acd;
 using AgentClient.Core.Acd.GroupData;
-using AgentClient.Core.GUI;
-using AgentClient.Core.GUI.Ums.Control;
-using AgentClient.Core.GUI.Ums.DynamicGui;
-using AgentClient.Core.GUI.Ums.ElementAppearance;
-using AgentClient.Core.GUI.Ums.ScreenView;
-using AgentClient.Core.GUI.Ums.Widgets.User;
-using AgentClient.Core.Logic.Scripting;
 using AgentClient.Core.Properties;
 using AgentClient.Core.Session;
-using AgentClient.Core.Standards;
-using AgentClient.Core.Ums.Cache;
-using AgentClient.Core.Ums.Components;
-using AgentClient.Core.Ums.Performance;
 using AgentClient.Core.Ums.XSD;
 using AgentClient.CrossCutting;
-using AgentClient.CrossCutting.Data;
 using AgentClient.CrossCutting.Logger;
-using AgentClient.CrossCutting.Security;
 using DevExpress.XtraEditors;
 
 namespace AgentClient.Core.Ums

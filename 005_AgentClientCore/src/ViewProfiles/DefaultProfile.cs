@@ -16,12 +16,12 @@ namespace AgentClient.Core.ViewProfiles
             return viewProfile;
         }
 
-        public static ViewProfile CreateDefaultDialerProfile(string name, ProfileTypes profileType)
+        public static ViewProfile CreateDefaultDialerProfile(string name, ProfileTypes profileType = ProfileTypes.Agent)
         {
             return new ViewProfile(name, profileType, DefaultDialerPanelConfig);
         }
 
-        public static ViewProfile CreateDefaultSupervisorProfile(string name, ProfileTypes profileType)
+        public static ViewProfile CreateDefaultSupervisorProfile(string name, ProfileTypes profileType = ProfileTypes.Agent)
         {
             return new ViewProfile(name, profileType, DefaultSupervisorPanelConfig);
         }

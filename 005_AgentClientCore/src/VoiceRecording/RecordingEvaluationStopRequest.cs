@@ -1,6 +1,5 @@
 using System;
 using AgentClient.Core.Acd.Commands;
-using AgentClient.Core.Acd.States;
 using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
 using AgentClient.Core.Enums;
@@ -15,7 +14,7 @@ namespace AgentClient.Core.VoiceRecording
     {
         readonly int callId;
 
-        public RecordingEvaluationStopRequest(GetId agentId, int callId, AsyncCallback callback)
+        public RecordingEvaluationStopRequest(GetId agentId, int callId, AsyncCallback callback = null)
             : base(PowerMessageId.AcdTransitRecodingEvaluationEmergencyStopRequest, agentId, callback)
         {
             this.callId = callId;

@@ -1,5 +1,4 @@
 using AgentClient.Core.Annotations;
-using AgentClient.Core.CampaignDefinition;
 using AgentClient.Core.Communication;
 using AgentClient.Core.Enums;
 using AgentClient.Core.Properties;
@@ -7,6 +6,8 @@ using System;
 using System.Drawing;
 
 namespace AgentClient.Core.Dialer.ToGo {
+    using Resources = AgentClient.Core.Properties.Resources;
+
     public class NewCallHistoryItem {
         /// <summary>
         /// Therefore we have: (Client - NewCallHistoryItem.Result)
