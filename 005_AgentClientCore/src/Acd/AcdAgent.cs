@@ -15,6 +15,7 @@ using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Dialer.AgentStates;
 using AgentClient.Core.Enums;
 using AgentClient.CrossCutting.Logger;
+using AuditTrail = AgentClient.Core.Common.AuditTrail;
 using Idle = AgentClient.Core.Acd.Ums.UmsStates.Idle;
 using Reserved = AgentClient.Core.Acd.Ums.UmsStates.Reserved;
 
@@ -138,7 +139,7 @@ namespace AgentClient.Core.Acd
 
             // The extended state is replaced only when the value differs, so an equal value raises
             // no state-change event.
-            if (ms.Value != lastExtState.Value)
+            if ((ExtendedStateValues)ms.Value != lastExtState.Value)
             {
                 ExtendedState tmpState = ExtendedStateFactory.Create((int)ms.Value);
                 Logger.Warn(@"{0}.{1} faking extendedState to {2}",
