@@ -13,7 +13,6 @@ namespace AgentClient.Softphone
   using AgentClient.CrossCutting;
   using AgentClient.CrossCutting.Helper;
   using AgentClient.CrossCutting.Logger;
-  using AgentClient.CrossCutting.Logger.ExceptionLogger;
   using AgentClient.CrossCutting.SoftphoneInterface;
   using AgentClient.Softphone.Engine;
   using AgentClient.Softphone.HeadsetStates;
@@ -1441,7 +1440,7 @@ namespace AgentClient.Softphone
       this.dtmfJobOnConnect = new DtmfJob(sipPassword);
       // Spaces in the agent name are replaced by underscores before it becomes the SIP user name.
       // For example, "Agent One" becomes "Agent_One".
-      this.RegisterUser(new SoftphoneUserData(username.Replace(' ', '_'), sipProxyAddress));
+      this.RegisterUser(new SoftphoneUserData(username.Replace(' ', '_'), sipProxyAddress, false));
 
       // "Registered" is raised here whatever the outcome of RegisterUser, which itself catches and
       // logs its errors.
@@ -2148,7 +2147,7 @@ namespace AgentClient.Softphone
 
       switch (args.HeadsetProximity)
       {
-        case HeadsetProximity.HeadsetProximityFar:
+        case HeadsetProximity.Far:
           if (this.softphoneEngine.IsAcdUser)
           {
             Logger.Debug(
@@ -2173,7 +2172,7 @@ namespace AgentClient.Softphone
           }
 
           break;
-        case HeadsetProximity.HeadsetProximityNear:
+        case HeadsetProximity.Near:
           if (this.softphoneEngine.IsAcdUser)
           {
             Logger.Debug(
@@ -2198,7 +2197,7 @@ namespace AgentClient.Softphone
           }
 
           break;
-        case HeadsetProximity.HeadsetProximityOutOfRange:
+        case HeadsetProximity.OutOfRange:
           if (this.softphoneEngine.IsAcdUser)
           {
             Logger.Debug(

@@ -4,7 +4,6 @@ using System;
 using Interop.Plantronics;
 using AgentClient.Softphone.Plantronics;
 using AgentClient.Softphone.Plantronics3;
-using AgentClient.CrossCutting.Localization;
 using ButtonPressArgs = AgentClient.Softphone.Plantronics.ButtonPressArgs;
 using MuteChangedArgs = AgentClient.Softphone.Plantronics.MuteChangedArgs;
 using AttachedArgs = AgentClient.Softphone.Plantronics.AttachedArgs;

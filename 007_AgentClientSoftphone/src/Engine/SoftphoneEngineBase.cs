@@ -513,7 +513,7 @@ namespace AgentClient.Softphone.Engine {
                     CConfig.SignallingTransportType.eTransportUDP;
 
                 IsSecure = false;
-                if (settings.UserData.SecurtiySettingValue != SecurtiySetting.Open) {
+                if (settings.UserData.SecurtiySettingValue != SecurtiySetting.Never) {
                     abtoPhone.Config.SignallingTransport = CConfig.SignallingTransportType.eTransportTLSv1;
                     IsSecure = true;
                     abtoPhone.Config.TlsForceSipScheme = true;
@@ -541,9 +541,9 @@ namespace AgentClient.Softphone.Engine {
                 SetRegistrationCredential();
                 Logger.DebugM("configure");
 
-                abtoPhone.Config.ListenPort = settings.UserData.SecurtiySettingValue != SecurtiySetting.Open ?
+                abtoPhone.Config.ListenPort = settings.UserData.SecurtiySettingValue != SecurtiySetting.Never ?
                     DefaultTLSSipListenPort : DefaultSipListenPort;
-                abtoPhone.Config.EncryptedCallEnabled = settings.UserData.SecurtiySettingValue == SecurtiySetting.Open ? 0 : 1;
+                abtoPhone.Config.EncryptedCallEnabled = settings.UserData.SecurtiySettingValue == SecurtiySetting.Never ? 0 : 1;
                 abtoPhone.Config.KeepAliveTimeRTP = settings.KeepAliveTimeRtp;
                 SetLicenseKeyAndUser();
                 SetSoftphoneConfiguration(settings.RtpStartPort);
@@ -858,7 +858,7 @@ namespace AgentClient.Softphone.Engine {
                 TryAnotherIpAdress();
             }
 
-            InvokeAsyncEventHandler(SipStatusChanged, new SipStatusEventArgs(SipStatus.Inactive));
+            InvokeAsyncEventHandler(SipStatusChanged, new SipStatusEventArgs(SipStatus.Unregistered));
         }
 
         private void OnRegistered(string message) {
@@ -869,7 +869,7 @@ namespace AgentClient.Softphone.Engine {
                     OnUnRegistered(message);
                 } else if (message.Contains("Registration success: 200 OK")) {
                     IsRegistered = true;
-                    InvokeAsyncEventHandler(SipStatusChanged, new SipStatusEventArgs(SipStatus.Active));
+                    InvokeAsyncEventHandler(SipStatusChanged, new SipStatusEventArgs(SipStatus.Registered));
 
                     if (phoneCallConnectionId != 0) {
                         Logger.WarnM("Hang up pending call with ConnectionId: {0}", phoneCallConnectionId);
@@ -1281,7 +1281,7 @@ namespace AgentClient.Softphone.Engine {
                 softphoneUserData = settings.UserData;
                 InitSoftphone(settings);
 
-                if (settings.UserData.SecurtiySettingValue == SecurtiySetting.Secure && !registerBackgroundWorker.IsBusy) {
+                if (settings.UserData.SecurtiySettingValue == SecurtiySetting.IfPossible && !registerBackgroundWorker.IsBusy) {
                     registerBackgroundWorker.RunWorkerAsync(settings);
                 }
             }
@@ -1304,7 +1304,7 @@ namespace AgentClient.Softphone.Engine {
             if (!IsRegistered) {
                 SoftphoneSettings settings = args.Argument as SoftphoneSettings;
                 if (settings != null) {
-                    settings.UserData.SecurtiySettingValue = SecurtiySetting.Open;
+                    settings.UserData.SecurtiySettingValue = SecurtiySetting.Never;
                     StartReRegisterUser(settings);
                 }
             }
@@ -1325,7 +1325,7 @@ namespace AgentClient.Softphone.Engine {
         }
 
         private void HandleSipStatusChanged(object sender, SipStatusEventArgs args) {
-            if (args.Status != SipStatus.Active) {
+            if (args.Status != SipStatus.Registered) {
                 EndReRegisterUser();
             }
         }
