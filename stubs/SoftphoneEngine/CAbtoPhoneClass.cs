@@ -88,8 +88,9 @@ namespace AgentClient.Softphone
         public void StartCall(string address)
         {
             var id = this.connectionId = Interlocked.Increment(ref this.lastConnectionId);
+            var from = this.Config.RegUser + "@" + this.Config.RegDomain;
             this.Raise(() => this.OnRemoteAlerting?.Invoke(id, 180, "Ringing"));
-            this.Raise(() => this.OnEstablishedConnection?.Invoke(this.registeredAs, address, id, Line));
+            this.Raise(() => this.OnEstablishedConnection?.Invoke(from, address, id, Line));
             this.Raise(() => this.OnEstablishedCall?.Invoke(address, Line));
         }
 

@@ -23,8 +23,8 @@ namespace AgentClient.Core.Audio
         }
 
         /// <summary>
-        /// If the enumerator is not supported the error is logged and no events follow; Stop called
-        /// afterwards would throw on the null fields.
+        /// If the enumerator is not supported (no Windows audio endpoints, as under Mono) the error is
+        /// logged and no events follow; Stop then has nothing to unregister.
         /// </summary>
         public void Start()
         {
@@ -35,7 +35,7 @@ namespace AgentClient.Core.Audio
                 notificationClient.DeviceAvailableInternal += OnDeviceAvailableInternal;
                 notificationClient.DeviceUnavailableInternal += OnDeviceUnavailableInternal;
             }
-            catch(NotSupportedException notSuppEx)
+            catch(Exception notSuppEx) when (notSuppEx is NotSupportedException || notSuppEx is DllNotFoundException)
             {
                 Logger.ErrorException(notSuppEx);
             }
@@ -43,6 +43,8 @@ namespace AgentClient.Core.Audio
 
         public void Stop()
         {
+            if (this.notificationClient == null)
+                return;
             this.deviceEnum.UnregisterEndpointNotificationCallback(notificationClient);
             notificationClient.DeviceAvailableInternal -= OnDeviceAvailableInternal;
             notificationClient.DeviceUnavailableInternal -= OnDeviceUnavailableInternal;

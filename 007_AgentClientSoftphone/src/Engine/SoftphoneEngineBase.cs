@@ -1107,7 +1107,7 @@ namespace AgentClient.Softphone.Engine {
 
         public void HangUpCall(PhoneCallInfo currentIncommingCall) {
             try {
-                Logger.DebugM(currentIncommingCall.ToString());
+                Logger.DebugM(currentIncommingCall?.ToString());
                 abtoPhone.HangUpLastCall();
             } catch (Exception exception) {
                 Logger.ErrorException(exception);

@@ -1,0 +1,43 @@
+namespace AgentClient.Tests.Softphone
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Threading;
+    using AgentClient.CrossCutting.SoftphoneInterface;
+    using AgentClient.Softphone;
+    using Xunit;
+
+    public class InternalSoftphoneTests
+    {
+        [Fact]
+        public void DialerCallReachesTheEngineAndItsStateComesBack()
+        {
+            var softphone = (ISoftphone)new InternalSoftphone(new Version(1, 0));
+            var tones = new List<DualToneMultiFrequencyTones>();
+            var passwordSent = new ManualResetEventSlim();
+            var answerStateChanged = false;
+            softphone.AbleAnswerCallChanged += (sender, args) => answerStateChanged = true;
+            softphone.DtmfStarted += (sender, args) =>
+            {
+                tones.Add(args.Tone);
+                if (tones.Count == 2)
+                {
+                    passwordSent.Set();
+                }
+            };
+
+            // The dialer's password is sent as tones once the engine reports the call connected.
+            softphone.ConnectDialer("Agent One", "4711", "127.0.0.1", "12");
+
+            Assert.True(passwordSent.Wait(10000));
+            Assert.Equal(new List<DualToneMultiFrequencyTones> { DualToneMultiFrequencyTones.One, DualToneMultiFrequencyTones.Two }, tones);
+            Assert.True(answerStateChanged);
+            Assert.False(softphone.AbleToStartTestCall);
+
+            softphone.HangUpCall();
+
+            Assert.True(SpinWait.SpinUntil(() => softphone.AbleToStartTestCall, 5000));
+            softphone.Dispose();
+        }
+    }
+}
