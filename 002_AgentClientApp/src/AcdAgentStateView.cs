@@ -216,45 +216,45 @@ namespace AgentClient.App
 			switch (stateValue)
 			{
 				case SimplifiedAgentStateValues.NotLoggedIn:
-					return Resources.nicht_angemeldet_25x25;
+					return Properties.Resources.nicht_angemeldet_25x25;
 				case SimplifiedAgentStateValues.Available:
 				case SimplifiedAgentStateValues.ReadyToDial:
-					return Resources.frei_25x25;
+					return Properties.Resources.frei_25x25;
 				case SimplifiedAgentStateValues.BusyInternalTarget:
-					return Resources.belegt_25x25;
+					return Properties.Resources.belegt_25x25;
 				case SimplifiedAgentStateValues.Postprocessing:
-					return Resources.wrapup_25x25;
+					return Properties.Resources.wrapup_25x25;
 				case SimplifiedAgentStateValues.Collective:
-					return Resources.sammelrufnr_25x25;
+					return Properties.Resources.sammelrufnr_25x25;
 				case SimplifiedAgentStateValues.Break:
-					return Resources.pause_25x25;
+					return Properties.Resources.pause_25x25;
 				case SimplifiedAgentStateValues.Reserved:
-					return Resources.reserviert_25x25;
+					return Properties.Resources.reserviert_25x25;
 				case SimplifiedAgentStateValues.AutoLoggedOff:
-					return Resources.automatisch_abgemeldet_25x25;
+					return Properties.Resources.automatisch_abgemeldet_25x25;
 				case SimplifiedAgentStateValues.BusyOtherGroup:
-					return Resources.belegt_andere_Gruppe_25x25;
+					return Properties.Resources.belegt_andere_Gruppe_25x25;
 				case SimplifiedAgentStateValues.Inbound:
 				case SimplifiedAgentStateValues.LastDialAttemptFailed:
-					return Resources.frei_letzte_Anwahl_lokal_belegt_25x25;
+					return Properties.Resources.frei_letzte_Anwahl_lokal_belegt_25x25;
 				case SimplifiedAgentStateValues.OutboundCall:
-					return Resources.outboundCall_25x25;
+					return Properties.Resources.outboundCall_25x25;
 				case SimplifiedAgentStateValues.BusyTapi:
-					return Resources.lokal_belegt_Tapi_25x25;
+					return Properties.Resources.lokal_belegt_Tapi_25x25;
 				case SimplifiedAgentStateValues.Conference:
-					return Resources.belegt_25x25; //default icon since the agent is already BusyInternalTarget
+					return Properties.Resources.belegt_25x25; //default icon since the agent is already BusyInternalTarget
 				case SimplifiedAgentStateValues.BusyUms:
-					return Resources.belegt_eMail_25x25;
+					return Properties.Resources.belegt_eMail_25x25;
 				case SimplifiedAgentStateValues.BusyUmsOtherGroups:
-					return Resources.belegt_eMail_andere_Gruppe_25x25;
+					return Properties.Resources.belegt_eMail_andere_Gruppe_25x25;
 				case SimplifiedAgentStateValues.BusyDialer:
-					return Resources.belegt_Dialer_25x25;
+					return Properties.Resources.belegt_Dialer_25x25;
 				case SimplifiedAgentStateValues.ReservedDialer:
-					return Resources.reserviert_Dialer_25x25;
+					return Properties.Resources.reserviert_Dialer_25x25;
 				case SimplifiedAgentStateValues.NonChoice:
-					return Resources.gruppe_blockiert_18x18;
+					return Properties.Resources.gruppe_blockiert_18x18;
 				default:
-					return Resources.nicht_angemeldet_25x25;
+					return Properties.Resources.nicht_angemeldet_25x25;
 			}
 		}
 

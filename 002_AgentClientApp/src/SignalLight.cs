@@ -162,11 +162,11 @@ namespace AgentClient.App
         /// </summary>
         private static readonly Image[][] images =
         {
-            new[] { Resources.Led_Grey_Embedded_17, Resources.Led_Green_Embedded_17, Resources.Led_Yellow_Embedded_17, Resources.Led_Red_Embedded_17, Resources.Led_Grey_Embedded_17 },
-            new[] { Resources.Led_Grey_Embedded_17, Resources.Led_Green_Embedded_17, Resources.Led_Yellow_Embedded_17, Resources.Led_Red_Embedded_17, Resources.Led_Grey_Embedded_17 },
-            new[] { Resources.Led_Grey_Embedded_17, Resources.Led_Green_Embedded_17, Resources.Led_Yellow_Embedded_17, Resources.Led_Red_Embedded_17, Resources.Led_Grey_Embedded_17 },
-            new[] { Resources.Led_Grey_Embedded_17, Resources.Led_Green_Embedded_17, Resources.Led_Yellow_Embedded_17, Resources.Led_Red_Embedded_17, Resources.Led_Grey_Embedded_17 },
-            new[] { Resources.Led_Grey_Embedded_17, Resources.Led_Green_Embedded_17, Resources.Led_Yellow_Embedded_17, Resources.Led_Red_Embedded_17, Resources.Led_Grey_Embedded_17 }
+            new[] { Properties.Resources.Led_Grey_Embedded_17, Properties.Resources.Led_Green_Embedded_17, Properties.Resources.Led_Yellow_Embedded_17, Properties.Resources.Led_Red_Embedded_17, Properties.Resources.Led_Grey_Embedded_17 },
+            new[] { Properties.Resources.Led_Grey_Embedded_17, Properties.Resources.Led_Green_Embedded_17, Properties.Resources.Led_Yellow_Embedded_17, Properties.Resources.Led_Red_Embedded_17, Properties.Resources.Led_Grey_Embedded_17 },
+            new[] { Properties.Resources.Led_Grey_Embedded_17, Properties.Resources.Led_Green_Embedded_17, Properties.Resources.Led_Yellow_Embedded_17, Properties.Resources.Led_Red_Embedded_17, Properties.Resources.Led_Grey_Embedded_17 },
+            new[] { Properties.Resources.Led_Grey_Embedded_17, Properties.Resources.Led_Green_Embedded_17, Properties.Resources.Led_Yellow_Embedded_17, Properties.Resources.Led_Red_Embedded_17, Properties.Resources.Led_Grey_Embedded_17 },
+            new[] { Properties.Resources.Led_Grey_Embedded_17, Properties.Resources.Led_Green_Embedded_17, Properties.Resources.Led_Yellow_Embedded_17, Properties.Resources.Led_Red_Embedded_17, Properties.Resources.Led_Grey_Embedded_17 }
         };
 
         #region Component Designer generated code

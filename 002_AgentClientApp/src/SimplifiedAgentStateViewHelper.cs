@@ -34,16 +34,16 @@ namespace AgentClient.App
             var imageListStates = new Dictionary< AgentSymbolSize, List< Image > >();
             // kleine Symbole
             var imageList16 = new List< Image >();
-            imageList16.Add(Resources.Agent_Inactive_16x16);
-            imageList16.Add(Resources.user_25x25);
-            imageList16.Add(Resources.user_25x25);
+            imageList16.Add(Properties.Resources.Agent_Inactive_16x16);
+            imageList16.Add(Properties.Resources.user_25x25);
+            imageList16.Add(Properties.Resources.user_25x25);
             imageListStates.Add(AgentSymbolSize.Size32X32, imageList16);
 
             //Symbole für Userstatus (normale Symbole)
             var imageList32 = new List< Image >();
-            imageList32.Add(Resources.Agent_Inactive_16x16);
-            imageList32.Add(Resources.user_25x25);
-            imageList32.Add(Resources.user_25x25);
+            imageList32.Add(Properties.Resources.Agent_Inactive_16x16);
+            imageList32.Add(Properties.Resources.user_25x25);
+            imageList32.Add(Properties.Resources.user_25x25);
             imageListStates.Add(AgentSymbolSize.Size16X16, imageList32);
         }
 

@@ -18,12 +18,13 @@ using AgentClient.Core.Acd.Ums;
 using AgentClient.Core.Annotations;
 using AgentClient.Core.Session;
 using AgentClient.Core.Ums;
-using Resources = AgentClient.Core.Resources;
 
 #endregion
 
 namespace AgentClient.App.Controls
 {
+	using Resources = AgentClient.Core.Resources;
+
 	public class AcdCombinedDisplay : DevExpress.XtraEditors.XtraUserControl
 	{
 		private bool volumeControlVisible;

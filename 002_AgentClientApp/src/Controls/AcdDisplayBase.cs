@@ -2,6 +2,8 @@ using AgentClient.Core.Enums;
 
 namespace AgentClient.App.Controls
 {
+    using Resources = AgentClient.App.Properties.Resources;
+
     #region Using Directives
     using System;
     using System.Diagnostics.CodeAnalysis;

@@ -12,6 +12,8 @@ using DevExpress.XtraEditors;
 
 namespace AgentClient.App.Controls
 {
+    using Resources = AgentClient.App.Properties.Resources;
+
     /// <summary>
     /// Zeigt den aktuellen Server-Status eines Agenten an.
     /// </summary>

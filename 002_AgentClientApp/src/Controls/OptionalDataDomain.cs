@@ -14,6 +14,8 @@ using Captions = AgentClient.Core.Resources.Captions;
 
 namespace AgentClient.App.Controls
 {
+    using Resources = AgentClient.App.Properties.Resources;
+
     /// <summary>
     /// Input panel for the optional call data of one campaign. Initialize builds it once from the
     /// campaign configuration. Validation stays silent until FullyShown is set, so loading and data

@@ -38,6 +38,8 @@ using DevExpress.XtraEditors;
 
 namespace AgentClient.App.Controls
 {
+    using Resources = AgentClient.App.Properties.Resources;
+
     public class PhoneBookControl : DropDownControl
     {
         private List<string> phoneBookRequests = new List<string>();

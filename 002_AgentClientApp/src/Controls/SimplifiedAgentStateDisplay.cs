@@ -10,6 +10,8 @@ using DevExpress.XtraEditors;
 
 namespace AgentClient.App.Controls
 {
+    using Resources = AgentClient.App.Properties.Resources;
+
     /// <summary>
     /// Vereinfachte Darstellung über den Zustand eines Agents.
     /// </summary>

@@ -6,6 +6,8 @@ using AgentClient.App.Properties;
 
 namespace AgentClient.App.Controls
 {
+    using Resources = AgentClient.App.Properties.Resources;
+
     /// <summary>
     /// Shows the supervisor headset state as an image only; the text stays empty so the label is
     /// sized by its image.

@@ -6,6 +6,8 @@ using AgentClient.App.Properties;
 
 namespace AgentClient.App.Controls
 {
+    using Resources = AgentClient.App.Properties.Resources;
+
     public class ToolStripStatusLed : ToolStripStatusLabel
     {
         public enum ToolStripStatusLedColors

@@ -20,6 +20,8 @@ using WeifenLuo.WinFormsUI.Docking;
 
 namespace AgentClient.App.Forms
 {
+    using Resources = AgentClient.Core.Resources;
+
     internal class FormAcdInfoText : DockingDockContent
     {
         #region --Fields--

@@ -15,7 +15,6 @@ using AgentClient.CrossCutting.Logger;
 using DevExpress.XtraBars;
 using DevExpress.XtraScheduler;
 
-using Resources = AgentClient.Core.Resources;
 using ScreenRecording;
 using DevExpress.XtraEditors;
 using AgentClient.App.Properties;
@@ -23,6 +22,8 @@ using BreakConfiguration = AgentClient.Core.Common.BreakConfiguration;
 
 namespace AgentClient.App.Forms
 {
+   using Resources = AgentClient.Core.Resources;
+
    public sealed partial class FormCall : Form4Com, INotifyPropertyChanged
    {
       #region Validation

@@ -18,6 +18,8 @@ using AgentClient.CrossCutting.SoftphoneInterface;
 
 namespace AgentClient.App.Forms
 {
+    using Resources = AgentClient.App.Properties.Resources;
+
     public sealed partial class FormCall
     {
         /// <summary>

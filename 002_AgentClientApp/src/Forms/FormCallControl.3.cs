@@ -33,6 +33,8 @@ using System.Linq;
 using System.Windows.Forms;
 namespace AgentClient.App.Forms
 {
+    using Resources = AgentClient.App.Properties.Resources;
+
     internal partial class FormCallControl : DockingDockContent
     {
         // --------------- EventHandler ---------------

@@ -28,6 +28,8 @@ using AgentClient.Core.Resources;
 
 namespace AgentClient.App.Forms
 {
+    using Resources = AgentClient.App.Properties.Resources;
+
     internal partial class FormCallControl: DockingDockContent
     {
         ICallingTarget GetCallingTarget()

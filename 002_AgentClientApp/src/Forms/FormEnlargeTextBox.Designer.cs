@@ -7,6 +7,8 @@ using AgentClient.App.ToolStrips;
 
 namespace AgentClient.App.Forms
 {
+    using Resources = AgentClient.App.Properties.Resources;
+
     partial class FormEnlargeTextBox
     {
         /// <summary>

@@ -17,7 +17,7 @@ namespace AgentClient.App.Forms
     /// agent to its server and logs it in with agent, password and, for ACD agents, the phone
     /// extension. A logged-in agent is handed on through AgentLoggedIn.
     /// </summary>
-    internal partial class FormLogin : XtraForm
+    public partial class FormLogin : XtraForm
     {
         private static readonly CultureInfo[] Languages = { new CultureInfo("de"), new CultureInfo("en"), new CultureInfo("fr") };
 
@@ -243,6 +243,7 @@ namespace AgentClient.App.Forms
             {
                 case LoginResult.DataInvalid:
                 case LoginResult.WrongSupervisorPassword:
+                case LoginResult.AsLrInvalidCredentials:
                     return Captions.Die_von_Ihnen_eingegebenen_Anmeldedaten_sind_ungültig_;
                 case LoginResult.AlreadyLoggedIn:
                     return Captions.Ein_anderer_User_ist_bereits_mit_dieser_PIN_angemeldet;
@@ -270,8 +271,6 @@ namespace AgentClient.App.Forms
                     return Captions.Das_Passwort_ist_abgelaufen;
                 case LoginResult.AsLrUserLockedOut:
                     return Captions.Das_Passwort_ist_gesperrt;
-                case LoginResult.AsLrInvalidCredentials:
-                    return Captions.Benutzername_oder_Passwort_falsch;
                 case LoginResult.SystemFailure:
                     return Captions.Es_ist_ein_Systemfehler_aufgetreten_;
                 default:

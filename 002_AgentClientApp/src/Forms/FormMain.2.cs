@@ -654,18 +654,18 @@ namespace AgentClient.App.Forms
 
             switch (confirm.Result)
             {
-                case LoginResult.UserNotValid:
+                case LoginResult.DataInvalid:
                     message = Captions.Die_von_Ihnen_eingegebenen_Anmeldedaten_sind_ungültig_;
                     break;
-                case LoginResult.UserAlreadyLoggedIn:
+                case LoginResult.AlreadyLoggedIn:
                     message = Captions.Ein_anderer_User_ist_bereits_mit_dieser_PIN_angemeldet;
                     break;
-                case LoginResult.ApplicationVersionError:
+                case LoginResult.MsgVersionTooLow:
                     message =
                         Captions.Die_Programmversion_dieses_Professional_Clients_ist_nicht_mehr_aktuell_;
                     break;
-                case LoginResult.AgentIsNotAssignedToGroup:
-                case LoginResult.NoCampaignAssigned:
+                case LoginResult.AgentHaveNoGroup:
+                case LoginResult.WrongAcdGruppe:
                     // The same result codes get a narrower message for an ACD session, since only
                     // a dialer login also depends on campaign assignment.
                     if (sender is AcdSession)
@@ -677,28 +677,28 @@ namespace AgentClient.App.Forms
                         message = Captions.Sie_sind_entweder_keiner_Gruppe_zugeordnet__oder_Ihre_Gruppe_ist_keiner_Kampagne_zugeordnet_;
                     }
                     break;
-                case LoginResult.AgentLicenceNotAvailable:
+                case LoginResult.NoFreeLicence:
                     message = Captions.Momentan_werden_alle_Lizenzen_in_Anspruch_genommen_;
                     break;
-                case LoginResult.CoachAdditionalFunctionModule:
+                case LoginResult.SupervisorNotActive:
                     message = Captions.Die_Coach_Funktion_ist_eine_Zusatzfunktion;
                     break;
-                case LoginResult.CoachDenied:
+                case LoginResult.NoSupervisorPrivileges:
                     message = Captions.Sie_haben_keine_Coach_Berechtigung;
                     break;
-                case LoginResult.ServerError:
+                case LoginResult.DatabaseFailure:
                     message = Captions.Sie_konnten_nicht_angemeldet_werden_;
                     break;
-                case LoginResult.ServerOverloaded:
+                case LoginResult.ServiceNotAvailable:
                     message = Captions.Die_ACD_ist_zurzeit_nicht_erreichbar__Bitte_wenden_Sie_sich_an_Ihren_Serviceprovider;
                     break;
-                case LoginResult.AgentIdNotExists:
+                case LoginResult.WrongUserId:
                     message = Captions.Die_von_Ihnen_eingegebene_Benutzerkennung_ist_ungültig;
                     break;
-                case LoginResult.SystemCriticalError:
+                case LoginResult.SystemFailure:
                     message = Captions.Es_ist_ein_Systemfehler_aufgetreten_;
                     break;
-                case LoginResult.CampaignsBlocked:
+                case LoginResult.AllCampaignsBlocked:
                     message = Captions.Sie_haben_alle_aktiven_Kampagnen_geblockt;
                     break;
                 // Result codes without their own case fall back to a generic unknown-error

@@ -21,10 +21,11 @@ using AgentClient.CrossCutting.Logger;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraBars;
 using WeifenLuo.WinFormsUI.Docking;
-using Resources = AgentClient.Core.Resources;
 
 namespace AgentClient.App.Forms
 {
+	using Resources = AgentClient.Core.Resources;
+
 	internal partial class FormMain : Form4Com
 	{
 		#region ncalc
@@ -455,17 +456,17 @@ namespace AgentClient.App.Forms
 				string messageText;
 				switch (tmpLoginConfirm.Result)
 				{
-					case LoginResult.AuthenticationFailed:
+					case LoginResult.DataInvalid:
 						messageText = Resources.Captions.Die_von_Ihnen_eingegebenen_Anmeldedaten_sind_ungültig_;
 						break;
-					case LoginResult.UserIdAlreadyLoggedIn:
+					case LoginResult.AlreadyLoggedIn:
 						messageText = Resources.Captions.Ein_anderer_User_ist_bereits_mit_dieser_PIN_angemeldet;
 						break;
-					case LoginResult.InvalidVersion:
+					case LoginResult.MsgVersionTooLow:
 						messageText = Resources.Captions.Die_Programmversion_dieses_Professional_Clients_ist_nicht_mehr_aktuell_;
 						break;
-					case LoginResult.NoGroupAssigned:
-					case LoginResult.CampaignNotFound:
+					case LoginResult.AgentHaveNoGroup:
+					case LoginResult.WrongAcdGruppe:
 						// The same result codes mean different things depending on which side
 						// refused. When the refused agent id equals the ACD session's agent id,
 						// the ACD side refused; otherwise the dialer side refused, where a missing
@@ -484,39 +485,39 @@ namespace AgentClient.App.Forms
 							messageText = Resources.Captions.BlendingToObm_Sie_sind_entweder_keiner_Gruppe_zugeordnet__oder_Ihre_Gruppe_ist_keiner_Kampagne_zugeordnet_;
 						}
 						break;
-					case LoginResult.TooManyAgents:
+					case LoginResult.NoFreeLicence:
 						messageText = Resources.Captions.Momentan_werden_alle_Lizenzen_in_Anspruch_genommen_;
 						break;
-					case LoginResult.CoachNotAvailable:
+					case LoginResult.SupervisorNotActive:
 						messageText = Resources.Captions.Die_Coach_Funktion_ist_eine_Zusatzfunktion;
 						break;
-					case LoginResult.CoachDenied:
+					case LoginResult.NoSupervisorPrivileges:
 						messageText = Resources.Captions.Sie_haben_keine_Coach_Berechtigung;
 						break;
-					case LoginResult.NotLoggedIn:
+					case LoginResult.DatabaseFailure:
 						messageText = Resources.Captions.Sie_konnten_nicht_angemeldet_werden_;
 						break;
-					case LoginResult.CallCenterDisabled:
+					case LoginResult.ServiceNotAvailable:
 						messageText = Resources.Captions.Die_ACD_ist_zurzeit_nicht_erreichbar__Bitte_wenden_Sie_sich_an_Ihren_Serviceprovider;
 						break;
-					case LoginResult.UserIdNotFound:
+					case LoginResult.WrongUserId:
 						messageText = Resources.Captions.Die_von_Ihnen_eingegebene_Benutzerkennung_ist_ungültig;
 						break;
-					// A PIN mismatch deliberately reuses the authentication-failed text, so the
+					// Invalid credentials deliberately reuse the authentication-failed text, so the
 					// agent is not told which part of the credentials was wrong.
-					case LoginResult.PinMismatch:
+					case LoginResult.AsLrInvalidCredentials:
 						messageText = Resources.Captions.Die_von_Ihnen_eingegebenen_Anmeldedaten_sind_ungültig_;
 						break;
-					case LoginResult.PasswordLocked:
+					case LoginResult.AsLrUserLockedOut:
 						messageText = Resources.Captions.Das_Passwort_ist_gesperrt;
 						break;
-					case LoginResult.PasswordExpired:
+					case LoginResult.AsLrPasswordExpired:
 						messageText = Resources.Captions.Das_Passwort_ist_abgelaufen;
 						break;
-					case LoginResult.UnexpectedError:
+					case LoginResult.SystemFailure:
 						messageText = Resources.Captions.Es_ist_ein_Systemfehler_aufgetreten_;
 						break;
-					case LoginResult.NoCampaignWithoutDnis:
+					case LoginResult.AllCampaignsBlocked:
 						messageText = Resources.Captions.Sie_haben_alle_aktiven_Kampagnen_geblockt;
 						break;
 					// Unknown or newly added result codes still produce a message instead of

@@ -25,6 +25,8 @@ using AgentClient.CrossCutting.Logger;
 
 namespace AgentClient.App.Forms
 {
+    using Resources = AgentClient.App.Properties.Resources;
+
     internal partial class FormMain : Form4Com
     {
         private void InitAcdKeyController()

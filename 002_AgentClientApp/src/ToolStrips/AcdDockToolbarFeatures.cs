@@ -16,6 +16,8 @@ using AgentClient.Core.Annotations;
 
 namespace AgentClient.App.ToolStrips
 {
+    using Resources = AgentClient.App.Properties.Resources;
+
     /// <summary>
     /// This is the feature toolbar that hosts one strip of buttons. Button visibility follows the
     /// form manager's permissions, and layout, captions and icon size follow the dock edge.

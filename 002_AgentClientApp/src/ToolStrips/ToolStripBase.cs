@@ -15,6 +15,8 @@ using AgentClient.App.Properties;
 
 namespace AgentClient.App.ToolStrips
 {
+    using Resources = AgentClient.App.Properties.Resources;
+
     /// <summary>
     /// Base for toolbars that make split buttons blink on alerts and disable a clicked button for
     /// one second.

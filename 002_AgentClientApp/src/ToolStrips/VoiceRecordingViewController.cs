@@ -1,5 +1,6 @@
 namespace AgentClient.App.ToolStrips
 {
+	using Resources = AgentClient.App.Properties.Resources;
 	using System;
 	using System.Collections.Generic;
 	using System.Drawing;

@@ -10,6 +10,8 @@ using AgentClient.CrossCutting.Logger;
 
 namespace AgentClient.App.Controls.GuidelineControls
 {
+    using Resources = AgentClient.App.Properties.Resources;
+
     /// <summary>
     /// One guideline page laid out as a table. It tracks per-element validation icons, completion
     /// flags, and the next page chosen by the decision element.

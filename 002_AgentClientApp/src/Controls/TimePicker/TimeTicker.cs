@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using AgentClient.App.Properties;
 
 namespace AgentClient.App.Controls.TimePicker {
+  using Resources = AgentClient.App.Properties.Resources;
+
   /// <summary>
   /// Draws the picker and hit-tests it. Each hit rectangle is recorded only on first draw while
   /// still empty, so hit-testing keeps the first layout. Before that, Contains on an empty

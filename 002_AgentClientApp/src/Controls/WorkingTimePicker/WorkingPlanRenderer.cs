@@ -1,5 +1,6 @@
 namespace AgentClient.App.Controls.WorkingTimePicker
 {
+    using Resources = AgentClient.App.Properties.Resources;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

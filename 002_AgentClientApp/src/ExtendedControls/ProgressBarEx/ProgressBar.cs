@@ -6,6 +6,8 @@ using AgentClient.CrossCutting.Logger;
 
 namespace AgentClient.App.ExtendedControls.ProgressBarEx
 {
+    using Resources = AgentClient.App.Properties.Resources;
+
     /// <summary>
     /// Draws its own border, background, textured fill and centred percentage text instead of the
     /// system progress bar.
