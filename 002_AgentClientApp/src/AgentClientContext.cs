@@ -20,8 +20,6 @@ using AgentClient.Core.Session;
 using AgentClient.Core.Snom;
 using AgentClient.Core.TapiCore;
 using AgentClient.CrossCutting.Logger;
-using AgentClient.CrossCutting.Misc;
-using AgentClient.CrossCutting.Misc.Filter;
 using AgentClient.CrossCutting.SoftphoneInterface;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;

@@ -11,39 +11,20 @@ namespace AgentClient.App.Forms
      using Core.Acd;
      using Core.Acd.ConfigData;
      using Core.Acd.Ums;
-     using Core.Agents;
-     using Core.Agents.EmailQualifying;
-     using Core.CallHistory;
-     using Core.CallPickList;
-     using Core.ClientCache;
      using Core.Common;
-     using Core.Constants;
-     using Core.DataGridViewAssignments;
-     using Core.DataGridViewSettings.Client;
-     using Core.Reasons;
      using Core.ViewProfiles;
      using Core.Guideline;
-     using Core.PhoneBook;
      using Core.Session;
-     using Core.StandingData;
-     using Core.Cache;
      using Core.Enums;
      using Core.CustomEventArgs;
      using WeifenLuo.WinFormsUI.Docking;
-     using Core.AgentStatistic;
      using ScreenRecording;
      using Core.Ums;
-     using Core.WorkItemHistory;
      using Core.XmlSerialization;
      using Controls;
      using Core.Resources;
      using Forms;
-     using Core.SpellCheck;
      using Core.Ums.UmsChannels;
-     using Core.VBScript;
-     using Core.TextModule;
-     using Domain.AgentClientXml;
-     using Core.C2CActions;
 
      /// <summary>
      /// Creates, reuses and shows the dockable work windows of the agent client. Each window kind
