@@ -20,9 +20,21 @@ namespace AgentClient.Core.Acd.ConfigData
             bool withoutCallFax = false, 
             bool withoutCallSms = false,
             bool withoutCallVoice = false,
-            bool withoutCallLetter = false)
+            bool withoutCallLetter = false,
+            bool autoOpenUmsWindow = false,
+            bool allowUmsAnalysis = false,
+            bool allowUmsInformationRead = false,
+            bool allowUmsInformationWrite = false,
+            bool allowUmsInformationFromCrm = false,
+            bool showCrmLinkAsText = false)
         {
             this.duringCallAllowed = duringCallAllowed;
+            this.AutoOpenUmsWindow = autoOpenUmsWindow;
+            this.AllowUmsAnalysis = allowUmsAnalysis;
+            this.AllowUmsInformationRead = allowUmsInformationRead;
+            this.AllowUmsInformationWrite = allowUmsInformationWrite;
+            this.AllowUmsInformationFromCrm = allowUmsInformationFromCrm;
+            this.ShowCrmLinkAsText = showCrmLinkAsText;
 
             // Only these five channels are keys. IsChannelWithoutCallAllowed throws
             // KeyNotFoundException for any other channel.
@@ -36,6 +48,16 @@ namespace AgentClient.Core.Acd.ConfigData
             // True as soon as at least one channel allows messaging without a call.
             this.withoutCallAllowed = withoutCallEmail | withoutCallFax | withoutCallSms | withoutCallVoice | withoutCallLetter;
         }
+
+        /// <summary>
+        /// The group's settings for the message window and the message information (CRM) view.
+        /// </summary>
+        internal bool AutoOpenUmsWindow { get; }
+        internal bool AllowUmsAnalysis { get; }
+        internal bool AllowUmsInformationRead { get; }
+        internal bool AllowUmsInformationWrite { get; }
+        internal bool AllowUmsInformationFromCrm { get; }
+        internal bool ShowCrmLinkAsText { get; }
 
         internal bool DuringCallAllowed
         {
