@@ -147,17 +147,16 @@ namespace AgentClient.Core.Acd.ConfigData
         {
             try {
                 bool autoOpen = dataItems[0].GetBool(false);
-                // The bit masks select the permissions: 1 for CRM, 2 for read, 4 for write, 8 for
-                // analysis, 16 for showing the CRM link as text. For example, 6 allows read and
-                // write only.
+                // The bit masks select the channels open without a call: 1 for e-mail, 2 for fax,
+                // 4 for SMS, 8 for voice, 16 for letter. For example, 6 allows fax and SMS only.
                 BitVector32 bitVector32 = new BitVector32(dataItems[1].GetInt(0));
                 return new AcdUmsPermissions(
-                    autoOpenUmsWindow: autoOpen,
-                    allowUmsAnalysis: bitVector32[8],
-                    allowUmsInformationRead: bitVector32[2],
-                    allowUmsInformationWrite: bitVector32[4],
-                    allowUmsInformationFromCrm: bitVector32[1],
-                    showCrmLinkAsText: bitVector32[16]);
+                    duringCallAllowed: autoOpen,
+                    withoutCallEmail: bitVector32[1],
+                    withoutCallFax: bitVector32[2],
+                    withoutCallSms: bitVector32[4],
+                    withoutCallVoice: bitVector32[8],
+                    withoutCallLetter: bitVector32[16]);
             }
             catch (Exception ex) {
                 Logger.ErrorException(ex);

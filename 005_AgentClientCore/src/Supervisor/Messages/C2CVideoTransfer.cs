@@ -33,7 +33,7 @@ namespace AgentClient.Core.Supervisor.Messages
     {
       // The Base64 text comes from the undecoded client data. Invalid Base64 throws
       // FormatException from here.
-      var bytes = Convert.FromBase64String(Client2ClientDataUnCode);
+      var bytes = System.Convert.FromBase64String(Client2ClientDataUnCode);
       screenshot = ByteArrayToBitmap(bytes);
     }
 
@@ -44,7 +44,7 @@ namespace AgentClient.Core.Supervisor.Messages
         var myData = base.Data;
         byte[] byteArray;
         byteArray = BitmapToByteArray(screenshot);
-        var imageAsBase4 = Convert.ToBase64String(byteArray);
+        var imageAsBase4 = System.Convert.ToBase64String(byteArray);
         string data = myData + imageAsBase4;
         return data;
       }
