@@ -1,14 +1,14 @@
 using System;
+using AgentClient.Core.Acd.Commands;
 using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
 using AgentClient.Core.Enums;
 using AgentClient.Core.TapiCore;
 
-namespace AgentClient.Core.Acd.Commands
+namespace AgentClient.Core.Acd.CallControl
 {
     /// <summary>
-    /// Tells the ACD the state of an outbound call on the agent's own TAPI line: call id, call
-    /// state, disconnect mode and the time of the change.
+    /// Reports the state of the local TAPI line of an outbound call to the server.
     /// </summary>
     internal class ChangeTapiOutboundState : AcdCommand
     {
@@ -30,7 +30,14 @@ namespace AgentClient.Core.Acd.Commands
         {
             get
             {
-                return Convert(callId) + S[1] + Convert((int)callState) + S[1] + Convert((int)disconnectMode) + S[1] + Convert(timeStamp);
+                // Fields in order: call id, line call state, disconnect mode, time stamp.
+                return OutgoingMessage.Convert(this.callId) +
+                       PowerMessage.S[1] +
+                       OutgoingMessage.Convert((int)this.callState) +
+                       PowerMessage.S[1] +
+                       OutgoingMessage.Convert((int)this.disconnectMode) +
+                       PowerMessage.S[1] +
+                       OutgoingMessage.Convert(this.timeStamp);
             }
         }
     }
