@@ -41,7 +41,16 @@ public class LookUpEdit : ComboBoxHostEdit
 
     protected override void FillList()
     {
-        this.rows = this.Properties.Rows.Cast<object>().ToArray();
+        var properties = this.Properties;
+        var rows = properties.Rows.Cast<object>();
+        foreach (var column in properties.Columns.Where(c => c.SortOrder != DevExpress.Data.ColumnSortOrder.None))
+        {
+            rows = column.SortOrder == DevExpress.Data.ColumnSortOrder.Ascending
+                ? rows.OrderBy(r => properties.GetRowValue(r, column.FieldName))
+                : rows.OrderByDescending(r => properties.GetRowValue(r, column.FieldName));
+        }
+
+        this.rows = rows.ToArray();
         this.ComboBox.Items.Clear();
         this.ComboBox.Items.AddRange(this.rows.Select(r => (object)Convert.ToString(this.Properties.GetRowValue(r, this.Properties.DisplayMember))).ToArray());
         this.ComboBox.MaxDropDownItems = Math.Max(1, this.Properties.DropDownRows);
