@@ -35,7 +35,6 @@ namespace AgentClient.App.Controls.MonthCalendar
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw |
                      ControlStyles.UserPaint, true);
             BackColor = Color.White;
-            Size = new Size(180, 165);
             Month = new Month();
             Header = new Header();
             Footer = new Footer(this);
@@ -45,6 +44,7 @@ namespace AgentClient.App.Controls.MonthCalendar
             Footer.DoubleClick += (sender, args) => FooterDoubleClick?.Invoke(this, EventArgs.Empty);
             MinDate = DateTime.MinValue;
             MaxDate = DateTime.MaxValue;
+            Size = new Size(180, 165);
             LayoutParts();
         }
 

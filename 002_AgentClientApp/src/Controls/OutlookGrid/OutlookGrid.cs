@@ -82,7 +82,7 @@ namespace AgentClient.App.Controls.OutlookGrid {
       }
 
       int sign = direction == ListSortDirection.Ascending ? 1 : -1;
-      List<OutlookGridRow> dataRows = this.Rows.Cast<OutlookGridRow>().Where(row => !row.IsGroupRow)
+      List<OutlookGridRow> dataRows = this.Rows.Cast<OutlookGridRow>().Where(row => !row.IsGroupRow && !row.IsNewRow)
         .Select((row, index) => new { row, index })
         .OrderBy(item => item.row.Cells[groupColumn.Index].Value, Comparer<object>.Create(CompareValues))
         .ThenBy(item => item.row.Cells[dataGridViewColumn.Index].Value, Comparer<object>.Create((x, y) => sign * CompareValues(x, y)))

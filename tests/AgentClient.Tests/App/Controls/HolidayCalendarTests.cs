@@ -1,0 +1,57 @@
+namespace AgentClient.Tests.App.Controls
+{
+    using System;
+    using AgentClient.App.Controls.MonthCalendar;
+    using Xunit;
+
+    public class HolidayCalendarTests
+    {
+        [Theory]
+        [InlineData(2024, 3, 29, "GoodFriday")]
+        [InlineData(2024, 4, 1, "EasterMonday")]
+        [InlineData(2024, 5, 9, "AscensionDay")]
+        [InlineData(2025, 6, 9, "WhitMonday")]
+        [InlineData(2024, 10, 3, "GermanUnificationDay")]
+        public void GermanHolidaysAreNamed(int year, int month, int day, string name)
+        {
+            Assert.Equal(name, new HolidaysGerman().GetPublicHolidayName(new DateTime(year, month, day)));
+        }
+
+        [Fact]
+        public void AnOrdinaryDayIsNoHoliday()
+        {
+            Assert.False(new HolidaysGerman().IsPublicHoliday(new DateTime(2024, 4, 2)));
+        }
+
+        [Fact]
+        public void MonthChangeKeepsTheDayOfMonthWhereTheMonthHasIt()
+        {
+            using (var calendar = new MonthCalendarEx())
+            {
+                calendar.Value = new DateTime(2013, 1, 31);
+
+                calendar.ActiveMonth.Set(2, 2013);
+                Assert.Equal(new DateTime(2013, 2, 28), calendar.SelectedDates[0]);
+
+                calendar.ActiveMonth.Set(3, 2013);
+                Assert.Equal(new DateTime(2013, 3, 31), calendar.SelectedDates[0]);
+            }
+        }
+
+        [Fact]
+        public void SettingAnEqualValueRaisesNoValueChanged()
+        {
+            using (var calendar = new MonthCalendarEx())
+            {
+                calendar.Value = new DateTime(2024, 5, 1);
+                int raised = 0;
+                calendar.ValueChanged += (sender, args) => raised++;
+
+                calendar.Value = new DateTime(2024, 5, 1);
+                calendar.Value = new DateTime(2024, 5, 2);
+
+                Assert.Equal(1, raised);
+            }
+        }
+    }
+}
