@@ -1,3 +1,6 @@
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.Utils.Localization;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
@@ -40,9 +43,56 @@ namespace AgentClient.App.Forms
             }
         }
 
+        /// <summary>
+        /// Set while the window is built ahead of its session and waits for InitPreloadForm.
+        /// </summary>
+        public bool IsPreLoaded { get; set; }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public IconOptionsSet IconOptions => new IconOptionsSet(this);
+
+        /// <summary>
+        /// The grid layout a window stores in the view profile; windows with a grid override it.
+        /// </summary>
+        public virtual string DataGridViewUserSettings { get; set; }
+
+        public string DataUserViewSettings { get; set; }
+
+        public Image BackgroundImageStore
+        {
+            get => BackgroundImage;
+            set => BackgroundImage = value;
+        }
+
+        public ImageLayout BackgroundImageLayoutStore
+        {
+            get => BackgroundImageLayout;
+            set => BackgroundImageLayout = value;
+        }
+
         internal void HandleColumnSelectionChanged(string columnSelection)
         {
             DataGridViewUserSettings = columnSelection;
+        }
+    }
+
+    /// <summary>
+    /// The window icon as the designer parts set it.
+    /// </summary>
+    public class IconOptionsSet
+    {
+        private readonly Form form;
+
+        internal IconOptionsSet(Form form)
+        {
+            this.form = form;
+        }
+
+        public Icon Icon
+        {
+            get => form.Icon;
+            set => form.Icon = value;
         }
     }
 }

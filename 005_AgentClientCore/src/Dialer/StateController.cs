@@ -538,17 +538,17 @@ namespace AgentClient.Core.Dialer
             else agent.Send(new HangUpAgent(agent.GetAgentId));
         }
 
-        internal void TakeoverRequest(bool cold, QuickDial quickDial)
+        public void TakeoverRequest(bool cold, QuickDial quickDial)
         {
             agent.Send(new TakeoverRequest(agent.GetAgentId, cold, quickDial));
         }
 
-        internal void TakeoverCommit()
+        public void TakeoverCommit()
         {
             agent.Send(new TakeoverCommit(agent.GetAgentId));
         }
 
-        internal void TakeoverReconnect()
+        public void TakeoverReconnect()
         {
             agent.Send(new TakeoverReconnect(agent.GetAgentId));
         }
