@@ -10,6 +10,7 @@ using AgentClient.Core.Acd.GroupData;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Enums;
 using AgentClient.Core.Dialer.ToGo;
+using AgentClient.Core.Dialer.ToGoDataCheck;
 using AgentClient.CrossCutting.Helper;
 using AgentClient.CrossCutting.Logger;
 
@@ -115,6 +116,38 @@ namespace AgentClient.App.Forms
 		#region public interface
 
 		protected NewCallContext Context { set => context = value; }
+
+		/// <summary>
+		/// Adds a row of caption, the checked value, the suggestion and a copy link to the table.
+		/// With a context the value is the call's and editable through the handlers above;
+		/// without one the row only shows the value that was checked.
+		/// </summary>
+		protected void AddCorrectionRow(System.Windows.Forms.TableLayoutPanel table, string caption, FixFieldDataBaseId fixFieldDataBaseId, string checkedValue, string suggestion)
+		{
+			var original = new System.Windows.Forms.TextBox { Dock = DockStyle.Fill, ReadOnly = context == null };
+			var suggested = new System.Windows.Forms.TextBox { Dock = DockStyle.Fill, ReadOnly = true, Text = suggestion ?? string.Empty };
+			var copy = new LinkLabel { Text = AgentClient.Core.Resources.Captions.Übernehmen, AutoSize = true, Enabled = false };
+			new CorrectionTuple(fixFieldDataBaseId, original, suggested, copy);
+			table.Controls.Add(new System.Windows.Forms.Label { Text = caption, AutoSize = true }, 0, table.RowCount);
+			table.Controls.Add(original, 1, table.RowCount);
+			table.Controls.Add(suggested, 2, table.RowCount);
+			table.Controls.Add(copy, 3, table.RowCount);
+			table.RowCount++;
+			original.Text = context != null ? context.GetValue(fixFieldDataBaseId) : checkedValue;
+			if (context == null) return;
+			original.TextChanged += HandleTextBoxValueTextChanged;
+			copy.LinkClicked += HandleCopyValueLinkClicked;
+			HandleTextBoxValueTextChanged(original, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// Lists the texts of the check's response codes.
+		/// </summary>
+		protected static void ShowResponseCodes(ListBox listBox, DataCheckResponseEventArgs args)
+		{
+			foreach (var code in args.CheckResponse.ResponseCodes)
+				listBox.Items.Add(AgentClient.Core.Resources.Captions.ResourceManager.GetString("DataCheckResult_" + code) ?? code.ToString());
+		}
 
 		#endregion
 	}
