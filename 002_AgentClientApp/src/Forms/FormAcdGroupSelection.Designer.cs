@@ -10,6 +10,7 @@ namespace AgentClient.App.Forms
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -21,85 +22,74 @@ namespace AgentClient.App.Forms
 
         #region Windows Form Designer generated code
 
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
         private void InitializeComponent()
         {
-            this.labelHint = new DevExpress.XtraEditors.LabelControl();
             this.checkedListBoxGroups = new System.Windows.Forms.CheckedListBox();
-            this.labelMin = new DevExpress.XtraEditors.LabelControl();
-            this.labelMax = new DevExpress.XtraEditors.LabelControl();
-            this.buttonOk = new DevExpress.XtraEditors.SimpleButton();
-            this.buttonCancel = new DevExpress.XtraEditors.SimpleButton();
+            this.labelControlLimits = new DevExpress.XtraEditors.LabelControl();
+            this.simpleButtonOk = new DevExpress.XtraEditors.SimpleButton();
+            this.simpleButtonCancel = new DevExpress.XtraEditors.SimpleButton();
             this.SuspendLayout();
-            // 
-            // labelHint
-            // 
-            this.labelHint.Location = new System.Drawing.Point(12, 12);
-            this.labelHint.Name = "labelHint";
-            this.labelHint.Size = new System.Drawing.Size(320, 32);
             // 
             // checkedListBoxGroups
             // 
             this.checkedListBoxGroups.CheckOnClick = true;
-            this.checkedListBoxGroups.Location = new System.Drawing.Point(12, 50);
+            this.checkedListBoxGroups.Location = new System.Drawing.Point(12, 12);
             this.checkedListBoxGroups.Name = "checkedListBoxGroups";
-            this.checkedListBoxGroups.Size = new System.Drawing.Size(320, 260);
+            this.checkedListBoxGroups.Size = new System.Drawing.Size(260, 214);
             this.checkedListBoxGroups.TabIndex = 0;
-            this.checkedListBoxGroups.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.HandleItemCheck);
             // 
-            // labelMin
+            // labelControlLimits
             // 
-            this.labelMin.Location = new System.Drawing.Point(12, 318);
-            this.labelMin.Name = "labelMin";
-            this.labelMin.Size = new System.Drawing.Size(320, 16);
+            this.labelControlLimits.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.None;
+            this.labelControlLimits.Location = new System.Drawing.Point(12, 232);
+            this.labelControlLimits.Name = "labelControlLimits";
+            this.labelControlLimits.Size = new System.Drawing.Size(260, 30);
             // 
-            // labelMax
+            // simpleButtonOk
             // 
-            this.labelMax.Location = new System.Drawing.Point(12, 338);
-            this.labelMax.Name = "labelMax";
-            this.labelMax.Size = new System.Drawing.Size(320, 16);
+            this.simpleButtonOk.Location = new System.Drawing.Point(106, 268);
+            this.simpleButtonOk.Name = "simpleButtonOk";
+            this.simpleButtonOk.Size = new System.Drawing.Size(80, 23);
+            this.simpleButtonOk.TabIndex = 1;
+            this.simpleButtonOk.Click += new System.EventHandler(this.HandleOkClick);
             // 
-            // buttonOk
+            // simpleButtonCancel
             // 
-            this.buttonOk.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.buttonOk.Location = new System.Drawing.Point(146, 364);
-            this.buttonOk.Name = "buttonOk";
-            this.buttonOk.Size = new System.Drawing.Size(90, 24);
-            this.buttonOk.TabIndex = 1;
-            // 
-            // buttonCancel
-            // 
-            this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.buttonCancel.Location = new System.Drawing.Point(242, 364);
-            this.buttonCancel.Name = "buttonCancel";
-            this.buttonCancel.Size = new System.Drawing.Size(90, 24);
-            this.buttonCancel.TabIndex = 2;
+            this.simpleButtonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.simpleButtonCancel.Location = new System.Drawing.Point(192, 268);
+            this.simpleButtonCancel.Name = "simpleButtonCancel";
+            this.simpleButtonCancel.Size = new System.Drawing.Size(80, 23);
+            this.simpleButtonCancel.TabIndex = 2;
             // 
             // FormAcdGroupSelection
             // 
-            this.AcceptButton = this.buttonOk;
-            this.CancelButton = this.buttonCancel;
-            this.ClientSize = new System.Drawing.Size(344, 400);
-            this.Controls.Add(this.labelHint);
+            this.AcceptButton = this.simpleButtonOk;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CancelButton = this.simpleButtonCancel;
+            this.ClientSize = new System.Drawing.Size(284, 303);
             this.Controls.Add(this.checkedListBoxGroups);
-            this.Controls.Add(this.labelMin);
-            this.Controls.Add(this.labelMax);
-            this.Controls.Add(this.buttonOk);
-            this.Controls.Add(this.buttonCancel);
+            this.Controls.Add(this.labelControlLimits);
+            this.Controls.Add(this.simpleButtonOk);
+            this.Controls.Add(this.simpleButtonCancel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FormAcdGroupSelection";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.TopMost = true;
             this.ResumeLayout(false);
         }
 
         #endregion
 
-        private DevExpress.XtraEditors.LabelControl labelHint;
         private System.Windows.Forms.CheckedListBox checkedListBoxGroups;
-        private DevExpress.XtraEditors.LabelControl labelMin;
-        private DevExpress.XtraEditors.LabelControl labelMax;
-        private DevExpress.XtraEditors.SimpleButton buttonOk;
-        private DevExpress.XtraEditors.SimpleButton buttonCancel;
+        private DevExpress.XtraEditors.LabelControl labelControlLimits;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonOk;
+        private DevExpress.XtraEditors.SimpleButton simpleButtonCancel;
     }
 }

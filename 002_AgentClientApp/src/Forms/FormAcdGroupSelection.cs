@@ -9,92 +9,66 @@ using DevExpress.XtraEditors;
 namespace AgentClient.App.Forms
 {
     /// <summary>
-    /// Lets the agent choose the groups he takes calls for; OK is offered only while the number of
-    /// checked groups lies between MinSelectedGroups and MaxSelectedGroups (0 means no limit).
+    /// Lets the agent pick the ACD groups to work in, within the least and most number of groups
+    /// the customer configuration allows; the groups left unpicked are the ones to block.
     /// </summary>
     internal partial class FormAcdGroupSelection : XtraForm
     {
-        private List<AcdGroup> groups = new List<AcdGroup>();
-        private int minSelectedGroups;
-        private int maxSelectedGroups;
-
         public FormAcdGroupSelection()
         {
             InitializeComponent();
 
+            // assign localized texts
             Text = Captions.Gruppenauswahl;
-            labelHint.Text = Captions.Help_Hint_Gruppenauswahl;
-            buttonOk.Text = Captions.Ok;
-            buttonCancel.Text = Captions.Abbrechen;
-            UpdateLimits();
+            simpleButtonOk.Text = Captions.Ok;
+            simpleButtonCancel.Text = Captions.Abbrechen;
         }
 
-        internal List<AcdGroup> Groups
+        public List<AcdGroup> Groups { get; set; }
+
+        public IEnumerable<AcdGroup> SelectedGroups { get; set; }
+
+        public int MinSelectedGroups { get; set; }
+
+        public int MaxSelectedGroups { get; set; }
+
+        public IEnumerable<int> SelectedGroupIds
         {
-            get => groups;
-            set
+            get { return checkedListBoxGroups.CheckedItems.Cast<AcdGroup>().Select(g => g.ItemId).ToList(); }
+        }
+
+        public IEnumerable<int> DeselectedGroupIds
+        {
+            get { return Groups.Where(g => !checkedListBoxGroups.CheckedItems.Contains(g)).Select(g => g.ItemId).ToList(); }
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+
+            foreach (var group in Groups)
+                checkedListBoxGroups.Items.Add(group, SelectedGroups.Contains(group));
+
+            labelControlLimits.Text = LimitText(Captions.Min_Auswahl_0_Gruppe, Captions.Min_Auswahl_0_Gruppen, MinSelectedGroups) + Environment.NewLine
+                + LimitText(Captions.Max_Auswahl_0_Gruppe, Captions.Max_Auswahl_0_Gruppen, MaxSelectedGroups);
+        }
+
+        private static string LimitText(string one, string many, int count)
+        {
+            return (count == 1 ? one : many).Replace("0", count.ToString());
+        }
+
+        private void HandleOkClick(object sender, EventArgs e)
+        {
+            // A maximum of 0 sets no upper limit.
+            var count = checkedListBoxGroups.CheckedItems.Count;
+            if (count < MinSelectedGroups || (MaxSelectedGroups > 0 && count > MaxSelectedGroups))
             {
-                groups = value ?? new List<AcdGroup>();
-                checkedListBoxGroups.Items.Clear();
-                foreach (var group in groups)
-                    checkedListBoxGroups.Items.Add(group);
-                UpdateLimits();
+                XtraMessageBox.Show(this, labelControlLimits.Text, Captions.Gruppenauswahl, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
-        }
 
-        /// <summary>
-        /// Checks the given groups among those already set through Groups.
-        /// </summary>
-        internal IEnumerable<AcdGroup> SelectedGroups
-        {
-            get => checkedListBoxGroups.CheckedItems.Cast<AcdGroup>().ToList();
-            set
-            {
-                var selected = new HashSet<int>((value ?? Enumerable.Empty<AcdGroup>()).Select(g => g.ItemId));
-                for (int i = 0; i < checkedListBoxGroups.Items.Count; i++)
-                    checkedListBoxGroups.SetItemChecked(i, selected.Contains(((AcdGroup)checkedListBoxGroups.Items[i]).ItemId));
-                UpdateLimits();
-            }
-        }
-
-        internal int MinSelectedGroups
-        {
-            get => minSelectedGroups;
-            set { minSelectedGroups = value; UpdateLimits(); }
-        }
-
-        internal int MaxSelectedGroups
-        {
-            get => maxSelectedGroups;
-            set { maxSelectedGroups = value; UpdateLimits(); }
-        }
-
-        internal IEnumerable<int> SelectedGroupIds => SelectedGroups.Select(g => g.ItemId).ToList();
-
-        internal IEnumerable<int> DeselectedGroupIds => groups.Select(g => g.ItemId).Except(SelectedGroupIds).ToList();
-
-        /// <summary>
-        /// True when the count lies within the limits; a limit of 0 or less bounds nothing.
-        /// </summary>
-        internal static bool IsSelectionCountAllowed(int count, int min, int max)
-        {
-            return (min <= 0 || count >= min) && (max <= 0 || count <= max);
-        }
-
-        private void UpdateLimits(int? checkedCount = null)
-        {
-            labelMin.Text = minSelectedGroups <= 0 ? Captions.Min_Auswahl_unbegrenzt
-                : string.Format(minSelectedGroups == 1 ? Captions.Min_Auswahl_0_Gruppe : Captions.Min_Auswahl_0_Gruppen, minSelectedGroups);
-            labelMax.Text = maxSelectedGroups <= 0 ? Captions.Max_Auswahl_unbegrenzt
-                : string.Format(maxSelectedGroups == 1 ? Captions.Max_Auswahl_0_Gruppe : Captions.Max_Auswahl_0_Gruppen, maxSelectedGroups);
-            buttonOk.Enabled = IsSelectionCountAllowed(checkedCount ?? checkedListBoxGroups.CheckedItems.Count, minSelectedGroups, maxSelectedGroups);
-        }
-
-        private void HandleItemCheck(object sender, ItemCheckEventArgs e)
-        {
-            // ItemCheck comes before the list changes, so the count is worked out from the new value.
-            int count = checkedListBoxGroups.CheckedItems.Count + (e.NewValue == CheckState.Checked ? 1 : 0) - (e.CurrentValue == CheckState.Checked ? 1 : 0);
-            UpdateLimits(count);
+            DialogResult = DialogResult.OK;
         }
     }
 }
