@@ -11,7 +11,7 @@ namespace AgentClient.Tests.DevExpress
 
     public class GridLocalizerTests
     {
-        [Fact(Skip = "Captions.resources is not embedded in AgentClient.Core yet")]
+        [Fact]
         public void ColumnMenuShowsTheCaptionsOfTheClientsGridLocalizer()
         {
             GridLocalizer.Active = new DevExpressGridLocalizer();
