@@ -25,6 +25,7 @@ namespace AgentClient.App.Forms
     using AgentClient.Core.Session;
     using AgentClient.CrossCutting;
     using AgentClient.CrossCutting.DllImports;
+    using AgentClient.CrossCutting.Helper;
     using AgentClient.CrossCutting.Logger;
     using AgentClient.CrossCutting.SoftphoneInterface;
     using AgentClient.Core.Supervisor;
@@ -234,7 +235,7 @@ namespace AgentClient.App.Forms
             }
         }
 
-        protected virtual ConnectionState CurrentConnectionState => ConnectionState.Disconnected;
+        protected virtual ConnectionState CurrentConnectionState => ConnectionState.Closed;
 
         protected static int KId { get; set; }
 
@@ -311,13 +312,13 @@ namespace AgentClient.App.Forms
                 string message;
                 switch (args.NumberCompletionErrorCause)
                 {
-                    case NumberCompletionErrorCauses.ExtensionNotAvailable:
+                    case NumberCompletionErrorCauses.AgentNumberAlreadyInUse:
                         message = Captions.ExtensionIsAlreadyInUse;
                         break;
-                    case NumberCompletionErrorCauses.ExtensionOnBlacklist:
+                    case NumberCompletionErrorCauses.AgentNumberOnBlackList:
                         message = Captions.PhoneNumberEnteredIsOnBlacklist;
                         break;
-                    case NumberCompletionErrorCauses.ExtensionWrongFormat:
+                    case NumberCompletionErrorCauses.NoFreeLicenses:
                         message = Captions.Momentan_werden_alle_Lizenzen_in_Anspruch_genommen_;
                         break;
                     default:
@@ -592,9 +593,9 @@ namespace AgentClient.App.Forms
 
         private bool CheckConnection()
         {
-            // Connected, IConnected, Reconnect and NoConnection count as usable; for any other
+            // Connected, Confirmation, AutoConfirmation and Confirmed count as usable; for any other
             // state the agent must confirm before the support data is collected.
-            bool ok = ((ConnectionState.Connected == CurrentConnectionState) || (ConnectionState.IConnected == CurrentConnectionState) || (ConnectionState.Reconnect == CurrentConnectionState) || (ConnectionState.NoConnection == CurrentConnectionState));
+            bool ok = ((ConnectionState.Connected == CurrentConnectionState) || (ConnectionState.Confirmation == CurrentConnectionState) || (ConnectionState.AutoConfirmation == CurrentConnectionState) || (ConnectionState.Confirmed == CurrentConnectionState));
 
             if (!ok)
             {
@@ -1137,7 +1138,7 @@ namespace AgentClient.App.Forms
                 }
 
                 // Start beep/sound if the agent enters an END_OF_CALL_* state
-                if (args.NewState.Value == ExtendedStateValues.EndOfCall && features.IsBeepWrapUpActive)
+                if (args.NewState.Value == ExtendedStateValues.WrapUp && features.IsBeepWrapUpActive)
                 {
                     // Beeping starts only on entering EndOfCall and stops only on leaving it, so
                     // the tone runs through after-call work.
@@ -1145,7 +1146,7 @@ namespace AgentClient.App.Forms
                 }
 
                 // Stop beep/sound if the agent leaves an END_OF_CALL_* state
-                if (args.LastState.Value == ExtendedStateValues.EndOfCall)
+                if (args.LastState.Value == ExtendedStateValues.WrapUp)
                 {
                     // Stop is checked against the last state, separately from the start check, so
                     // a move from EndOfCall to another state always silences the generator.
