@@ -48,7 +48,7 @@ namespace AgentClient.Tests.Communication
 
             public Link(int port)
             {
-                this.initData = ClientInitData.Deserialize($"StandIn;1;127.0.0.1;{port};127.0.0.1;{port};;0;0;0;1;0;;;0;");
+                this.initData = AgentClient.Core.Communication.ClientInitData.Deserialize($"StandIn;1;127.0.0.1;{port};127.0.0.1;{port};;0;0;0;1;0;;;0;");
                 this.LoginDenied += (sender, response) => this.Answer.TrySetResult(response);
                 this.MessageReceived += (sender, message) =>
                 {
