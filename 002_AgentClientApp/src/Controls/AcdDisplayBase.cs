@@ -11,6 +11,7 @@ namespace AgentClient.App.Controls
     using AgentClient.Core.Acd;
     using AgentClient.Core.Acd.CallControl;
     using AgentClient.Core.Acd.Ums;
+    using AgentClient.Core.Annotations;
     using AgentClient.Core.CustomEventArgs;
     using AgentClient.Core.Enums;
     using AgentClient.CrossCutting;

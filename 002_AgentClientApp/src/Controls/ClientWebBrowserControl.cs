@@ -40,7 +40,7 @@ namespace AgentClient.App.Controls
         private ClientBrowserController browserController;
         private bool scriptErrorsSuppressed;
         private AgentClientScriptingInterface scriptingInterface;
-        private StateController controllerUrl;
+        private Core.Dialer.StateController controllerUrl;
         private WebBrowserFactory browserFactory;
         private IContainer components = null;
         private const string ScriptNameToCall = "changeAgentState";

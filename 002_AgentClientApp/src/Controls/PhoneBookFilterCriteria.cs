@@ -1,4 +1,4 @@
-using AgentClient.Core.Acd.PhoneBook.SearchCriteria;
+using static AgentClient.Core.Acd.PhoneBook.SearchCriteria;
 
 namespace AgentClient.App.Controls
 {

@@ -11,7 +11,7 @@ using AgentClient.Core.Dialer.ConfigData;
 using AgentClient.Core.Session;
 using AgentClient.Core.Resources;
 
-using LicenseCheckResponse = AgentClient.Core.Dialer.ConfigData.LicenseCheckResponse;
+using LicenseCheckResponse = AgentClient.Core.Dialer.LicenseCheckResponse;
 using Logger = AgentClient.CrossCutting.Logger.Logger;
 
 namespace AgentClient.App.ToolStrips

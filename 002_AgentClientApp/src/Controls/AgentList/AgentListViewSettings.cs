@@ -6,7 +6,7 @@ using AgentClient.Core;
 using AgentClient.Core.Acd.AgentMonitor;
 using AgentClient.Core.Annotations;
 
-namespace AgentClient.App.Controls.AgentList
+namespace AgentClient.App
 {
 	/// <summary>
 	/// Stored through ISerializable under named entries. The names written in GetObjectData must
