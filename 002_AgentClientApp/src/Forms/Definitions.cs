@@ -1,9 +1,6 @@
 using System.Windows.Forms;
-using AgentClient.App.Forms.InboundCallInfo;
-using AgentClient.Controls.ContactHistory;
 using AgentClient.Core.Common;
 using AgentClient.Core.CustomEventArgs;
-using AgentClient.Core.EntityInstances;
 using DevExpress.XtraCharts;
 using CaseCustom = AgentClient.Core.CustomEventArgs;
 

@@ -542,7 +542,7 @@ namespace AgentClient.App.Forms
     {
       if (this.InvokeRequired)
       {
-        this.Invoke(new AgentClient.CrossCutting.Action<object, System.EventArgs>(this.HandleFormShown), sender, args);
+        this.Invoke(new System.Action<object, System.EventArgs>(this.HandleFormShown), sender, args);
       }
       try
       {

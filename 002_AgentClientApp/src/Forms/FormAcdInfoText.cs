@@ -1,17 +1,11 @@
 using AgentClient.Core;
 using AgentClient.Core.Acd.CallControl;
-using AgentClient.Core.Acd.Log;
 using AgentClient.Core.Acd.Ums;
 using AgentClient.App.ToolStrips;
-using AgentClient.Core.ChannelBasedAdapters.Mcs;
-using AgentClient.Core.ChannelBasedAdapters.Scs;
 using AgentClient.Core.CustomEventArgs;
-using AgentClient.Core.Discovery;
-using GlobalProperties = AgentClient.Core.GlobalProperties;
 
 using AgentClient.CrossCutting;
 using AgentClient.CrossCutting.Logger;
-using AgentClient.CrossCutting.Runtime;
 
 using System.Drawing;
 using System.Windows.Forms;
@@ -21,6 +15,7 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace AgentClient.App.Forms
 {
     using Resources = AgentClient.Core.Resources;
+using GlobalProperties = AgentClient.Core.GlobalProperties;
 
     internal class FormAcdInfoText : DockingDockContent
     {

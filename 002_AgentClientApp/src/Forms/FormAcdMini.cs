@@ -9,7 +9,6 @@ using AgentClient.CrossCutting.SoftphoneInterface;
 using AgentClient.Core.Acd;
 using AgentClient.Core.Acd.Ums.UmsStates;
 using AgentClient.Core.CustomEventArgs;
-using AgentClient.Core.Configuration;
 using AgentClient.Core.Enums;
 using AgentClient.Core.Session;
 using DevExpress.XtraBars;

@@ -9,7 +9,7 @@ namespace AgentClient.App.Forms
     /// The result of an address check: the call's name and address beside the checked values,
     /// for the main address or, with alternate set, the alternative one.
     /// </summary>
-    internal partial class FormAddressDataCheckResult : FormDataCheck
+    internal class FormAddressDataCheckResult : FormDataCheck
     {
         internal FormAddressDataCheckResult(DataCheckResponseEventArgs args, NewCallContext context, bool alternate)
         {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using AgentClient.Core.Acd.AgentCallHistory;
 using AgentClient.Core.Acd.CallControl;
 using AgentClient.CrossCutting.Logger;
-using AgentClient.CrossCutting.Diagnostic;
 
 namespace AgentClient.App.Forms
 {

@@ -7,7 +7,7 @@ namespace AgentClient.App.Forms
     /// <summary>
     /// The result of a bank data check: bank, bank code and account beside the checked values.
     /// </summary>
-    internal partial class FormBankDataCheckResult : FormDataCheck
+    internal class FormBankDataCheckResult : FormDataCheck
     {
         internal FormBankDataCheckResult(DataCheckResponseEventArgs args)
         {

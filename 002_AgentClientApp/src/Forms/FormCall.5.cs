@@ -2,12 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using AgentClient.Core;
-using AgentClient.Core.DataClass;
-using AgentClient.Core.LogManager;
-using AgentClient.Core.SignalR;
-using AgentClient.Core.SignalR.Events;
 using AgentClient.CrossCutting;
-using AgentClient.CrossCutting.CustomForms;
 using AgentClient.CrossCutting.SoftphoneInterface;
 using WeifenLuo.WinFormsUI.Docking;
 namespace AgentClient.App.Forms
@@ -15,6 +10,9 @@ namespace AgentClient.App.Forms
     public sealed partial class FormCall : Form4Com, INotifyPropertyChanged
     {
         //变量
+        /// <summary>
+        /// Static so the chosen history height is shared by all call forms in the process.
+        /// </summary>
         private static int lastHistoryHeight = 104;
     }
 

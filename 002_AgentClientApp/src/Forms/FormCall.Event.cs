@@ -5,7 +5,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using MxAgentServer;
 using AgentClient.App.Controls;
 using AgentClient.App.Properties;
 using AgentClient.Core.Dialer.ToGo;

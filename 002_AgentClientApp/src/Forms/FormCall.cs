@@ -5,26 +5,16 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using AgentClient.App.Controls;
-using AgentClient.CrossCutting.Extensions;
-using AgentClient.CrossCutting.Configuration;
 using AgentClient.CrossCutting.Logger;
 using DevExpress.XtraEditors;
-using AgentClient.App.Tapi;
 using AgentClient.Core;
-using AgentClient.Core.ClientWinApp;
-using AgentClient.Core.Configuration;
 using AgentClient.Core.CustomEventArgs;
-using AgentClient.Core.Dialer.History;
-using AgentClient.Core.Dialer.HistoryWithContactStatistics;
 using AgentClient.Core.Dialer.ToGoDataCheck;
 using AgentClient.Core.Dialer.Result;
 using AgentClient.Core.Dialer.Tapi;
 using AgentClient.Core.Dialer.ToGo;
 using AgentClient.Core.Dialer.WrapUpTime;
-using AgentClient.Core.DialogResult;
 using AgentClient.Core.Enums;
-using AgentClient.Core.Interfaces;
-using AgentClient.Core.Messenger;
 using AgentClient.Core.Resources;
 using AgentClient.Core.Session;
 using AgentClient.Core.VoiceRecording;
@@ -34,9 +24,6 @@ using Timer = System.Windows.Forms.Timer;
 using DevExpress.XtraBars;
 using AgentClient.App.Properties;
 using AgentClient.Core.Helper;
-using AgentClient.Core.LorisHelper;
-using AgentClient.CrossCutting.KeyValueData;
-using AgentClient.CrossCutting.Gdpr;
 using System.Linq;
 namespace AgentClient.App.Forms
 {
@@ -74,10 +61,16 @@ namespace AgentClient.App.Forms
         /// Window message used with SendMessage to switch redrawing of a control off and on.
         /// </summary>
         private const int WM_SETREDRAW = 11;
-        /// <summary>
-        /// Static so the chosen history height is shared by all call forms in the process.
-        /// </summary>
-        private static int lastHistoryHeight;
+        private void TraceUserPressed(DevExpress.XtraBars.BarItem item)
+        {
+            AgentClient.CrossCutting.Logger.Logger.TraceUserPressed(this, item);
+        }
+
+        private void TraceUserPressed(System.Windows.Forms.Control control)
+        {
+            AgentClient.CrossCutting.Logger.Logger.TraceUserPressed(this, control);
+        }
+
         private bool setButtonEnable = true;
         /// <summary>
         /// Time of the last hang-up press; default(DateTime) means none yet.

@@ -8,22 +8,17 @@ using System.Runtime.Versioning;
 using System.Text;
 using System.Windows.Forms;
 
-using AgentClient.App.UserControls;
 using AgentClient.Core;
 using AgentClient.Core.Acd;
 using AgentClient.Core.Acd.AgentCallHistory;
 using AgentClient.Core.Acd.CallControl;
 using AgentClient.Core.Acd.ConfigData;
 using AgentClient.Core.Acd.GroupData;
-using AgentClient.Core.Acd.StateControl;
-using AgentClient.Core.CallControl;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Enums;
 using AgentClient.Core.Resources;
-using AgentClient.Core.Settings;
 using AgentClient.Core.Ums;
 using AgentClient.CrossCutting.Logger;
-using AgentClient.CrossCutting.Runtime;
 
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.ViewInfo;

@@ -14,9 +14,6 @@ using AgentClient.Core;
 using AgentClient.App.Controls;
 using AgentClient.App.Properties;
 using AgentClient.Core.Acd;
-using AgentClient.Core.Contracts;
-using AgentClient.App.Forms.HotKeyLog;
-using AgentClient.Core.Hotkeys;
 
 namespace AgentClient.App.Forms
 {

@@ -1,7 +1,5 @@
 using AgentClient.Core;
 using AgentClient.Core.Acd;
-using AgentClient.Core.Call;
-using AgentClient.Core.Dataset;
 using AgentClient.Core.Resources;
 using AgentClient.CrossCutting.Logger;
 using AgentClient.CrossCutting.Util;

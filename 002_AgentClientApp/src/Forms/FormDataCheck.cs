@@ -22,7 +22,7 @@ namespace AgentClient.App.Forms
 	/// Base form for checking a call's data fields. Each editable field is a CorrectionTuple of an
 	/// original text box, a suggestion text box and a copy link, linked through the controls' Tag.
 	/// </summary>
-	internal class FormDataCheck : DevExpress.XtraEditors.XtraForm
+	internal partial class FormDataCheck : DevExpress.XtraEditors.XtraForm
 	{
 		#region fields
 

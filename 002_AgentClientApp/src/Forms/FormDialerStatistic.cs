@@ -15,7 +15,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using AgentClient.Core.Annotations;
 using AgentClient.Core.CustomEventArgs;
-using AgentClient.App.ControlExtender;
 
 namespace AgentClient.App.Forms
 {

@@ -8,7 +8,6 @@ using AgentClient.Core.Guideline;
 using AgentClient.CrossCutting.Logger;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Security.Cryptography;
-using AgentClient.CrossCutting.Utils;
 using AgentClient.Core.Acd;
 using System.Collections;
 using AgentClient.Core.ViewProfiles;

@@ -3,7 +3,6 @@
 using AgentClient.App.Resources;
 using AgentClient.Core;
 using AgentClient.Core.Enums;
-using AgentClient.Core.Extensions;
 using AgentClient.Core.Resources;
 using AgentClient.Core.Ums;
 using AgentClient.Core.Ums.UmsChannels;

@@ -9,7 +9,7 @@ namespace AgentClient.App.Forms
     /// The result of a phone number search by address: the found number beside the call's first
     /// phone number.
     /// </summary>
-    internal partial class FormPhoneDataCheckResult : FormDataCheck
+    internal class FormPhoneDataCheckResult : FormDataCheck
     {
         internal FormPhoneDataCheckResult(DataCheckResponseEventArgs args, NewCallContext context)
         {

@@ -24,7 +24,6 @@ using AgentClient.Core.Acd;
 using AgentClient.App.Resources;
 using System.ComponentModel;
 using System.Drawing;
-using AgentClient.App.Extensions;
 
 namespace AgentClient.App.Forms
 {

@@ -901,7 +901,7 @@ namespace AgentClient.App.Forms
 		{
 			if (InvokeRequired)
 			{
-				Invoke(new AgentClient.CrossCutting.Action<object, EventArgs>(HandleAudioSubsystemResetted), sender, e);
+				Invoke(new System.Action<object, EventArgs>(HandleAudioSubsystemResetted), sender, e);
 			}
 			else
 			{

@@ -1,6 +1,6 @@
 namespace AgentClient.App.Forms
 {
-    partial class FormPhoneDataCheckResult
+    partial class FormDataCheck
     {
         /// <summary>
         /// Required designer variable.
@@ -21,7 +21,11 @@ namespace AgentClient.App.Forms
 
         #region Windows Form Designer generated code
 
-        private void InitializeComponent()
+        /// <summary>
+        /// The layout the result windows share: the rows of checked fields, the list of check
+        /// results and the close button.
+        /// </summary>
+        protected void InitializeComponent()
         {
             this.tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.listBoxResults = new System.Windows.Forms.ListBox();
@@ -60,7 +64,7 @@ namespace AgentClient.App.Forms
             this.buttonClose.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
             this.buttonClose.Click += (s, e) => this.Close();
             // 
-            // FormPhoneDataCheckResult
+            // FormDataCheck
             // 
             this.ClientSize = new System.Drawing.Size(560, 300);
             this.Controls.Add(this.tableLayoutPanel);
@@ -68,14 +72,13 @@ namespace AgentClient.App.Forms
             this.Controls.Add(this.buttonClose);
             this.CancelButton = this.buttonClose;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Name = "FormPhoneDataCheckResult";
             this.ResumeLayout(false);
         }
 
         #endregion
 
-        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel;
-        private System.Windows.Forms.ListBox listBoxResults;
-        private DevExpress.XtraEditors.SimpleButton buttonClose;
+        protected System.Windows.Forms.TableLayoutPanel tableLayoutPanel;
+        protected System.Windows.Forms.ListBox listBoxResults;
+        protected DevExpress.XtraEditors.SimpleButton buttonClose;
     }
 }
