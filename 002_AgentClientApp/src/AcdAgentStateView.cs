@@ -361,7 +361,7 @@ namespace AgentClient.App
 		/// <summary>
 		/// Describes the extended state. Unlisted states yield an empty string.
 		/// </summary>
-		internal static string GetExtendedDescription(AcdSimplifiedAgentState state, bool isInquiry)
+		internal static string GetExtendedDescription(AcdSimplifiedAgentState state, bool isInquiry = false)
 		{
 			// BusyTapi is checked first, so it overrides whatever extended state is reported.
 			if (state.Value == SimplifiedAgentStateValues.BusyTapi)

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using AgentClient.App.Forms;
 using AgentClient.Core.Annotations;
+using AgentClient.CrossCutting.Helper;
 using AgentClient.CrossCutting.Logger;
 
 namespace AgentClient.App

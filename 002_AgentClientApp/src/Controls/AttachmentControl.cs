@@ -6,6 +6,7 @@ using AgentClient.CrossCutting.Logger;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Resources;
 using AgentClient.Core.Ums;
+using static AgentClient.Core.Ums.EmsController;
 
 namespace AgentClient.App.Controls
 {

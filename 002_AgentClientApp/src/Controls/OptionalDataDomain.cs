@@ -630,7 +630,7 @@ namespace AgentClient.App.Controls
                     if (config.IsDateAndTimeFormat)
                     {
                         labelPadding = paddingTimePickerLabel;
-                        TimePicker valuePicker = CreateCalendarAndPickerControl(config, value);
+                        ExtendedControls.TimePicker valuePicker = CreateCalendarAndPickerControl(config, value);
                         valuePicker.Tag = config;
                         valuePicker.ValueChanged += HandleInputControlChanged;
                         valuePicker.KeyPress += HandleInputControlChanged;
@@ -640,7 +640,7 @@ namespace AgentClient.App.Controls
                     if (config.IsDateFormat)
                     {
                         labelPadding = paddingTimePickerLabel;
-                        TimePicker valuePicker = CreateCalendarAndPickerControl(config, value);
+                        ExtendedControls.TimePicker valuePicker = CreateCalendarAndPickerControl(config, value);
                         valuePicker.Tag = config;
                         valuePicker.ValueChanged += HandleInputControlChanged;
                         valuePicker.KeyPress += HandleInputControlChanged;
@@ -652,7 +652,7 @@ namespace AgentClient.App.Controls
                     {
                         labelPadding = paddingTimePickerLabel;
 
-                        TimePicker timePicker = CreateCalendarAndPickerControl(config, value);
+                        ExtendedControls.TimePicker timePicker = CreateCalendarAndPickerControl(config, value);
                         timePicker.Tag = config;
                         timePicker.ValueChanged += HandleInputControlChanged;
                         timePicker.KeyPress += HandleInputControlChanged;
@@ -1090,7 +1090,7 @@ namespace AgentClient.App.Controls
             Control control;
             if (!inputControls.TryGetValue(position, out control)) return string.Empty;
             if (control is EnhancedTextBox) return ((EnhancedTextBox)control).Text;
-            if (control is TimePicker) return ((TimePicker)control).Text;
+            if (control is ExtendedControls.TimePicker) return ((ExtendedControls.TimePicker)control).Text;
             if (control is ComboBox)
             {
                 return ((ComboBox)control).Text;
@@ -1112,9 +1112,9 @@ namespace AgentClient.App.Controls
                 ((EnhancedTextBox)control).Text = value;
                 return;
             }
-            if (control is TimePicker)
+            if (control is ExtendedControls.TimePicker)
             {
-                ((TimePicker)control).Text = value;
+                ((ExtendedControls.TimePicker)control).Text = value;
                 return;
             }
             if (control is ComboBox)

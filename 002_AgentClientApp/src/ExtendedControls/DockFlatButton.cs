@@ -198,24 +198,24 @@ namespace AgentClient.App.ExtendedControls
                     case System.Drawing.ContentAlignment.TopRight:
                     case System.Drawing.ContentAlignment.MiddleRight:
                     case System.Drawing.ContentAlignment.BottomRight:
-                        contentAlignment = pelritoFlatButtonTextAlignment == PelritoFlatButtonTextAlignment.Left ?
+                        contentAlignment = pelritoFlatButtonTextAlignment == PelritoFlatButtonTextAlignment.Centered ?
                             System.Drawing.ContentAlignment.MiddleCenter : System.Drawing.ContentAlignment.MiddleLeft;
                         break;
                     case System.Drawing.ContentAlignment.TopCenter:
-                        contentAlignment = pelritoFlatButtonTextAlignment == PelritoFlatButtonTextAlignment.Left ?
+                        contentAlignment = pelritoFlatButtonTextAlignment == PelritoFlatButtonTextAlignment.Centered ?
                                             System.Drawing.ContentAlignment.MiddleCenter : System.Drawing.ContentAlignment.BottomCenter;
                         break;
                     case System.Drawing.ContentAlignment.MiddleCenter:
                         contentAlignment = System.Drawing.ContentAlignment.MiddleCenter;
                         break;
                     case System.Drawing.ContentAlignment.BottomCenter:
-                        contentAlignment = pelritoFlatButtonTextAlignment == PelritoFlatButtonTextAlignment.Left ?
+                        contentAlignment = pelritoFlatButtonTextAlignment == PelritoFlatButtonTextAlignment.Centered ?
                                             System.Drawing.ContentAlignment.MiddleCenter : System.Drawing.ContentAlignment.TopCenter;
                         break;
                     case System.Drawing.ContentAlignment.TopLeft:
                     case System.Drawing.ContentAlignment.MiddleLeft:
                     case System.Drawing.ContentAlignment.BottomLeft:
-                        contentAlignment = pelritoFlatButtonTextAlignment == PelritoFlatButtonTextAlignment.Left ?
+                        contentAlignment = pelritoFlatButtonTextAlignment == PelritoFlatButtonTextAlignment.Centered ?
                                             System.Drawing.ContentAlignment.MiddleCenter : System.Drawing.ContentAlignment.MiddleRight;
                         break;
                 }

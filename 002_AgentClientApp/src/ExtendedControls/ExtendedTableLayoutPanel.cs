@@ -18,5 +18,12 @@ namespace AgentClient.App.ExtendedControls
         {
             container?.Add(this);
         }
+
+        /// <summary>Double buffering, settable by the docks that hold the panel.</summary>
+        public new bool DoubleBuffered
+        {
+            get { return base.DoubleBuffered; }
+            set { base.DoubleBuffered = value; }
+        }
     }
 }

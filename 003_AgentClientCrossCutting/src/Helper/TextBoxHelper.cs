@@ -2,6 +2,7 @@ namespace AgentClient.CrossCutting.Helper
 {
     using System;
     using System.Windows.Forms;
+    using DevExpress.XtraEditors;
 
     public static class TextBoxHelper
     {
@@ -16,9 +17,29 @@ namespace AgentClient.CrossCutting.Helper
                 return;
             }
 
-            var caret = textBox.SelectionStart - (textBox.Text.Length - text.Length);
+            var caret = Caret(textBox.SelectionStart, textBox.Text, text);
             textBox.Text = text;
-            textBox.SelectionStart = Math.Max(0, Math.Min(caret, text.Length));
+            textBox.SelectionStart = caret;
+        }
+
+        /// <summary>
+        /// The same for a text edit.
+        /// </summary>
+        public static void ReplaceText(TextEdit textEdit, string text)
+        {
+            if (textEdit.Text == text)
+            {
+                return;
+            }
+
+            var caret = Caret(textEdit.SelectionStart, textEdit.Text, text);
+            textEdit.Text = text;
+            textEdit.SelectionStart = caret;
+        }
+
+        private static int Caret(int selectionStart, string oldText, string text)
+        {
+            return Math.Max(0, Math.Min(selectionStart - (oldText.Length - text.Length), text.Length));
         }
     }
 }

@@ -11,7 +11,7 @@ namespace AgentClient.Core.BindingListView
     /// source item the filter includes, in sort order (or source order without a sort); the source list
     /// itself is never changed. A source that raises ListChanged brings the view up to date.
     /// </summary>
-    public class BindingListView<T> : IBindingListView, IList, ITypedList
+    public class BindingListView<T> : IBindingListView, IList, ITypedList, IDisposable, IEnumerable<ObjectView<T>>
     {
         private readonly IList sourceList;
         private readonly List<ObjectView<T>> views = new List<ObjectView<T>>();
@@ -36,6 +36,18 @@ namespace AgentClient.Core.BindingListView
         }
 
         public event ListChangedEventHandler ListChanged;
+
+        /// <summary>
+        /// Stops following the source list.
+        /// </summary>
+        public void Dispose()
+        {
+            var bindingList = sourceList as IBindingList;
+            if (bindingList != null)
+            {
+                bindingList.ListChanged -= HandleSourceListChanged;
+            }
+        }
 
         /// <summary>
         /// When set, ListChanged is raised on the thread of this object.
@@ -188,9 +200,14 @@ namespace AgentClient.Core.BindingListView
             get { return views.Count; }
         }
 
-        public IEnumerator GetEnumerator()
+        public IEnumerator<ObjectView<T>> GetEnumerator()
         {
             return views.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
         }
 
         public bool Contains(object value)

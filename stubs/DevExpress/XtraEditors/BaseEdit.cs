@@ -104,7 +104,7 @@ public class BaseEdit : BaseControl
         this.Inner = control;
         control.Dock = DockStyle.Fill;
         control.KeyDown += (s, e) => { this.OnKeyDown(e); this.properties.RaiseKeyDown(this, e); };
-        control.KeyUp += (s, e) => this.OnKeyUp(e);
+        control.KeyUp += (s, e) => { this.OnKeyUp(e); this.properties.RaiseKeyUp(this, e); };
         control.KeyPress += (s, e) => this.OnKeyPress(e);
         control.Click += (s, e) => { this.OnClick(e); this.properties.RaiseClick(this, false); };
         control.DoubleClick += (s, e) => { this.OnDoubleClick(e); this.properties.RaiseClick(this, true); };

@@ -109,7 +109,7 @@ namespace AgentClient.App
 		/// Captures the grid's current layout for storing. The filter is taken by reference, so
 		/// later changes to the grid's filter object are seen here too.
 		/// </summary>
-		internal void ReadSettings(AgentMonitorGridView.AgentMonitorGridView agentMonitorGridView)
+		internal void ReadSettings(Controls.AgentMonitorGridView.AgentMonitorGridView agentMonitorGridView)
 		{
 			viewMode = agentMonitorGridView.ViewMode;
 			stateSymbolVisible = agentMonitorGridView.StateSymbolVisible;
@@ -134,7 +134,7 @@ namespace AgentClient.App
 		/// Layout is suspended so the grid lays out once after all values are set, not after each
 		/// assignment. ResumeLayout(true) forces that pending layout to run.
 		/// </summary>
-		internal void Apply(AgentMonitorGridView.AgentMonitorGridView agentMonitorGridView)
+		internal void Apply(Controls.AgentMonitorGridView.AgentMonitorGridView agentMonitorGridView)
 		{
 			agentMonitorGridView.SuspendLayout();
 			agentMonitorGridView.ViewMode = viewMode;

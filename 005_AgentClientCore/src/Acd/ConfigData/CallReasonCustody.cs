@@ -21,5 +21,7 @@ namespace AgentClient.Core.Acd.ConfigData
         /// Null for an unknown code.
         /// </summary>
         public new CallReason this[string code] => base[code];
+
+        public new CallReason this[int id] => base[id];
     }
 }

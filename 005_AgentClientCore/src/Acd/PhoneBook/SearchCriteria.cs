@@ -11,7 +11,7 @@ namespace AgentClient.Core.Acd.PhoneBook
 	{
 		private readonly List<Criterion> selectedfilter = new List<Criterion>();
 
-		public SearchCriteria(PhoneBookType phoneBookType, int startIndex)
+		public SearchCriteria(PhoneBookType phoneBookType, int startIndex = 0)
 		{
 			StartIndex = startIndex;
 			PhoneBookType = phoneBookType;

@@ -718,7 +718,7 @@ namespace AgentClient.Core.Dialer.ToGo {
 			NewCallController.ReleaseNewCallContext(this);
 		}
 
-		public string GetOptionalValue(int position, bool positionOnly) {
+		public string GetOptionalValue(int position, bool positionOnly = true) {
 			NewCallOptDataItem optDataItem;
 			if (newCall.ServerInterfaceId < 16 | positionOnly) {
 				return newCall.OptDataItems.TryGetValue(position, out optDataItem) ? optDataItem.NewValue : string.Empty;
@@ -748,7 +748,7 @@ namespace AgentClient.Core.Dialer.ToGo {
 								 : string.Empty;
 		}
 
-		public OptDataFieldConfig GetOptDataFieldConfigs(int positionOrOptFieldId, bool positionOnly) {
+		public OptDataFieldConfig GetOptDataFieldConfigs(int positionOrOptFieldId, bool positionOnly = true) {
 			OptDataFieldConfig result;
 			if (newCall.ServerInterfaceId < 16 | positionOnly) {
 				campaignConfig.OptDataFieldConfigs.TryGetValue(positionOrOptFieldId, out result);
@@ -1815,7 +1815,7 @@ namespace AgentClient.Core.Dialer.ToGo {
 			get { return newCallController.CustomerConfig.HistoryCampaignColumnVisible; }
 		}
 
-		public NewCallDataContext GetNewCallDataContextItemById(int id, NewCallDataContextType fieldType) {
+		public NewCallDataContext GetNewCallDataContextItemById(int id, NewCallDataContextType fieldType = NewCallDataContextType.FixField) {
 			var item =NewCallDataContextItems.Find(x=>x.Position == id && x.FieldTyp == fieldType);
 			if (NewCall.CurrentPhoneNumberIndex > 0 &&
 				fieldType == NewCallDataContextType.FixField &&

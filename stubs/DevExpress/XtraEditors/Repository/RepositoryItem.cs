@@ -26,6 +26,8 @@ public class RepositoryItem : Component, ISupportInitialize
 
     public event KeyEventHandler KeyDown;
 
+    public event KeyEventHandler KeyUp;
+
     public event EventHandler Click;
 
     public event EventHandler DoubleClick;
@@ -116,6 +118,8 @@ public class RepositoryItem : Component, ISupportInitialize
     internal void RaiseEditValueChanging(BaseEdit editor, ChangingEventArgs e) => this.EditValueChanging?.Invoke(editor, e);
 
     internal void RaiseKeyDown(BaseEdit editor, KeyEventArgs e) => this.KeyDown?.Invoke(editor, e);
+
+    internal void RaiseKeyUp(BaseEdit editor, KeyEventArgs e) => this.KeyUp?.Invoke(editor, e);
 
     internal void RaiseClick(BaseEdit editor, bool twice) => (twice ? this.DoubleClick : this.Click)?.Invoke(editor, EventArgs.Empty);
 }

@@ -192,6 +192,15 @@ namespace DevExpress.XtraGrid.Columns
                 info.Column.SortOrder = info.SortOrder;
                 this.Add(info);
             }
+            this.ApplyGrouping();
+        }
+
+        /// <summary>How many of the first sorted columns are grouped (the view's GroupCount).</summary>
+        internal int GroupCount { get; set; }
+
+        internal void ApplyGrouping()
+        {
+            for (int i = 0; i < this.Count && i < this.GroupCount; i++) this[i].Column.GroupIndex = i;
         }
     }
 }

@@ -72,6 +72,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public event EventHandler ShowCustomizationForm;
 
+        public event EventHandler HideCustomizationForm;
+
         public event EditFormShowingEventHandler EditFormShowing;
 
         public event ShowingPopupEditFormEventHandler ShowingPopupEditForm;
@@ -140,7 +142,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public int RowCount => this.rows.Count;
 
-        public int GroupCount => this.Columns.Count(column => column.GroupIndex >= 0);
+        public int GroupCount
+        {
+            get => this.Columns.Count(column => column.GroupIndex >= 0);
+            set { this.SortInfo.GroupCount = value; this.SortInfo.ApplyGrouping(); }
+        }
 
         public GridState State => this.grid != null && this.grid.IsCurrentCellInEditMode ? GridState.Editing : GridState.Normal;
 
@@ -340,10 +346,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             this.LayoutChanged();
         }
 
-        public void HideCustomizationForm()
+        public void HideCustomization()
         {
-            this.CustomizationForm?.Close();
+            if (this.CustomizationForm == null) return;
+            this.CustomizationForm.Close();
             this.CustomizationForm = null;
+            this.HideCustomizationForm?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>Shows the column chooser: every column with a check box that shows or hides it.</summary>
@@ -381,7 +389,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal void ShowColumnChooser()
         {
-            this.HideCustomizationForm();
+            this.HideCustomization();
             var list = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
             foreach (GridColumn column in this.Columns) list.Items.Add(new ColumnItem(column), column.Visible);
             list.ItemCheck += (sender, e) => ((ColumnItem)list.Items[e.Index]).Column.Visible = e.NewValue == CheckState.Checked;
