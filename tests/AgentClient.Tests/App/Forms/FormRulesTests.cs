@@ -1,0 +1,53 @@
+namespace AgentClient.Tests.App.Forms
+{
+    using System.Collections.Generic;
+    using AgentClient.App.Forms;
+    using AgentClient.Core.CustomEventArgs;
+    using Xunit;
+
+    public class FormRulesTests
+    {
+        [Fact]
+        public void FrozenWindowCannotBeClosedOrDropped()
+        {
+            using (var content = new DockingDockContent())
+            {
+                content.Frozen = true;
+                Assert.False(content.CloseButton);
+                Assert.False(content.AllowDrop);
+
+                content.Frozen = false;
+                Assert.True(content.CloseButton);
+                Assert.True(content.AllowDrop);
+            }
+        }
+
+        [Fact]
+        public void TextModuleTooltipIsCappedAt250Characters()
+        {
+            Assert.Equal(250, new ListBoxTextModule("t", new string('x', 600)).Tooltip.Length);
+            Assert.Equal(string.Empty, new ListBoxTextModule("t", null).Tooltip);
+            Assert.Equal("t", new ListBoxTextModule("t", "body").ToString());
+        }
+
+        [Fact]
+        public void ContactHistorySettingsRaiseTheirEventsWhenSet()
+        {
+            using (var settings = new FormContactHistorySettings())
+            {
+                var grouped = new List<bool>();
+                var lastContacts = new List<bool>();
+                settings.GroupTimeScalesChanged += (s, e) => grouped.Add(e.BoolValue);
+                settings.ExpandLastContactsChanged += (s, e) => lastContacts.Add(e.BoolValue);
+
+                settings.GroupInTimeline = true;
+                settings.LastContactExpand = true;
+                settings.LastContactExpand = false;
+
+                Assert.Equal(new[] { true }, grouped);
+                Assert.Equal(new[] { true, false }, lastContacts);
+                Assert.True(settings.GroupInTimeline);
+            }
+        }
+    }
+}
