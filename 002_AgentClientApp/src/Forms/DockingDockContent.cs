@@ -9,6 +9,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout.Utils;
 using AgentClient.Core.Annotations;
+using AgentClient.Core.ViewProfiles;
 using AgentClient.App.Resources;
 using AgentClient.CrossCutting.Logger;
 using WeifenLuo.WinFormsUI.Docking;
@@ -74,6 +75,37 @@ namespace AgentClient.App.Forms
         internal void HandleColumnSelectionChanged(string columnSelection)
         {
             DataGridViewUserSettings = columnSelection;
+        }
+
+        /// <summary>
+        /// Shows the window at the bounds the view profile cached for its type; an empty cache
+        /// leaves the placement to Windows.
+        /// </summary>
+        internal void Show(CacheForm cacheForm)
+        {
+            dynamic values = cacheForm?.Values;
+            if (values != null && CacheForm.GetInt32(values.Width) > 0 && CacheForm.GetInt32(values.Height) > 0)
+            {
+                StartPosition = FormStartPosition.Manual;
+                Bounds = new Rectangle(CacheForm.GetInt32(values.Left), CacheForm.GetInt32(values.Top),
+                    CacheForm.GetInt32(values.Width), CacheForm.GetInt32(values.Height));
+            }
+            Show();
+        }
+
+        /// <summary>
+        /// The window's normal bounds, for the view profile to show it there next time.
+        /// </summary>
+        internal CacheForm GetCacheForm()
+        {
+            var cacheForm = new CacheForm();
+            dynamic values = cacheForm.Values;
+            var bounds = WindowState == FormWindowState.Normal ? Bounds : RestoreBounds;
+            values.Left = bounds.Left;
+            values.Top = bounds.Top;
+            values.Width = bounds.Width;
+            values.Height = bounds.Height;
+            return cacheForm;
         }
     }
 

@@ -5,6 +5,7 @@ namespace AgentClient.App.Forms
     using System;
     using System.Diagnostics;
     using System.Windows.Forms;
+    using Controls;
     using Core;
     using Core.Acd;
     using Core.Acd.CallHistory;
@@ -133,7 +134,7 @@ namespace AgentClient.App.Forms
                 // the title keeps the designer text. With a Non_Voice caption of "Non-Voice" and
                 // an InboundEmailComplete entry, the title becomes "Non-Voice - " followed by the
                 // E_Mail caption.
-                if (EmsController.RequestTransaction(this.entry.TransactionUuid, isReadonly: true))
+                if (EmsController.RequestTransaction(this.entry.TransactionUuid, readOnly: true))
                 {
                     Logger.TraceM("Request finished for uuid {0}", this.entry.TransactionUuid);
                     Text = Captions.Non_Voice + @" - ";

@@ -1,0 +1,117 @@
+using System;
+using System.Windows.Forms;
+using AgentClient.Core.Acd.CallControl;
+using AgentClient.Core.CustomEventArgs;
+using AgentClient.Core.Resources;
+using AgentClient.Core.Session;
+using AgentClient.Core.Ums;
+using AgentClient.CrossCutting.Logger;
+
+namespace AgentClient.App.Forms
+{
+    /// <summary>
+    /// Writes the answer, forward or interim reply to the current work item and sends it: an
+    /// interim reply goes out at once, a forward to a selected target is handed over to it, every
+    /// other message finishes the work item with the written text.
+    /// </summary>
+    public partial class FormSendEMSMessage : DockingDockContent
+    {
+        private readonly AcdSession acdSession;
+        private readonly ViewEmsSendType sendType;
+        private readonly object editValue;
+        private readonly FormWorkitem workitemForm;
+
+        internal FormSendEMSMessage(AcdSession acdSession, ViewEmsSendType sendType, object editValue, FormWorkitem workitemForm, bool alwaysOnTop)
+        {
+            InitializeComponent();
+            this.acdSession = acdSession;
+            this.sendType = sendType;
+            this.editValue = editValue;
+            this.workitemForm = workitemForm;
+            TopMost = alwaysOnTop;
+
+            labelTo.Text = Captions.An_Doppelpunkt;
+            labelCc.Text = Captions.Cc_Doppelpunkt;
+            labelSubject.Text = Captions.Betreff_Doppelpunkt;
+            buttonSend.Text = Captions.Senden;
+            buttonCancel.Text = Captions.Abbrechen;
+            Text = sendType == ViewEmsSendType.Intermittent ? Captions.Zwischenbescheid
+                : sendType == ViewEmsSendType.Forward || sendType == ViewEmsSendType.ExternForward ? Captions.EmailWeiterleiten
+                : sendType == ViewEmsSendType.NewMail ? Captions.Neue_E_Mail
+                : Captions.E_Mail;
+
+            var transaction = acdSession.EmsController.CurrentTransaction;
+            if (transaction != null && sendType != ViewEmsSendType.NewMail)
+            {
+                textEditTo.Text = sendType == ViewEmsSendType.MailReply || sendType == ViewEmsSendType.Intermittent
+                    || sendType == ViewEmsSendType.FailedEmail ? transaction.FromAddresses : string.Empty;
+                textEditCc.Text = sendType == ViewEmsSendType.MailReply ? transaction.CcAddresses : string.Empty;
+                textEditSubject.Text = transaction.Subject;
+                richEditControlMessage.HtmlText = transaction.HtmlText;
+            }
+            acdSession.EmsController.ModifiedTransactionNeeded += HandleModifiedTransactionNeeded;
+        }
+
+        /// <summary>
+        /// The work item being finished takes the written text; a missing or invalid recipient
+        /// stops the sending.
+        /// </summary>
+        private void HandleModifiedTransactionNeeded(object sender, TransactionEventArgs args)
+        {
+            if (InvokeRequired)
+            {
+                Invoke(new Action(() => HandleModifiedTransactionNeeded(sender, args)));
+                return;
+            }
+            args.EMailAdressInvalid = !EmsController.IsMailAddress(textEditTo.Text.Trim())
+                || !EmsController.IsMailAddress(textEditCc.Text.Trim(), allowEmpty: true);
+            if (!args.EMailAdressInvalid && args.Transaction != null)
+                args.Transaction.HtmlText = richEditControlMessage.HtmlText;
+        }
+
+        private void HandleSendClick(object sender, EventArgs e)
+        {
+            Logger.TraceUserPressed(this, buttonSend);
+            try
+            {
+                var emsController = acdSession.EmsController;
+                switch (sendType)
+                {
+                    case ViewEmsSendType.Intermittent:
+                        var interim = emsController.CurrentTransaction.Clone();
+                        interim.HtmlText = richEditControlMessage.HtmlText;
+                        emsController.SendInterimReply(interim.GetFirstWorkItem(), attachmentControl.GetTransactionExternalObjects());
+                        break;
+
+                    case ViewEmsSendType.Forward when editValue != null:
+                        var target = acdSession.ConfigController.SelectAbleComboBoxQuickDials.Find(q => Equals(q.ItemId, editValue));
+                        acdSession.StateController.TransferEmail(new CallSetupInformation(target, richEditControlMessage.Text));
+                        break;
+
+                    default:
+                        acdSession.StateController.SendWorkitem(null, sendType != ViewEmsSendType.NewMail, sendType == ViewEmsSendType.FailedEmail);
+                        break;
+                }
+                Close();
+            }
+            catch (Exception ex)
+            {
+                Logger.ErrorException(ex);
+            }
+        }
+
+        private void HandleCancelClick(object sender, EventArgs e)
+        {
+            Logger.TraceUserPressed(this, buttonCancel);
+            Close();
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            acdSession.EmsController.ModifiedTransactionNeeded -= HandleModifiedTransactionNeeded;
+            if (workitemForm != null && !workitemForm.IsDisposed)
+                workitemForm.Activate();
+            base.OnFormClosed(e);
+        }
+    }
+}
