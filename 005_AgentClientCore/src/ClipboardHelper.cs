@@ -30,7 +30,7 @@ namespace AgentClient.Core
         /// <param name="text"></param>
         /// <param name="retryTimes">Hwo many times retry. Each retry would be previously delayed with retryDelay</param>
         /// <param name="retryDelay">Delay time, in ms. Applied after each failed attempt</param>
-        public static void SetText(string text, int retryTimes, int retryDelay)
+        public static void SetText(string text, int retryTimes = 3, int retryDelay = 500)
         {
             // The clipboard can be held open by another process, so access is retried. Once there
             // have been retryTimes failures, the last exception is rethrown; a retryTimes of 0 or

@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using AgentClient.Core.Common;
+using AgentClient.CrossCutting.Helper;
 using AgentClient.CrossCutting.Logger;
 using AgentClient.Core.Resources;
 using System.Drawing;

@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Timers;
 using System.Windows.Forms;
-using AgentClient.App.Common.Dialer;
 using AgentClient.App.Controls;
 using AgentClient.Core;
 using AgentClient.Core.Annotations;
@@ -19,6 +18,7 @@ using AgentClient.Core.Enums;
 using AgentClient.Core.Guideline;
 using AgentClient.Core.VoiceRecording;
 using AgentClient.CrossCutting;
+using AgentClient.CrossCutting.Helper;
 using AgentClient.CrossCutting.Logger;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -30,7 +30,6 @@ using AgentClient.Core.Ums;
 using System.Collections.Concurrent;
 using CefSharp.WinForms;
 using CefSharp;
-using PdfKeysConstants = AgentClient.App.Common.Dialer.PdfKeysConstants;
 
 namespace AgentClient.App.Forms
 {
@@ -237,7 +236,7 @@ namespace AgentClient.App.Forms
           // handler is moved from the old controller to the new one, so an old controller does not
           // keep updating this form.
           inputRecordingSubject = new InputRecordingSubject(recordingController);
-          inputRecordingSubject.SetDataSource(isShowDesktopRecording: false);
+          inputRecordingSubject.SetDataSource(miniview: false);
           buttonStartMultiRecording.DropDownControl = inputRecordingSubject.PopupControlContainer;
         }
       }
@@ -333,7 +332,7 @@ namespace AgentClient.App.Forms
           return;
         }
 
-        inputRecordingSubject.SetDataSource(isShowDesktopRecording: false);
+        inputRecordingSubject.SetDataSource(miniview: false);
 
         var buttonLink = (BarButtonItemLink)args.Link;
         if (!buttonLink.Opened)
@@ -355,7 +354,7 @@ namespace AgentClient.App.Forms
       {
         Logger.Trace("OnButtonMessenger_Click");
 
-        SendMessengerJobs(manual: true);
+        SendMessengerJobs(manuallyForced: true);
       }
       catch (Exception ex)
       {
@@ -382,8 +381,8 @@ namespace AgentClient.App.Forms
         }
 
         phoneNumberDomain.Initialize(context);
-        addressFixDataDomain.Initialize(context, isAlternate: false);
-        alternateFixDataDomain.Initialize(context, isAlternate: true);
+        addressFixDataDomain.Initialize(context, alternatingAddress: false);
+        alternateFixDataDomain.Initialize(context, alternatingAddress: true);
         bankDataDomain.Initialize(context);
         optionalDataDomain.Initialize(context);
 

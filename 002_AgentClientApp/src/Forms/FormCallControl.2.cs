@@ -7,14 +7,12 @@ using System.Runtime.Remoting.Metadata.W3cXsd2001;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using AgentClient.App.Controls;
-using AgentClient.App.Dao;
 using AgentClient.App.Properties;
 using AgentClient.Core;
 using AgentClient.Core.Acd;
 using AgentClient.Core.Acd.ConfigData;
 using AgentClient.Core.Acd.GroupData;
 using AgentClient.Core.Acd.Ums;
-using AgentClient.Core.ControllerEnums;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Enums;
 using AgentClient.Core.Session;
@@ -36,10 +34,6 @@ using DevExpress.XtraLayout.Utils;
 using ScreenRecording;
 using WeifenLuo.WinFormsUI.Docking;
 using DiscposerEnum = AgentClient.CrossCutting.Enum.DiscposerEnum;
-using DialListSpecs = AgentClient.Core.Acd.ConfigData.DialListSpecs;
-using Message = AgentClient.App.Dao.Message;
-using DialListType = AgentClient.Core.ControllerEnums.DialListType;
-using CommandType = AgentClient.App.Dao.CommandType;
 
 namespace AgentClient.App.Forms
 {

@@ -544,7 +544,7 @@ namespace AgentClient.App.Forms
                     var edit = ((BarEditItemLink)toolStripTextBoxAgentNumber.Links[0]).ActiveEditor;
                     if (edit != null)
                     {
-                        return edit.Text.CleanPhoneNumber();
+                        return PhoneNumber.CleanPhoneNumber(edit.Text);
                     }
                 }
             }
@@ -591,7 +591,7 @@ namespace AgentClient.App.Forms
                         if (edit != null)
                         {
                             string number = edit.Text;
-                            toolStripTextBoxAgentNumber.EditValue = number.CleanPhoneNumber();
+                            toolStripTextBoxAgentNumber.EditValue = PhoneNumber.CleanPhoneNumber(number);
                         }
                     }
                     agentInfo.SetAgentNumberExtension(toolStripTextBoxAgentNumber.Edit.GetDisplayText(toolStripTextBoxAgentNumber.EditValue));

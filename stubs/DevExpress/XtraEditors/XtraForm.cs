@@ -12,6 +12,35 @@ public class XtraForm : Form
     public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
     public DefaultBoolean AllowFormSkin { get; set; } = DefaultBoolean.Default;
+
+    private bool closeBox = true;
+
+    /// <summary>False greys out the window's close button (the class style CS_NOCLOSE).</summary>
+    public bool CloseBox
+    {
+        get => this.closeBox;
+        set
+        {
+            this.closeBox = value;
+            if (this.IsHandleCreated)
+            {
+                this.RecreateHandle();
+            }
+        }
+    }
+
+    protected override CreateParams CreateParams
+    {
+        get
+        {
+            var createParams = base.CreateParams;
+            if (!this.closeBox)
+            {
+                createParams.ClassStyle |= 0x200;
+            }
+            return createParams;
+        }
+    }
 }
 
 public class XtraUserControl : UserControl

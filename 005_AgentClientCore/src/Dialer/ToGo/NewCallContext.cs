@@ -718,7 +718,7 @@ namespace AgentClient.Core.Dialer.ToGo {
 			NewCallController.ReleaseNewCallContext(this);
 		}
 
-		public string GetOptionalValue(int position, bool positionOnly) {
+		public string GetOptionalValue(int position, bool positionOnly = false) {
 			NewCallOptDataItem optDataItem;
 			if (newCall.ServerInterfaceId < 16 | positionOnly) {
 				return newCall.OptDataItems.TryGetValue(position, out optDataItem) ? optDataItem.NewValue : string.Empty;

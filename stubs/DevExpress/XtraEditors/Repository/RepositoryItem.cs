@@ -35,6 +35,10 @@ public class RepositoryItem : Component, ISupportInitialize
 
     public string Name { get; set; }
 
+    public string NullValuePrompt { get; set; } = string.Empty;
+
+    public bool NullValuePromptShowForEmptyValue { get; set; }
+
     public object Tag { get; set; }
 
     public AppearanceObject Appearance { get; } = new AppearanceObject();

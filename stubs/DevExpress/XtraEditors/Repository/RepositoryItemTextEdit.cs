@@ -14,10 +14,6 @@ public class RepositoryItemTextEdit : RepositoryItem
 
     public MaskProperties Mask { get; } = new MaskProperties();
 
-    public string NullValuePrompt { get; set; } = string.Empty;
-
-    public bool NullValuePromptShowForEmptyValue { get; set; }
-
     public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
 
     public CharacterCasing CharacterCasing { get; set; }

@@ -185,11 +185,17 @@ namespace DevExpress.XtraGrid.Columns
 
     public class GridColumnSortInfoCollection : Collection<GridColumnSortInfo>
     {
+        internal int GroupCount { get; set; }
+
         public void AddRange(GridColumnSortInfo[] infos)
         {
             foreach (GridColumnSortInfo info in infos)
             {
                 info.Column.SortOrder = info.SortOrder;
+                if (this.Count < this.GroupCount)
+                {
+                    info.Column.GroupIndex = this.Count;
+                }
                 this.Add(info);
             }
         }

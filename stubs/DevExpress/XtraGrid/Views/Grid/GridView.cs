@@ -140,7 +140,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public int RowCount => this.rows.Count;
 
-        public int GroupCount => this.Columns.Count(column => column.GroupIndex >= 0);
+        /// <summary>Setting it makes the first columns the sort list is then given group the rows.</summary>
+        public int GroupCount
+        {
+            get => this.Columns.Count(column => column.GroupIndex >= 0);
+            set => this.SortInfo.GroupCount = value;
+        }
 
         public GridState State => this.grid != null && this.grid.IsCurrentCellInEditMode ? GridState.Editing : GridState.Normal;
 
