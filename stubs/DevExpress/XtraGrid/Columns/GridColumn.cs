@@ -185,19 +185,22 @@ namespace DevExpress.XtraGrid.Columns
 
     public class GridColumnSortInfoCollection : Collection<GridColumnSortInfo>
     {
-        internal int GroupCount { get; set; }
-
         public void AddRange(GridColumnSortInfo[] infos)
         {
             foreach (GridColumnSortInfo info in infos)
             {
                 info.Column.SortOrder = info.SortOrder;
-                if (this.Count < this.GroupCount)
-                {
-                    info.Column.GroupIndex = this.Count;
-                }
                 this.Add(info);
             }
+            this.ApplyGrouping();
+        }
+
+        /// <summary>How many of the first sorted columns are grouped (the view's GroupCount).</summary>
+        internal int GroupCount { get; set; }
+
+        internal void ApplyGrouping()
+        {
+            for (int i = 0; i < this.Count && i < this.GroupCount; i++) this[i].Column.GroupIndex = i;
         }
     }
 }
