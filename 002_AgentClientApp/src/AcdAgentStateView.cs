@@ -123,12 +123,12 @@ namespace AgentClient.App
 			get
 			{
 				//Nach einem Auflegen können wir den Wert löschen
-				if (stateController.GetCurrentState().Value == ExtendedStateValues.Offline
+				if (stateController.GetCurrentState().Value == ExtendedStateValues.IdleOffline
 					|| stateController.GetCurrentState().Value == ExtendedStateValues.Blending
-					|| stateController.GetCurrentState().Value == ExtendedStateValues.BusyExternalReady
-					|| stateController.GetCurrentState().Value == ExtendedStateValues.BusyExternal
-					|| stateController.GetCurrentState().Value == ExtendedStateValues.BusyReady
-					|| stateController.GetCurrentState().Value == ExtendedStateValues.Break)
+					|| stateController.GetCurrentState().Value == ExtendedStateValues.FreeNoAnswer
+					|| stateController.GetCurrentState().Value == ExtendedStateValues.FreeNoConnect
+					|| stateController.GetCurrentState().Value == ExtendedStateValues.FreeBusy
+					|| stateController.GetCurrentState().Value == ExtendedStateValues.Pause)
 				{
 					callXpath = String.Empty;
 				}
@@ -218,40 +218,40 @@ namespace AgentClient.App
 				case SimplifiedAgentStateValues.NotLoggedIn:
 					return Properties.Resources.nicht_angemeldet_25x25;
 				case SimplifiedAgentStateValues.Available:
-				case SimplifiedAgentStateValues.ReadyToDial:
+				case SimplifiedAgentStateValues.PreparationDialer:
 					return Properties.Resources.frei_25x25;
-				case SimplifiedAgentStateValues.BusyInternalTarget:
+				case SimplifiedAgentStateValues.Busy:
 					return Properties.Resources.belegt_25x25;
-				case SimplifiedAgentStateValues.Postprocessing:
+				case SimplifiedAgentStateValues.WrapUp:
 					return Properties.Resources.wrapup_25x25;
 				case SimplifiedAgentStateValues.Collective:
 					return Properties.Resources.sammelrufnr_25x25;
-				case SimplifiedAgentStateValues.Break:
+				case SimplifiedAgentStateValues.Pause:
 					return Properties.Resources.pause_25x25;
-				case SimplifiedAgentStateValues.Reserved:
+				case SimplifiedAgentStateValues.ReservedAcd:
 					return Properties.Resources.reserviert_25x25;
 				case SimplifiedAgentStateValues.AutoLoggedOff:
 					return Properties.Resources.automatisch_abgemeldet_25x25;
 				case SimplifiedAgentStateValues.BusyOtherGroup:
 					return Properties.Resources.belegt_andere_Gruppe_25x25;
-				case SimplifiedAgentStateValues.Inbound:
-				case SimplifiedAgentStateValues.LastDialAttemptFailed:
+				case SimplifiedAgentStateValues.AvailableBusyLastCall:
+				case SimplifiedAgentStateValues.AvailableNoConnect:
 					return Properties.Resources.frei_letzte_Anwahl_lokal_belegt_25x25;
 				case SimplifiedAgentStateValues.OutboundCall:
 					return Properties.Resources.outboundCall_25x25;
-				case SimplifiedAgentStateValues.BusyTapi:
+				case SimplifiedAgentStateValues.BusyLocalTapi:
 					return Properties.Resources.lokal_belegt_Tapi_25x25;
 				case SimplifiedAgentStateValues.Conference:
 					return Properties.Resources.belegt_25x25; //default icon since the agent is already BusyInternalTarget
 				case SimplifiedAgentStateValues.BusyUms:
 					return Properties.Resources.belegt_eMail_25x25;
-				case SimplifiedAgentStateValues.BusyUmsOtherGroups:
+				case SimplifiedAgentStateValues.BusyUmsOtherGroup:
 					return Properties.Resources.belegt_eMail_andere_Gruppe_25x25;
 				case SimplifiedAgentStateValues.BusyDialer:
 					return Properties.Resources.belegt_Dialer_25x25;
 				case SimplifiedAgentStateValues.ReservedDialer:
 					return Properties.Resources.reserviert_Dialer_25x25;
-				case SimplifiedAgentStateValues.NonChoice:
+				case SimplifiedAgentStateValues.GroupBlocked:
 					return Properties.Resources.gruppe_blockiert_18x18;
 				default:
 					return Properties.Resources.nicht_angemeldet_25x25;
@@ -304,11 +304,11 @@ namespace AgentClient.App
 					return AgentClient.Core.Resources.Captions.NotLoggedIn;
 				case SimplifiedAgentStateValues.Available:
 					return AgentClient.Core.Resources.Captions.Free;
-				case SimplifiedAgentStateValues.BusyInternalTarget:
+				case SimplifiedAgentStateValues.Busy:
 					return AgentClient.Core.Resources.Captions.Busy;
-				case SimplifiedAgentStateValues.Postprocessing:
+				case SimplifiedAgentStateValues.WrapUp:
 					return AgentClient.Core.Resources.Captions.Nachbearbeitung;
-				case SimplifiedAgentStateValues.Break:
+				case SimplifiedAgentStateValues.Pause:
 					// The reason is appended only when showBreakReason is set and the description
 					// is non-empty. For a reason "Lunch" the result is "<Pause caption> : Lunch".
 					var breakReason = state.BreakReason;
@@ -319,39 +319,39 @@ namespace AgentClient.App
 					return AgentClient.Core.Resources.Captions.Pause;
 				case SimplifiedAgentStateValues.Collective:
 					return AgentClient.Core.Resources.Captions.Collective;
-				case SimplifiedAgentStateValues.Reserved:
+				case SimplifiedAgentStateValues.ReservedAcd:
 					return AgentClient.Core.Resources.Captions.Reserviert;
 				case SimplifiedAgentStateValues.AutoLoggedOff:
 					return AgentClient.Core.Resources.Captions.AutoLoggedOff;
 				case SimplifiedAgentStateValues.BusyOtherGroup:
 					return AgentClient.Core.Resources.Captions.BusyOtherGroup;
-				case SimplifiedAgentStateValues.Inbound:
+				case SimplifiedAgentStateValues.AvailableBusyLastCall:
 					// The ISDN code is only available on AcdSimplifiedAgentState. For code 17 the
 					// result is "<caption> (ISDN Code 17)".
 					if (state is AcdSimplifiedAgentState && !String.IsNullOrEmpty(((AcdSimplifiedAgentState)state).IsdnCode))
 						return AgentClient.Core.Resources.Captions.AvailableBusyLastCall + " (ISDN Code " + ((AcdSimplifiedAgentState)state).IsdnCode + ")";
 					else
 						return AgentClient.Core.Resources.Captions.AvailableBusyLastCall;
-				case SimplifiedAgentStateValues.LastDialAttemptFailed:
+				case SimplifiedAgentStateValues.AvailableNoConnect:
 					if (state is AcdSimplifiedAgentState && !String.IsNullOrEmpty(((AcdSimplifiedAgentState)state).IsdnCode))
 						return AgentClient.Core.Resources.Captions.Letzter_Anwahlversuch_fehlgeschlagen + " (ISDN Code " + ((AcdSimplifiedAgentState)state).IsdnCode + ")";
 					else
 						return AgentClient.Core.Resources.Captions.Letzter_Anwahlversuch_fehlgeschlagen;
 				case SimplifiedAgentStateValues.OutboundCall:
 					return AgentClient.Core.Resources.Captions.OutboundCall;
-				case SimplifiedAgentStateValues.BusyTapi:
+				case SimplifiedAgentStateValues.BusyLocalTapi:
 					return AgentClient.Core.Resources.Captions.BusyLocalTapi;
 				case SimplifiedAgentStateValues.Conference:
 					return AgentClient.Core.Resources.Captions.Conference;
 				case SimplifiedAgentStateValues.BusyUms:
 					return AgentClient.Core.Resources.Captions.BusyUms;
-				case SimplifiedAgentStateValues.BusyUmsOtherGroups:
+				case SimplifiedAgentStateValues.BusyUmsOtherGroup:
 					return AgentClient.Core.Resources.Captions.BusyUmsOtherGroup;
 				case SimplifiedAgentStateValues.BusyDialer:
 					return AgentClient.Core.Resources.Captions.BusyDialer;
 				case SimplifiedAgentStateValues.ReservedDialer:
 					return AgentClient.Core.Resources.Captions.Reserviert;
-				case SimplifiedAgentStateValues.ReadyToDial:
+				case SimplifiedAgentStateValues.PreparationDialer:
 					return AgentClient.Core.Resources.Captions.Bereit_zur_Anwahl;
 				default:
 					return state.Value.ToString();
@@ -364,17 +364,17 @@ namespace AgentClient.App
 		internal static string GetExtendedDescription(AcdSimplifiedAgentState state, bool isInquiry)
 		{
 			// BusyTapi is checked first, so it overrides whatever extended state is reported.
-			if (state.Value == SimplifiedAgentStateValues.BusyTapi)
+			if (state.Value == SimplifiedAgentStateValues.BusyLocalTapi)
 				return AgentClient.Core.Resources.Captions.BusyLocalTapi;
 
 			switch (state.ExtendedStateValue)
 			{
-				case ExtendedStateValues.Offline:
-				case ExtendedStateValues.DetectingCountry:
-				case ExtendedStateValues.NotLogon:
+				case ExtendedStateValues.IdleOffline:
+				case ExtendedStateValues.IdleForce:
+				case ExtendedStateValues.IdleTime:
 					return AgentClient.Core.Resources.Captions.Abgemeldet;
 
-				case ExtendedStateValues.Break:
+				case ExtendedStateValues.Pause:
 					BreakReason breakReason = state.BreakReason;
 					if (breakReason != null && !String.IsNullOrEmpty(breakReason.Description))
 					{
@@ -384,10 +384,10 @@ namespace AgentClient.App
 					}
 					return AgentClient.Core.Resources.Captions.Pause;
 
-				case ExtendedStateValues.BusyExternalReady:
-				case ExtendedStateValues.BusyReady:
-				case ExtendedStateValues.BusyExternal:
-				case ExtendedStateValues.Available:
+				case ExtendedStateValues.FreeNoAnswer:
+				case ExtendedStateValues.FreeBusy:
+				case ExtendedStateValues.FreeNoConnect:
+				case ExtendedStateValues.Free:
 					// These states fall back to the simplified description, including any ISDN
 					// code suffix.
 					return GetDescription(state);
@@ -398,57 +398,57 @@ namespace AgentClient.App
 				case ExtendedStateValues.Calling:
 					return AgentClient.Core.Resources.Captions.Calling;
 
-				case ExtendedStateValues.IncomingCall:
+				case ExtendedStateValues.Alerting:
 					return isInquiry ? AgentClient.Core.Resources.Captions.IncomingInquiry : AgentClient.Core.Resources.Captions.IncomingCall;
 
-				case ExtendedStateValues.WhisperingAnnounce:
+				case ExtendedStateValues.Whispering:
 					return AgentClient.Core.Resources.Captions.WhisperingAnnounce;
 
-				case ExtendedStateValues.TalkingOutbound:
-				case ExtendedStateValues.TalkingInbound:
+				case ExtendedStateValues.OutboundConnected:
+				case ExtendedStateValues.Connected:
 					return AgentClient.Core.Resources.Captions.Gespräch;
 
-				case ExtendedStateValues.Hold:
+				case ExtendedStateValues.OnHold:
 					return AgentClient.Core.Resources.Captions.Halten;
 
-				case ExtendedStateValues.ForwardCall:
+				case ExtendedStateValues.Mute:
 					return AgentClient.Core.Resources.Captions.ForwardCall;
 
-				case ExtendedStateValues.Consultation:
+				case ExtendedStateValues.AgentCall:
 					return AgentClient.Core.Resources.Captions.Rückfrage;
 
-				case ExtendedStateValues.AfterCallWork:
+				case ExtendedStateValues.WrapUp:
 					return AgentClient.Core.Resources.Captions.Nachbearbeitung;
 
-				case ExtendedStateValues.Coding:
+				case ExtendedStateValues.CallReasonsPhoneInput:
 					return AgentClient.Core.Resources.Captions.Codierung;
 
-				case ExtendedStateValues.CodingAndACW:
-				case ExtendedStateValues.CodingAndWork:
+				case ExtendedStateValues.WrapUpForcedCallReason:
+				case ExtendedStateValues.WrapUpEndForcedCallReason:
 					return AgentClient.Core.Resources.Captions.Codierung + " / " + AgentClient.Core.Resources.Captions.Nachbearbeitung;
 
-				case ExtendedStateValues.CallFromAcd:
+				case ExtendedStateValues.OutboundAgentAlerting:
 					return AgentClient.Core.Resources.Captions.CallFromACD;
 
-				case ExtendedStateValues.Calling2:
+				case ExtendedStateValues.OutboundAgentConnected:
 					return AgentClient.Core.Resources.Captions.Anwahl;
 
-				case ExtendedStateValues.LineBusy:
+				case ExtendedStateValues.OutboundNoConnectBusy:
 					return AgentClient.Core.Resources.Captions.LineBusy;
 
-				case ExtendedStateValues.NumberOnBlackList:
+				case ExtendedStateValues.OutboundNoConnectBlacklist:
 					return AgentClient.Core.Resources.Captions.Rufnummer_auf_Blacklist;
 
-				case ExtendedStateValues.IsdnOtherReason:
+				case ExtendedStateValues.OutboundNoConnectOther:
 					return AgentClient.Core.Resources.Captions.IsdnOtherReason;
 
-				case ExtendedStateValues.InvalidNumber:
+				case ExtendedStateValues.OutboundNoConnectInvalidNumber:
 					return AgentClient.Core.Resources.Captions.InvalidNumber;
 
-				case ExtendedStateValues.InvalidNumber2:
+				case ExtendedStateValues.OutboundNoConnectNoAnswer:
 					return AgentClient.Core.Resources.Captions.Keine_Antwort;
 
-				case ExtendedStateValues.NoPermission:
+				case ExtendedStateValues.OutboundNoConnectNoPermission:
 					return AgentClient.Core.Resources.Captions.NoPermission;
 
 				case ExtendedStateValues.Conference:
@@ -456,7 +456,7 @@ namespace AgentClient.App
 
 				case ExtendedStateValues.Blending:
 					return AgentClient.Core.Resources.Captions.Blending;
-				case ExtendedStateValues.TransferWait:
+				case ExtendedStateValues.ExternBusy:
 					return AgentClient.Core.Resources.Captions.BUSY_EXTERNAL;
 				default:
 					return String.Empty;

@@ -418,7 +418,7 @@ namespace AgentClient.App
 
                         // Manual group selection runs before the ACD login so that the blocked
                         // groups are set first.
-                        if (acdSession.GroupBlockController.GroupSelectMode == AcdGroupSelectMode.Manual)
+                        if (acdSession.GroupBlockController.GroupSelectMode == AcdGroupSelectMode.Manually)
                         {
                             ShowAcdGroupBlockingSelection(acdSession.GroupBlockController);
                         }

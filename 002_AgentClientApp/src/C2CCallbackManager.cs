@@ -94,7 +94,7 @@ namespace AgentClient.App
         {
             int destinationUserId = args.IntegerValue;
 
-            var messageHeader = new C2CMessageHeader(C2CMessageHeaderMessageId.StatusQuery, destinationUserId, "",
+            var messageHeader = new C2CMessageHeader(C2CMessageHeaderMessageId.QueryUserStateRequest, destinationUserId, "",
                 C2CMessageHeaderSessionType.SingleSession);
 
             // get CampaignID from group configuration
@@ -236,7 +236,7 @@ namespace AgentClient.App
             payload.Status.CallbackPossible = isCallbackPossible.ToString();
 
             // send response back to server
-            var messageHeader = new C2CMessageHeader(C2CMessageHeaderMessageId.Status, userId, "",
+            var messageHeader = new C2CMessageHeader(C2CMessageHeaderMessageId.QueryUserStateResponse, userId, "",
                 C2CMessageHeaderSessionType.SingleSession);
             var message = new C2CMessageSend(messageHeader, payload.ToXML());
 
@@ -474,7 +474,7 @@ namespace AgentClient.App
 
         private void HandleRequestDialogClosed(object sender, EventArgs e)
         {
-            var messageHeader = new C2CMessageHeader(C2CMessageHeaderMessageId.CallbackRequest, this.DestinationUserId,
+            var messageHeader = new C2CMessageHeader(C2CMessageHeaderMessageId.SendCallbackRequest, this.DestinationUserId,
                 "", C2CMessageHeaderSessionType.SingleSession);
             var requestDialog = sender as FormCallbackRequest;
 
@@ -581,7 +581,7 @@ namespace AgentClient.App
         private void SendCallbackResponseMessage(string payload)
         {
             // The receiver is originUser, set when a request arrives.
-            var messageHeader = new C2CMessageHeader(C2CMessageHeaderMessageId.CallbackResponse, this.originUser, "",
+            var messageHeader = new C2CMessageHeader(C2CMessageHeaderMessageId.SendCallbackResponse, this.originUser, "",
                 C2CMessageHeaderSessionType.SingleSession);
             var Response = new C2CMessageSend(messageHeader, payload);
             this.acdSession.Agent.Send(Response);

@@ -19,7 +19,7 @@ namespace AgentClient.App
 		{
 			switch (args.Type)
 			{
-				case AcdOutboundType.Call:
+				case AcdOutboundType.MakeCall:
 				{
 					return GetMakeOutboundErrorMessage(args.Error);
 				}
@@ -39,7 +39,7 @@ namespace AgentClient.App
 		{
 			switch (args.AcdOutboundType)
 			{
-				case AcdOutboundType.Call:
+				case AcdOutboundType.MakeCall:
 				{
 					return GetMakeOutboundErrorMessage(args);
 				}
@@ -55,15 +55,15 @@ namespace AgentClient.App
 		{
 			switch (outboundError)
 			{
-				case OutboundError.TargetBlacklistError:
+				case OutboundError.AgentNumberOnBlacklist:
 				{
 					return Captions.InquiryAbortUserBlacklist;
 				}
-				case OutboundError.AgentStateError:
+				case OutboundError.InvalidAgentState:
 				{
 					return Captions.InquiryUserState;
 				}
-				case OutboundError.NoAgentLoggedin:
+				case OutboundError.NoAgentLoggedIn:
 				{
 					return Captions.InquiryAbortNoUserLoggedIn;
 				}
@@ -71,7 +71,7 @@ namespace AgentClient.App
 				{
 					return Captions.InquiryAbortNoFreeUser;
 				}
-				case OutboundError.ContactBlacklistError:
+				case OutboundError.TargetNumberOnBlacklist:
 				{
 					return Captions.InquiryAbortTargetBlacklist;
 				}
@@ -79,7 +79,7 @@ namespace AgentClient.App
 				{
 					return Captions.InquiryAbortQueueIsFull;
 				}
-				case OutboundError.AgentLimitReached:
+				case OutboundError.AgentLoginLimitReached:
 				{
 					return Captions.AgentLimitReached;	
 				}
@@ -92,15 +92,15 @@ namespace AgentClient.App
 		{
 			switch (outboundError)
 			{
-				case OutboundError.TargetBlacklistError:
+				case OutboundError.AgentNumberOnBlacklist:
 				{
 					return Captions.CallAbortUserBlacklist;
 				}
-				case OutboundError.AgentStateError:
+				case OutboundError.InvalidAgentState:
 				{
 					return Captions.CallUserState;
 				}
-				case OutboundError.NoAgentLoggedin:
+				case OutboundError.NoAgentLoggedIn:
 				{
 					return Captions.CallAbortNoUserLoggedIn;
 				}
@@ -108,7 +108,7 @@ namespace AgentClient.App
 				{
 					return Captions.CallAbortNoFreeUser;
 				}
-				case OutboundError.ContactBlacklistError:
+				case OutboundError.TargetNumberOnBlacklist:
 				{
 					return Captions.CallAbortTargetBlacklist;
 				}
@@ -118,7 +118,7 @@ namespace AgentClient.App
 				{
 					return Captions.InquiryAbortQueueIsFull;
 				}
-				case OutboundError.AgentLimitReached:
+				case OutboundError.AgentLoginLimitReached:
 				{
 					return Captions.AgentLimitReached;	
 				}

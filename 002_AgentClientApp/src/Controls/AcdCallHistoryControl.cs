@@ -144,10 +144,10 @@ internal partial class AcdCallHistoryControl : DropDownControl
                 // True only for AcdEmail, UmsEmail, UmsSms and UmsChat; every other status leaves
                 // the click without effect. This must match the test in HandleCustomRowCellEdit,
                 // so a row opens a work item only where the button is drawn.
-                if (!(row.CallStatus != AcdCallStatus.AcdEmail &&
-                    row.CallStatus != AcdCallStatus.UmsEmail &&
-                    row.CallStatus != AcdCallStatus.UmsSms) ||
-                    row.CallStatus == AcdCallStatus.UmsChat)
+                if (!(row.CallStatus != AcdCallStatus.MailInbound &&
+                    row.CallStatus != AcdCallStatus.MailOutbound &&
+                    row.CallStatus != AcdCallStatus.SmsInbound) ||
+                    row.CallStatus == AcdCallStatus.Chat)
 
                 {
                     contactHistoryController.ShowWorkitemFromHistoryEntry(row);
@@ -171,10 +171,10 @@ internal partial class AcdCallHistoryControl : DropDownControl
         }
         // Same status test as the click handler. The button editor is drawn only for these four
         // statuses; all other rows get no editor, so the cell stays empty.
-        if (!(row.CallStatus != AcdCallStatus.AcdEmail &&
-            row.CallStatus != AcdCallStatus.UmsEmail && 
-            row.CallStatus != AcdCallStatus.UmsSms) ||
-            row.CallStatus == AcdCallStatus.UmsChat)
+        if (!(row.CallStatus != AcdCallStatus.MailInbound &&
+            row.CallStatus != AcdCallStatus.MailOutbound && 
+            row.CallStatus != AcdCallStatus.SmsInbound) ||
+            row.CallStatus == AcdCallStatus.Chat)
         {
             e.RepositoryItem = repositoryItemButtonEdit1;
         }
@@ -208,10 +208,10 @@ internal partial class AcdCallHistoryControl : DropDownControl
                 {
                     switch (parentRow.CallStatus)
                     {
-                        case AcdCallStatus.AcdCall:
+                        case AcdCallStatus.ConnectedInbound:
                         case AcdCallStatus.AcdPickup:
-                        case AcdCallStatus.AcdEmail:
-                        case AcdCallStatus.UmsWhatsApp:
+                        case AcdCallStatus.MailInbound:
+                        case AcdCallStatus.Whatsapp:
                         case AcdCallStatus.UmsReceiver:
                             // Inbound contact types show the number they came in on as the first
                             // column. Statuses not listed in either group leave the column's
@@ -220,18 +220,18 @@ internal partial class AcdCallHistoryControl : DropDownControl
                             column.Visible = true;
                             column.VisibleIndex = 0;
                             break;
-                        case AcdCallStatus.AcdCallOut:
+                        case AcdCallStatus.ConnectedOutbound:
                         case AcdCallStatus.AcdCbRinging:
-                        case AcdCallStatus.UmsEmail:
+                        case AcdCallStatus.MailOutbound:
                         case AcdCallStatus.AcdCallFromMemo:
                         case AcdCallStatus.UmsOutbound:
-                        case AcdCallStatus.UmsFbMessangerIn:
-                        case AcdCallStatus.UmsFbMessangerOut:
+                        case AcdCallStatus.FacebookInbound:
+                        case AcdCallStatus.FacebookOutbound:
                         case AcdCallStatus.UmsFolder:
                         case AcdCallStatus.UmsFolderIn:
                         case AcdCallStatus.UmsSender:
-                        case AcdCallStatus.UmsTwitterIn:
-                        case AcdCallStatus.UmsTwitterOut:
+                        case AcdCallStatus.TwitterInbound:
+                        case AcdCallStatus.TwitterOutbound:
                             column.Visible = false;
                             break;
                     }
@@ -244,29 +244,29 @@ internal partial class AcdCallHistoryControl : DropDownControl
                 {
                     switch (parentRow.CallStatus)
                     {
-                        case AcdCallStatus.AcdCall:
+                        case AcdCallStatus.ConnectedInbound:
                         case AcdCallStatus.AcdPickup:
-                        case AcdCallStatus.AcdCallOut:
+                        case AcdCallStatus.ConnectedOutbound:
                         case AcdCallStatus.AcdCbRinging:
                         case AcdCallStatus.UmsOutbound:
                         case AcdCallStatus.UmsReceiver:
                         case AcdCallStatus.UmsSender:
-                        case AcdCallStatus.UmsWhatsApp:
+                        case AcdCallStatus.Whatsapp:
                             column.Caption = Captions.Rufnummer;
                             break;
                         case AcdCallStatus.AcdCallFromMemo:
                             column.Caption = Captions.Vorgangsnr_;
                             break;
-                        case AcdCallStatus.AcdEmail:
-                        case AcdCallStatus.UmsEmail:
+                        case AcdCallStatus.MailInbound:
+                        case AcdCallStatus.MailOutbound:
                             column.Caption = Captions.E_Mail_Adresse;
                             break;
-                        case AcdCallStatus.UmsFbMessangerIn:
-                        case AcdCallStatus.UmsFbMessangerOut:
+                        case AcdCallStatus.FacebookInbound:
+                        case AcdCallStatus.FacebookOutbound:
                             column.Caption = Captions.Facebook_Account;
                             break;
-                        case AcdCallStatus.UmsTwitterIn:
-                        case AcdCallStatus.UmsTwitterOut:
+                        case AcdCallStatus.TwitterInbound:
+                        case AcdCallStatus.TwitterOutbound:
                             column.Caption = Captions.Twitter_Account;
                             break;
                         case AcdCallStatus.UmsFolder:
@@ -282,25 +282,25 @@ internal partial class AcdCallHistoryControl : DropDownControl
                 column.VisibleIndex = 2;
                 switch (parentRow.CallStatus)
                 {
-                    case AcdCallStatus.AcdCall:
-                    case AcdCallStatus.AcdCallOut:
+                    case AcdCallStatus.ConnectedInbound:
+                    case AcdCallStatus.ConnectedOutbound:
                         column.Visible = true;
                         break;
                     case AcdCallStatus.AcdPickup:
                     case AcdCallStatus.AcdCbRinging:
-                    case AcdCallStatus.AcdEmail:
+                    case AcdCallStatus.MailInbound:
                     case AcdCallStatus.AcdCallFromMemo:
                     case AcdCallStatus.UmsOutbound:
-                    case AcdCallStatus.UmsEmail:
-                    case AcdCallStatus.UmsWhatsApp:
+                    case AcdCallStatus.MailOutbound:
+                    case AcdCallStatus.Whatsapp:
                     case AcdCallStatus.UmsFolder:
                     case AcdCallStatus.UmsFolderIn:
                     case AcdCallStatus.UmsSender:
                     case AcdCallStatus.UmsReceiver:
-                    case AcdCallStatus.UmsFbMessangerIn:
-                    case AcdCallStatus.UmsFbMessangerOut:
-                    case AcdCallStatus.UmsTwitterIn:
-                    case AcdCallStatus.UmsTwitterOut:
+                    case AcdCallStatus.FacebookInbound:
+                    case AcdCallStatus.FacebookOutbound:
+                    case AcdCallStatus.TwitterInbound:
+                    case AcdCallStatus.TwitterOutbound:
                         column.Visible = false;
                         break;
                 }

@@ -207,37 +207,37 @@ namespace AgentClient.App.Controls
 			}
 			switch (e.EmsTransaction.ChannelSimpleType)
 			{
-				case EmsChannelSimpleType.Chat:
+				case EmsChannelSimpleType.chat:
 					xtraTabPageMail.Text = Resources.Captions.Chat;
 					break;
 				case EmsChannelSimpleType.Case:
 					xtraTabPageMail.Text = Resources.Captions.Vorgang;
 					break;
-				case EmsChannelSimpleType.Facebook:
+				case EmsChannelSimpleType.facebook:
 					xtraTabPageMail.Text = Resources.Captions.Facebook;
 					break;
-				case EmsChannelSimpleType.Fax:
+				case EmsChannelSimpleType.fax:
 					xtraTabPageMail.Text = Resources.Captions.Fax;
 					break;
 				case EmsChannelSimpleType.FTP:
 					xtraTabPageMail.Text = Resources.Captions.FTP;
 					break;
-				case EmsChannelSimpleType.Letter:
+				case EmsChannelSimpleType.letter:
 					xtraTabPageMail.Text = Resources.Captions.Brief;
 					break;
-				case EmsChannelSimpleType.SMS:
+				case EmsChannelSimpleType.sms:
 					xtraTabPageMail.Text = Resources.Captions.SMS;
 					break;
-				case EmsChannelSimpleType.Twitter:
+				case EmsChannelSimpleType.twitter:
 					xtraTabPageMail.Text = Resources.Captions.Twitter;
 					break;
-				case EmsChannelSimpleType.WhatsApp:
+				case EmsChannelSimpleType.whatsapp:
 					xtraTabPageMail.Text = Resources.Captions.WhatsApp;
 					break;
 				// Unknown channels share the e-mail caption; any enum value not listed falls back
 				// to the generic non-voice caption.
-				case EmsChannelSimpleType.Mail:
-				case EmsChannelSimpleType.Unknown:
+				case EmsChannelSimpleType.mail:
+				case EmsChannelSimpleType.none:
 					xtraTabPageMail.Text = Resources.Captions.E_Mail;
 					break;
 				default:
@@ -556,19 +556,19 @@ namespace AgentClient.App.Controls
 
 				switch (acdSession.EmsController.CurrentEmsTransactionType)
 				{
-					case (EmsChannelSimpleType.Chat): imgType = global::AgentClient.App.Properties.Resources.chat_24x24; break;
+					case (EmsChannelSimpleType.chat): imgType = global::AgentClient.App.Properties.Resources.chat_24x24; break;
 					case (EmsChannelSimpleType.Case): imgType = global::AgentClient.App.Properties.Resources.vorgang; break;
-					case (EmsChannelSimpleType.Facebook): imgType = global::AgentClient.App.Properties.Resources.facebook_24x24; break;
-					case (EmsChannelSimpleType.Fax): imgType = global::AgentClient.App.Properties.Resources.fax_24x24; break;
+					case (EmsChannelSimpleType.facebook): imgType = global::AgentClient.App.Properties.Resources.facebook_24x24; break;
+					case (EmsChannelSimpleType.fax): imgType = global::AgentClient.App.Properties.Resources.fax_24x24; break;
 					// FTP shares the case icon; unknown and unlisted types fall back to the e-mail
 					// icon.
 					case (EmsChannelSimpleType.FTP): imgType = global::AgentClient.App.Properties.Resources.vorgang; break;
-					case (EmsChannelSimpleType.Letter): imgType = global::AgentClient.App.Properties.Resources.document_24x24; break;
-					case (EmsChannelSimpleType.SMS): imgType = global::AgentClient.App.Properties.Resources.sms_24x24; break;
-					case (EmsChannelSimpleType.Twitter): imgType = global::AgentClient.App.Properties.Resources.twitter_24x24; break;
-						case(EmsChannelSimpleType.WhatsApp): imgType = global::AgentClient.App.Properties.Resources.whatsapp_24x24; break;
-                     case(EmsChannelSimpleType.Mail):
-					case (EmsChannelSimpleType.Unknown): imgType = global::AgentClient.App.Properties.Resources.eMail_24x24; break;
+					case (EmsChannelSimpleType.letter): imgType = global::AgentClient.App.Properties.Resources.document_24x24; break;
+					case (EmsChannelSimpleType.sms): imgType = global::AgentClient.App.Properties.Resources.sms_24x24; break;
+					case (EmsChannelSimpleType.twitter): imgType = global::AgentClient.App.Properties.Resources.twitter_24x24; break;
+						case(EmsChannelSimpleType.whatsapp): imgType = global::AgentClient.App.Properties.Resources.whatsapp_24x24; break;
+                     case(EmsChannelSimpleType.mail):
+					case (EmsChannelSimpleType.none): imgType = global::AgentClient.App.Properties.Resources.eMail_24x24; break;
 					default: imgType = global::AgentClient.App.Properties.Resources.eMail_24x24; break;
 				}
 			}

@@ -134,10 +134,10 @@ namespace AgentClient.App.Controls
                         {
                             switch (state.UmsStateValue)
                             {
-                                case UmsStateValues.BusyUms:
+                                case UmsStateValues.ProcessingUms:
                                     labelUmsState.Text = String.Format(Captions.BusyUms + " ( {0} )", StateTimeSpan.ToString("HH:mm:ss", new System.Globalization.CultureInfo(Captions.SpecificCulture)));
                                     break;
-                                case UmsStateValues.Reserved:
+                                case UmsStateValues.ReservedForMessage:
                                     labelUmsState.Text = Captions.Reserviert;
                                     break;
                                 case UmsStateValues.MessageSent:
@@ -216,15 +216,15 @@ namespace AgentClient.App.Controls
         {
             switch (e.EmsTransaction.ChannelSimpleType)
             {
-                case EmsChannelSimpleType.HelixAgentDesktopChatChannel:
+                case EmsChannelSimpleType.chat:
                     labelSourceAddress.Appearance.Image = Properties.Resources.icon_chat;
                     break;
 
-                case EmsChannelSimpleType.EmailChannel:
+                case EmsChannelSimpleType.mail:
                     labelSourceAddress.Appearance.Image = Properties.Resources.icon_process;
                     break;
 
-                case EmsChannelSimpleType.WhatsAppChannel:
+                case EmsChannelSimpleType.whatsapp:
                     labelSourceAddress.Appearance.Image = Properties.Resources.icon_whatsapp;
                     break;
 
@@ -267,7 +267,7 @@ namespace AgentClient.App.Controls
         {
             // Flashing starts only in the last 10 seconds while the message is still being
             // processed (BusyUms). Any other call stops it.
-            if (remainingTime <= RemainingTimeWarning && state.UmsStateValue == UmsStateValues.BusyUms)
+            if (remainingTime <= RemainingTimeWarning && state.UmsStateValue == UmsStateValues.ProcessingUms)
             {
                 StartFlash();
             }
@@ -352,7 +352,7 @@ namespace AgentClient.App.Controls
                     string entranceText = string.IsNullOrEmpty(message.DestinationAddress) ? string.Empty : "(" + message.DestinationAddress + ")";
                     labelSourceAddress.Text = message.SourceAddress;
                     labelSourceAddress.Appearance.Options.UseImage = true;
-                    if (message.UmsChannel == UmsInboundChannels.Email)
+                    if (message.UmsChannel == UmsInboundChannels.Mail)
                     {
                         // Only e-mail sets its icon here. Other channels keep the icon chosen in
                         // HandleTransaction.
@@ -419,7 +419,7 @@ namespace AgentClient.App.Controls
                     }
                     // In ACD, only MessageSent, BusyUms and Reserved go on to the colouring below.
                     // Any other UMS state keeps the dark blue banner.
-                    if (state.UmsStateValue != UmsStateValues.MessageSent && state.UmsStateValue != UmsStateValues.BusyUms && state.UmsStateValue != UmsStateValues.Reserved)
+                    if (state.UmsStateValue != UmsStateValues.MessageSent && state.UmsStateValue != UmsStateValues.ProcessingUms && state.UmsStateValue != UmsStateValues.ReservedForMessage)
                     {
                         return;
                     }
@@ -432,7 +432,7 @@ namespace AgentClient.App.Controls
                     extStateText = AcdAgentStateView.GetExtendedDescription(state);
                     break;
 
-                case ExtendedStateValues.Offline:
+                case ExtendedStateValues.IdleOffline:
                 case ExtendedStateValues.NotReady:
                     BackLightColor = BackLightColors.Grey;
                     layoutItemPercentBarExtStatus.ContentVisible = false;
@@ -458,13 +458,13 @@ namespace AgentClient.App.Controls
                         StopFlash();
                         labelUmsState.Text = Captions.MessageSent;
                         break;
-                    case UmsStateValues.BusyUms:
+                    case UmsStateValues.ProcessingUms:
                         BackLightColor = BackLightColors.Red;
                         layoutItemPercentBarExtStatus.ContentVisible = true;
                         labelUmsState.Text = Captions.Processing;
                         labelDuration.Visible = true;
                         break;
-                    case UmsStateValues.Reserved:      
+                    case UmsStateValues.ReservedForMessage:      
                         BackLightColor = BackLightColors.Orange;
                         layoutItemPercentBarExtStatus.ContentVisible = false;
                         StopFlash();

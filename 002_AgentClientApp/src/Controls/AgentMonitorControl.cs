@@ -506,7 +506,7 @@ namespace AgentClient.App.Controls
 
 						bool itemSelf = singleItem.AgentId == ownAgentId();
 
-						bool itemNotLoggedOrNotReady = singleItem.SimplifiedState.Value != SimplifiedAgentStateValues.NotLogged && singleItem.SimplifiedState.Value != SimplifiedAgentStateValues.NotReady &&
+						bool itemNotLoggedOrNotReady = singleItem.SimplifiedState.Value != SimplifiedAgentStateValues.NotLoggedIn && singleItem.SimplifiedState.Value != SimplifiedAgentStateValues.NotReady &&
 													   singleItem.SimplifiedState.Value != SimplifiedAgentStateValues.BreakRequested;
 
                         requestToolStripMenuItem.Enabled = !itemSelf;

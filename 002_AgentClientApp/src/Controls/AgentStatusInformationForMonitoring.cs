@@ -46,68 +46,68 @@ namespace AgentClient.App.Controls
 			this.labelAgentName.Text = basicAgentInformation == null ? string.Empty : basicAgentInformation.Name;
 			switch (e.Service)
 			{
-				case Service.SupervisorAgent:
+				case Service.ACD:
 					// Supervisor states map to captions. OTHERSERVICE and unlisted values both
 					// blank the status rather than keep a stale one.
 					switch (e.SimplifiedAgentStateValue)
 					{
-						case SimplifiedAgentStateValues.AGENT_STATE_NOTLOGGEDIN:
+						case SimplifiedAgentStateValues.NotLoggedIn:
 							this.labelAgentStatus.Text = Captions.NotLoggedIn;
 							break;
-						case SimplifiedAgentStateValues.AGENT_STATE_AUTOLOGOUTCALL:
+						case SimplifiedAgentStateValues.AutoLoggedOff:
 							this.labelAgentStatus.Text = Captions.AutoLoggedOff;
 							break;
-						case SimplifiedAgentStateValues.AGENT_STATE_PAUSE:
+						case SimplifiedAgentStateValues.Pause:
 							this.labelAgentStatus.Text = Captions.Pause;
 							break;
-						case SimplifiedAgentStateValues.AGENT_STATE_AVAILABLE_BUSY_LASTCALL:
+						case SimplifiedAgentStateValues.AvailableBusyLastCall:
 							this.labelAgentStatus.Text = Captions.AvailableBusyLastCall;
 							break;
-						case SimplifiedAgentStateValues.AGENT_STATE_DUBIOUS_LASTCALL:
+						case SimplifiedAgentStateValues.AvailableNoConnect:
 							this.labelAgentStatus.Text = Captions.Letzter_Anwahlversuch_fehlgeschlagen;
 							break;
-						case SimplifiedAgentStateValues.AGENT_STATE_FREE:
+						case SimplifiedAgentStateValues.Available:
 							this.labelAgentStatus.Text = Captions.Free;
 							break;
-						case SimplifiedAgentStateValues.AGENT_STATE_RESERVED:
+						case SimplifiedAgentStateValues.ReservedAcd:
 							this.labelAgentStatus.Text = Captions.Reserviert;
 							break;
-						case SimplifiedAgentStateValues.AGENT_STATE_BUSY:
+						case SimplifiedAgentStateValues.Busy:
 							this.labelAgentStatus.Text = Captions.Busy;
 							break;
-						case SimplifiedAgentStateValues.AGENT_STATE_BUSY_OTHER_GROUP:
+						case SimplifiedAgentStateValues.BusyOtherGroup:
 							this.labelAgentStatus.Text = Captions.BusyOtherGroup;
 							break;
-						case SimplifiedAgentStateValues.AGENT_STATE_BUSY_OUTBOUND:
+						case SimplifiedAgentStateValues.OutboundCall:
 							this.labelAgentStatus.Text = Captions.OutboundCall;
 							break;
-						case SimplifiedAgentStateValues.AGENT_STATE_WORKINGAFTERCALL:
+						case SimplifiedAgentStateValues.WrapUp:
 							this.labelAgentStatus.Text = Captions.Nachbearbeitung;
 							break;
-						case SimplifiedAgentStateValues.AGENT_STATE_BUSY_LOCALTAPI:
+						case SimplifiedAgentStateValues.BusyLocalTapi:
 							this.labelAgentStatus.Text = Captions.BusyLocalTapi;
 							break;
-						case SimplifiedAgentStateValues.AGENT_STATE_BUSY_CONFERENCE:
+						case SimplifiedAgentStateValues.Conference:
 							this.labelAgentStatus.Text = Captions.Conference;
 							break;
-						case SimplifiedAgentStateValues.AGENT_STATE_BUSY_UMS:
+						case SimplifiedAgentStateValues.BusyUms:
 							this.labelAgentStatus.Text = Captions.BusyUms;
 							break;
-						case SimplifiedAgentStateValues.AGENT_STATE_BUSY_UMS_OTHER_GROUP:
+						case SimplifiedAgentStateValues.BusyUmsOtherGroup:
 							this.labelAgentStatus.Text = Captions.BusyUmsOtherGroup;
 							break;
 						case SimplifiedAgentStateValues.AGENT_STATE_OTHERSERVICE:
 							this.labelAgentStatus.Text = string.Empty;
 							break;
-						case SimplifiedAgentStateValues.AGENT_STATE_BUSY_AUTO_OUTCALL_IMPORT:
+						case SimplifiedAgentStateValues.BusyDialer:
 							this.labelAgentStatus.Text = Captions.BusyDialer;
 							break;
-						case SimplifiedAgentStateValues.AGENT_STATE_AUTO_IN_NOT_READY:
+						case SimplifiedAgentStateValues.PreparationDialer:
 							// AUTO_IN_NOT_READY shows the same caption as the dialer's AGENTREADY,
 							// and AUTO_IN_RESERVED shares the reserved caption.
 							this.labelAgentStatus.Text = Captions.Bereit_zur_Anwahl;
 							break;
-						case SimplifiedAgentStateValues.AGENT_STATE_AUTO_IN_RESERVED:
+						case SimplifiedAgentStateValues.ReservedDialer:
 							this.labelAgentStatus.Text = Captions.Reserviert;
 							break;
 						default:
@@ -115,39 +115,39 @@ namespace AgentClient.App.Controls
 							break;
 					}
 					break;
-				case Service.MonitorDialer:
+				case Service.OM:
 					// Dialer states come from AgentDialerStateValue, not
 					// SimplifiedAgentStateValue, so which field is read depends on e.Service.
 					switch (e.AgentDialerStateValue)
 					{
-						case AgentStateValue.AGENTLOST:
+						case AgentStateValue.OutDialError:
 							this.labelAgentStatus.Text = Captions.Dialer_konnte_Sie_nicht_erreichen;
 							break;
-						case AgentStateValue.AGENTUNREGISTERED:
+						case AgentStateValue.Offline:
 							this.labelAgentStatus.Text = Captions.Abgemeldet;
 							break;
-						case AgentStateValue.AGENTLOGONPHONE:
+						case AgentStateValue.TelOnline:
 							this.labelAgentStatus.Text = Captions.Telefonisch_angemeldet;
 							break;
-						case AgentStateValue.AGENTPAUSE:
+						case AgentStateValue.Pause:
 							this.labelAgentStatus.Text = Captions.Pause;
 							break;
-						case AgentStateValue.AGENTREGISTERED:
+						case AgentStateValue.Online:
 							this.labelAgentStatus.Text = Captions.Angemeldet_Bereit;
 							break;
-						case AgentStateValue.AGENTRESERVED:
+						case AgentStateValue.Reserved:
 							this.labelAgentStatus.Text = Captions.Reserviert;
 							break;
-						case AgentStateValue.AGENTREADY:
+						case AgentStateValue.Preparation:
 							this.labelAgentStatus.Text = Captions.Bereit_zur_Anwahl;
 							break;
-						case AgentStateValue.CALL:
+						case AgentStateValue.Connected:
 							this.labelAgentStatus.Text = Captions.Gespräch;
 							break;
-						case AgentStateValue.WORKTIME:
+						case AgentStateValue.Rework:
 							this.labelAgentStatus.Text = Captions.Nachbereitung;
 							break;
-						case AgentStateValue.DIALING:
+						case AgentStateValue.Ringing:
 							this.labelAgentStatus.Text = Captions.Klingelt;
 							break;
 						default:
@@ -168,7 +168,7 @@ namespace AgentClient.App.Controls
 		internal void ChangeAgentImage(SupervisorAgentConnectionChangedEventArgs e)
 		{
 			this.tableLayoutPanel1.SuspendLayout();
-			if (e.DisplayedSupervisorC2CConnection == DisplayedSupervisorC2CConnection.SUPERVISORC2CDISCONNECTED || e.DisplayedSupervisorC2CConnection == DisplayedSupervisorC2CConnection.NOTCONNECTED)
+			if (e.DisplayedSupervisorC2CConnection == DisplayedSupervisorC2CConnection.Disconnected || e.DisplayedSupervisorC2CConnection == DisplayedSupervisorC2CConnection.NotConnected)
 			{
 				this.labelAgentName.Text = string.Empty;
 				this.labelAgentStatus.Text = string.Empty;
@@ -185,10 +185,10 @@ namespace AgentClient.App.Controls
 		{
 			switch (service)
 			{
-				case Service.MonitorDialer:
+				case Service.OM:
 					this.labelCampaignOrGroup.Text = Captions.Kampagne;
 					break;
-				case Service.SupervisorAgent:
+				case Service.ACD:
 					this.labelCampaignOrGroup.Text = Captions.Gruppe;
 					break;
 				default:
@@ -206,7 +206,7 @@ namespace AgentClient.App.Controls
 		/// </summary>
 		internal void SetCampaignOrGroup(Service service)
 		{
-			this.labelCampaignOrGroup.Text = service == Service.MonitorDialer ? Captions.Kampagne : Captions.Gruppe;
+			this.labelCampaignOrGroup.Text = service == Service.OM ? Captions.Kampagne : Captions.Gruppe;
 			this.labelCampaignOrGroup.Text = this.labelCampaignOrGroup.Text + ":";
 		}
 

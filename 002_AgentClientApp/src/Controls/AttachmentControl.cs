@@ -199,7 +199,7 @@ namespace AgentClient.App.Controls
         void HandleAttachmentContextClick_SaveAs(object sender, EventArgs args)
         {
             var contextArgs = new AttachmentContextMenuArgs(this.lastAttachmentClicked,
-                AttachmentContextMenuArgs.AttachmentContextClicks.SaveAs);
+                AttachmentContextMenuArgs.AttachmentContextClicks.CLICKED_SAVEAS);
 
             AttachmentContextMenuClick?.Invoke(sender, contextArgs);
         }
@@ -207,7 +207,7 @@ namespace AgentClient.App.Controls
         void HandleAttachmentContextClick_Open(object sender, EventArgs args)
         {
             var contextArgs = new AttachmentContextMenuArgs(this.lastAttachmentClicked,
-                AttachmentContextMenuArgs.AttachmentContextClicks.Open);
+                AttachmentContextMenuArgs.AttachmentContextClicks.CLICKED_OPEN);
 
             AttachmentContextMenuClick?.Invoke(sender, contextArgs);
         }
@@ -215,7 +215,7 @@ namespace AgentClient.App.Controls
         void HandleAttachmentContextClick_Delete(object sender, EventArgs args)
         {
             var contextArgs = new AttachmentContextMenuArgs(this.lastAttachmentClicked,
-                AttachmentContextMenuArgs.AttachmentContextClicks.Delete);
+                AttachmentContextMenuArgs.AttachmentContextClicks.CLICKED_REMOVE);
 
             AttachmentContextMenuClick?.Invoke(sender, contextArgs);
         }

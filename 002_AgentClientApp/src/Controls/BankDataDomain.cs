@@ -58,31 +58,31 @@ namespace AgentClient.App.Controls
             inputControls = new Dictionary<FixFieldDataBaseId, TextBox>
                 {
                     {
-                        FixFieldDataBaseId.BankAccountNumber, textBoxAccount
+                        FixFieldDataBaseId.Kto, textBoxAccount
                     },
                     {
-                        FixFieldDataBaseId.BankAccountHolder, textBoxAltName
+                        FixFieldDataBaseId.AltInhaber, textBoxAltName
                     },
                     {
-                        FixFieldDataBaseId.BankName, textBoxBank
+                        FixFieldDataBaseId.Bank, textBoxBank
                     },
                     {
-                        FixFieldDataBaseId.BankCode, textBoxBankCode
+                        FixFieldDataBaseId.Blz, textBoxBankCode
                     },
                 };
             labels = new Dictionary<FixFieldDataBaseId, LabelControl>
                 {
                     {
-                        FixFieldDataBaseId.BankAccountNumber, labelAccount
+                        FixFieldDataBaseId.Kto, labelAccount
                     },
                     {
-                        FixFieldDataBaseId.BankAccountHolder, labelAltName
+                        FixFieldDataBaseId.AltInhaber, labelAltName
                     },
                     {
-                        FixFieldDataBaseId.BankName, labelBank
+                        FixFieldDataBaseId.Bank, labelBank
                     },
                     {
-                        FixFieldDataBaseId.BankCode, labelBankCode
+                        FixFieldDataBaseId.Blz, labelBankCode
                     },
                 };
             timerTimeOut.Tick += HandleTimeout;
@@ -327,7 +327,7 @@ namespace AgentClient.App.Controls
         {
             foreach (var code in args.CheckResponse.ResponseCodes)
             {
-                if (code == CheckDataResponseCodes.BankDataCorrect)
+                if (code == CheckDataResponseCodes.BankDataOkDataCorrect)
                     return true;
             }
 

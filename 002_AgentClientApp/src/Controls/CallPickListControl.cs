@@ -261,7 +261,7 @@ namespace AgentClient.App.Controls
             var info = gridView.GetRow(e.RowHandle) as PickAbleItem;
             if (info == null)
                 return;
-            if(info.Picktyp == PickTyp.Anruf || info.Picktyp == PickTyp.Dokument)
+            if(info.Picktyp == PickTyp.Call || info.Picktyp == PickTyp.Dokument)
             {
                 e.RepositoryItem = repositoryItemButtonEditCall;
             }
@@ -835,13 +835,13 @@ namespace AgentClient.App.Controls
                 if (barEditItemChannelSearch.EditValue != null)
                 {
                     if (barEditItemChannelSearch.EditValue.Equals(comboBoxItemMail.Description))
-                        searchChannelType = EmsChannelSimpleType.Email;
+                        searchChannelType = EmsChannelSimpleType.mail;
                     if (barEditItemChannelSearch.EditValue.Equals(comboBoxItemDataSet.Description))
-                        searchChannelType = EmsChannelSimpleType.DataSet;
+                        searchChannelType = EmsChannelSimpleType.dataset;
                     if (barEditItemChannelSearch.EditValue.Equals(comboBoxItemChat.Description))
-                        searchChannelType = EmsChannelSimpleType.Chat;
+                        searchChannelType = EmsChannelSimpleType.chat;
                     if (barEditItemChannelSearch.EditValue.Equals(comboBoxItemWhatsApp.Description))
-                        searchChannelType = EmsChannelSimpleType.WhatsApp;
+                        searchChannelType = EmsChannelSimpleType.whatsapp;
                 }
                 // Filtering by channel on the client happens only when the server does not filter
                 // by group and channel. Otherwise startSearch has already asked the server for the
@@ -854,7 +854,7 @@ namespace AgentClient.App.Controls
                         if (item is PickAbleEmail)
                             newList.Add(item as PickAbleEmail);
                     }
-                    if(searchChannelType == EmsChannelSimpleType.Email)
+                    if(searchChannelType == EmsChannelSimpleType.mail)
                         newList = newList.Where(x => x.UmsSubChannel == searchChannelType || x.UmsChannel == 2).ToList();
                     else
                         newList = newList.Where(x => x.UmsSubChannel == searchChannelType).ToList();  
@@ -1040,25 +1040,25 @@ namespace AgentClient.App.Controls
                     var item = barEditItemChannelSearch.EditValue;
                     ContactPickingChannel channel = ContactPickingChannel.ChannelAll;
                     if(item.Equals(comboBoxItemCall.Description))
-                        channel = ContactPickingChannel.ChannelPhoneCall;
+                        channel = ContactPickingChannel.Call;
                     if(item.Equals(comboBoxItemMail.Description))
-                        channel = ContactPickingChannel.ChannelEMail;
+                        channel = ContactPickingChannel.Mail;
                     if(item.Equals(comboBoxItemFax.Description))
-                        channel = ContactPickingChannel.ChannelFax;
+                        channel = ContactPickingChannel.Fax;
                     if(item.Equals(comboBoxItemVoiceMail.Description))
-                        channel = ContactPickingChannel.ChannelVoiceMail;
+                        channel = ContactPickingChannel.VoiceMail;
                     if(item.Equals(comboBoxItemFtp.Description))
-                        channel = ContactPickingChannel.ChannelFtp;
+                        channel = ContactPickingChannel.FTP;
                     if(item.Equals(comboBoxItemDocument.Description))
-                        channel = ContactPickingChannel.ChannelDocument;
+                        channel = ContactPickingChannel.Document;
                     if(item.Equals(comboBoxItemSms.Description))
-                        channel = ContactPickingChannel.ChannelSms;
+                        channel = ContactPickingChannel.SMS;
                     if(item.Equals(comboBoxItemDataSet.Description))
-                        channel = ContactPickingChannel.ChannelDataSet;
+                        channel = ContactPickingChannel.Dataset;
                     if(item.Equals(comboBoxItemChat.Description))
-                        channel = ContactPickingChannel.ChannelChat;
+                        channel = ContactPickingChannel.Chat;
                     if(item.Equals(comboBoxItemWhatsApp.Description))
-                        channel = ContactPickingChannel.ChannelWhatsApp;
+                        channel = ContactPickingChannel.WhatsApp;
 
                     pickingController?.QueryPickableItems(channel);
                 }
@@ -1230,7 +1230,7 @@ namespace AgentClient.App.Controls
                         continue;
                     // Only rows in the DataSet sub-channel with UmsChannel 67 carry functional
                     // fields to fetch. All other rows are left out of the request.
-                    if(tmpPickAbleItem.UmsSubChannel==EmsChannelSimpleType.DataSet && tmpPickAbleItem.UmsChannel==67)
+                    if(tmpPickAbleItem.UmsSubChannel==EmsChannelSimpleType.dataset && tmpPickAbleItem.UmsChannel==67)
                     {
                         // Vorgang abarbeiten
                         newTransctionsList.Add(tmpPickAbleItem.Uuid);

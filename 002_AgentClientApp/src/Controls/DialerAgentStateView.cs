@@ -14,11 +14,11 @@ namespace AgentClient.App.Controls
         {
             switch (state.Value)
             {
-                case AgentStateValue.NichtErreichbar:
+                case AgentStateValue.OutDialError:
                     return Captions.Dialer_konnte_Sie_nicht_erreichen;
-                case AgentStateValue.Abgemeldet:
+                case AgentStateValue.Offline:
                     return Captions.Abgemeldet;
-                case AgentStateValue.TelefonischAngemeldet:
+                case AgentStateValue.TelOnline:
                     return Captions.Telefonisch_angemeldet;
                 case AgentStateValue.Pause:
                     // The reason is shown only if it has a code. It is inserted into the text
@@ -28,17 +28,17 @@ namespace AgentClient.App.Controls
                         return string.Format(Captions.Pause_0, breakReason);
                     }
                     return Captions.Pause;
-                case AgentStateValue.Anmelden:
+                case AgentStateValue.Online:
                     return Captions.Angemeldet_Bereit;
-                case AgentStateValue.Reserviert:
+                case AgentStateValue.Reserved:
                     return Captions.Reserviert;
-                case AgentStateValue.Bereit:
+                case AgentStateValue.Preparation:
                     return Captions.Bereit_zur_Anwahl;
-                case AgentStateValue.Gespraech:
+                case AgentStateValue.Connected:
                     return Captions.Gespräch;
-                case AgentStateValue.Nachbereitung:
+                case AgentStateValue.Rework:
                     return Captions.Nachbereitung;
-                case AgentStateValue.Klingeln:
+                case AgentStateValue.Ringing:
                     return Captions.Klingelt;
                 default:
                     // States without their own caption show the enum name.

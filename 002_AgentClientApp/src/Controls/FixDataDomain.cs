@@ -97,23 +97,23 @@ namespace AgentClient.App.Controls
             { FixFieldDataBaseId.Anrede, new LayoutPosition(column: 1, row: 0, columnSpan: 1)},
             { FixFieldDataBaseId.Nachname, new LayoutPosition(column: 1, row: 1, columnSpan: 3)},
             { FixFieldDataBaseId.Vorname, new LayoutPosition(column: 5, row: 1, columnSpan: 1)},
-            { FixFieldDataBaseId.Firmenname, new LayoutPosition(column: 5, row: 0, columnSpan: 1)},
-            { FixFieldDataBaseId.Straße, new LayoutPosition(column: 7, row: 0, columnSpan: 3)},
-            { FixFieldDataBaseId.Hausnr, new LayoutPosition(column: 11, row: 0, columnSpan: 1)},
-            { FixFieldDataBaseId.PLZ, new LayoutPosition(column: 7, row: 1, columnSpan: 1)},
+            { FixFieldDataBaseId.Firma, new LayoutPosition(column: 5, row: 0, columnSpan: 1)},
+            { FixFieldDataBaseId.Strasse, new LayoutPosition(column: 7, row: 0, columnSpan: 3)},
+            { FixFieldDataBaseId.Nummer, new LayoutPosition(column: 11, row: 0, columnSpan: 1)},
+            { FixFieldDataBaseId.Plz, new LayoutPosition(column: 7, row: 1, columnSpan: 1)},
             { FixFieldDataBaseId.Ort, new LayoutPosition(column: 9, row: 1, columnSpan: 3)},
-            { FixFieldDataBaseId.Title, new LayoutPosition(column: 3, row: 0, columnSpan: 1)},
+            { FixFieldDataBaseId.Titel, new LayoutPosition(column: 3, row: 0, columnSpan: 1)},
 
             // alternate control positions
-            { FixFieldDataBaseId.AlternatingSalutationCaption, new LayoutPosition(column: 1, row: 0, columnSpan: 1)},
-            { FixFieldDataBaseId.AlternatingLastnameCaption, new LayoutPosition(column: 1, row: 1, columnSpan: 3)},
-            { FixFieldDataBaseId.AlternatingFirstnameCaption, new LayoutPosition(column: 5, row: 1, columnSpan: 1)},
-            { FixFieldDataBaseId.AlternatingCompanyCaption, new LayoutPosition(column: 5, row: 0, columnSpan: 1)},
-            { FixFieldDataBaseId.AlternatingStreetCaption, new LayoutPosition(column: 7, row: 0, columnSpan: 3)},
-            { FixFieldDataBaseId.AlternatingStreetnumberCaption, new LayoutPosition(column: 11, row: 0, columnSpan: 1)},
-            { FixFieldDataBaseId.AlternatingZipCaption, new LayoutPosition(column: 7, row: 1, columnSpan: 1)},
-            { FixFieldDataBaseId.AlternatingCityCaption, new LayoutPosition(column: 9, row: 1, columnSpan: 3)},
-            { FixFieldDataBaseId.AlternatingTitleCaption, new LayoutPosition(column: 3, row: 0, columnSpan: 1)},
+            { FixFieldDataBaseId.LAnrede, new LayoutPosition(column: 1, row: 0, columnSpan: 1)},
+            { FixFieldDataBaseId.LNachname, new LayoutPosition(column: 1, row: 1, columnSpan: 3)},
+            { FixFieldDataBaseId.LVorname, new LayoutPosition(column: 5, row: 1, columnSpan: 1)},
+            { FixFieldDataBaseId.LFirma, new LayoutPosition(column: 5, row: 0, columnSpan: 1)},
+            { FixFieldDataBaseId.LStrasse, new LayoutPosition(column: 7, row: 0, columnSpan: 3)},
+            { FixFieldDataBaseId.LNummer, new LayoutPosition(column: 11, row: 0, columnSpan: 1)},
+            { FixFieldDataBaseId.LPlz, new LayoutPosition(column: 7, row: 1, columnSpan: 1)},
+            { FixFieldDataBaseId.LOrt, new LayoutPosition(column: 9, row: 1, columnSpan: 3)},
+            { FixFieldDataBaseId.LTitel, new LayoutPosition(column: 3, row: 0, columnSpan: 1)},
         };
 
         /// <summary>
@@ -166,13 +166,13 @@ namespace AgentClient.App.Controls
             this.labels = new Dictionary<FixFieldDataBaseId, DevExpress.XtraEditors.LabelControl>()
             {
                 {FixFieldDataBaseId.Anrede, labelSalutation},
-                {FixFieldDataBaseId.Title, labelTitle},
+                {FixFieldDataBaseId.Titel, labelTitle},
                 {FixFieldDataBaseId.Nachname, labelLastName},
                 {FixFieldDataBaseId.Vorname, labelFirstName},
-                {FixFieldDataBaseId.Firmenname, labelCompany},
-                {FixFieldDataBaseId.Straße, labelStreet},
-                {FixFieldDataBaseId.Hausnr, labelNumber},
-                {FixFieldDataBaseId.PLZ, labelZip},
+                {FixFieldDataBaseId.Firma, labelCompany},
+                {FixFieldDataBaseId.Strasse, labelStreet},
+                {FixFieldDataBaseId.Nummer, labelNumber},
+                {FixFieldDataBaseId.Plz, labelZip},
                 {FixFieldDataBaseId.Ort, labelCity},
             };
 
@@ -182,15 +182,15 @@ namespace AgentClient.App.Controls
             this.alternatelabels = new Dictionary<FixFieldDataBaseId, DevExpress.XtraEditors.LabelControl>()
             {
                 //alternate controls
-                {FixFieldDataBaseId.AlternatingSalutationCaption, labelSalutation},
-                {FixFieldDataBaseId.AlternatingTitleCaption, labelTitle},
-                {FixFieldDataBaseId.AlternatingLastnameCaption, labelLastName},
-                {FixFieldDataBaseId.AlternatingFirstnameCaption, labelFirstName},
-                {FixFieldDataBaseId.AlternatingCompanyCaption, labelCompany},
-                {FixFieldDataBaseId.AlternatingStreetCaption, labelStreet},
-                {FixFieldDataBaseId.AlternatingStreetnumberCaption, labelNumber},
-                {FixFieldDataBaseId.AlternatingZipCaption, labelZip},
-                {FixFieldDataBaseId.AlternatingCityCaption, labelCity},
+                {FixFieldDataBaseId.LAnrede, labelSalutation},
+                {FixFieldDataBaseId.LTitel, labelTitle},
+                {FixFieldDataBaseId.LNachname, labelLastName},
+                {FixFieldDataBaseId.LVorname, labelFirstName},
+                {FixFieldDataBaseId.LFirma, labelCompany},
+                {FixFieldDataBaseId.LStrasse, labelStreet},
+                {FixFieldDataBaseId.LNummer, labelNumber},
+                {FixFieldDataBaseId.LPlz, labelZip},
+                {FixFieldDataBaseId.LOrt, labelCity},
             };
 
         }
@@ -261,7 +261,7 @@ namespace AgentClient.App.Controls
         private void SetupInputControl(NewCallContext context, FixFieldDataBaseId id, int tabIndex)
         {
             FixDataFieldConfig fixDataFieldConfig = context.GetFixDataFieldConfig((int)id);
-            if (fixDataFieldConfig.ControlType == ControlType.TextBox)
+            if (fixDataFieldConfig.ControlType == ControlType.Textbox)
             {
                 var tb = CreateEnhancedTextBox(fixDataFieldConfig, string.Empty, tabIndex);
                 tb.TextChanged += HandleInputControlChanged;
@@ -387,22 +387,22 @@ namespace AgentClient.App.Controls
                 {
                     // Field order is last name, first name, street, number, city, postal code. The
                     // constructor is expected to take its arguments in this order.
-                    dataCheckInformation = new AddressDataInformation(GetFixValue(FixFieldDataBaseId.AlternatingLastnameCaption),
-                        GetFixValue(FixFieldDataBaseId.AlternatingFirstnameCaption),
-                        GetFixValue(FixFieldDataBaseId.AlternatingStreetCaption),
-                        GetFixValue(FixFieldDataBaseId.AlternatingStreetnumberCaption),
-                        GetFixValue(FixFieldDataBaseId.AlternatingCityCaption),
-                        GetFixValue(FixFieldDataBaseId.AlternatingZipCaption)
+                    dataCheckInformation = new AddressDataInformation(GetFixValue(FixFieldDataBaseId.LNachname),
+                        GetFixValue(FixFieldDataBaseId.LVorname),
+                        GetFixValue(FixFieldDataBaseId.LStrasse),
+                        GetFixValue(FixFieldDataBaseId.LNummer),
+                        GetFixValue(FixFieldDataBaseId.LOrt),
+                        GetFixValue(FixFieldDataBaseId.LPlz)
                     );
                 }
                 else
                 {
                     dataCheckInformation = new AddressDataInformation(GetFixValue(FixFieldDataBaseId.Nachname),
                         GetFixValue(FixFieldDataBaseId.Vorname),
-                        GetFixValue(FixFieldDataBaseId.Straße),
-                        GetFixValue(FixFieldDataBaseId.Hausnr),
+                        GetFixValue(FixFieldDataBaseId.Strasse),
+                        GetFixValue(FixFieldDataBaseId.Nummer),
                         GetFixValue(FixFieldDataBaseId.Ort),
-                        GetFixValue(FixFieldDataBaseId.PLZ)
+                        GetFixValue(FixFieldDataBaseId.Plz)
                     );
                 }
 
@@ -429,22 +429,22 @@ namespace AgentClient.App.Controls
                 DataCheckInformation dataCheckInformation;
                 if (this.alternatingAddress)
                 {
-                    dataCheckInformation = new PhoneCheckInformation(GetFixValue(FixFieldDataBaseId.AlternatingLastnameCaption),
-                        GetFixValue(FixFieldDataBaseId.AlternatingFirstnameCaption),
-                        GetFixValue(FixFieldDataBaseId.AlternatingStreetCaption),
-                        GetFixValue(FixFieldDataBaseId.AlternatingStreetnumberCaption),
-                        GetFixValue(FixFieldDataBaseId.AlternatingCityCaption),
-                        GetFixValue(FixFieldDataBaseId.AlternatingZipCaption)
+                    dataCheckInformation = new PhoneCheckInformation(GetFixValue(FixFieldDataBaseId.LNachname),
+                        GetFixValue(FixFieldDataBaseId.LVorname),
+                        GetFixValue(FixFieldDataBaseId.LStrasse),
+                        GetFixValue(FixFieldDataBaseId.LNummer),
+                        GetFixValue(FixFieldDataBaseId.LOrt),
+                        GetFixValue(FixFieldDataBaseId.LPlz)
                     );
                 }
                 else
                 {
                     dataCheckInformation = new PhoneCheckInformation(GetFixValue(FixFieldDataBaseId.Nachname),
                         GetFixValue(FixFieldDataBaseId.Vorname),
-                        GetFixValue(FixFieldDataBaseId.Straße),
-                        GetFixValue(FixFieldDataBaseId.Hausnr),
+                        GetFixValue(FixFieldDataBaseId.Strasse),
+                        GetFixValue(FixFieldDataBaseId.Nummer),
                         GetFixValue(FixFieldDataBaseId.Ort),
-                        GetFixValue(FixFieldDataBaseId.PLZ)
+                        GetFixValue(FixFieldDataBaseId.Plz)
                     );
                 }
 

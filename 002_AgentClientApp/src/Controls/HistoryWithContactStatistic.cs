@@ -232,7 +232,7 @@ namespace AgentClient.App.Controls
             if (args.Column != gridColumnEdit) return;
             
             var row = gridView1.GetRow(args.RowHandle) as SearchToGoEntry;
-            if (!row.Editable || row.ToGoState == ToGoState.Finished)
+            if (!row.Editable || row.ToGoState == ToGoState.Closed)
                 args.RepositoryItem = repositoryItemShow;
             else args.RepositoryItem = repositoryItemEdit;
 
@@ -286,7 +286,7 @@ namespace AgentClient.App.Controls
                     Logger.InfoM("Entry: {0}", entry);
                     // The customer config must also allow edits, so a row showing Edit can still
                     // open read-only.
-                    var editable = context.NewCallController.CustomerConfig.ToGoDataEditable && entry.Editable && entry.ToGoState != ToGoState.Finished;
+                    var editable = context.NewCallController.CustomerConfig.ToGoDataEditable && entry.Editable && entry.ToGoState != ToGoState.Closed;
                     var dataToEdit = new NewCallEditRequestData(entry.Id, entry.CampaignId, editable, Service.Agent);
                     context.NewCallController.RequireNewCallEdit(dataToEdit);
                 }

@@ -371,7 +371,7 @@ namespace AgentClient.App.Controls
                     Control valueControl = CreateControl(config, context.GetOptionalValue(config.Position), ++tabIndex, out var labelPadding);
 
                     Label label = CreateLabel(config, ++tabIndex, labelPadding);
-                    var itemData = context.GetNewCallDataContextItemById(config.Position, NewCallDataContextType.OptionalData);
+                    var itemData = context.GetNewCallDataContextItemById(config.Position, NewCallDataContextType.OptionalField);
 
                     label.DataBindings.Add("Visible", itemData, "Visible", false, DataSourceUpdateMode.OnPropertyChanged);
                     //check for formula
@@ -532,7 +532,7 @@ namespace AgentClient.App.Controls
 
                 foreach (var itemData in composedOptItems)
                 {
-                    if (itemData.ControlType == ControlType.List)
+                    if (itemData.ControlType == ControlType.DropDownList)
                     {
                         // The list combo holds object views that wrap option values. The entry
                         // whose wrapped value equals the stored new value becomes selected.
@@ -586,10 +586,10 @@ namespace AgentClient.App.Controls
             // Combo boxes, formula boxes and file boxes get no format symbol, so their third
             // column stays empty.
             if (config.ControlType == ControlType.Selection ||
-                config.ControlType == ControlType.List ||
-                config.ControlType == ControlType.Formula) return null;
+                config.ControlType == ControlType.DropDownList ||
+                config.ControlType == ControlType.FormulaField) return null;
 
-            if (config.ControlType == ControlType.File) return null;
+            if (config.ControlType == ControlType.AttachmentField) return null;
             if (config.IsDateFormat) return formatPictures[FormatPicture.Date];
             if (config.IsTimeFormat) return formatPictures[FormatPicture.Time];
             // The text module check must come before plain free text. Otherwise text module fields
@@ -622,9 +622,9 @@ namespace AgentClient.App.Controls
             #region create
             switch (config.ControlType)
             {
-                case ControlType.Text:
-                case ControlType.Descriptive:
-                case ControlType.Formula:
+                case ControlType.Textbox:
+                case ControlType.Caption:
+                case ControlType.FormulaField:
                     // Date-and-time is checked before date-only and time-only, because a combined
                     // format could also pass those checks.
                     if (config.IsDateAndTimeFormat)
@@ -672,7 +672,7 @@ namespace AgentClient.App.Controls
                     textBox.Validating += HandleTextBoxValidating;
                     textBox.TextChanged += HandleInputControlChanged;
 
-                    if (config.ControlType == ControlType.Text)
+                    if (config.ControlType == ControlType.Textbox)
                     {
                         if (config.TextModuleCollectionId > 0)
                         {
@@ -689,7 +689,7 @@ namespace AgentClient.App.Controls
                         // read-only, so the value can still be selected and copied.
                         textBox.ReadOnly = !config.Editable;
                     }
-                    if (config.ControlType == ControlType.Formula)
+                    if (config.ControlType == ControlType.FormulaField)
                     {
                         // Formula boxes are filled only by CalculateFormula. Registering them in
                         // formulaTextBox is what gets them recalculated.
@@ -700,7 +700,7 @@ namespace AgentClient.App.Controls
                     }
                     return textBox;
                 case ControlType.Selection:
-                case ControlType.List:
+                case ControlType.DropDownList:
                     labelPadding = paddingComboBoxLabel;
 
                     ComboBox comboBox = CreateComboBox(cpi,tabIndex);
@@ -714,7 +714,7 @@ namespace AgentClient.App.Controls
                     comboBox.SelectedValueChanged += FormCall.BindOnSelectedIndexChanged;
 
                     return comboBox;
-                case ControlType.File:
+                case ControlType.AttachmentField:
                     labelPadding = paddingComboBoxLabel;
 
                     FileBox fileBox = CreateFileBox(tabIndex);
@@ -1056,7 +1056,7 @@ namespace AgentClient.App.Controls
                 {
                     // Format is only checked for text inputs and time formats. Combos, files and
                     // date pickers are checked only for being filled.
-                    if (config.ControlType == ControlType.Text || config.IsTimeFormat)
+                    if (config.ControlType == ControlType.Textbox || config.IsTimeFormat)
                     {
                         if (txtBox.Visible && !config.CheckValue(value))
                         {
@@ -1135,36 +1135,36 @@ namespace AgentClient.App.Controls
                     return string.Format(Captions.TextBoxElement_CreateFormatDescription_Freitext__max___0__Zeichen_, maxLength);
                 case TextStringFormat.Number:
                     return Captions.TextBoxElement_CreateFormatDescription_Zahl;
-                case TextStringFormat.NumberWith1Decimal:
+                case TextStringFormat.NumberDecimal1:
                     return Captions.TextBoxElement_CreateFormatDescription_Zahl__1_Nachkommerstelle_;
-                case TextStringFormat.NumberWith2Decimals:
+                case TextStringFormat.NumberDecimal2:
                     return Captions.TextBoxElement_CreateFormatDescription_Zahl__2_Nachkommerstelle_;
-                case TextStringFormat.NumberWith3Decimals:
+                case TextStringFormat.NumberDecimal3:
                     return Captions.TextBoxElement_CreateFormatDescription_Zahl__3_Nachkommerstelle_;
-                case TextStringFormat.TimeHHMM:
+                case TextStringFormat.Time:
                     return Captions.TextBoxElement_CreateFormatDescription_Zeit__hh_mm_;
-                case TextStringFormat.TimeHHMMSS:
+                case TextStringFormat.TimeSec:
                     return Captions.TextBoxElement_CreateFormatDescription_Zeit__hh_mm_ss_;
-                case TextStringFormat.DateDDMMYYYY:
+                case TextStringFormat.Date:
                     return Captions.TextBoxElement_CreateFormatDescription_Datum__tt_mm_jjjj_;
-                case TextStringFormat.DateTimeDDMMYYYYHHMMSS:
+                case TextStringFormat.DateTime:
                     return Captions.TextBoxElement_CreateFormatDescription_Datum__tt_mm_jjjj_hh_mm_ss_;
                 case TextStringFormat.Euro:
                     return Captions.Euro;
-                case TextStringFormat.EuroWithThousandPoints:
+                case TextStringFormat.EuroThousand:
                     return Captions.TextBoxElement_CreateFormatDescription_Euro__Tausendertrennzeichen_;
                 case TextStringFormat.PhoneNumber:
                     // The phone and postal code captions take the maximum length as a placeholder.
                     return string.Format(Captions.Rufnummer, maxLength);
-                case TextStringFormat.PostalCode:
+                case TextStringFormat.ZipCode:
                     return string.Format(Captions.PLZ, maxLength);
-                case TextStringFormat.Email:
+                case TextStringFormat.EMail:
                     return string.Format(Captions.TextBoxElement_CreateFormatDescription_E_Mail_Adresse__RFC_2822_);
-                case TextStringFormat.DateYYYYMMDD:
+                case TextStringFormat.DateUs:
                     return Captions.TextBoxElement_CreateFormatDescription_Datum__yyyy_mm_dd_;
-                case TextStringFormat.DateTimeYYYYMMDDHHMMSS:
+                case TextStringFormat.DateTimeUs:
                     return Captions.TextBoxElement_CreateFormatDescription_Datum__yyyy_mm_dd_hh_mm_ss_;
-                case TextStringFormat.Digits:
+                case TextStringFormat.Numeric:
                     return Captions.TextBoxElement_CreateFormatDescription_Ziffern;
                 case TextStringFormat.RegEx:
                     return Captions.TextBoxElement_CreateFormatDescription_Regulärer_Ausdruck;

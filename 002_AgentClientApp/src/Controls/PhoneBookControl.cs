@@ -167,28 +167,28 @@ namespace AgentClient.App.Controls
             barEditItemAdditionalItemContent.Edit.KeyDown += HandleTextBoxLastNameKeyDown;
             barEditItemAdditionalItemContent.Edit.EditValueChanged += RepositoryItemTextEditEditValueChanged;
             
-            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.FirstName,          SearchCriteria.SearchCriterion.first_name));
-            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Firmenstandort,     SearchCriteria.SearchCriterion.company_name));
-            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Abteilung,          SearchCriteria.SearchCriterion.department));
-            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Kunden_Nr,          SearchCriteria.SearchCriterion.customer_number));
-            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Ort,                SearchCriteria.SearchCriterion.city));
-            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.PLZ,                SearchCriteria.SearchCriterion.postcode));
-            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Straße,             SearchCriteria.SearchCriterion.street));
-            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Hausnummer,         SearchCriteria.SearchCriterion.house_number));
-            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Bemerkung,          SearchCriteria.SearchCriterion.comments));
-            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Telefonnummer + " 1",                SearchCriteria.SearchCriterion.phone1));
-            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Telefonnummer + " 2",                SearchCriteria.SearchCriterion.phone2));
-            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Telefonnummer + " 3",                SearchCriteria.SearchCriterion.phone3));
-            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Telefonnummer + " 4",                SearchCriteria.SearchCriterion.phone4));
-            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.E_Mail_Adresse + " 1", SearchCriteria.SearchCriterion.email1));
-            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.E_Mail_Adresse + " 2", SearchCriteria.SearchCriterion.email2));
-            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.E_Mail_Adresse + " 3", SearchCriteria.SearchCriterion.email3));
-            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.E_Mail_Adresse + " 4", SearchCriteria.SearchCriterion.email4));
+            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.FirstName,          SearchCriteria.SearchCriterion.Vorname));
+            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Firmenstandort,     SearchCriteria.SearchCriterion.Standort));
+            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Abteilung,          SearchCriteria.SearchCriterion.Abteilung));
+            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Kunden_Nr,          SearchCriteria.SearchCriterion.Kundennummer));
+            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Ort,                SearchCriteria.SearchCriterion.Ort));
+            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.PLZ,                SearchCriteria.SearchCriterion.PLZ));
+            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Straße,             SearchCriteria.SearchCriterion.Strasse));
+            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Hausnummer,         SearchCriteria.SearchCriterion.Nummer));
+            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Bemerkung,          SearchCriteria.SearchCriterion.Bemerkung));
+            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Telefonnummer + " 1",                SearchCriteria.SearchCriterion.Telefonnummer1));
+            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Telefonnummer + " 2",                SearchCriteria.SearchCriterion.Telefonnummer2));
+            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Telefonnummer + " 3",                SearchCriteria.SearchCriterion.Telefonnummer3));
+            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.Telefonnummer + " 4",                SearchCriteria.SearchCriterion.Telefonnummer4));
+            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.E_Mail_Adresse + " 1", SearchCriteria.SearchCriterion.Email1));
+            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.E_Mail_Adresse + " 2", SearchCriteria.SearchCriterion.Email2));
+            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.E_Mail_Adresse + " 3", SearchCriteria.SearchCriterion.Email3));
+            ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Items.Add(new PhoneBookFilterCriteria(Captions.E_Mail_Adresse + " 4", SearchCriteria.SearchCriterion.Email4));
             ((RepositoryItemComboBox)barEditItemAdditionalItem.Edit).Sorted = true;
 
             // The combo box uses its own item instances, so this preselected object is a separate
             // instance with the same caption and criterion.
-            barEditItemAdditionalItem.EditValue = new PhoneBookFilterCriteria(Captions.FirstName, SearchCriteria.SearchCriterion.first_name);
+            barEditItemAdditionalItem.EditValue = new PhoneBookFilterCriteria(Captions.FirstName, SearchCriteria.SearchCriterion.Vorname);
             
             gridView.OptionsSelection.EnableAppearanceFocusedCell = false;
             gridView.OptionsSelection.EnableAppearanceFocusedRow = true;
@@ -418,7 +418,7 @@ namespace AgentClient.App.Controls
         {
             // A favoured directory value of 2 selects the personal directory, and any other value
             // selects the global one.
-            SetPhoneBookType(phoneBookController.FavouredDirectory == 2 ? PhoneBookType.Local : PhoneBookType.Global);
+            SetPhoneBookType(phoneBookController.FavouredDirectory == 2 ? PhoneBookType.Personal : PhoneBookType.Global);
             // Both the personal and the combined directory options are hidden when the private
             // directory is turned off.
             personalToolStripMenuItem.Visibility = combinedToolStripMenuItem.Visibility = phoneBookController.IsPrivateDirectoryEnabled() ? BarItemVisibility.Always : BarItemVisibility.Never;
@@ -434,7 +434,7 @@ namespace AgentClient.App.Controls
                 this.phoneBookType = phoneBookType;
                 switch (phoneBookType)
                 {
-                    case PhoneBookType.Local:
+                    case PhoneBookType.Personal:
                         typeToolStripSplitButton.Caption = personalToolStripMenuItem.Caption;
                         typeToolStripSplitButton.Glyph = Resources.user_18x18;
                         Search();
@@ -458,7 +458,7 @@ namespace AgentClient.App.Controls
         {
             // Agents without the right to add entries can still create entries in their own
             // personal directory.
-            newToolStripButton.Enabled = (phoneBookController.AllowAdd || phoneBookType == PhoneBookType.Local);
+            newToolStripButton.Enabled = (phoneBookController.AllowAdd || phoneBookType == PhoneBookType.Personal);
         }
 
 
@@ -644,11 +644,11 @@ namespace AgentClient.App.Controls
 
                 if (!string.IsNullOrEmpty(textBoxSurName.EditValue as string))
                 {
-                    currentCriteria.AddCriteria(SearchCriteria.SearchCriterion.name, textBoxSurName.EditValue as string);
+                    currentCriteria.AddCriteria(SearchCriteria.SearchCriterion.Nachname, textBoxSurName.EditValue as string);
                 }
                 if (!string.IsNullOrEmpty(textBoxCompanyName.EditValue as string))
                 {
-                    currentCriteria.AddCriteria(SearchCriteria.SearchCriterion.company, textBoxCompanyName.EditValue as string);
+                    currentCriteria.AddCriteria(SearchCriteria.SearchCriterion.Firma, textBoxCompanyName.EditValue as string);
                 }
                 // The additional field only counts when text has been typed and a filter is
                 // selected in the combo box next to it.
@@ -765,7 +765,7 @@ namespace AgentClient.App.Controls
         private void HandleChangeTypeClick(object sender, ItemClickEventArgs e)
         {
             if (e.Item == personalToolStripMenuItem)
-                SetPhoneBookType(PhoneBookType.Local);
+                SetPhoneBookType(PhoneBookType.Personal);
             else if (e.Item == globalToolStripMenuItem)
                 SetPhoneBookType(PhoneBookType.Global);
             else
@@ -790,7 +790,7 @@ namespace AgentClient.App.Controls
                 phoneNumber = stateController.GetCurrentCallNumber;
             // A new entry starts with the number of the current call, if there is a state
             // controller. It is a personal record only when the personal directory is selected.
-            var entry = new StandingDataEntry(phoneNumber) { PersonalRecord = (phoneBookType == PhoneBookType.Local) };
+            var entry = new StandingDataEntry(phoneNumber) { PersonalRecord = (phoneBookType == PhoneBookType.Personal) };
             ShowEntry(entry);
         }
 

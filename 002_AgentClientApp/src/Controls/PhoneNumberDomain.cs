@@ -59,46 +59,46 @@ namespace AgentClient.App.Controls
             // numbers, so it appears only in this map.
             inputControls = new Dictionary<FixFieldDataBaseId, TextBox>
                             {
-                                { FixFieldDataBaseId.TelefonnummerNr1, textBoxPhoneNumber1 },
-                                { FixFieldDataBaseId.TelefonnummerNr2, textBoxPhoneNumber2 },
-                                { FixFieldDataBaseId.TelefonnummerNr3, textBoxPhoneNumber3 },
-                                { FixFieldDataBaseId.KundennummerTelefonnummer, textBoxCustomerNumber }
+                                { FixFieldDataBaseId.Telefonnummer1, textBoxPhoneNumber1 },
+                                { FixFieldDataBaseId.Telefonnummer2, textBoxPhoneNumber2 },
+                                { FixFieldDataBaseId.Telefonnummer3, textBoxPhoneNumber3 },
+                                { FixFieldDataBaseId.Kundennummer, textBoxCustomerNumber }
                             };
 
             phoneNumberTextBoxes = new Dictionary<PhoneNumberIndex, TextBox>
                                    {
-                                       { PhoneNumberIndex.Number1, textBoxPhoneNumber1 },
-                                       { PhoneNumberIndex.Number2, textBoxPhoneNumber2 },
-                                       { PhoneNumberIndex.Number3, textBoxPhoneNumber3 }
+                                       { PhoneNumberIndex.PhoneNumber1, textBoxPhoneNumber1 },
+                                       { PhoneNumberIndex.PhoneNumber2, textBoxPhoneNumber2 },
+                                       { PhoneNumberIndex.PhoneNumber3, textBoxPhoneNumber3 }
                                    };
 
             phoneNumberRadios = new Dictionary<PhoneNumberIndex, RadioButton>
                                 {
-                                    { PhoneNumberIndex.Number1, radioButtonPhoneNumber1 },
-                                    { PhoneNumberIndex.Number2, radioButtonPhoneNumber2 },
-                                    { PhoneNumberIndex.Number3, radioButtonPhoneNumber3 }
+                                    { PhoneNumberIndex.PhoneNumber1, radioButtonPhoneNumber1 },
+                                    { PhoneNumberIndex.PhoneNumber2, radioButtonPhoneNumber2 },
+                                    { PhoneNumberIndex.PhoneNumber3, radioButtonPhoneNumber3 }
                                 };
 
             dialExplicitButtons = new Dictionary<PhoneNumberIndex, Button>
                                   {
-                                      { PhoneNumberIndex.Number1, buttonDial1 },
-                                      { PhoneNumberIndex.Number2, buttonDial2 },
-                                      { PhoneNumberIndex.Number3, buttonDial3 }
+                                      { PhoneNumberIndex.PhoneNumber1, buttonDial1 },
+                                      { PhoneNumberIndex.PhoneNumber2, buttonDial2 },
+                                      { PhoneNumberIndex.PhoneNumber3, buttonDial3 }
                                   };
 
             // The Tags map each control back to its number index in the shared click and checked
             // handlers.
-            radioButtonPhoneNumber1.Tag = PhoneNumberIndex.Number1;
-            radioButtonPhoneNumber2.Tag = PhoneNumberIndex.Number2;
-            radioButtonPhoneNumber3.Tag = PhoneNumberIndex.Number3;
+            radioButtonPhoneNumber1.Tag = PhoneNumberIndex.PhoneNumber1;
+            radioButtonPhoneNumber2.Tag = PhoneNumberIndex.PhoneNumber2;
+            radioButtonPhoneNumber3.Tag = PhoneNumberIndex.PhoneNumber3;
 
-            buttonDial1.Tag = PhoneNumberIndex.Number1;
-            buttonDial2.Tag = PhoneNumberIndex.Number2;
-            buttonDial3.Tag = PhoneNumberIndex.Number3;
+            buttonDial1.Tag = PhoneNumberIndex.PhoneNumber1;
+            buttonDial2.Tag = PhoneNumberIndex.PhoneNumber2;
+            buttonDial3.Tag = PhoneNumberIndex.PhoneNumber3;
 
-            buttonBlock1.Tag = PhoneNumberIndex.Number1;
-            buttonBlock2.Tag = PhoneNumberIndex.Number2;
-            buttonBlock3.Tag = PhoneNumberIndex.Number3;
+            buttonBlock1.Tag = PhoneNumberIndex.PhoneNumber1;
+            buttonBlock2.Tag = PhoneNumberIndex.PhoneNumber2;
+            buttonBlock3.Tag = PhoneNumberIndex.PhoneNumber3;
 
             toolTip.SetToolTip(buttonDial1, Captions.NummerWählen);
             toolTip.SetToolTip(buttonDial2, Captions.NummerWählen);
@@ -142,15 +142,15 @@ namespace AgentClient.App.Controls
                     throw new InvalidOperationException("Control is already initialized");
 
                 Context = context;
-                SetupCaptionControl(radioButtonPhoneNumber1, context.GetFixDataFieldConfig(FixFieldDataBaseId.TelefonnummerNr1), context.GetNewCallDataContextItemById(FixFieldDataBaseId.TelefonnummerNr1, NewCallDataContextType.FixData));
-                SetupCaptionControl(radioButtonPhoneNumber2, context.GetFixDataFieldConfig(FixFieldDataBaseId.TelefonnummerNr2), context.GetNewCallDataContextItemById(FixFieldDataBaseId.TelefonnummerNr2, NewCallDataContextType.FixData));
-                SetupCaptionControl(radioButtonPhoneNumber3, context.GetFixDataFieldConfig(FixFieldDataBaseId.TelefonnummerNr3), context.GetNewCallDataContextItemById(FixFieldDataBaseId.TelefonnummerNr3, NewCallDataContextType.FixData));
-                SetupCaptionControl(labelCustomerNumber, context.GetFixDataFieldConfig(FixFieldDataBaseId.KundennummerTelefonnummer), context.GetNewCallDataContextItemById(FixFieldDataBaseId.KundennummerTelefonnummer, NewCallDataContextType.FixData));
+                SetupCaptionControl(radioButtonPhoneNumber1, context.GetFixDataFieldConfig(FixFieldDataBaseId.Telefonnummer1), context.GetNewCallDataContextItemById(FixFieldDataBaseId.Telefonnummer1, NewCallDataContextType.FixField));
+                SetupCaptionControl(radioButtonPhoneNumber2, context.GetFixDataFieldConfig(FixFieldDataBaseId.Telefonnummer2), context.GetNewCallDataContextItemById(FixFieldDataBaseId.Telefonnummer2, NewCallDataContextType.FixField));
+                SetupCaptionControl(radioButtonPhoneNumber3, context.GetFixDataFieldConfig(FixFieldDataBaseId.Telefonnummer3), context.GetNewCallDataContextItemById(FixFieldDataBaseId.Telefonnummer3, NewCallDataContextType.FixField));
+                SetupCaptionControl(labelCustomerNumber, context.GetFixDataFieldConfig(FixFieldDataBaseId.Kundennummer), context.GetNewCallDataContextItemById(FixFieldDataBaseId.Kundennummer, NewCallDataContextType.FixField));
 
-                SetupInputControl(textBoxPhoneNumber1, context, FixFieldDataBaseId.TelefonnummerNr1);
-                SetupInputControl(textBoxPhoneNumber2, context, FixFieldDataBaseId.TelefonnummerNr2);
-                SetupInputControl(textBoxPhoneNumber3, context, FixFieldDataBaseId.TelefonnummerNr3);
-                SetupInputControl(textBoxCustomerNumber, context, FixFieldDataBaseId.KundennummerTelefonnummer);
+                SetupInputControl(textBoxPhoneNumber1, context, FixFieldDataBaseId.Telefonnummer1);
+                SetupInputControl(textBoxPhoneNumber2, context, FixFieldDataBaseId.Telefonnummer2);
+                SetupInputControl(textBoxPhoneNumber3, context, FixFieldDataBaseId.Telefonnummer3);
+                SetupInputControl(textBoxCustomerNumber, context, FixFieldDataBaseId.Kundennummer);
                 // This is set while Initialized is still false, so it only checks the matching
                 // radio button and does not write back to the call.
                 SelectedPhoneNumberIndex = context.NewCall.PhoneNumberIndexNew;
@@ -164,9 +164,9 @@ namespace AgentClient.App.Controls
 
                 buttonWebsite.ContextMenuStrip = CreateContextMenuStripForManualWebsite();
 
-                flowLayoutPanelButton1.DataBindings.Add("Visible", context.GetNewCallDataContextItemById(FixFieldDataBaseId.TelefonnummerNr1, NewCallDataContextType.FixData), "Visible", false, DataSourceUpdateMode.OnPropertyChanged);
-                flowLayoutPanelButton2.DataBindings.Add("Visible", context.GetNewCallDataContextItemById(FixFieldDataBaseId.TelefonnummerNr2, NewCallDataContextType.FixData), "Visible", false, DataSourceUpdateMode.OnPropertyChanged);
-                flowLayoutPanelButton3.DataBindings.Add("Visible", context.GetNewCallDataContextItemById(FixFieldDataBaseId.TelefonnummerNr3, NewCallDataContextType.FixData), "Visible", false, DataSourceUpdateMode.OnPropertyChanged);
+                flowLayoutPanelButton1.DataBindings.Add("Visible", context.GetNewCallDataContextItemById(FixFieldDataBaseId.Telefonnummer1, NewCallDataContextType.FixField), "Visible", false, DataSourceUpdateMode.OnPropertyChanged);
+                flowLayoutPanelButton2.DataBindings.Add("Visible", context.GetNewCallDataContextItemById(FixFieldDataBaseId.Telefonnummer2, NewCallDataContextType.FixField), "Visible", false, DataSourceUpdateMode.OnPropertyChanged);
+                flowLayoutPanelButton3.DataBindings.Add("Visible", context.GetNewCallDataContextItemById(FixFieldDataBaseId.Telefonnummer3, NewCallDataContextType.FixField), "Visible", false, DataSourceUpdateMode.OnPropertyChanged);
 
                 textBoxPhoneNumber1.VisibleChanged += HandleControlVisibleChanged;
                 textBoxPhoneNumber2.VisibleChanged += HandleControlVisibleChanged;
@@ -183,9 +183,9 @@ namespace AgentClient.App.Controls
                     context.PhoneNumberChanged -= HandlePhoneNumberChanged;
                     context.PhoneNumberChanged += HandlePhoneNumberChanged;
 
-                    buttonBlock1.DataBindings.Add("Enabled", context.GetFixDataItem(FixFieldDataBaseId.TelefonnummerNr1), "ButtonEnabled", false, DataSourceUpdateMode.OnPropertyChanged);
-                    buttonBlock2.DataBindings.Add("Enabled", context.GetFixDataItem(FixFieldDataBaseId.TelefonnummerNr2), "ButtonEnabled", false, DataSourceUpdateMode.OnPropertyChanged);
-                    buttonBlock3.DataBindings.Add("Enabled", context.GetFixDataItem(FixFieldDataBaseId.TelefonnummerNr3), "ButtonEnabled", false, DataSourceUpdateMode.OnPropertyChanged);
+                    buttonBlock1.DataBindings.Add("Enabled", context.GetFixDataItem(FixFieldDataBaseId.Telefonnummer1), "ButtonEnabled", false, DataSourceUpdateMode.OnPropertyChanged);
+                    buttonBlock2.DataBindings.Add("Enabled", context.GetFixDataItem(FixFieldDataBaseId.Telefonnummer2), "ButtonEnabled", false, DataSourceUpdateMode.OnPropertyChanged);
+                    buttonBlock3.DataBindings.Add("Enabled", context.GetFixDataItem(FixFieldDataBaseId.Telefonnummer3), "ButtonEnabled", false, DataSourceUpdateMode.OnPropertyChanged);
 
                     // This runs last, so the enabled state and colours of blocked numbers override
                     // the defaults set above. It also re-selects the call's current number index.
@@ -287,15 +287,15 @@ namespace AgentClient.App.Controls
         public static FixFieldDataBaseId GetFixFieldDataBaseId(PhoneNumberIndex phoneNumberIndex)
         {
             // Any index other than Number2 or Number3 maps to the first number field.
-            var id = FixFieldDataBaseId.TelefonnummerNr1;
+            var id = FixFieldDataBaseId.Telefonnummer1;
 
             switch (phoneNumberIndex)
             {
-                case PhoneNumberIndex.Number2:
-                    id = FixFieldDataBaseId.TelefonnummerNr2;
+                case PhoneNumberIndex.PhoneNumber2:
+                    id = FixFieldDataBaseId.Telefonnummer2;
                     break;
-                case PhoneNumberIndex.Number3:
-                    id = FixFieldDataBaseId.TelefonnummerNr3;
+                case PhoneNumberIndex.PhoneNumber3:
+                    id = FixFieldDataBaseId.Telefonnummer3;
                     break;
             }
 
@@ -437,7 +437,7 @@ namespace AgentClient.App.Controls
 
             bool mandatoryMissing;
 
-            if (fixDataFieldConfig.FixFieldDataBaseId == FixFieldDataBaseId.KundennummerTelefonnummer)
+            if (fixDataFieldConfig.FixFieldDataBaseId == FixFieldDataBaseId.Kundennummer)
             {
                 // The customer number only needs to be non-empty, unlike the phone numbers, which
                 // need a minimum length.
@@ -496,7 +496,7 @@ namespace AgentClient.App.Controls
 
             foreach (var urlCallMethodSetting in Context.UrlCallMethodSettings)
             {
-                if (urlCallMethodSetting.UrlMode != UrlCallMode.Manual)
+                if (urlCallMethodSetting.UrlMode != UrlCallMode.Manually)
                     continue;
 
                 var item = new ToolStripMenuItem(urlCallMethodSetting.UrlFieldName) { Tag = urlCallMethodSetting };
@@ -537,7 +537,7 @@ namespace AgentClient.App.Controls
         {
             foreach (var urlCallMethodSetting in Context.UrlCallMethodSettings)
             {
-                if (urlCallMethodSetting.UrlMode == UrlCallMode.Manual)
+                if (urlCallMethodSetting.UrlMode == UrlCallMode.Manually)
                     return true;
             }
 
@@ -555,7 +555,7 @@ namespace AgentClient.App.Controls
 
                 foreach (var urlCallMethodSetting in Context.UrlCallMethodSettings)
                 {
-                    if (urlCallMethodSetting.UrlMode == UrlCallMode.Manual)
+                    if (urlCallMethodSetting.UrlMode == UrlCallMode.Manually)
                     {
                         Context.CallUrl(urlCallMethodSetting);
                         // Only the first manual URL is opened.
@@ -650,12 +650,12 @@ namespace AgentClient.App.Controls
         {
             // Blocked numbers are disabled, both as a text box and as a choice, and shown with a
             // warning background and text colour.
-            textBoxPhoneNumber1.Enabled = Context.PhoneNumberItems[PhoneNumberIndex.Number1].IsEnabeled;
-            radioButtonPhoneNumber1.Enabled = Context.PhoneNumberItems[PhoneNumberIndex.Number1].IsEnabeled;
-            textBoxPhoneNumber1.BackColor = Context.PhoneNumberItems[PhoneNumberIndex.Number1].IsEnabeled ? SystemColors.Window : Color.FromArgb(250, 242, 204);
-            textBoxPhoneNumber1.ForeColor = Context.PhoneNumberItems[PhoneNumberIndex.Number1].IsEnabeled ? SystemColors.WindowText : Color.FromArgb(108, 73, 12);
+            textBoxPhoneNumber1.Enabled = Context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber1].IsEnabeled;
+            radioButtonPhoneNumber1.Enabled = Context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber1].IsEnabeled;
+            textBoxPhoneNumber1.BackColor = Context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber1].IsEnabeled ? SystemColors.Window : Color.FromArgb(250, 242, 204);
+            textBoxPhoneNumber1.ForeColor = Context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber1].IsEnabeled ? SystemColors.WindowText : Color.FromArgb(108, 73, 12);
 
-            if (textBoxPhoneNumber1.ReadOnly && Context.PhoneNumberItems[PhoneNumberIndex.Number1].IsEnabeled)
+            if (textBoxPhoneNumber1.ReadOnly && Context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber1].IsEnabeled)
             {
                 //Exception in binding
                 textBoxPhoneNumber1.ReadOnly = !textBoxPhoneNumber1.ReadOnly;
@@ -664,24 +664,24 @@ namespace AgentClient.App.Controls
                 textBoxPhoneNumber1.ReadOnly = !textBoxPhoneNumber1.ReadOnly;
             }
 
-            textBoxPhoneNumber2.Enabled = Context.PhoneNumberItems[PhoneNumberIndex.Number2].IsEnabeled;
-            radioButtonPhoneNumber2.Enabled = Context.PhoneNumberItems[PhoneNumberIndex.Number2].IsEnabeled;
-            textBoxPhoneNumber2.BackColor = Context.PhoneNumberItems[PhoneNumberIndex.Number2].IsEnabeled ? SystemColors.Window : Color.FromArgb(250, 242, 204);
-            textBoxPhoneNumber2.ForeColor = Context.PhoneNumberItems[PhoneNumberIndex.Number2].IsEnabeled ? SystemColors.WindowText : Color.FromArgb(108, 73, 12);
+            textBoxPhoneNumber2.Enabled = Context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber2].IsEnabeled;
+            radioButtonPhoneNumber2.Enabled = Context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber2].IsEnabeled;
+            textBoxPhoneNumber2.BackColor = Context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber2].IsEnabeled ? SystemColors.Window : Color.FromArgb(250, 242, 204);
+            textBoxPhoneNumber2.ForeColor = Context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber2].IsEnabeled ? SystemColors.WindowText : Color.FromArgb(108, 73, 12);
 
-            if (textBoxPhoneNumber2.ReadOnly && Context.PhoneNumberItems[PhoneNumberIndex.Number2].IsEnabeled)
+            if (textBoxPhoneNumber2.ReadOnly && Context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber2].IsEnabeled)
             {
                 //Exception in binding
                 textBoxPhoneNumber2.ReadOnly = !textBoxPhoneNumber2.ReadOnly;
                 textBoxPhoneNumber2.ReadOnly = !textBoxPhoneNumber2.ReadOnly;
             }
 
-            textBoxPhoneNumber3.Enabled = Context.PhoneNumberItems[PhoneNumberIndex.Number3].IsEnabeled;
-            radioButtonPhoneNumber3.Enabled = Context.PhoneNumberItems[PhoneNumberIndex.Number3].IsEnabeled;
-            textBoxPhoneNumber3.BackColor = Context.PhoneNumberItems[PhoneNumberIndex.Number3].IsEnabeled ? SystemColors.Window : Color.FromArgb(250, 242, 204);
-            textBoxPhoneNumber3.ForeColor = Context.PhoneNumberItems[PhoneNumberIndex.Number3].IsEnabeled ? SystemColors.WindowText : Color.FromArgb(108, 73, 12);
+            textBoxPhoneNumber3.Enabled = Context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber3].IsEnabeled;
+            radioButtonPhoneNumber3.Enabled = Context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber3].IsEnabeled;
+            textBoxPhoneNumber3.BackColor = Context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber3].IsEnabeled ? SystemColors.Window : Color.FromArgb(250, 242, 204);
+            textBoxPhoneNumber3.ForeColor = Context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber3].IsEnabeled ? SystemColors.WindowText : Color.FromArgb(108, 73, 12);
 
-            if (textBoxPhoneNumber3.ReadOnly && Context.PhoneNumberItems[PhoneNumberIndex.Number3].IsEnabeled)
+            if (textBoxPhoneNumber3.ReadOnly && Context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber3].IsEnabeled)
             {
                 //Exception in binding
                 textBoxPhoneNumber3.ReadOnly = !textBoxPhoneNumber3.ReadOnly;
@@ -716,7 +716,7 @@ namespace AgentClient.App.Controls
         private bool ableToChangePhoneNumberIndex;
         private bool ableToChangePhoneNumberData;
         private bool ableToDialNowChangedPhoneNumber;
-        private PhoneNumberIndex selectedPhoneNumberIndex = PhoneNumberIndex.Number1;
+        private PhoneNumberIndex selectedPhoneNumberIndex = PhoneNumberIndex.PhoneNumber1;
 
         private readonly Dictionary<FixFieldDataBaseId, FixDataFieldConfig> faultyInputs;
     }

@@ -108,14 +108,14 @@ namespace AgentClient.App.Controls
                 case SimplifiedAgentStateValues.Alerting:
                 case SimplifiedAgentStateValues.AlertingReady:
                     return Resources.Headset_Led_Green;
-                case SimplifiedAgentStateValues.Acw:
+                case SimplifiedAgentStateValues.WrapUp:
                 case SimplifiedAgentStateValues.AcwAfterCallExpiredTimeout:
                 case SimplifiedAgentStateValues.AcwAfterCallExpiredTimeoutAvailable:
                 case SimplifiedAgentStateValues.AcwOutbound:
                 case SimplifiedAgentStateValues.BlindTransferFailed:
                     return Resources.Headset_Led_Yellow;
-                case SimplifiedAgentStateValues.Inbound:
-                case SimplifiedAgentStateValues.Outbound:
+                case SimplifiedAgentStateValues.AvailableBusyLastCall:
+                case SimplifiedAgentStateValues.OutboundCall:
                 case SimplifiedAgentStateValues.OutboundReady:
                 case SimplifiedAgentStateValues.Other:
                     return Resources.Headset_Led_Red;

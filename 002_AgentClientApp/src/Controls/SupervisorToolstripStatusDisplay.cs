@@ -169,7 +169,7 @@ namespace AgentClient.App.Controls
                     signalLightInfoAudioConnection.LightColor = SignalLightColor.Yellow;
                     signalLightInfoAudioConnection.Blinking = false;
                     break;
-                case DisplayedSupervisorAudioConnection.Ended:
+                case DisplayedSupervisorAudioConnection.Disconnected:
                     LabelInfoAudioConnection.Text = Captions.Beendet;
                     signalLightInfoAudioConnection.LightColor = SignalLightColor.Yellow;
                     signalLightInfoAudioConnection.Blinking = false;
@@ -215,7 +215,7 @@ namespace AgentClient.App.Controls
                     LabelInfoAgentConnection.Text = Captions.Verbinden;
                     signalLightInfoAgentConnection.LightColor = SignalLightColor.Yellow;
                     break;
-                case DisplayedAgentSupervisorConnection.Ended:
+                case DisplayedAgentSupervisorConnection.Disconnected:
                     LabelInfoAgentConnection.Text = Captions.Beendet;
                     signalLightInfoAgentConnection.LightColor = SignalLightColor.Red;
                     break;

@@ -610,7 +610,7 @@ namespace AgentClient.App.Forms
                     var transactionType = acdSession.EmsController.CurrentEmsTransactionType;
                     // The transaction may not have been fetched yet. One request is made, and if
                     // it fails or still gives iUnknown, the error branch below logs it.
-                    if(transactionType == EmsChannelSimpleType.iUnknown)
+                    if(transactionType == EmsChannelSimpleType.none)
                     {
                          Logger.Info("{0}: Transaction data wasn't fetched yet.", Logger.GetMyFullName());
                          if(acdSession.EmsController.RequestTransaction(e.Message.Uuid, false))
@@ -619,10 +619,10 @@ namespace AgentClient.App.Forms
                          }
                     }
 
-                    if(transactionType != EmsChannelSimpleType.iUnknown)
+                    if(transactionType != EmsChannelSimpleType.none)
                     {
-                         if(transactionType == EmsChannelSimpleType.iEmail || transactionType == EmsChannelSimpleType.iPrint ||
-                              transactionType == EmsChannelSimpleType.iFax || transactionType == EmsChannelSimpleType.iSMS)
+                         if(transactionType == EmsChannelSimpleType.mail || transactionType == EmsChannelSimpleType.iPrint ||
+                              transactionType == EmsChannelSimpleType.fax || transactionType == EmsChannelSimpleType.sms)
                          {
                               if(!nonvoiceFormCreationInProgress)
                               {
@@ -2538,8 +2538,8 @@ namespace AgentClient.App.Forms
                     if(acdSession == null) return false;
                     if(acdSession.ConfigController != null)
                     {
-                         return acdSession.ConfigController.AutomaticCallAnswering == AutomaticCallAnswering.Incoming ||
-                                acdSession.ConfigController.AutomaticCallAnswering == AutomaticCallAnswering.Both;
+                         return acdSession.ConfigController.AutomaticCallAnswering == AutomaticCallAnswering.Inbound ||
+                                acdSession.ConfigController.AutomaticCallAnswering == AutomaticCallAnswering.AllCalls;
                     }
                     return false;
 #pragma warning restore RECS0018 // Comparison of floating point numbers with equality operator
@@ -2553,8 +2553,8 @@ namespace AgentClient.App.Forms
                     if(acdSession == null) return false;
                     if(acdSession.ConfigController != null)
                     {
-                         return acdSession.ConfigController.AutomaticCallAnswering == AutomaticCallAnswering.Outgoing ||
-                                acdSession.ConfigController.AutomaticCallAnswering == AutomaticCallAnswering.Both;
+                         return acdSession.ConfigController.AutomaticCallAnswering == AutomaticCallAnswering.Outbound ||
+                                acdSession.ConfigController.AutomaticCallAnswering == AutomaticCallAnswering.AllCalls;
                     }
                     return false;
 #pragma warning restore RECS0018 // Comparison of floating point numbers with equality operator

@@ -234,7 +234,7 @@ namespace AgentClient.App.Forms
             }
         }
 
-        protected virtual ConnectionState CurrentConnectionState => ConnectionState.Disconnected;
+        protected virtual ConnectionState CurrentConnectionState => ConnectionState.Closed;
 
         protected static int KId { get; set; }
 
@@ -314,7 +314,7 @@ namespace AgentClient.App.Forms
                     case NumberCompletionErrorCauses.ExtensionNotAvailable:
                         message = Captions.ExtensionIsAlreadyInUse;
                         break;
-                    case NumberCompletionErrorCauses.ExtensionOnBlacklist:
+                    case NumberCompletionErrorCauses.AgentNumberOnBlackList:
                         message = Captions.PhoneNumberEnteredIsOnBlacklist;
                         break;
                     case NumberCompletionErrorCauses.ExtensionWrongFormat:
@@ -1137,7 +1137,7 @@ namespace AgentClient.App.Forms
                 }
 
                 // Start beep/sound if the agent enters an END_OF_CALL_* state
-                if (args.NewState.Value == ExtendedStateValues.EndOfCall && features.IsBeepWrapUpActive)
+                if (args.NewState.Value == ExtendedStateValues.WrapUp && features.IsBeepWrapUpActive)
                 {
                     // Beeping starts only on entering EndOfCall and stops only on leaving it, so
                     // the tone runs through after-call work.
@@ -1145,7 +1145,7 @@ namespace AgentClient.App.Forms
                 }
 
                 // Stop beep/sound if the agent leaves an END_OF_CALL_* state
-                if (args.LastState.Value == ExtendedStateValues.EndOfCall)
+                if (args.LastState.Value == ExtendedStateValues.WrapUp)
                 {
                     // Stop is checked against the last state, separately from the start check, so
                     // a move from EndOfCall to another state always silences the generator.

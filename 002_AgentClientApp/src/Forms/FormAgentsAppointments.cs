@@ -125,7 +125,7 @@ namespace AgentClient.App.Forms {
 				gridViewFollowUps.RowCellClick += HandleBacktemplateHoverDataGridViewCellClick;
 				gridViewFollowUps.CustomRowCellEdit += HandleDataGridViewBacktemplateCellFormatting;
 
-				SetAppointmentType(AppointmentType.PersonalAppointment);
+				SetAppointmentType(AppointmentType.Personal);
 				// The default custom range is the last month up to now. Today is checked, so the
 				// first query covers only today.
 				SetToolStripValues(true, DateTime.Today.Date.AddMonths(-1), DateTime.Now);
@@ -339,7 +339,7 @@ namespace AgentClient.App.Forms {
 				this.appointmentType = appointmentType;
 				// The toggle switch being on means personal entries. Setting it in code may raise
 				// its EditValueChanged, which calls back into this method.
-				barEditItem1.EditValue = appointmentType == AppointmentType.PersonalAppointment ? true : false;
+				barEditItem1.EditValue = appointmentType == AppointmentType.Personal ? true : false;
 				HandleValueChanged();
 				SetDataSourceForDataGridView();
 			} catch (Exception exception) {
@@ -439,9 +439,9 @@ namespace AgentClient.App.Forms {
 				Invoke(new System.Action(SetDataSourceForDataGridView));
 			} else {
 				try {
-					appointmentsHoverDataGridView.DataSource = appointmentType == AppointmentType.PersonalAppointment ? appointmentController.PersonalAppointments : appointmentController.GlobalAppointments;
+					appointmentsHoverDataGridView.DataSource = appointmentType == AppointmentType.Personal ? appointmentController.PersonalAppointments : appointmentController.GlobalAppointments;
 
-					backtemplateHoverDataGridView.DataSource = appointmentType == AppointmentType.PersonalAppointment ? appointmentController.PersonalBacktemplate : appointmentController.GlobalBacktemplate;
+					backtemplateHoverDataGridView.DataSource = appointmentType == AppointmentType.Personal ? appointmentController.PersonalBacktemplate : appointmentController.GlobalBacktemplate;
 				} catch (Exception exception) {
 					Logger.ErrorException(exception, null);
 				}
@@ -458,8 +458,8 @@ namespace AgentClient.App.Forms {
 					Invoke(new StandardAction<BoolBoolEventArgs>(HandleAppointmentControllerAgentsAppointmentsChanged), sender, args);
 				else {
 
-					appointmentsHoverDataGridView.DataSource = appointmentType == AppointmentType.PersonalAppointment ? appointmentController.PersonalAppointments : appointmentController.GlobalAppointments;
-					backtemplateHoverDataGridView.DataSource = appointmentType == AppointmentType.PersonalAppointment ? appointmentController.PersonalBacktemplate : appointmentController.GlobalBacktemplate;
+					appointmentsHoverDataGridView.DataSource = appointmentType == AppointmentType.Personal ? appointmentController.PersonalAppointments : appointmentController.GlobalAppointments;
+					backtemplateHoverDataGridView.DataSource = appointmentType == AppointmentType.Personal ? appointmentController.PersonalBacktemplate : appointmentController.GlobalBacktemplate;
 					statusLabel.Caption = DateTime.Now.ToLongTimeString();
 					// Column visibility is reset on every data change, in addition to the
 					// add/remove done in SetFeature.
@@ -695,7 +695,7 @@ namespace AgentClient.App.Forms {
 					return;
 
 				Logger.TraceUserPressed(this, item);
-				SetAppointmentType(item.IsOn ? AppointmentType.PersonalAppointment : AppointmentType.GlobalAppointment);
+				SetAppointmentType(item.IsOn ? AppointmentType.Personal : AppointmentType.Global);
 			} catch (Exception exception) {
 				Logger.ErrorException(exception, null);
 			}

@@ -200,22 +200,22 @@ namespace AgentClient.App.Forms
 			monthCalendar.EditDateModified += HandleMonthCalendarDaySelected;
 			checkBoxNotBefore.CheckStateChanged += HandleCheckBoxNotBeforeCheckStateChanged;
 
-			this.textBoxPhoneNumber1.Tag = FixFieldDataBaseId.TeiNerText;
-			this.textBoxPhoneNumber2.Tag = FixFieldDataBaseId.TeiNertext2;
-			this.textBoxPhoneNumber3.Tag = FixFieldDataBaseId.TeiNertext3;
+			this.textBoxPhoneNumber1.Tag = FixFieldDataBaseId.Telefonnummer1;
+			this.textBoxPhoneNumber2.Tag = FixFieldDataBaseId.Telefonnummer2;
+			this.textBoxPhoneNumber3.Tag = FixFieldDataBaseId.Telefonnummer3;
 
 			this.inputControls = new Dictionary<PhoneNumberIndex, TextBox>()
 			{
-				[PhoneNumberIndex.Phone1] = this.textBoxPhoneNumber1, [PhoneNumberIndex.Phone2] = this.textBoxPhoneNumber2, [PhoneNumberIndex.Phone3] = this.textBoxPhoneNumber3
+				[PhoneNumberIndex.PhoneNumber1] = this.textBoxPhoneNumber1, [PhoneNumberIndex.PhoneNumber2] = this.textBoxPhoneNumber2, [PhoneNumberIndex.PhoneNumber3] = this.textBoxPhoneNumber3
 			};
 			this.phoneNumberRadios = new Dictionary<PhoneNumberIndex, RadioButton>()
 			{
-				[PhoneNumberIndex.Phone1] = this.radioButtonPhoneNumber1, [PhoneNumberIndex.Phone2] = this.radioButtonPhoneNumber2,
-				[PhoneNumberIndex.Phone3] = this.radioButtonPhoneNumber3
+				[PhoneNumberIndex.PhoneNumber1] = this.radioButtonPhoneNumber1, [PhoneNumberIndex.PhoneNumber2] = this.radioButtonPhoneNumber2,
+				[PhoneNumberIndex.PhoneNumber3] = this.radioButtonPhoneNumber3
 			};
-			this.radioButtonPhoneNumber1.Tag = PhoneNumberIndex.Phone1;
-			this.radioButtonPhoneNumber2.Tag = PhoneNumberIndex.Phone2;
-			this.radioButtonPhoneNumber3.Tag = PhoneNumberIndex.Phone3;
+			this.radioButtonPhoneNumber1.Tag = PhoneNumberIndex.PhoneNumber1;
+			this.radioButtonPhoneNumber2.Tag = PhoneNumberIndex.PhoneNumber2;
+			this.radioButtonPhoneNumber3.Tag = PhoneNumberIndex.PhoneNumber3;
 			this.phoneEditable = true;
 		}
 
@@ -235,9 +235,9 @@ namespace AgentClient.App.Forms
 		private void Initialize(NewCallContext context)
 		{
 			this.context = context;
-			FormAppointmentPlanner.SetupInputControl(this.textBoxPhoneNumber1, context, FixFieldDataBaseId.TeiNerText);
-			FormAppointmentPlanner.SetupInputControl(this.textBoxPhoneNumber2, context, FixFieldDataBaseId.TeiNertext2);
-			FormAppointmentPlanner.SetupInputControl(this.textBoxPhoneNumber3, context, FixFieldDataBaseId.TeiNertext3);
+			FormAppointmentPlanner.SetupInputControl(this.textBoxPhoneNumber1, context, FixFieldDataBaseId.Telefonnummer1);
+			FormAppointmentPlanner.SetupInputControl(this.textBoxPhoneNumber2, context, FixFieldDataBaseId.Telefonnummer2);
+			FormAppointmentPlanner.SetupInputControl(this.textBoxPhoneNumber3, context, FixFieldDataBaseId.Telefonnummer3);
 
 			this.SetUserInputSettings();
 		}
@@ -351,8 +351,8 @@ namespace AgentClient.App.Forms
 				}
 				// The getter has a side effect. If no radio is checked, it checks the first number
 				// and returns that one.
-				this.phoneNumberRadios[PhoneNumberIndex.Phone1].Checked = true;
-				return PhoneNumberIndex.Phone1;
+				this.phoneNumberRadios[PhoneNumberIndex.PhoneNumber1].Checked = true;
+				return PhoneNumberIndex.PhoneNumber1;
 			}
 			set
 			{
@@ -740,48 +740,48 @@ namespace AgentClient.App.Forms
 
 		private void SetUserInputSettings()
 		{
-			this.textBoxPhoneNumber1.Enabled = context.PhoneNumberItems[PhoneNumberIndex.Phone1].IsEnabeled;
-			this.radioButtonPhoneNumber1.Enabled = context.PhoneNumberItems[PhoneNumberIndex.Phone1].IsEnabeled;
+			this.textBoxPhoneNumber1.Enabled = context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber1].IsEnabeled;
+			this.radioButtonPhoneNumber1.Enabled = context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber1].IsEnabeled;
 			// Disabled numbers get their own colours so they stay readable instead of appearing
 			// greyed out.
-			this.textBoxPhoneNumber1.BackColor = context.PhoneNumberItems[PhoneNumberIndex.Phone1].IsEnabeled
+			this.textBoxPhoneNumber1.BackColor = context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber1].IsEnabeled
 				? SystemColors.Window
 				: Color.FromArgb(250, 242, 204);
-			this.textBoxPhoneNumber1.ForeColor = context.PhoneNumberItems[PhoneNumberIndex.Phone1].IsEnabeled
+			this.textBoxPhoneNumber1.ForeColor = context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber1].IsEnabeled
 				? SystemColors.WindowText
 				: Color.FromArgb(108, 73, 12);
 
-			this.textBoxPhoneNumber2.Enabled = context.PhoneNumberItems[PhoneNumberIndex.Phone2].IsEnabeled;
-			this.radioButtonPhoneNumber2.Enabled = context.PhoneNumberItems[PhoneNumberIndex.Phone2].IsEnabeled;
-			this.textBoxPhoneNumber2.BackColor = context.PhoneNumberItems[PhoneNumberIndex.Phone2].IsEnabeled
+			this.textBoxPhoneNumber2.Enabled = context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber2].IsEnabeled;
+			this.radioButtonPhoneNumber2.Enabled = context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber2].IsEnabeled;
+			this.textBoxPhoneNumber2.BackColor = context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber2].IsEnabeled
 				? SystemColors.Window
 				: Color.FromArgb(250, 242, 204);
-			this.textBoxPhoneNumber2.ForeColor = context.PhoneNumberItems[PhoneNumberIndex.Phone2].IsEnabeled
+			this.textBoxPhoneNumber2.ForeColor = context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber2].IsEnabeled
 				? SystemColors.WindowText
 				: Color.FromArgb(108, 73, 12);
 
-			this.textBoxPhoneNumber3.Enabled = context.PhoneNumberItems[PhoneNumberIndex.Phone3].IsEnabeled;
-			this.radioButtonPhoneNumber3.Enabled = context.PhoneNumberItems[PhoneNumberIndex.Phone3].IsEnabeled;
-			this.textBoxPhoneNumber3.BackColor = context.PhoneNumberItems[PhoneNumberIndex.Phone3].IsEnabeled
+			this.textBoxPhoneNumber3.Enabled = context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber3].IsEnabeled;
+			this.radioButtonPhoneNumber3.Enabled = context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber3].IsEnabeled;
+			this.textBoxPhoneNumber3.BackColor = context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber3].IsEnabeled
 				? SystemColors.Window
 				: Color.FromArgb(250, 242, 204);
-			this.textBoxPhoneNumber3.ForeColor = context.PhoneNumberItems[PhoneNumberIndex.Phone3].IsEnabeled
+			this.textBoxPhoneNumber3.ForeColor = context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber3].IsEnabeled
 				? SystemColors.WindowText
 				: Color.FromArgb(108, 73, 12);
 
 			// Read-only but enabled numbers are shown in black on grey, overriding the colours set
 			// above.
-			if (this.textBoxPhoneNumber1.ReadOnly && context.PhoneNumberItems[PhoneNumberIndex.Phone1].IsEnabeled)
+			if (this.textBoxPhoneNumber1.ReadOnly && context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber1].IsEnabeled)
 			{
 				this.textBoxPhoneNumber1.ForeColor = Color.Black;
 				this.textBoxPhoneNumber1.BackColor = ColorTranslator.FromHtml("#F0F0F0");
 			}
-			if (this.textBoxPhoneNumber2.ReadOnly && context.PhoneNumberItems[PhoneNumberIndex.Phone2].IsEnabeled)
+			if (this.textBoxPhoneNumber2.ReadOnly && context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber2].IsEnabeled)
 			{
 				this.textBoxPhoneNumber2.ForeColor = Color.Black;
 				this.textBoxPhoneNumber2.BackColor = ColorTranslator.FromHtml("#F0F0F0");
 			}
-			if (this.textBoxPhoneNumber3.ReadOnly && context.PhoneNumberItems[PhoneNumberIndex.Phone3].IsEnabeled)
+			if (this.textBoxPhoneNumber3.ReadOnly && context.PhoneNumberItems[PhoneNumberIndex.PhoneNumber3].IsEnabeled)
 			{
 				this.textBoxPhoneNumber3.ForeColor = Color.Black;
 				this.textBoxPhoneNumber3.BackColor = ColorTranslator.FromHtml("#F0F0F0");

@@ -47,7 +47,7 @@ namespace AgentClient.App.Forms
 
             // Address and alternate address share the same result window and differ only in the
             // last flag. Any mode other than RealAdress falls through to the phone result window.
-            if (args.DataCheckMode == DataCheckMode.RealAdress)
+            if (args.DataCheckMode == DataCheckMode.Address)
                 form = new FormAddressDataCheckResult(args, context, false);
             else
                 form = new FormPhoneDataCheckResult(args, context);
@@ -58,7 +58,7 @@ namespace AgentClient.App.Forms
         {
             alternateFixDataDomain.HandleDataCheckResponse(args);
 
-            if (args.DataCheckMode == DataCheckMode.RealAdress)
+            if (args.DataCheckMode == DataCheckMode.Address)
                 form = new FormAddressDataCheckResult(args, context, true);
             else
                 form = new FormPhoneDataCheckResult(args, context);

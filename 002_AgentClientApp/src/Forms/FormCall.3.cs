@@ -613,7 +613,7 @@ namespace AgentClient.App.Forms
         {
             if (resultCode == null) return;
             // 1. MASENDUNG
-            if (resultCode.UmsJobFirst != null && resultCode.UmsJobFirst.Mode != DialerUmsMode.off)
+            if (resultCode.UmsJobFirst != null && resultCode.UmsJobFirst.Mode != DialerUmsMode.Inactive)
             {
                 // Result-code jobs use no date position (-1) and no hour offset, so their sending
                 // time is not taken from a call value.
@@ -621,7 +621,7 @@ namespace AgentClient.App.Forms
             }
 
             // 2. MASENDUNG
-            if (resultCode.UmsJobSecond != null && resultCode.UmsJobSecond.Mode != DialerUmsMode.off)
+            if (resultCode.UmsJobSecond != null && resultCode.UmsJobSecond.Mode != DialerUmsMode.Inactive)
             {
                 SendUmsJob(resultCode.UmsJobSecond, Captions._2_Nachrichtenversand, -1, 0, context.CampaignConfig.UmsAddressImportSettingSecond, manuallyForced);
             }
@@ -646,7 +646,7 @@ namespace AgentClient.App.Forms
             var letterAddress = context.CreateLetterAddress(addressImportSetting.UmsLetterSource);
             DialerUmsIssue umsIssue = new DialerUmsIssue(job, context.PlaceHolderSubstitution, letterAddress, description, context.CampaignName);
             umsIssue.SetDefaultAddress(UmsChannelKind.Fax, context.GetOptionalValue(addressImportSetting.UmsFaxIndex));
-            umsIssue.SetDefaultAddress(UmsChannelKind.SMS, context.GetOptionalValue(addressImportSetting.UmsSmsIndex));
+            umsIssue.SetDefaultAddress(UmsChannelKind.Sms, context.GetOptionalValue(addressImportSetting.UmsSmsIndex));
             umsIssue.SetDefaultAddress(UmsChannelKind.Email, context.GetOptionalValue(addressImportSetting.UmsEmailIndex));
             umsIssue.SetSendingTime(context.GetOptionalValue(positionForSendDate), offsetInHours);
 
@@ -654,13 +654,13 @@ namespace AgentClient.App.Forms
             // User mode, or a manual trigger, shows the messenger for the agent to edit and send;
             // user-less mode sends without a dialog and falls back to the dialog if sending
             // throws. Jobs in any other mode are not sent here.
-            if (job.Mode == DialerUmsMode.user || manuallyForced)
+            if (job.Mode == DialerUmsMode.Manuelly || manuallyForced)
             {
                 formMessenger = new FormMessenger(context.UmsController, umsIssue, false, job.JobId);
                 formMessenger.Owner = this;
                 formMessenger.ShowDialog();
             }
-            else if (job.Mode == DialerUmsMode.userLess)
+            else if (job.Mode == DialerUmsMode.Automatic)
             {
                 formMessenger = new FormMessenger(context.UmsController, umsIssue, true, job.JobId);
                 formMessenger.Owner = this;

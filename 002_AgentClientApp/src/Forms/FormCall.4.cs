@@ -201,13 +201,13 @@ namespace AgentClient.App.Forms
 
             switch (context.BankCheckDataMandatoryMode)
             {
-               case BankCheckDataMandatoryMode.NotMandatory:
+               case BankCheckDataMandatoryMode.Disabled:
                   return true;
 
-               case BankCheckDataMandatoryMode.Checked:
+               case BankCheckDataMandatoryMode.MustCheck:
                   return bankDataDomain.DataChecked;
 
-               case BankCheckDataMandatoryMode.Verified:
+               case BankCheckDataMandatoryMode.MustValid:
                   return bankDataDomain.DataCorrect;
             }
 

@@ -524,29 +524,29 @@ namespace AgentClient.App.Forms
         {
             switch (contextState)
             {
-                case NewCallContextState.Prepared:
+                case NewCallContextState.Show:
                     labelContextState.Text = Core.Resources.Captions.Datensatz_anzeigen;
                     break;
-                case NewCallContextState.Locked:
-                case NewCallContextState.Altered:
+                case NewCallContextState.Edit:
+                case NewCallContextState.Open:
                     labelContextState.Text = Core.Resources.Captions.Datensatz_bearbeiten;
                     break;
-                case NewCallContextState.PrepareCallMode:
+                case NewCallContextState.Preparation:
                     labelContextState.Text = Core.Resources.Captions.Bereit_zur_Anwahl;
                     break;
-                case NewCallContextState.DialCall:
+                case NewCallContextState.Dialing:
                     labelContextState.Text = Core.Resources.Captions.Anwahl;
                     break;
-                case NewCallContextState.Ringing:
+                case NewCallContextState.Alerting:
                     labelContextState.Text = Core.Resources.Captions.Klingelt;
                     break;
                 case NewCallContextState.Connected:
                     labelContextState.Text = Core.Resources.Captions.Gespräch;
                     break;
-                case NewCallContextState.Rework:
+                case NewCallContextState.WrapUp:
                     labelContextState.Text = Core.Resources.Captions.Nachbearbeitung;
                     break;
-                case NewCallContextState.Finished:
+                case NewCallContextState.Closed:
                     labelContextState.Text = Core.Resources.Captions.Beendet;
                     break;
                 default:
@@ -561,8 +561,8 @@ namespace AgentClient.App.Forms
             groupBoxPreWork.Visibility =  DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
             // The ringing and talk boxes are never shown together. Ringing shows only while the
             // state is Ringing.
-            groupBoxTalkTime.Visibility         = (contextState != NewCallContextState.Ringing) ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
-            groupBoxRingingDuration.Visibility  = (contextState == NewCallContextState.Ringing) ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
+            groupBoxTalkTime.Visibility         = (contextState != NewCallContextState.Alerting) ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
+            groupBoxRingingDuration.Visibility  = (contextState == NewCallContextState.Alerting) ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
 
             if (groupBoxRingingDuration.Visibility == DevExpress.XtraLayout.Utils.LayoutVisibility.Always)
             {

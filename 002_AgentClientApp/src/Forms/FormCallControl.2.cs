@@ -275,7 +275,7 @@ namespace AgentClient.App.Forms
 		private void OnExtendedAgentStateChanged(object sender, ExtendedStateEventArgs extendedStateEventArgs)
 		{
 			var acdSession = sender as StateController;
-			if (acdSession != null && acdSession.UmsStateValue == UmsStateValues.PTR_UMS_STATE_NULL)
+			if (acdSession != null && acdSession.UmsStateValue == UmsStateValues.None)
 			{
 				EmsStoppClicked = false;
 			}

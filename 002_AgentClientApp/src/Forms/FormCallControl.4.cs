@@ -125,7 +125,7 @@ namespace AgentClient.App.Forms
 				// `IsNewMessage == false` is false when there is no controller or message, so
 				// finishing needs an existing, non-new message unless contact reasons can be sent.
 				toolStripButtonStopDataSetProcessing.Enabled = stateController.AbleToSendContactReasons || ((stateController.AbleToFinishDataSetAgentProcessing || stateController.AbleToFinishEmsWorkitem) && stateController.EmsController?.CurrentMessage?.IsNewMessage == false);
-				toolStripButtonEmsSent.Enabled = stateController.AbleToSendEmsWorkitem && (stateController.CurrentEmsReturnChannel == EmsChannelSimpleType.Email || stateController.CurrentEmsReturnChannel == EmsChannelSimpleType.Internal) && stateController.EmsController?.CurrentMessage != null && stateController.EmsController.CurrentMessage.IsNewMessage == false;
+				toolStripButtonEmsSent.Enabled = stateController.AbleToSendEmsWorkitem && (stateController.CurrentEmsReturnChannel == EmsChannelSimpleType.mail || stateController.CurrentEmsReturnChannel == EmsChannelSimpleType.Internal) && stateController.EmsController?.CurrentMessage != null && stateController.EmsController.CurrentMessage.IsNewMessage == false;
 				barLargeButtonInterimReplies.Enabled = toolStripButtonEmsSent.Enabled;
 
 				toolStripButtonStartDataSetProcessing.Visibility = stateController.AbleToStartDataSetAgentProcessing || stateController.AbleToStartEmsWorkitem ? BarItemVisibility.Always : BarItemVisibility.Never;
@@ -139,7 +139,7 @@ namespace AgentClient.App.Forms
 				toolStripButtonEmailTransfer.Enabled = stateController.AbleToTransferUms && stateController.EmsController.CurrentMessage != null && stateController.EmsController.CurrentMessage.IsNewMessage == false;
 				toolStripButtonMultiEmailTransfer.Enabled = stateController.AbleToTransferUms && stateController.EmsController.CurrentMessage != null && stateController.EmsController.CurrentMessage.IsNewMessage == false;
 
-				toolStripButtonMultiEmailTransfer.Visibility = configController.ExternalForwardPossible && acdSession.EmsController.CurrentEmsTransactionType == EmsChannelSimpleType.Email && stateController.EmsController.CurrentMessage != null && stateController.EmsController.CurrentMessage.UmsChannel == UmsInboundChannels.Email ? BarItemVisibility.Always : BarItemVisibility.Never;
+				toolStripButtonMultiEmailTransfer.Visibility = configController.ExternalForwardPossible && acdSession.EmsController.CurrentEmsTransactionType == EmsChannelSimpleType.mail && stateController.EmsController.CurrentMessage != null && stateController.EmsController.CurrentMessage.UmsChannel == UmsInboundChannels.Mail ? BarItemVisibility.Always : BarItemVisibility.Never;
 				// E-mail transfer and multi e-mail transfer are mutually exclusive. The single
 				// transfer is shown whenever the multi variant is hidden.
 				toolStripButtonEmailTransfer.Visibility = toolStripButtonMultiEmailTransfer.Visibility == BarItemVisibility.Always ? BarItemVisibility.Never : BarItemVisibility.Always;
@@ -150,7 +150,7 @@ namespace AgentClient.App.Forms
 				// With no current message, follow-up visibility keeps its previous value.
 				if (stateController.CurrentMessage != null)
 				{
-					toolStripButtonFollowUp.Visibility = stateController.CurrentMessage.UmsChannel == UmsInboundChannels.Email ? BarItemVisibility.Always : BarItemVisibility.Never;
+					toolStripButtonFollowUp.Visibility = stateController.CurrentMessage.UmsChannel == UmsInboundChannels.Mail ? BarItemVisibility.Always : BarItemVisibility.Never;
 				}
 
 				// This must run before startRecordingVisible and stopRecordingVisible are read
@@ -372,25 +372,25 @@ namespace AgentClient.App.Forms
 
 			switch (args.PhantomCallStateInfo)
 			{
-				case PhantomCallStateInfo.Unknown:
+				case PhantomCallStateInfo.PhantomCallNone:
 					// Unknown discards the whole text, including the consult prefix built above.
 					stateInformationText.Remove(0, stateInformationText.Length);
 					break;
-				case PhantomCallStateInfo.Queue:
+				case PhantomCallStateInfo.PhantomCallInitiated:
 					stateInformationText.Append(Captions.In_Warteschleife);
 					stateInformationText.Append(Captions.Bindestrich_mit_Leerzeichen);
 					stateInformationText.Append(string.Format(Captions.Position_0_ca_1_s_Wartezeit, args.WaitingPosition, args.WaitingTime));
 					break;
-				case PhantomCallStateInfo.Dialling:
+				case PhantomCallStateInfo.PhantomCallCalling:
 					stateInformationText.Append(Captions.Anwahl);
 					break;
-				case PhantomCallStateInfo.Ringing:
+				case PhantomCallStateInfo.PhantomCallAlerting:
 					stateInformationText.Append(Captions.Klingelt);
 					break;
-				case PhantomCallStateInfo.WaitingForConference:
+				case PhantomCallStateInfo.PhantomCallConnectedWaitingForConference:
 					stateInformationText.Append(Captions.Wartet_auf_Konferenz);
 					break;
-				case PhantomCallStateInfo.InConference:
+				case PhantomCallStateInfo.PhantomCallConnectedIsInConference:
 					stateInformationText.Append(Captions.In_Konferenz);
 					break;
 			}

@@ -373,7 +373,7 @@ namespace AgentClient.App.Forms
             {
                 // Email forwarding goes through the send dialog; other channel types are
                 // transferred directly to the selected target.
-                if (acdSession.EmsController.CurrentEmsTransactionType == EmsChannelSimpleType.Email)
+                if (acdSession.EmsController.CurrentEmsTransactionType == EmsChannelSimpleType.mail)
                     acdFormManager.ShowSendMessage(ViewEmsSendType.Forward, comboBoxTarget.EditValue);
                 else
                 {
@@ -669,7 +669,7 @@ namespace AgentClient.App.Forms
             try
             {
                 Logger.TraceUserPressed(this, args.Item as BarButtonItem);
-                stateController.SendEmsStopp(AcdClientUmsLastProcessingRequest.Task.ResetToReady);
+                stateController.SendEmsStopp(AcdClientUmsLastProcessingRequest.Task.Reset);
                 EmsStoppClicked = false;
             }
             catch (Exception ex)

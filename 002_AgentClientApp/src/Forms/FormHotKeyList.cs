@@ -174,23 +174,23 @@ namespace AgentClient.App.Forms {
 		/// <returns>a localized string describing the enum value</returns>
 		private static string GetFunctionDescription(ShortCutFunction shortCutFunction, string additionalFeature) {
 			switch (shortCutFunction) {
-			case ShortCutFunction.Dekey: return Captions.Tastenbelgung_anzeigen;
-			case ShortCutFunction.Ready: return Captions.Bereit;
-			case ShortCutFunction.Pause: return Captions.Pause;
-			case ShortCutFunction.Wrap: return Captions.Nacharbeit_verlängern;
-			case ShortCutFunction.Hold: return Captions.Halten;
-			case ShortCutFunction.FromHold: return Captions.Zurück;
-			case ShortCutFunction.Mute: return Captions.Stumm_ein_aus;
-			case ShortCutFunction.Hangup: return Captions.Auflegen;
-			case ShortCutFunction.Dial: return Captions.Anrufen;
-			case ShortCutFunction.PhoneDirectory: return Captions.Telefonbuch;
-			case ShortCutFunction.CallLog: return Captions.Wahlwiederholungsliste;
-			case ShortCutFunction.CallList: return Captions.Anrufliste;
-			case ShortCutFunction.DialSelectedCallerID: return Captions.Markierte_Telefonnummer_anrufen;
-			case ShortCutFunction.ClientToFront: return Captions.Client_in_den_Vordergrund;
-			case ShortCutFunction.DialogGet: return Captions.Anruf_holen;
-			case ShortCutFunction.LogOffAcd: return Captions.Abmelden_ACD;
-			case ShortCutFunction.SwitchMinMaxView: return Captions.Wechsel_zw_Miniansicht_Maxiansicht;
+			case ShortCutFunction.ShowFunctions: return Captions.Tastenbelgung_anzeigen;
+			case ShortCutFunction.AcdReady: return Captions.Bereit;
+			case ShortCutFunction.AcdBreak: return Captions.Pause;
+			case ShortCutFunction.AcdAddRework: return Captions.Nacharbeit_verlängern;
+			case ShortCutFunction.AcdPutOnhold: return Captions.Halten;
+			case ShortCutFunction.AcdBack: return Captions.Zurück;
+			case ShortCutFunction.AcdMute: return Captions.Stumm_ein_aus;
+			case ShortCutFunction.AcdHangup: return Captions.Auflegen;
+			case ShortCutFunction.AcdDial: return Captions.Anrufen;
+			case ShortCutFunction.AcdPhonebook: return Captions.Telefonbuch;
+			case ShortCutFunction.AcdRedialList: return Captions.Wahlwiederholungsliste;
+			case ShortCutFunction.AcdCallList: return Captions.Anrufliste;
+			case ShortCutFunction.AcdCallMarkedText: return Captions.Markierte_Telefonnummer_anrufen;
+			case ShortCutFunction.AcdPopUpClient: return Captions.Client_in_den_Vordergrund;
+			case ShortCutFunction.AcdPickCall: return Captions.Anruf_holen;
+			case ShortCutFunction.AcdLogOut: return Captions.Abmelden_ACD;
+			case ShortCutFunction.MiniMaxiView: return Captions.Wechsel_zw_Miniansicht_Maxiansicht;
 			case ShortCutFunction.AcceptCallTapi: return Captions.Anruf_annehmen_Tapi;
 			// The call reason description fills the caption's placeholder; it is empty when the
 			// shortcut has no feature id.

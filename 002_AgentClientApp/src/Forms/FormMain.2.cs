@@ -455,7 +455,7 @@ namespace AgentClient.App.Forms
                 // Entering Available while a dial request is waiting replays that request.
                 // HandleDialNowEditToGoRequested itself returns early for any state above
                 // Available.
-                if (args.NewState.Value == Core.Enums.AgentStateValue.Available && dialerNewCallController.PendingDialContextIsWaiting)
+                if (args.NewState.Value == Core.Enums.AgentStateValue.WaitForCall && dialerNewCallController.PendingDialContextIsWaiting)
                 {
                     HandleDialNowEditToGoRequested(this, EventArgs.Empty);
                 }
@@ -707,7 +707,7 @@ namespace AgentClient.App.Forms
                 Logger.Debug("FormMain.HandleDialNowEditToGoRequested");
                 // Only states up to Available may trigger an outbound dial. This relies on the
                 // ordering of the AgentStateValue enum.
-                if (dialerStateController.CurrentStateValue > Core.Enums.AgentStateValue.Available) return;
+                if (dialerStateController.CurrentStateValue > Core.Enums.AgentStateValue.WaitForCall) return;
 
                 // This is only a warning and does not return, so the dial attempt below still goes
                 // ahead.

@@ -39,12 +39,12 @@ namespace AgentClient.App.Forms
 
                 switch (state.CurrentState)
                 {
-                    case ConnectionState.DISCONNECTED:
-                    case ConnectionState.CONNECTED:
-                    case ConnectionState.AUTOLOGIN:
+                    case ConnectionState.Closed:
+                    case ConnectionState.Connected:
+                    case ConnectionState.AutoConfirmation:
                         statusLedDialerAgent.Glyph = Properties.Resources.Led_Yellow_Embedded_17;
                         break;
-                    case ConnectionState.ONLINE:
+                    case ConnectionState.Confirmed:
                         statusLedDialerAgent.Glyph = Properties.Resources.Led_Green_Embedded_17;
                         isOnline = true;
 
@@ -77,7 +77,7 @@ namespace AgentClient.App.Forms
 
                 // The dock panel follows the dialer state only in ServiceOnlyMode. In AcdOnlyMode
                 // the ACD state drives it instead.
-                if (currentSession.OperatingMode == Service.ServiceOnlyMode)
+                if (currentSession.OperatingMode == Service.OM)
                 {
                     dockPanel.Enabled = isOnline;
                 }
@@ -120,13 +120,13 @@ namespace AgentClient.App.Forms
                 bool isOnline;
                 switch (state.CurrentState)
                 {
-                    case ConnectionState.DISCONNECTED:
-                    case ConnectionState.CONNECTED:
-                    case ConnectionState.AUTOLOGIN:
+                    case ConnectionState.Closed:
+                    case ConnectionState.Connected:
+                    case ConnectionState.AutoConfirmation:
                         statusLedAcdAgent.Glyph = Properties.Resources.Led_Yellow_Embedded_17;
                         isOnline = false;
                         break;
-                    case ConnectionState.ONLINE:
+                    case ConnectionState.Confirmed:
                         statusLedAcdAgent.Glyph = Properties.Resources.Led_Green_Embedded_17;
                         isOnline = true;
                         break;
@@ -147,7 +147,7 @@ namespace AgentClient.App.Forms
                 if (currentSession != null)
                 {
                     // The dock panel follows the ACD state only in AcdOnlyMode.
-                    if (currentSession.OperatingMode == Service.AcdOnlyMode)
+                    if (currentSession.OperatingMode == Service.ACD)
                     {
                         dockPanel.Enabled = isOnline;
                     }
@@ -271,7 +271,7 @@ namespace AgentClient.App.Forms
 
                         // A known edge is applied only to a newly created dock bar. A reused dock
                         // bar keeps its own edge.
-                        if (dockEdge != DockEdges.Undefined)
+                        if (dockEdge != DockEdges.NotSet)
                             acdDockBarForm.AppDockEdge = dockEdge;
 
                         acdDockBarForm.CheckClosing += HandleFormMain_Closing;
@@ -300,7 +300,7 @@ namespace AgentClient.App.Forms
                     // The dock bar's own edge takes precedence. The stored dockEdge is used only
                     // while the dock bar's edge is still undefined.
                     acdDockBarForm.Show(
-                        acdDockBarForm.AppDockEdge == DockEdges.Undefined ?
+                        acdDockBarForm.AppDockEdge == DockEdges.NotSet ?
                             dockEdge
                             : acdDockBarForm.AppDockEdge,
                         this, false);

@@ -289,7 +289,7 @@ namespace AgentClient.App.Forms
             // registration warning is not shown either.
             if (!ActivateOnCall) return;
             PopUp();
-            ChangeTabTo(ViewEventTypes.Call);
+            ChangeTabTo(ViewEventTypes.call);
             if (this.softphoneController != null && this.softphoneController.Softphone != null && !this.softphoneController.IsRegistered)
             {
                 // The warning is shown only for agent numbers containing "@". Any other number

@@ -124,10 +124,10 @@ namespace AgentClient.App.Forms
                         {
                             switch (AcdSession.ClosingBehavior)
                             {
-                                case ClientClosingBehavior.OpenQuestionDialog:
+                                case ClientClosingBehavior.QueryAgent:
                                     result = ShowMessageBoxWithReturnValue(Captions.Möchten_Sie_an_der_Virtual_ACD_angemeldet_bleiben, Captions.Beenden, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                                     break;
-                                case ClientClosingBehavior.CloseAndLogoutAcd:
+                                case ClientClosingBehavior.Logout:
                                     result = DialogResult.No;
                                     break;
                                 // Any other closing behavior keeps the ACD login.

@@ -406,11 +406,11 @@ namespace AgentClient.App.Forms
 			var eventMenuChat = eventMenuItem.MenuItems.Add(Resources.Captions.Chat, HandleTabButtonContextClick);
 			var eventMenuWhatsApp = eventMenuItem.MenuItems.Add(Resources.Captions.WhatsApp, HandleTabButtonContextClick);
 
-			eventMenuCall.Tag = ViewEventTypes.Call;
-			eventMenuMail.Tag = ViewEventTypes.Mail;
-			eventMenuProcess.Tag = ViewEventTypes.Process;
-			eventMenuChat.Tag = ViewEventTypes.Chat;
-			eventMenuWhatsApp.Tag = ViewEventTypes.WhatsApp;
+			eventMenuCall.Tag = ViewEventTypes.call;
+			eventMenuMail.Tag = ViewEventTypes.mail;
+			eventMenuProcess.Tag = ViewEventTypes.dataset;
+			eventMenuChat.Tag = ViewEventTypes.chat;
+			eventMenuWhatsApp.Tag = ViewEventTypes.whatsapp;
 
 			// Under WinForms MenuItem, a caption of "-" renders as a separator line.
 			tabContextButtonMenu.MenuItems.Add("-");
@@ -535,10 +535,10 @@ namespace AgentClient.App.Forms
 				var caption = string.Empty;
 				switch (currentService)
 				{
-					case Service.DialerMode:
+					case Service.OM:
 						caption = Resources.Captions.Dialer;
 						break;
-					case Service.AcdMode:
+					case Service.ACD:
 						caption = Resources.Captions.ACD;
 						break;
 					default:

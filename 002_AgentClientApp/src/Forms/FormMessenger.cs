@@ -168,7 +168,7 @@ namespace AgentClient.App.Forms
                 this.letterAddressBoxes.Add(LetterAddressFields.Name2, this.textBoxName2);
                 this.letterAddressBoxes.Add(LetterAddressFields.Name3, this.textBoxName3);
                 this.letterAddressBoxes.Add(LetterAddressFields.Street, this.textBoxStreet);
-                this.letterAddressBoxes.Add(LetterAddressFields.HouseNr, this.textBoxHouseNumber);
+                this.letterAddressBoxes.Add(LetterAddressFields.HouseNumber, this.textBoxHouseNumber);
                 this.letterAddressBoxes.Add(LetterAddressFields.ZipCode, this.textBoxZipCode);
                 this.letterAddressBoxes.Add(LetterAddressFields.City, this.textBoxCity);
                 this.letterAddressBoxes.Add(LetterAddressFields.Country, this.textBoxCountry);

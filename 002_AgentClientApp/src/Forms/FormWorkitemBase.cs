@@ -397,43 +397,43 @@ namespace AgentClient.App.Forms
 
             switch (channelSimpleType)
             {
-                case EmsChannelSimpleType.Mail:
-                case EmsChannelSimpleType.Unknown:
+                case EmsChannelSimpleType.mail:
+                case EmsChannelSimpleType.none:
                     layoutControlItemChannel.Image = Properties.Resources.eMail_24x24;
                     layoutControlItemChannel.Text = Captions.E_Mail;
                     break;
 
-                case EmsChannelSimpleType.Facebook:
+                case EmsChannelSimpleType.facebook:
                     layoutControlItemChannel.Image = Properties.Resources.facebook_24x24;
                     layoutControlItemChannel.Text = Captions.Facebook;
                     break;
 
-                case EmsChannelSimpleType.Fax:
+                case EmsChannelSimpleType.fax:
                     layoutControlItemChannel.Image = Properties.Resources.fax_24x24;
                     layoutControlItemChannel.Text = Captions.Fax;
                     break;
 
-                case EmsChannelSimpleType.Post:
+                case EmsChannelSimpleType.letter:
                     layoutControlItemChannel.Image = Properties.Resources.document_24x24;
                     layoutControlItemChannel.Text = Captions.Brief;
                     break;
 
-                case EmsChannelSimpleType.Sms:
+                case EmsChannelSimpleType.sms:
                     layoutControlItemChannel.Image = Properties.Resources.sms_24x24;
                     layoutControlItemChannel.Text = Captions.SMS;
                     break;
 
-                case EmsChannelSimpleType.Twitter:
+                case EmsChannelSimpleType.twitter:
                     layoutControlItemChannel.Image = Properties.Resources.twitter_24x24;
                     layoutControlItemChannel.Text = Captions.Twitter;
                     break;
 
-                case EmsChannelSimpleType.Chat:
+                case EmsChannelSimpleType.chat:
                     layoutControlItemChannel.Image = Properties.Resources.chat_24x24;
                     layoutControlItemChannel.Text = Captions.Chat;
                     break;
 
-                case EmsChannelSimpleType.WhatsApp:
+                case EmsChannelSimpleType.whatsapp:
                     layoutControlItemChannel.Image = Properties.Resources.whatsapp_24x24;
                     layoutControlItemChannel.Text = Captions.WhatsApp;
                     break;

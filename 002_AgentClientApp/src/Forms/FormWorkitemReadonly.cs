@@ -317,15 +317,15 @@ namespace AgentClient.App.Forms
             var attachmentControl = e.AttachmentControl as LinkLabelControl;
             switch (e.ContextMenuItem)
             {
-                case AttachmentContextMenuArgs.AttachmentContextClicks.Openfile:
+                case AttachmentContextMenuArgs.AttachmentContextClicks.CLICKED_OPEN:
                     OpenAttachment(attachmentControl);
                     break;
 
-                case AttachmentContextMenuArgs.AttachmentContextClicks.Saveas:
+                case AttachmentContextMenuArgs.AttachmentContextClicks.CLICKED_SAVEAS:
                     SaveAttachment(attachmentControl);
                     break;
 
-                case AttachmentContextMenuArgs.AttachmentContextClicks.Deletefile:
+                case AttachmentContextMenuArgs.AttachmentContextClicks.CLICKED_REMOVE:
                     Logger.WarnM("ungültiger parameter");
                     break;
 
@@ -422,7 +422,7 @@ namespace AgentClient.App.Forms
 
                 // The subject row appears only for the e-mail channel. With no transaction it is
                 // always hidden.
-                layoutControlItemSubject.Visibility = (emsTransaction != null && emsTransaction.ChannelSimpleType == EmsChannelSimpleType.Email)
+                layoutControlItemSubject.Visibility = (emsTransaction != null && emsTransaction.ChannelSimpleType == EmsChannelSimpleType.mail)
                     ? LayoutVisibility.Always
                     : LayoutVisibility.Never;
 

@@ -521,7 +521,7 @@ namespace AgentClient.App.ToolStrips
                 // already open and not new.
                 toolStripButtonFollowUp.Visible = stateController.AbleToTransferUms && stateController.EmsController.CurrentMessage != null && !stateController.EmsController.CurrentMessage.IsNewMessage;
                 toolStripButtonInterimReplies.Visible = stateController.AbleToTransferUms;
-                toolStripButtonEmsSent.Visible = stateController.AbleToSendEmsWorkitem && (stateController.CurrentEmsReturnChannel == EmsChannelSimpleType.Email || stateController.CurrentEmsReturnChannel == EmsChannelSimpleType.Chat) && stateController.EmsController != null && stateController.EmsController.CurrentMessage != null && !stateController.EmsController.CurrentMessage.IsNewMessage;
+                toolStripButtonEmsSent.Visible = stateController.AbleToSendEmsWorkitem && (stateController.CurrentEmsReturnChannel == EmsChannelSimpleType.mail || stateController.CurrentEmsReturnChannel == EmsChannelSimpleType.chat) && stateController.EmsController != null && stateController.EmsController.CurrentMessage != null && !stateController.EmsController.CurrentMessage.IsNewMessage;
 
                 toolStripButtonAnswer.Visible = stateController.AbleToAnswerCall;
 
@@ -603,7 +603,7 @@ namespace AgentClient.App.ToolStrips
         /// </summary>
         private void ToolStripSplitButtonEmailTransferButtonClick(object sender, EventArgs e)
         {
-            if (EmsController.CurrentEmsTransactionType == EmsChannelSimpleType.Email)
+            if (EmsController.CurrentEmsTransactionType == EmsChannelSimpleType.mail)
               OnButtonButtonEmsSentClick(toolStripSplitButtonEmailTransfer, EventArgs.Empty);
             else
               toolStripSplitButtonEmailTransfer.ShowDropDown();
@@ -1170,7 +1170,7 @@ namespace AgentClient.App.ToolStrips
                     }
                     if (toolStripItem == toolStripSplitButtonEmailTransfer)
                     {
-                        if (EmsController.CurrentEmsTransactionType == EmsChannelSimpleType.Email)
+                        if (EmsController.CurrentEmsTransactionType == EmsChannelSimpleType.mail)
                             AcdFormManager.ShowSendMessage(ViewEmsSendType.Forward, null);
                     }
 

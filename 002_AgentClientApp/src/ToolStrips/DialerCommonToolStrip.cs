@@ -233,7 +233,7 @@ namespace AgentClient.App.ToolStrips
 
             // The ACD button shows only while the agent is Available and a blending partner
             // exists.
-            toolStripButtonSwtichToACD.Visibility = stateController.CurrentStateValue == Core.Enums.AgentStateValue.Available && agentInfo.BlendingPartnerAvailable ? BarItemVisibility.Always : BarItemVisibility.Never;
+            toolStripButtonSwtichToACD.Visibility = stateController.CurrentStateValue == Core.Enums.AgentStateValue.WaitForCall && agentInfo.BlendingPartnerAvailable ? BarItemVisibility.Always : BarItemVisibility.Never;
 
             SetupAgentNumberInputControls(agentInfo);
             ValidateOutDialButton(agentInfo, stateController);
@@ -392,7 +392,7 @@ namespace AgentClient.App.ToolStrips
 
             if (controller.AbleToMakeOutDial)
             {
-                toolStripButtonSwtichToACD.Visibility = stateController.CurrentStateValue == Core.Enums.AgentStateValue.Available && agentInfo.BlendingPartnerAvailable ? BarItemVisibility.Always : BarItemVisibility.Never;
+                toolStripButtonSwtichToACD.Visibility = stateController.CurrentStateValue == Core.Enums.AgentStateValue.WaitForCall && agentInfo.BlendingPartnerAvailable ? BarItemVisibility.Always : BarItemVisibility.Never;
                 // Shown buttons stay disabled until the partner login is confirmed; that
                 // confirmation re-runs AssumeStatePermissions.
                 toolStripButtonSwtichToACD.Enabled = agentInfo.BlendingPartnerLoggedIn;

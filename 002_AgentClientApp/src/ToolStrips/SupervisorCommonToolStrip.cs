@@ -448,7 +448,7 @@ namespace AgentClient.App.ToolStrips
          // customer switches to both sides; otherwise only the customer is heard. The channel must
          // be set before StartMonitoring, which picks it up.
          m_SupervisorController.MonitoringChannel =
-            buttonStopChannelAgent.Visible ? MonitoringChannel.AgentCustomer : MonitoringChannel.Customer;
+            buttonStopChannelAgent.Visible ? MonitoringChannel.Both : MonitoringChannel.Customer;
          m_SupervisorController.StartMonitoring();
       }
 
@@ -459,7 +459,7 @@ namespace AgentClient.App.ToolStrips
          // Mirror of the customer case: with the customer already heard, adding the agent switches
          // to both sides; otherwise only the agent.
          m_SupervisorController.MonitoringChannel =
-            buttonStopChannelCustomer.Visible ? MonitoringChannel.AgentCustomer : MonitoringChannel.Agent;
+            buttonStopChannelCustomer.Visible ? MonitoringChannel.Both : MonitoringChannel.Agent;
          m_SupervisorController.StartMonitoring();
       }
 
@@ -469,7 +469,7 @@ namespace AgentClient.App.ToolStrips
 
          // Stopping one side only works while both sides are heard; it then restarts monitoring on
          // the remaining customer side. With a single channel active this click does nothing.
-         if (m_SupervisorController.MonitoringChannel != MonitoringChannel.AgentCustomer)
+         if (m_SupervisorController.MonitoringChannel != MonitoringChannel.Both)
             return;
          m_SupervisorController.MonitoringChannel = MonitoringChannel.Customer;
          m_SupervisorController.StartMonitoring();
@@ -481,7 +481,7 @@ namespace AgentClient.App.ToolStrips
 
          // Same rule as stopping the agent side: only from both sides, leaving the agent side
          // active.
-         if (m_SupervisorController.MonitoringChannel != MonitoringChannel.AgentCustomer)
+         if (m_SupervisorController.MonitoringChannel != MonitoringChannel.Both)
             return;
          m_SupervisorController.MonitoringChannel = MonitoringChannel.Agent;
          m_SupervisorController.StartMonitoring();

@@ -451,7 +451,7 @@ namespace AgentClient.App.ToolStrips
 			{
 				// Automatic-mode recordings are left out only when the controller asks for them to
 				// be hidden.
-				if (this.voiceRecordingController.HideAutomaticRecordings && recordingState.RecordingMode == RecordingModeValues.Automatisch)
+				if (this.voiceRecordingController.HideAutomaticRecordings && recordingState.RecordingMode == RecordingModeValues.Automatic)
 				{
 					continue;
 				}				

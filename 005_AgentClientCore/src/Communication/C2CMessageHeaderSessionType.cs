@@ -4,6 +4,7 @@ namespace AgentClient.Core.Communication
     {
         EveryThing = 0x00,				
         PCWin = 0x01,						
-        PCWeb = 0x02						
+        PCWeb = 0x02,						
+        SingleSession = 0x03
     }
 }

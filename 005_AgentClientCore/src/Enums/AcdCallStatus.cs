@@ -27,9 +27,25 @@ namespace AgentClient.Core.Enums
         InterimReply        = 19,
 
         /// <summary>
-        /// Max is a bound, not a status. A new status takes the value 20, and Max must then move to
-        /// 21.
+        /// Max is a bound of the status codes 0 to 19, not a status. The values after it keep their
+        /// own numbers from 21 on.
         /// </summary>
-        Max = 20
+        Max = 20,
+        AcdCallFromMemo = 21,
+        AcdCbRinging = 22,
+        AcdPickup = 23,
+        AssistedTransfer = 24,
+        BlindTransfer = 25,
+        ConferencingTransfer = 26,
+        InboundEmailComplete = 27,
+        OutboundEmailComplete = 28,
+        Parked = 29,
+        Transfered = 30,
+        UmsFolder = 31,
+        UmsFolderIn = 32,
+        UmsOutbound = 33,
+        UmsReceiver = 34,
+        UmsSender = 35,
+        Workitem = 36
     }
 }

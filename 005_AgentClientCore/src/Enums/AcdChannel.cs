@@ -7,6 +7,7 @@ namespace AgentClient.Core.Enums
         /// </summary>
         Telephony = 1,
         Ums = 2,
-        EmailOut = 3
+        EmailOut = 3,
+        Dialing = 4
     }
 }

@@ -7,6 +7,7 @@ namespace AgentClient.Core.Enums
         /// </summary>
         MakeCall = 0,
         WarmTakeOver = 1,
-        BlindTransfer = 2
+        BlindTransfer = 2,
+        Inquiry = 3
     }
 }

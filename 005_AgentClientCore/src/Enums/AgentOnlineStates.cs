@@ -12,6 +12,7 @@ namespace AgentClient.Core.Enums
         ProxyAuthentication,
         ServerAuthentication,
         OnlineBroken,
-        OnlineReady
+        OnlineReady,
+        InCallOutbound
     }
 }

@@ -90,6 +90,9 @@ namespace AgentClient.Core.Enums
         PersonDetailDataOkLevel4            = 50,
         PersonDetailDataOkLevel5            = 51,
         PersonDetailDataOkPhoneNumberDetermined
-                                            = 52
+                                            = 52,
+        BankDataErrorInvalidCodeCheckDigitTab1 = 53,
+        BankDataErrorInvalidCodeCheckDigitTab2 = 54,
+        BankDataAdviceInvalidCodeCheckDigitTab2 = 55
     }
 }

@@ -16,6 +16,13 @@ namespace AgentClient.Core.Enums
         Confirmation,
         AutoConfirmation,
         Confirmed,
-        Unknown
+        Unknown,
+        Established,
+        Handshaked,
+        IConnected,
+        NoConnection,
+        Reconnect,
+        Reconnecting,
+        ServerLogoffSuccess
     }
 }

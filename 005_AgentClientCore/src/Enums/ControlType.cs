@@ -11,6 +11,8 @@ namespace AgentClient.Core.Enums
         InternalField = 3,
         DependantDropDownList = 4,
         FormulaField = 5,
-        AttachmentField = 6
+        AttachmentField = 6,
+        Selection = 7,
+        TextModule = 8
     }
 }

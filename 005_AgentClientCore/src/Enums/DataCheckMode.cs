@@ -8,6 +8,7 @@ namespace AgentClient.Core.Enums
         Bank                    = 1,
         Address                 = 2,
         PersonalyAddress        = 3,
-        PhoneAccumulation       = 4
+        PhoneAccumulation       = 4,
+        PhoneNumberCheck = 5
     }
 }

@@ -8,6 +8,7 @@ namespace AgentClient.Core.Enums
         Nothing = 0,
         Connected = 1,
         Connecting = 2,
-        Disconnected = 3
+        Disconnected = 3,
+        NotConnected = 4
     }
 }

@@ -14,6 +14,11 @@ namespace AgentClient.Core.Enums
         Connected = 6,
         Standby = 7,
         BlockedGroup = 8,
-        MAX = 9
+        MAX = 9,
+        AnotherSupervisorIsConnected = 10,
+        ListeningNotPossible = 11,
+        ListeningPossible = 12,
+        NotAvailable = 13,
+        NotConnected = 14
     }
 }

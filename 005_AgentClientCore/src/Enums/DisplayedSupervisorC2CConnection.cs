@@ -9,6 +9,9 @@ namespace AgentClient.Core.Enums
         Connected = 2,
         Connecting = 3,
         Occupied = 4,
-        Disconnected = 5
+        Disconnected = 5,
+        NotConnected = 6,
+        Rejected = 7,
+        Ringing = 8
     }
 }

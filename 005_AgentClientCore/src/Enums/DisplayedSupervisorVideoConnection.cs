@@ -9,6 +9,8 @@ namespace AgentClient.Core.Enums
         Rejected = 1,
         Connected = 2,
         Connecting = 3,
-        Inactiv = 4
+        Inactiv = 4,
+        NotAvailable = 5,
+        NotConnected = 6
     }
 }

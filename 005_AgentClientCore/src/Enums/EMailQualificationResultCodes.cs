@@ -8,6 +8,8 @@ namespace AgentClient.Core.Enums
         Ok = 0,
         SystemFailure = 2,
         NoDataset = 8,
-        InvalidState = 9
+        InvalidState = 9,
+        ColleagueQualifiedEMailProcessingStateMail = 10,
+        OutdatedTimestampForQualified = 11
     }
 }

@@ -7,6 +7,7 @@ namespace AgentClient.Core.Enums
         /// </summary>
         None = 0,
         Editable = 1,
-        Viewable = 2
+        Viewable = 2,
+        Uneditable = 3
     }
 }

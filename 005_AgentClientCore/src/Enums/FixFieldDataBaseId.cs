@@ -51,5 +51,6 @@ public enum FixFieldDataBaseId
     AgentenPin = 1002,
     WindowsBenutzername = 1003,
     WindowsComputername = 1004,
-    MaxValue = 1005
+    MaxValue = 1005,
+    FaxNumber = 1006
 }

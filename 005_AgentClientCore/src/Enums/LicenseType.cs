@@ -7,5 +7,7 @@ public enum LicenseType
 {
     Normal = 1,
     Weekplan = 2,
-    Voip = 3
+    Voip = 3,
+    Citrix = 4,
+    Datanorm = 5
 }

@@ -9,5 +9,7 @@ public enum NumberCompletionErrorCauses
     AgentNumberAlreadyInUse,
     AgentNumberOnBlackList,
     NoFreeLicenses,
-    ServiceNotAvailableAtTheMoment
+    ServiceNotAvailableAtTheMoment,
+    ExtensionNotAvailable,
+    ExtensionWrongFormat
 }

@@ -12,5 +12,6 @@ public enum PickTyp
     Facebook = 4,
     Letter = 5,
     Call = 6,
-    VipCall = 7
+    VipCall = 7,
+    Dokument = 8
 }

@@ -10,5 +10,15 @@ public enum Service
     OM = 2,
     AcdDemo = 4,
     DialerDemo = 8,
-    RemoteAdmin = 16
+    RemoteAdmin = 16,
+    Agent = 32,
+    Appointment = 64,
+    AsDialer = 128,
+    Blending = 256,
+    ComputerTelephonyIntegration = 512,
+    CrmReselling = 1024,
+    Inbound = 2048,
+    OmniChannel = 4096,
+    Prognostic = 8192,
+    VoiceOverIp = 16384
 }

@@ -51,5 +51,6 @@ public enum ToGoState
     New = 9,
     NoConnectInvalidNumber = 20,
     DisplayedOnly = 23,
-    Reserved = 99
+    Reserved = 99,
+    Dialed = 100
 }

@@ -14,4 +14,8 @@ public enum UmsInboundChannels
     /// Transaction is the sum 1 + 2 + 64 = 67, the same as OR-ing those three channel bits.
     /// </summary>
     Transaction = Call + Mail + DataSetProcessing,
+    Chat = 128,
+    Voice = 256,
+    WebChat = 512,
+    WebForm = 1024
 }

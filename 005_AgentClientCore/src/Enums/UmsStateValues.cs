@@ -12,5 +12,10 @@ public enum UmsStateValues
     Idle = 0,
     WaitingForUms = 1,
     ProcessingUms = 2,
-    ReservedForMessage = 3
+    ReservedForMessage = 3,
+    Connected = 4,
+    MessageSent = 5,
+    Read = 6,
+    Unread = 7,
+    UnreadAndReceived = 8
 }

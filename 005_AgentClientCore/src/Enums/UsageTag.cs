@@ -10,5 +10,11 @@ public enum UsageTag {
     Dialer,
     EditToGoAcd,
     EditToGoDialer,
-    Demo
+    Demo,
+    Automatic,
+    CallActivity,
+    Campaign,
+    HomeAgent,
+    NonService,
+    Profesional
 }

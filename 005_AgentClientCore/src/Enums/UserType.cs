@@ -11,5 +11,6 @@ public enum UserType
     Admin = 4,
     Demo = 8,
     TapiController = 16,
-    Collective = 32
+    Collective = 32,
+    Support = 64
 }

@@ -28,4 +28,8 @@ public enum ResponseCode
     BigData = 15,
 
     GrcServiceLoginFailure = 1000,
+    NotOwner = 1001,
+    ToGoInUseByOtherUser = 1002,
+    ToGoNotFound = 1003,
+    ToGoQueryAborted = 1004
 }

@@ -11,5 +11,8 @@ public enum UmsChannelTemplateStates
     NoTextFile = 3,
     OtherFailure = 4,
     InvalidUsage = 5,
-    OkButDeactivated = 6
+    OkButDeactivated = 6,
+    Initialized = 7,
+    MarkedForReload = 8,
+    RequiredButNotYetLoaded = 9
 }

@@ -46,5 +46,20 @@ public enum SimplifiedAgentStateValues
     /// MaxValue is one past the last state, i.e. 20, so it works as an exclusive upper bound for
     /// loops and arrays.
     /// </summary>
-    MaxValue = GroupBlocked+1
+    MaxValue = GroupBlocked+1,
+    AcwAfterCallExpiredTimeout = 21,
+    AcwAfterCallExpiredTimeoutAvailable = 22,
+    AcwOutbound = 23,
+    AGENT_STATE_OTHERSERVICE = 24,
+    Alerting = 25,
+    AlertingReady = 26,
+    BlindTransferFailed = 27,
+    BreakRequested = 28,
+    Idle = 29,
+    MakeCall = 30,
+    NotInGroup = 31,
+    NotReady = 32,
+    OnMessage = 33,
+    Other = 34,
+    OutboundReady = 35
 }

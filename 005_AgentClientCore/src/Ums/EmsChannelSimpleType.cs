@@ -17,6 +17,10 @@ namespace AgentClient.Core.Ums
         twitter,
         dataset,
         WebMessagingInbound,
-        WebMessagingOutbound
+        WebMessagingOutbound,
+        Case,
+        FTP,
+        Internal,
+        iPrint
     }
 }

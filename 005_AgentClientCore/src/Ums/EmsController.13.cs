@@ -5,7 +5,8 @@ namespace AgentClient.Core.Ums {
         /// </summary>
         public enum WorkitemExternalType {
             Inline,
-            Attachment
+            Attachment,
+            Image
         }
     }
 }

@@ -293,7 +293,7 @@ namespace AgentClient.App.Controls.GuidelineControls
                     return new MultiLinkList ( element as LinkListElementData, Font );
                 case Core.Enums.PageElementTypes.RadioButton:
                     return new MultiRadioButton ( element as MultiChoiceElementData, Font );
-                case Core.Enums.PageElementTypes.InfoMessage:
+                case Core.Enums.PageElementTypes.InfoText:
                     return new InfoTextElement ();
                 case Core.Enums.PageElementTypes.Paragraph:
                     return new ParagraphElement(element as GuidelineParagraphData);

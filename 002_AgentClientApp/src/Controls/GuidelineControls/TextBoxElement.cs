@@ -220,37 +220,37 @@ namespace AgentClient.App.Controls.GuidelineControls
                     return string.Format(Core.Resources.Captions.TextBoxElement_CreateFormatDescription_Freitext__max___0__Zeichen_, elementData.MaxLength);
                 case Core.Enums.TextStringFormat.Number:
                     return Core.Resources.Captions.TextBoxElement_CreateFormatDescription_Zahl;
-                case Core.Enums.TextStringFormat.PositiveFloating_1:
+                case Core.Enums.TextStringFormat.NumberDecimal1:
                     return Core.Resources.Captions.TextBoxElement_CreateFormatDescription_Zahl__1_Nachkommerstelle_;
-                case Core.Enums.TextStringFormat.PositiveFloating_2:
+                case Core.Enums.TextStringFormat.NumberDecimal2:
                     return Core.Resources.Captions.TextBoxElement_CreateFormatDescription_Zahl__2_Nachkommerstelle_;
-                case Core.Enums.TextStringFormat.PositiveFloating_3:
+                case Core.Enums.TextStringFormat.NumberDecimal3:
                     return Core.Resources.Captions.TextBoxElement_CreateFormatDescription_Zahl__3_Nachkommerstelle_;
-                case Core.Enums.TextStringFormat.Time_hh_mm:
+                case Core.Enums.TextStringFormat.Time:
                     return Core.Resources.Captions.TextBoxElement_CreateFormatDescription_Zeit__hh_mm_;
-                case Core.Enums.TextStringFormat.Time_hh_mm_ss:
+                case Core.Enums.TextStringFormat.TimeSec:
                     return Core.Resources.Captions.TextBoxElement_CreateFormatDescription_Zeit__hh_mm_ss_;
-                case Core.Enums.TextStringFormat.Date_dd_mm_yyyy:
+                case Core.Enums.TextStringFormat.Date:
                     return Core.Resources.Captions.TextBoxElement_CreateFormatDescription_Datum__tt_mm_jjjj_;
-                case Core.Enums.TextStringFormat.Date_dd_mm_yyyy_hh_mm_ss:
+                case Core.Enums.TextStringFormat.DateTime:
                     return Core.Resources.Captions.TextBoxElement_CreateFormatDescription_Datum__tt_mm_jjjj_hh_mm_ss_;
                 case Core.Enums.TextStringFormat.Euro:
                     return Core.Resources.Captions.Euro;
-                case Core.Enums.TextStringFormat.Euro_Delimiter:
+                case Core.Enums.TextStringFormat.EuroThousand:
                     return Core.Resources.Captions.TextBoxElement_CreateFormatDescription_Euro__Tausendertrennzeichen_;
-                case Core.Enums.TextStringFormat.PhoneNr:
+                case Core.Enums.TextStringFormat.PhoneNumber:
                     return string.Format(Core.Resources.Captions.Rufnummer, elementData.MaxLength);
-                case Core.Enums.TextStringFormat.PLZ:
+                case Core.Enums.TextStringFormat.ZipCode:
                     return string.Format(Core.Resources.Captions.PLZ, elementData.MaxLength);
                 case Core.Enums.TextStringFormat.EMail:
                     return string.Format(Core.Resources.Captions.TextBoxElement_CreateFormatDescription_E_Mail_Adresse__RFC_2822_);
-                case Core.Enums.TextStringFormat.Date_yyyy_mm_dd:
+                case Core.Enums.TextStringFormat.DateUs:
                     return Core.Resources.Captions.TextBoxElement_CreateFormatDescription_Datum__yyyy_mm_dd_;
-                case Core.Enums.TextStringFormat.Date_yyyy_mm_dd_hh_mm_ss:
+                case Core.Enums.TextStringFormat.DateTimeUs:
                     return Core.Resources.Captions.TextBoxElement_CreateFormatDescription_Datum__yyyy_mm_dd_hh_mm_ss_;
-                case Core.Enums.TextStringFormat.PositiveNumber:
+                case Core.Enums.TextStringFormat.Numeric:
                     return Core.Resources.Captions.TextBoxElement_CreateFormatDescription_Ziffern;
-                case Core.Enums.TextStringFormat.RegExp:
+                case Core.Enums.TextStringFormat.RegEx:
                     return Core.Resources.Captions.TextBoxElement_CreateFormatDescription_Regulärer_Ausdruck;
             }
             // Formats without a case get an empty description.

@@ -19,5 +19,6 @@ namespace AgentClient.Core.Acd.ContactPicking
         /// channels above it.
         /// </summary>
         MAX,
+        ChannelAll
     }
 }

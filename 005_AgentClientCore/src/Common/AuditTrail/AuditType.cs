@@ -14,5 +14,6 @@ namespace AgentClient.Core.Common.AuditTrail
         /// MAX stays last so its value counts the real members; insert new types above it.
         /// </summary>
         MAX,
+        UseUrl
     }
 }
