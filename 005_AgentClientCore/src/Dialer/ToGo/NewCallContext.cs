@@ -778,6 +778,14 @@ namespace AgentClient.Core.Dialer.ToGo {
 			return campaignConfig != null ? campaignConfig.FixDataFieldConfigs[fixFieldId] : null;
 		}
 
+		public FixDataFieldConfig GetFixDataFieldConfig(FixFieldDataBaseId fixFieldDataBaseId) {
+			return GetFixDataFieldConfig((int)fixFieldDataBaseId);
+		}
+
+		public NewCallDataContext GetNewCallDataContextItemById(FixFieldDataBaseId fixFieldDataBaseId, NewCallDataContextType fieldType) {
+			return GetNewCallDataContextItemById((int)fixFieldDataBaseId, fieldType);
+		}
+
 		public bool AbleToChangePhoneNumberData {
 			[UsedImplicitly]
 			get { return ableToChangePhoneNumberData; }
