@@ -57,10 +57,13 @@ namespace AgentClient.App.Forms
             this.labelSubject.Name = "labelSubject";
             this.textEditTo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.textEditTo.Name = "textEditTo";
+            this.textEditTo.Properties.ReadOnly = true;
             this.textEditCc.Dock = System.Windows.Forms.DockStyle.Fill;
             this.textEditCc.Name = "textEditCc";
+            this.textEditCc.Properties.ReadOnly = true;
             this.textEditSubject.Dock = System.Windows.Forms.DockStyle.Fill;
             this.textEditSubject.Name = "textEditSubject";
+            this.textEditSubject.Properties.ReadOnly = true;
             // 
             // richEditControlMessage
             // 

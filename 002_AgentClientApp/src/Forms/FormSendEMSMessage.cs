@@ -53,8 +53,8 @@ namespace AgentClient.App.Forms
         }
 
         /// <summary>
-        /// The work item being finished takes the written text; a missing or invalid recipient
-        /// stops the sending.
+        /// The work item being finished takes the written text; the addresses are the work
+        /// item's own, and an invalid one stops the sending.
         /// </summary>
         private void HandleModifiedTransactionNeeded(object sender, TransactionEventArgs args)
         {
@@ -63,7 +63,7 @@ namespace AgentClient.App.Forms
                 Invoke(new Action(() => HandleModifiedTransactionNeeded(sender, args)));
                 return;
             }
-            args.EMailAdressInvalid = !EmsController.IsMailAddress(textEditTo.Text.Trim())
+            args.EMailAdressInvalid = !EmsController.IsMailAddress(textEditTo.Text.Trim(), allowEmpty: true)
                 || !EmsController.IsMailAddress(textEditCc.Text.Trim(), allowEmpty: true);
             if (!args.EMailAdressInvalid && args.Transaction != null)
                 args.Transaction.HtmlText = richEditControlMessage.HtmlText;

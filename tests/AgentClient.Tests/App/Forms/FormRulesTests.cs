@@ -1,8 +1,10 @@
 namespace AgentClient.Tests.App.Forms
 {
     using System.Collections.Generic;
+    using System.Drawing;
     using AgentClient.App.Forms;
     using AgentClient.Core.CustomEventArgs;
+    using AgentClient.Core.ViewProfiles;
     using Xunit;
 
     public class FormRulesTests
@@ -47,6 +49,21 @@ namespace AgentClient.Tests.App.Forms
                 Assert.Equal(new[] { true }, grouped);
                 Assert.Equal(new[] { true, false }, lastContacts);
                 Assert.True(settings.GroupInTimeline);
+            }
+        }
+
+        [Fact]
+        public void WindowBoundsComeBackFromTheViewProfileCache()
+        {
+            using (var content = new DockingDockContent())
+            using (var restored = new DockingDockContent())
+            {
+                content.Bounds = new Rectangle(40, 30, 500, 300);
+                var stored = new CacheForm(content.GetCacheForm().GetCache());
+
+                restored.Show(stored);
+
+                Assert.Equal(new Rectangle(40, 30, 500, 300), restored.Bounds);
             }
         }
     }
