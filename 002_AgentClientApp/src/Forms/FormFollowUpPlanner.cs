@@ -7,6 +7,7 @@ using AgentClient.Core.Enums;
 using AgentClient.Core.Resources;
 using AgentClient.Core.Session;
 using AgentClient.Core.Ums;
+using AgentClient.CrossCutting.Helper;
 using AgentClient.CrossCutting.Logger;
 using DevExpress.Schedule;
 using DevExpress.XtraBars;
@@ -15,6 +16,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using ConfigController = AgentClient.Core.Acd.ConfigData.ConfigController;
 
 namespace AgentClient.App.Forms
 {
