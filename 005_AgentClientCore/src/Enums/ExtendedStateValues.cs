@@ -47,8 +47,7 @@ public enum ExtendedStateValues
     ExternBusy = 81,
             
     /// <summary>
-    /// Max aliases ExternBusy, the last state the server reports; the states after it, from 82 on,
-    /// are the client's own.
+    /// Max aliases ExternBusy; the states after it keep their own numbers from 82 on.
     /// </summary>
     Max = ExternBusy,
     AbleToMakeCalls = 82,
