@@ -411,7 +411,7 @@ namespace AgentClient.App
 				case ExtendedStateValues.OnHold:
 					return AgentClient.Core.Resources.Captions.Halten;
 
-				case ExtendedStateValues.Mute:
+				case ExtendedStateValues.ForwardCall:
 					return AgentClient.Core.Resources.Captions.ForwardCall;
 
 				case ExtendedStateValues.AgentCall:

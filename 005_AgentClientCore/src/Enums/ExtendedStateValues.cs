@@ -93,5 +93,6 @@ public enum ExtendedStateValues
     SynchronousPreview = 122,
     Unknown = 123,
     WaitForReconnect = 124,
-    WaitForReconnectAfterWrapup = 125
+    WaitForReconnectAfterWrapup = 125,
+    ForwardCall = 126
 }
