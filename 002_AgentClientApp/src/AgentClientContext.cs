@@ -20,8 +20,6 @@ using AgentClient.Core.Session;
 using AgentClient.Core.Snom;
 using AgentClient.Core.TapiCore;
 using AgentClient.CrossCutting.Logger;
-using AgentClient.CrossCutting.Misc;
-using AgentClient.CrossCutting.Misc.Filter;
 using AgentClient.CrossCutting.SoftphoneInterface;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
@@ -420,7 +418,7 @@ namespace AgentClient.App
 
                         // Manual group selection runs before the ACD login so that the blocked
                         // groups are set first.
-                        if (acdSession.GroupBlockController.GroupSelectMode == AcdGroupSelectMode.Manual)
+                        if (acdSession.GroupBlockController.GroupSelectMode == AcdGroupSelectMode.Manually)
                         {
                             ShowAcdGroupBlockingSelection(acdSession.GroupBlockController);
                         }

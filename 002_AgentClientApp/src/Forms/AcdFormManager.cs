@@ -11,39 +11,20 @@ namespace AgentClient.App.Forms
      using Core.Acd;
      using Core.Acd.ConfigData;
      using Core.Acd.Ums;
-     using Core.Agents;
-     using Core.Agents.EmailQualifying;
-     using Core.CallHistory;
-     using Core.CallPickList;
-     using Core.ClientCache;
      using Core.Common;
-     using Core.Constants;
-     using Core.DataGridViewAssignments;
-     using Core.DataGridViewSettings.Client;
-     using Core.Reasons;
      using Core.ViewProfiles;
      using Core.Guideline;
-     using Core.PhoneBook;
      using Core.Session;
-     using Core.StandingData;
-     using Core.Cache;
      using Core.Enums;
      using Core.CustomEventArgs;
      using WeifenLuo.WinFormsUI.Docking;
-     using Core.AgentStatistic;
      using ScreenRecording;
      using Core.Ums;
-     using Core.WorkItemHistory;
      using Core.XmlSerialization;
      using Controls;
      using Core.Resources;
      using Forms;
-     using Core.SpellCheck;
      using Core.Ums.UmsChannels;
-     using Core.VBScript;
-     using Core.TextModule;
-     using Domain.AgentClientXml;
-     using Core.C2CActions;
 
      /// <summary>
      /// Creates, reuses and shows the dockable work windows of the agent client. Each window kind
@@ -629,7 +610,7 @@ namespace AgentClient.App.Forms
                     var transactionType = acdSession.EmsController.CurrentEmsTransactionType;
                     // The transaction may not have been fetched yet. One request is made, and if
                     // it fails or still gives iUnknown, the error branch below logs it.
-                    if(transactionType == EmsChannelSimpleType.iUnknown)
+                    if(transactionType == EmsChannelSimpleType.none)
                     {
                          Logger.Info("{0}: Transaction data wasn't fetched yet.", Logger.GetMyFullName());
                          if(acdSession.EmsController.RequestTransaction(e.Message.Uuid, false))
@@ -638,10 +619,10 @@ namespace AgentClient.App.Forms
                          }
                     }
 
-                    if(transactionType != EmsChannelSimpleType.iUnknown)
+                    if(transactionType != EmsChannelSimpleType.none)
                     {
-                         if(transactionType == EmsChannelSimpleType.iEmail || transactionType == EmsChannelSimpleType.iPrint ||
-                              transactionType == EmsChannelSimpleType.iFax || transactionType == EmsChannelSimpleType.iSMS)
+                         if(transactionType == EmsChannelSimpleType.mail || transactionType == EmsChannelSimpleType.iPrint ||
+                              transactionType == EmsChannelSimpleType.fax || transactionType == EmsChannelSimpleType.sms)
                          {
                               if(!nonvoiceFormCreationInProgress)
                               {
@@ -2557,8 +2538,8 @@ namespace AgentClient.App.Forms
                     if(acdSession == null) return false;
                     if(acdSession.ConfigController != null)
                     {
-                         return acdSession.ConfigController.AutomaticCallAnswering == AutomaticCallAnswering.Incoming ||
-                                acdSession.ConfigController.AutomaticCallAnswering == AutomaticCallAnswering.Both;
+                         return acdSession.ConfigController.AutomaticCallAnswering == AutomaticCallAnswering.Inbound ||
+                                acdSession.ConfigController.AutomaticCallAnswering == AutomaticCallAnswering.AllCalls;
                     }
                     return false;
 #pragma warning restore RECS0018 // Comparison of floating point numbers with equality operator
@@ -2572,8 +2553,8 @@ namespace AgentClient.App.Forms
                     if(acdSession == null) return false;
                     if(acdSession.ConfigController != null)
                     {
-                         return acdSession.ConfigController.AutomaticCallAnswering == AutomaticCallAnswering.Outgoing ||
-                                acdSession.ConfigController.AutomaticCallAnswering == AutomaticCallAnswering.Both;
+                         return acdSession.ConfigController.AutomaticCallAnswering == AutomaticCallAnswering.Outbound ||
+                                acdSession.ConfigController.AutomaticCallAnswering == AutomaticCallAnswering.AllCalls;
                     }
                     return false;
 #pragma warning restore RECS0018 // Comparison of floating point numbers with equality operator

@@ -9,50 +9,27 @@ using System.Reflection;
 using System.Timers;
 using System.Windows.Forms;
 using AgentClient.App.Common.Dialer;
-using AgentClient.App.Common.Dialer.ExceptionHandling;
 using AgentClient.App.Controls;
 using AgentClient.Core;
-using AgentClient.Core.Actions;
-using AgentClient.Core.Addressbook;
 using AgentClient.Core.Annotations;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Dialer;
-using AgentClient.Core.Dialer.Messenger;
 using AgentClient.Core.Dialer.ToGo;
 using AgentClient.Core.Enums;
-using AgentClient.Core.GraphicAssistance;
 using AgentClient.Core.Guideline;
-using AgentClient.Core.Interfaces;
-using AgentClient.Core.Screenshot;
 using AgentClient.Core.VoiceRecording;
 using AgentClient.CrossCutting;
 using AgentClient.CrossCutting.Logger;
-using AgentClient.Scheduling;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using AgentClient.Core.Dialer.Result;
 using AgentClient.Core.Dialer.ConfigData;
-using AgentClient.Core.Dialer.DialerAPIClass;
-using AgentClient.App.AgentSessionService;
-using AgentClient.Core.Controller;
-using AgentClient.Core.Controller.CallView.Controller;
-using AgentClient.Core.Controller.CallView.Model;
-using AgentClient.Core.Controller.CallView.RecordingController;
-using AgentClient.Core.Dialer.DialerHelper;
-using AgentClient.Core.Dialer.NewCallControlHelper;
-using AgentClient.Core.Dialer.NewContext;
-using AgentClient.Core.Dialer.Skip;
 using DevExpress.XtraRichEdit;
-using AgentClient.Core.Dialer.Work;
-using ProductiveRage.ConverterBase65536;
 using AgentClient.Core.Ums;
-using AgentClient.Core.Dialer.BurningArrow;
-using AgentClient.Core.Dialer.UpsellingArrow;
 using System.Collections.Concurrent;
 using CefSharp.WinForms;
 using CefSharp;
-using CefSharp.PdfSharp;
 using PdfKeysConstants = AgentClient.App.Common.Dialer.PdfKeysConstants;
 
 namespace AgentClient.App.Forms
@@ -70,7 +47,7 @@ namespace AgentClient.App.Forms
 
             // Address and alternate address share the same result window and differ only in the
             // last flag. Any mode other than RealAdress falls through to the phone result window.
-            if (args.DataCheckMode == DataCheckMode.RealAdress)
+            if (args.DataCheckMode == DataCheckMode.Address)
                 form = new FormAddressDataCheckResult(args, context, false);
             else
                 form = new FormPhoneDataCheckResult(args, context);
@@ -81,7 +58,7 @@ namespace AgentClient.App.Forms
         {
             alternateFixDataDomain.HandleDataCheckResponse(args);
 
-            if (args.DataCheckMode == DataCheckMode.RealAdress)
+            if (args.DataCheckMode == DataCheckMode.Address)
                 form = new FormAddressDataCheckResult(args, context, true);
             else
                 form = new FormPhoneDataCheckResult(args, context);

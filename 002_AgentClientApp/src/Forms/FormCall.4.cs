@@ -4,18 +4,15 @@ using System.Deployment.Application;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using AgentClient.App.Controls;
-using AgentClient.App.Logic;
 using AgentClient.Core.Common;
 using AgentClient.Core.Dialer.ToGo;
 using AgentClient.Core.Dialer.ToGoDataCheck;
-using AgentClient.Core.Dialer.ToGoDataCheck.Provider;
 using AgentClient.Core.Enums;
 using AgentClient.Core.VoiceRecording;
 using AgentClient.CrossCutting.Logger;
 using DevExpress.XtraBars;
 using DevExpress.XtraScheduler;
 
-using Resources = AgentClient.Core.Resources;
 using ScreenRecording;
 using DevExpress.XtraEditors;
 using AgentClient.App.Properties;
@@ -23,6 +20,8 @@ using BreakConfiguration = AgentClient.Core.Common.BreakConfiguration;
 
 namespace AgentClient.App.Forms
 {
+   using Resources = AgentClient.Core.Resources;
+
    public sealed partial class FormCall : Form4Com, INotifyPropertyChanged
    {
       #region Validation
@@ -202,13 +201,13 @@ namespace AgentClient.App.Forms
 
             switch (context.BankCheckDataMandatoryMode)
             {
-               case BankCheckDataMandatoryMode.NotMandatory:
+               case BankCheckDataMandatoryMode.Disabled:
                   return true;
 
-               case BankCheckDataMandatoryMode.Checked:
+               case BankCheckDataMandatoryMode.MustCheck:
                   return bankDataDomain.DataChecked;
 
-               case BankCheckDataMandatoryMode.Verified:
+               case BankCheckDataMandatoryMode.MustValid:
                   return bankDataDomain.DataCorrect;
             }
 

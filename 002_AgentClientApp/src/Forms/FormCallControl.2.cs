@@ -8,36 +8,20 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using AgentClient.App.Controls;
 using AgentClient.App.Dao;
-using AgentClient.App.Enums;
 using AgentClient.App.Properties;
 using AgentClient.Core;
 using AgentClient.Core.Acd;
 using AgentClient.Core.Acd.ConfigData;
 using AgentClient.Core.Acd.GroupData;
-using AgentClient.Core.Acd.ScreenPopDynObj;
 using AgentClient.Core.Acd.Ums;
-using AgentClient.Core.Accounts;
-using AgentClient.Core.Capabilities;
 using AgentClient.Core.ControllerEnums;
-using AgentClient.Core.Ccm;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Enums;
-using AgentClient.Core.InputHandler;
-using AgentClient.Core.InputHandler.AcdRecording;
-using AgentClient.Core.KeyBindings;
-using AgentClient.Core.Mail;
-using AgentClient.Core.Manager;
-using AgentClient.Core.Recordings.Eval;
 using AgentClient.Core.Session;
 using AgentClient.Core.VoiceRecording;
 using AgentClient.CrossCutting;
-using AgentClient.CrossCutting.Configuration;
-using AgentClient.CrossCutting.CustomHandler;
 using AgentClient.CrossCutting.Enum;
-using AgentClient.CrossCutting.Enums;
 using AgentClient.CrossCutting.Logger;
-using AgentClient.CrossCutting.Tracer;
-using AgentClient.CrossCutting.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Controls;
@@ -51,11 +35,11 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using ScreenRecording;
 using WeifenLuo.WinFormsUI.Docking;
-using CommandType = AgentClient.App.Dao.CommandType;
-using DialListType = AgentClient.Core.ControllerEnums.DialListType;
 using DiscposerEnum = AgentClient.CrossCutting.Enum.DiscposerEnum;
-using Message = AgentClient.App.Dao.Message;
 using DialListSpecs = AgentClient.Core.Acd.ConfigData.DialListSpecs;
+using Message = AgentClient.App.Dao.Message;
+using DialListType = AgentClient.Core.ControllerEnums.DialListType;
+using CommandType = AgentClient.App.Dao.CommandType;
 
 namespace AgentClient.App.Forms
 {
@@ -291,7 +275,7 @@ namespace AgentClient.App.Forms
 		private void OnExtendedAgentStateChanged(object sender, ExtendedStateEventArgs extendedStateEventArgs)
 		{
 			var acdSession = sender as StateController;
-			if (acdSession != null && acdSession.UmsStateValue == UmsStateValues.PTR_UMS_STATE_NULL)
+			if (acdSession != null && acdSession.UmsStateValue == UmsStateValues.None)
 			{
 				EmsStoppClicked = false;
 			}

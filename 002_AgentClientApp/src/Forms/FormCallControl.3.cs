@@ -4,24 +4,12 @@ using AgentClient.Core;
 using AgentClient.Core.Acd;
 using AgentClient.Core.Acd.CallControl;
 using AgentClient.Core.Acd.ConfigData;
-using AgentClient.Core.Acd.DatasetHandling;
-using AgentClient.Core.Acd.Messages;
-using AgentClient.Core.Acd.Services.ManualDial;
 using AgentClient.Core.Common;
-using AgentClient.Core.Common.Contracts;
-using AgentClient.Core.Common.Events;
 using AgentClient.Core.Common.ShellExecute;
 using AgentClient.Core.CustomEventArgs;
-using AgentClient.Core.Log;
-using AgentClient.Core.Message.Sequences;
-using AgentClient.Core.MessageBoxes;
-using AgentClient.Core.Net;
 using AgentClient.Core.Resources;
-using AgentClient.Core.Security;
 using AgentClient.Core.Session;
 using AgentClient.Core.Ums;
-using AgentClient.Core.Ums.EmsMessages;
-using AgentClient.Core.Ums.UmsChannel;
 using AgentClient.Core.Ums.UmsChannels;
 using AgentClient.Core.VoiceRecording;
 using AgentClient.CrossCutting.Logger;
@@ -33,6 +21,8 @@ using System.Linq;
 using System.Windows.Forms;
 namespace AgentClient.App.Forms
 {
+    using Resources = AgentClient.App.Properties.Resources;
+
     internal partial class FormCallControl : DockingDockContent
     {
         // --------------- EventHandler ---------------

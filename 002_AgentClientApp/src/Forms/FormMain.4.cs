@@ -5,41 +5,22 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using AgentClient.App.Dialogs;
-using AgentClient.App.Menu;
-using AgentClient.Core.Commons;
 using AgentClient.Core.ViewProfiles;
 using AgentClient.CrossCutting;
-using AgentClient.CrossCutting.Forms;
-using AgentClient.CrossCutting.HotkeyController;
 using AgentClient.CrossCutting.SoftphoneInterface;
 using DevExpress.XtraEditors;
 using WeifenLuo.WinFormsUI.Docking;
 using AgentClient.Core;
-using AgentClient.Core.Acd.AcdGroupManagement;
 using AgentClient.Core.Acd.CallControl;
 using AgentClient.Core.Acd.Ums.UmsStates;
-using AgentClient.Core.Configuration;
-using AgentClient.Core.Controller;
-using AgentClient.Core.Controller.CallControl.StateController;
-using AgentClient.Core.Controller.ConfigController;
 using AgentClient.Core.CustomEventArgs;
-using AgentClient.Core.Edialog;
-using AgentClient.Core.EnumGalaxy;
 using AgentClient.Core.Enums;
-using AgentClient.Core.Extensions;
 using AgentClient.Core.Session;
 using DevExpress.XtraBars;
 using ScreenRecording;
-using AgentClient.Core.ViewProfiles.ViewStates;
-using AgentClient.Core.EmailQualify;
 using AgentClient.Core.Resources;
 using AgentClient.CrossCutting.Logger;
-using AgentClient.Tapi;
-using AgentClient.Core.Agent;
 using AgentClient.Core.Dialer;
-using AgentClient.App.Forms.Acd;
-using AgentClient.Core.Acd.Snom;
 
 namespace AgentClient.App.Forms
 {
@@ -308,7 +289,7 @@ namespace AgentClient.App.Forms
             // registration warning is not shown either.
             if (!ActivateOnCall) return;
             PopUp();
-            ChangeTabTo(ViewEventTypes.Call);
+            ChangeTabTo(ViewEventTypes.call);
             if (this.softphoneController != null && this.softphoneController.Softphone != null && !this.softphoneController.IsRegistered)
             {
                 // The warning is shown only for agent numbers containing "@". Any other number

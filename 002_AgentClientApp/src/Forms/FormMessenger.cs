@@ -3,7 +3,6 @@
 using AgentClient.App.Resources;
 using AgentClient.Core;
 using AgentClient.Core.Enums;
-using AgentClient.Core.Extensions;
 using AgentClient.Core.Resources;
 using AgentClient.Core.Ums;
 using AgentClient.Core.Ums.UmsChannels;
@@ -169,7 +168,7 @@ namespace AgentClient.App.Forms
                 this.letterAddressBoxes.Add(LetterAddressFields.Name2, this.textBoxName2);
                 this.letterAddressBoxes.Add(LetterAddressFields.Name3, this.textBoxName3);
                 this.letterAddressBoxes.Add(LetterAddressFields.Street, this.textBoxStreet);
-                this.letterAddressBoxes.Add(LetterAddressFields.HouseNr, this.textBoxHouseNumber);
+                this.letterAddressBoxes.Add(LetterAddressFields.HouseNumber, this.textBoxHouseNumber);
                 this.letterAddressBoxes.Add(LetterAddressFields.ZipCode, this.textBoxZipCode);
                 this.letterAddressBoxes.Add(LetterAddressFields.City, this.textBoxCity);
                 this.letterAddressBoxes.Add(LetterAddressFields.Country, this.textBoxCountry);

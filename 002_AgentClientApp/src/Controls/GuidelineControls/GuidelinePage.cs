@@ -10,6 +10,8 @@ using AgentClient.CrossCutting.Logger;
 
 namespace AgentClient.App.Controls.GuidelineControls
 {
+    using Resources = AgentClient.App.Properties.Resources;
+
     /// <summary>
     /// One guideline page laid out as a table. It tracks per-element validation icons, completion
     /// flags, and the next page chosen by the decision element.
@@ -291,7 +293,7 @@ namespace AgentClient.App.Controls.GuidelineControls
                     return new MultiLinkList ( element as LinkListElementData, Font );
                 case Core.Enums.PageElementTypes.RadioButton:
                     return new MultiRadioButton ( element as MultiChoiceElementData, Font );
-                case Core.Enums.PageElementTypes.InfoMessage:
+                case Core.Enums.PageElementTypes.InfoText:
                     return new InfoTextElement ();
                 case Core.Enums.PageElementTypes.Paragraph:
                     return new ParagraphElement(element as GuidelineParagraphData);
