@@ -222,7 +222,7 @@ namespace AgentClient.App.Forms
                 {
                     // The edit flag sent matches the button shown: Edit state opens for editing,
                     // any other state for viewing.
-                    var isEdit = selectedProfile.EditState == EntryEditState.Edit;
+                    var isEdit = selectedProfile.EditState == EntryEditState.Editable;
 
                     Logger.TraceUserPressed(this, isEdit ? repositoryItemButtonEdit : repositoryItemButtonShow);
                     newCallController.RequireNewCallEdit(new NewCallEditRequestData(selectedProfile.ToGoId, selectedProfile.CampaignId, isEdit, Service.CrmReselling));
@@ -263,11 +263,11 @@ namespace AgentClient.App.Forms
 
                 switch (selectedProfile.EditState)
                 {
-                    case EntryEditState.Edit:
+                    case EntryEditState.Editable:
                         args.RepositoryItem = repositoryItemButtonEdit;
                         break;
 
-                    case EntryEditState.View:
+                    case EntryEditState.Viewable:
                         args.RepositoryItem = repositoryItemButtonShow;
                         break;
 

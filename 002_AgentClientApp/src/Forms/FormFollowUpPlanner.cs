@@ -22,7 +22,7 @@ namespace AgentClient.App.Forms
     {
         private DateTime dateTimeValue;
         private bool cancelForbidden;
-        private ConfigController configController;
+        private AgentClient.Core.Acd.ConfigData.ConfigController configController;
         private EmsController emsController;
         private AgentMonitorController agentMonitorController;
 
@@ -357,7 +357,7 @@ namespace AgentClient.App.Forms
             {
                 cancelForbidden = value;
                 buttonCancel.Enabled = !cancelForbidden;
-                FormHelper.EnableCloseButton(this, !cancelForbidden);
+                AgentClient.CrossCutting.Helper.FormHelper.EnableCloseButton(this, !cancelForbidden);
             }
         }
 
