@@ -4,11 +4,9 @@ using System.Deployment.Application;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using AgentClient.App.Controls;
-using AgentClient.App.Logic;
 using AgentClient.Core.Common;
 using AgentClient.Core.Dialer.ToGo;
 using AgentClient.Core.Dialer.ToGoDataCheck;
-using AgentClient.Core.Dialer.ToGoDataCheck.Provider;
 using AgentClient.Core.Enums;
 using AgentClient.Core.VoiceRecording;
 using AgentClient.CrossCutting.Logger;
@@ -203,13 +201,13 @@ namespace AgentClient.App.Forms
 
             switch (context.BankCheckDataMandatoryMode)
             {
-               case BankCheckDataMandatoryMode.NotMandatory:
+               case BankCheckDataMandatoryMode.Disabled:
                   return true;
 
-               case BankCheckDataMandatoryMode.Checked:
+               case BankCheckDataMandatoryMode.MustCheck:
                   return bankDataDomain.DataChecked;
 
-               case BankCheckDataMandatoryMode.Verified:
+               case BankCheckDataMandatoryMode.MustValid:
                   return bankDataDomain.DataCorrect;
             }
 

@@ -4,24 +4,12 @@ using AgentClient.Core;
 using AgentClient.Core.Acd;
 using AgentClient.Core.Acd.CallControl;
 using AgentClient.Core.Acd.ConfigData;
-using AgentClient.Core.Acd.DatasetHandling;
-using AgentClient.Core.Acd.Messages;
-using AgentClient.Core.Acd.Services.ManualDial;
 using AgentClient.Core.Common;
-using AgentClient.Core.Common.Contracts;
-using AgentClient.Core.Common.Events;
 using AgentClient.Core.Common.ShellExecute;
 using AgentClient.Core.CustomEventArgs;
-using AgentClient.Core.Log;
-using AgentClient.Core.Message.Sequences;
-using AgentClient.Core.MessageBoxes;
-using AgentClient.Core.Net;
 using AgentClient.Core.Resources;
-using AgentClient.Core.Security;
 using AgentClient.Core.Session;
 using AgentClient.Core.Ums;
-using AgentClient.Core.Ums.EmsMessages;
-using AgentClient.Core.Ums.UmsChannel;
 using AgentClient.Core.Ums.UmsChannels;
 using AgentClient.Core.VoiceRecording;
 using AgentClient.CrossCutting.Logger;
@@ -556,7 +544,7 @@ namespace AgentClient.App.Forms
                     var edit = ((BarEditItemLink)toolStripTextBoxAgentNumber.Links[0]).ActiveEditor;
                     if (edit != null)
                     {
-                        return edit.Text.CleanPhoneNumber();
+                        return PhoneNumber.CleanPhoneNumber(edit.Text);
                     }
                 }
             }
@@ -603,7 +591,7 @@ namespace AgentClient.App.Forms
                         if (edit != null)
                         {
                             string number = edit.Text;
-                            toolStripTextBoxAgentNumber.EditValue = number.CleanPhoneNumber();
+                            toolStripTextBoxAgentNumber.EditValue = PhoneNumber.CleanPhoneNumber(number);
                         }
                     }
                     agentInfo.SetAgentNumberExtension(toolStripTextBoxAgentNumber.Edit.GetDisplayText(toolStripTextBoxAgentNumber.EditValue));

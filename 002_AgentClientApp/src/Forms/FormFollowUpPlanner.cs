@@ -7,6 +7,7 @@ using AgentClient.Core.Enums;
 using AgentClient.Core.Resources;
 using AgentClient.Core.Session;
 using AgentClient.Core.Ums;
+using AgentClient.CrossCutting.Helper;
 using AgentClient.CrossCutting.Logger;
 using DevExpress.Schedule;
 using DevExpress.XtraBars;
@@ -15,6 +16,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using ConfigController = AgentClient.Core.Acd.ConfigData.ConfigController;
 
 namespace AgentClient.App.Forms
 {
@@ -22,7 +24,7 @@ namespace AgentClient.App.Forms
     {
         private DateTime dateTimeValue;
         private bool cancelForbidden;
-        private ConfigController configController;
+        private AgentClient.Core.Acd.ConfigData.ConfigController configController;
         private EmsController emsController;
         private AgentMonitorController agentMonitorController;
 
@@ -357,7 +359,7 @@ namespace AgentClient.App.Forms
             {
                 cancelForbidden = value;
                 buttonCancel.Enabled = !cancelForbidden;
-                FormHelper.EnableCloseButton(this, !cancelForbidden);
+                AgentClient.CrossCutting.Helper.FormHelper.EnableCloseButton(this, !cancelForbidden);
             }
         }
 

@@ -5,6 +5,7 @@ namespace AgentClient.App.Forms
     using System;
     using System.Diagnostics;
     using System.Windows.Forms;
+    using Controls;
     using Core;
     using Core.Acd;
     using Core.Acd.CallHistory;
@@ -133,7 +134,7 @@ namespace AgentClient.App.Forms
                 // the title keeps the designer text. With a Non_Voice caption of "Non-Voice" and
                 // an InboundEmailComplete entry, the title becomes "Non-Voice - " followed by the
                 // E_Mail caption.
-                if (EmsController.RequestTransaction(this.entry.TransactionUuid, isReadonly: true))
+                if (EmsController.RequestTransaction(this.entry.TransactionUuid, readOnly: true))
                 {
                     Logger.TraceM("Request finished for uuid {0}", this.entry.TransactionUuid);
                     Text = Captions.Non_Voice + @" - ";
@@ -317,15 +318,15 @@ namespace AgentClient.App.Forms
             var attachmentControl = e.AttachmentControl as LinkLabelControl;
             switch (e.ContextMenuItem)
             {
-                case AttachmentContextMenuArgs.AttachmentContextClicks.Openfile:
+                case AttachmentContextMenuArgs.AttachmentContextClicks.CLICKED_OPEN:
                     OpenAttachment(attachmentControl);
                     break;
 
-                case AttachmentContextMenuArgs.AttachmentContextClicks.Saveas:
+                case AttachmentContextMenuArgs.AttachmentContextClicks.CLICKED_SAVEAS:
                     SaveAttachment(attachmentControl);
                     break;
 
-                case AttachmentContextMenuArgs.AttachmentContextClicks.Deletefile:
+                case AttachmentContextMenuArgs.AttachmentContextClicks.CLICKED_REMOVE:
                     Logger.WarnM("ungültiger parameter");
                     break;
 
@@ -422,7 +423,7 @@ namespace AgentClient.App.Forms
 
                 // The subject row appears only for the e-mail channel. With no transaction it is
                 // always hidden.
-                layoutControlItemSubject.Visibility = (emsTransaction != null && emsTransaction.ChannelSimpleType == EmsChannelSimpleType.Email)
+                layoutControlItemSubject.Visibility = (emsTransaction != null && emsTransaction.ChannelSimpleType == EmsChannelSimpleType.mail)
                     ? LayoutVisibility.Always
                     : LayoutVisibility.Never;
 

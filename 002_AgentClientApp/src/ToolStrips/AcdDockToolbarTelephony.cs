@@ -521,7 +521,7 @@ namespace AgentClient.App.ToolStrips
                 // already open and not new.
                 toolStripButtonFollowUp.Visible = stateController.AbleToTransferUms && stateController.EmsController.CurrentMessage != null && !stateController.EmsController.CurrentMessage.IsNewMessage;
                 toolStripButtonInterimReplies.Visible = stateController.AbleToTransferUms;
-                toolStripButtonEmsSent.Visible = stateController.AbleToSendEmsWorkitem && (stateController.CurrentEmsReturnChannel == EmsChannelSimpleType.Email || stateController.CurrentEmsReturnChannel == EmsChannelSimpleType.Chat) && stateController.EmsController != null && stateController.EmsController.CurrentMessage != null && !stateController.EmsController.CurrentMessage.IsNewMessage;
+                toolStripButtonEmsSent.Visible = stateController.AbleToSendEmsWorkitem && (stateController.CurrentEmsReturnChannel == EmsChannelSimpleType.mail || stateController.CurrentEmsReturnChannel == EmsChannelSimpleType.chat) && stateController.EmsController != null && stateController.EmsController.CurrentMessage != null && !stateController.EmsController.CurrentMessage.IsNewMessage;
 
                 toolStripButtonAnswer.Visible = stateController.AbleToAnswerCall;
 
@@ -603,7 +603,7 @@ namespace AgentClient.App.ToolStrips
         /// </summary>
         private void ToolStripSplitButtonEmailTransferButtonClick(object sender, EventArgs e)
         {
-            if (EmsController.CurrentEmsTransactionType == EmsChannelSimpleType.Email)
+            if (EmsController.CurrentEmsTransactionType == EmsChannelSimpleType.mail)
               OnButtonButtonEmsSentClick(toolStripSplitButtonEmailTransfer, EventArgs.Empty);
             else
               toolStripSplitButtonEmailTransfer.ShowDropDown();
@@ -1170,7 +1170,7 @@ namespace AgentClient.App.ToolStrips
                     }
                     if (toolStripItem == toolStripSplitButtonEmailTransfer)
                     {
-                        if (EmsController.CurrentEmsTransactionType == EmsChannelSimpleType.Email)
+                        if (EmsController.CurrentEmsTransactionType == EmsChannelSimpleType.mail)
                             AcdFormManager.ShowSendMessage(ViewEmsSendType.Forward, null);
                     }
 
@@ -1267,29 +1267,29 @@ namespace AgentClient.App.ToolStrips
             this.toolStripLabelAgentNumberPostFix = new System.Windows.Forms.ToolStripLabel();
             this.toolStripButtonChangeNumber = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonAcdLogin = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButtonMakeCall = new AgentClient.App.Forms.CallWithGroupAndCostcenterToolStripButton();
+            this.toolStripButtonMakeCall = new CallWithGroupAndCostcenterToolStripButton();
             this.toolStripButtonAnswer = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonReady = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonPause = new System.Windows.Forms.ToolStripSplitButton();
             this.toolStripButtonHangUp = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonAddWrapUpTime = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButtonCallReasonInput = new AgentClient.App.Forms.CallReasonInputToolStripButton();
+            this.toolStripButtonCallReasonInput = new CallReasonInputToolStripButton();
             this.toolStripButtonUmsInboundAbort = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonUmsInboundTimeAdd = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonUmsInboundReady = new System.Windows.Forms.ToolStripButton();
             this.toolStripSplitButtonEmailTransfer = new System.Windows.Forms.ToolStripSplitButton();
             this.toolStripMenuItemEmailTransferQuickDials = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripButtonUmsReasonInput = new AgentClient.App.Forms.UmsReasonInputToolStripButton();
+            this.toolStripButtonUmsReasonInput = new UmsReasonInputToolStripButton();
             this.toolStripButtonStartDataSetProcessing = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonStopDataSetProcessing = new System.Windows.Forms.ToolStripSplitButton();
             this.toolStripButtonAddDataSetProcessingDuration = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonTransfer = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButtonBlindTransfer = new AgentClient.App.Forms.CallWithGroupAndCostcenterToolStripButton();
+            this.toolStripButtonBlindTransfer = new CallWithGroupAndCostcenterToolStripButton();
             this.toolStripButtonConference = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonConsult = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonHold = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonBack = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButtonInquiry = new AgentClient.App.Forms.CallWithGroupAndCostcenterToolStripButton();
+            this.toolStripButtonInquiry = new CallWithGroupAndCostcenterToolStripButton();
             this.toolStripButtonStopRecEval = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonStartMute = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonStopMute = new System.Windows.Forms.ToolStripButton();

@@ -11,7 +11,7 @@ using AgentClient.Core.Dialer.ConfigData;
 using AgentClient.Core.Session;
 using AgentClient.Core.Resources;
 
-using LicenseCheckResponse = AgentClient.Core.Dialer.ConfigData.LicenseCheckResponse;
+using LicenseCheckResponse = AgentClient.Core.Dialer.LicenseCheckResponse;
 using Logger = AgentClient.CrossCutting.Logger.Logger;
 
 namespace AgentClient.App.ToolStrips
@@ -233,7 +233,7 @@ namespace AgentClient.App.ToolStrips
 
             // The ACD button shows only while the agent is Available and a blending partner
             // exists.
-            toolStripButtonSwtichToACD.Visibility = stateController.CurrentStateValue == Core.Enums.AgentStateValue.Available && agentInfo.BlendingPartnerAvailable ? BarItemVisibility.Always : BarItemVisibility.Never;
+            toolStripButtonSwtichToACD.Visibility = stateController.CurrentStateValue == Core.Enums.AgentStateValue.WaitForCall && agentInfo.BlendingPartnerAvailable ? BarItemVisibility.Always : BarItemVisibility.Never;
 
             SetupAgentNumberInputControls(agentInfo);
             ValidateOutDialButton(agentInfo, stateController);
@@ -392,7 +392,7 @@ namespace AgentClient.App.ToolStrips
 
             if (controller.AbleToMakeOutDial)
             {
-                toolStripButtonSwtichToACD.Visibility = stateController.CurrentStateValue == Core.Enums.AgentStateValue.Available && agentInfo.BlendingPartnerAvailable ? BarItemVisibility.Always : BarItemVisibility.Never;
+                toolStripButtonSwtichToACD.Visibility = stateController.CurrentStateValue == Core.Enums.AgentStateValue.WaitForCall && agentInfo.BlendingPartnerAvailable ? BarItemVisibility.Always : BarItemVisibility.Never;
                 // Shown buttons stay disabled until the partner login is confirmed; that
                 // confirmation re-runs AssumeStatePermissions.
                 toolStripButtonSwtichToACD.Enabled = agentInfo.BlendingPartnerLoggedIn;
