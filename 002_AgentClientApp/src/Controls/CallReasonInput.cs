@@ -756,7 +756,7 @@ namespace AgentClient.App.Controls
             // Reacts only to multi-clicks in the column with index 1. A left click adds one and a
             // right click removes one, staying within 0 and the spin maximum.
             if (e.Clicks <= 1 || e.Column.AbsoluteIndex != 1) return;
-            var reason = gridView.GetRow(gridView.GetDataSourceRowIndex(e.RowHandle)) as CallReason;
+            var reason = gridView.GetRow(e.RowHandle) as CallReason;
             switch (e.Button)
             {
                 case System.Windows.Forms.MouseButtons.Left:
@@ -782,7 +782,7 @@ namespace AgentClient.App.Controls
             var value = 0;
             // An unparsable value counts as 0, which removes all entries for that reason.
             int.TryParse(e.Value.ToString(), out value);
-            var tempCallReason = gridView.GetRow(gridView.GetDataSourceRowIndex(e.RowHandle)) as CallReason;
+            var tempCallReason = gridView.GetRow(e.RowHandle) as CallReason;
             if (tempCallReason == null) 
                 return;
 
