@@ -598,9 +598,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (appearance.Font != null) e.CellStyle.Font = appearance.Font;
             }
             if (!(this.grid.Columns[e.ColumnIndex] is DataGridViewTextBoxColumn)) return;
-            var args = new RowCellCustomDrawEventArgs(e.RowIndex, column, e.Value, FormatValue(column, e.Value), new GridCellInfo(column, e.RowIndex));
+            var buttonEdit = column.ColumnEdit as DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit;
+            var cell = new GridCellInfo(column, e.RowIndex) { ViewInfo = buttonEdit == null ? null : new DevExpress.XtraEditors.ViewInfo.ButtonEditViewInfo(buttonEdit) };
+            var args = new RowCellCustomDrawEventArgs(e.RowIndex, column, e.Value, FormatValue(column, e.Value), cell);
             this.CustomDrawCell?.Invoke(this, args);
-            e.Value = args.DisplayText;
+            // A button cell without text shows its first right button's caption, greyed while disabled.
+            EditorButton button = (cell.ViewInfo as DevExpress.XtraEditors.ViewInfo.ButtonEditViewInfo)?.RightButtons.FirstOrDefault()?.Button;
+            e.Value = button != null && string.IsNullOrEmpty(args.DisplayText) ? button.Caption : args.DisplayText;
+            if (button != null && !button.Enabled) e.CellStyle.ForeColor = SystemColors.GrayText;
             e.FormattingApplied = true;
         }
 
