@@ -24,7 +24,7 @@ namespace AgentClient.App.Forms
     {
         private DateTime dateTimeValue;
         private bool cancelForbidden;
-        private AgentClient.Core.Acd.ConfigData.ConfigController configController;
+        private ConfigController configController;
         private EmsController emsController;
         private AgentMonitorController agentMonitorController;
 
@@ -359,7 +359,7 @@ namespace AgentClient.App.Forms
             {
                 cancelForbidden = value;
                 buttonCancel.Enabled = !cancelForbidden;
-                AgentClient.CrossCutting.Helper.FormHelper.EnableCloseButton(this, !cancelForbidden);
+                FormHelper.EnableCloseButton(this, !cancelForbidden);
             }
         }
 
