@@ -9,7 +9,7 @@ namespace AgentClient.App
 	/// layout stores it as the flag, the group ids and the summary ids, split by PowerMessage.S[1],
 	/// each id followed by PowerMessage.S[2].
 	/// </summary>
-	internal class GroupMonitorFilter
+	public class GroupMonitorFilter
 	{
 		internal GroupMonitorFilter()
 		{

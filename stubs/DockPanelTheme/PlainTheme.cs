@@ -35,6 +35,15 @@ namespace DockPanelTheme
             this.Extender.DockIndicatorFactory = this;
         }
 
+        /// <summary>
+        /// The skin a designer sets on the panel's theme; the parts draw with it.
+        /// </summary>
+        public new DockPanelSkin Skin
+        {
+            get => base.Skin;
+            set => base.Skin = value;
+        }
+
         public DockPaneCaptionBase CreateDockPaneCaption(DockPane pane) => new PlainPaneCaption(pane);
 
         public DockPaneStripBase CreateDockPaneStrip(DockPane pane) => new PlainPaneStrip(pane);

@@ -15,7 +15,6 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace AgentClient.App.Forms
 {
     using Resources = AgentClient.Core.Resources;
-using GlobalProperties = AgentClient.Core.GlobalProperties;
 
     internal class FormAcdInfoText : DockingDockContent
     {

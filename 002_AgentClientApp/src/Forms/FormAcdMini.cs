@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using AgentClient.App.ToolStrips;
 using AgentClient.CrossCutting;
 using AgentClient.CrossCutting.Logger;
+using AgentClient.CrossCutting.Helper;
 using AgentClient.CrossCutting.SoftphoneInterface;
 using AgentClient.Core.Acd;
 using AgentClient.Core.Acd.Ums.UmsStates;

@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using AgentClient.Core.Common;
 using AgentClient.CrossCutting.Logger;
+using AgentClient.CrossCutting.Helper;
 using AgentClient.Core.Resources;
 using System.Drawing;
 

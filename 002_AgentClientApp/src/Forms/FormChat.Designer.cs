@@ -1,4 +1,5 @@
 using AgentClient.App.ExtendedControls;
+using AgentClient.Core.Supervisor;
 
 namespace AgentClient.App.Forms
 {

@@ -153,7 +153,7 @@ namespace AgentClient.App.Forms
       dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
       dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
       dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-      this.dockPanel.Theme.Skin = dockPanelSkin1;
+      ((DockPanelTheme.PlainTheme)this.dockPanel.Theme).Skin = dockPanelSkin1;
       // 
       // supervisorCommonToolStrip
       // 

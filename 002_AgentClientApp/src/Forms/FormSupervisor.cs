@@ -404,7 +404,7 @@ namespace AgentClient.App.Forms
         // Profile data is text in GlobalConstantValues.Encoding, the same encoding
         // SaveCurrentViewProfile writes with.
         MemoryStream stream = new MemoryStream(GlobalConstantValues.Encoding.GetBytes(viewProfile.Data));
-        this.dockPanel.LoadFromXml(stream, this.formManager.GetContentFromPersistString, true);
+        this.dockPanel.LoadFromXml(stream, persistString => this.formManager.GetContentFromPersistString(persistString, null, null), true);
         this.dockPanel.ResumeLayout(true, true);
       }
     }
