@@ -74,7 +74,7 @@ public class PageAppearance
     public AppearanceObject PageClient { get; } = new AppearanceObject();
 }
 
-public class XtraTabControl : TabControl
+public class XtraTabControl : TabControl, System.ComponentModel.ISupportInitialize
 {
     private XtraTabPage shownPage;
     private DefaultBoolean showTabHeader = DefaultBoolean.Default;
@@ -87,6 +87,14 @@ public class XtraTabControl : TabControl
     public new event TabPageCancelEventHandler Selecting;
 
     public BorderStyles BorderStyle { get; set; }
+
+    public void BeginInit()
+    {
+    }
+
+    public void EndInit()
+    {
+    }
 
     public BorderStyles BorderStylePage { get; set; }
 
