@@ -6,7 +6,8 @@ using AgentClient.Core.Resources;
 namespace AgentClient.App.Forms
 {
     /// <summary>
-    /// A row of the monitor filter lists: an agent or a group, shown by name and type, kept by id.
+    /// A row of the monitor filter lists: an agent or a group by its id, with its name and its
+    /// type in the second column (the column the show list is sorted by).
     /// </summary>
     internal class FilterItem : ListViewItem
     {
@@ -16,23 +17,22 @@ namespace AgentClient.App.Forms
             Group
         }
 
+        internal FilterItem(AcdGroup group, FilterItemType itemType)
+            : this(group.ItemId, group.Name, itemType)
+        {
+        }
+
         internal FilterItem(AgentMonitorItem agentMonitorItem)
             : this(agentMonitorItem.AgentId, agentMonitorItem.Name, FilterItemType.Agent)
         {
         }
 
-        internal FilterItem(AcdGroup acdGroup, FilterItemType itemType)
-            : this(acdGroup.ItemId, acdGroup.Name, itemType)
-        {
-        }
-
         private FilterItem(int id, string name, FilterItemType itemType)
+            : base(name, itemType == FilterItemType.Agent ? 0 : 1)
         {
             Id = id;
             ItemType = itemType;
-            Name = name;
-            Text = name;
-            SubItems.Add(itemType == FilterItemType.Group ? Captions.Gruppe : Captions.Benutzer);
+            SubItems.Add(itemType == FilterItemType.Agent ? Captions.User : Captions.Gruppe);
         }
 
         internal int Id { get; }
