@@ -14,6 +14,7 @@ using System.Windows.Forms;
 using AgentClient.Core.Common;
 using AgentClient.CrossCutting.Helper;
 using AgentClient.CrossCutting.Logger;
+using AgentClient.CrossCutting.Helper;
 using AgentClient.Core.Resources;
 using System.Drawing;
 
