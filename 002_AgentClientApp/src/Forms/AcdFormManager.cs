@@ -8,6 +8,7 @@ namespace AgentClient.App.Forms
      using System.Diagnostics;
      using DevExpress.XtraEditors;
      using CrossCutting.Logger;
+     using CrossCutting.Helper;
      using Core.Acd;
      using Core.Acd.ConfigData;
      using Core.Acd.Ums;

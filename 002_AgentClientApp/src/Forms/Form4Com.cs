@@ -25,6 +25,7 @@ namespace AgentClient.App.Forms
     using AgentClient.Core.Session;
     using AgentClient.CrossCutting;
     using AgentClient.CrossCutting.DllImports;
+    using AgentClient.CrossCutting.Helper;
     using AgentClient.CrossCutting.Logger;
     using AgentClient.CrossCutting.SoftphoneInterface;
     using AgentClient.Core.Supervisor;

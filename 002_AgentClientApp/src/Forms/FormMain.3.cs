@@ -168,7 +168,7 @@ namespace AgentClient.App.Forms
         {
             if (InvokeRequired)
             {
-                Invoke(new CrossCutting.Action<bool, bool>(ShowForm),
+                Invoke(new Action<bool, bool>(ShowForm),
                     mini, dockBar);
                 return;
             }

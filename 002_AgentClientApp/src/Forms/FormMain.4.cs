@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using AgentClient.Core.ViewProfiles;
 using AgentClient.CrossCutting;
+using AgentClient.CrossCutting.Helper;
 using AgentClient.CrossCutting.SoftphoneInterface;
 using DevExpress.XtraEditors;
 using WeifenLuo.WinFormsUI.Docking;

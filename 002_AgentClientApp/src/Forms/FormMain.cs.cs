@@ -229,7 +229,7 @@ namespace AgentClient.App.Forms
 
             if (this.InvokeRequired)
             {
-                this.Invoke(new AgentClient.CrossCutting.Action<ViewProfile, bool>(this.RealizeViewProfile), new object[] { viewProfile, saveProfile });
+                this.Invoke(new Action<ViewProfile, bool>(this.RealizeViewProfile), new object[] { viewProfile, saveProfile });
                 return;
             }
 

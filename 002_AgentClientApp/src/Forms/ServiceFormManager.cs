@@ -41,7 +41,7 @@ namespace AgentClient.App.Forms
         /// Raises PropertyChanged on the UI thread; when called from another thread it blocks until
         /// the handlers have run there.
         /// </summary>
-        protected void NotifyPropertyChanged(string propertyName)
+        protected void NotifyPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             if (PropertyChanged == null) return;
             var args = new PropertyChangedEventArgs(propertyName);
@@ -69,14 +69,14 @@ namespace AgentClient.App.Forms
         /// Closes and disposes a form on its own thread; a null or already disposed form is
         /// ignored, so repeated calls are harmless.
         /// </summary>
-        protected static void DisposeForm(XtraForm dispensableForm)
+        protected static void DisposeForm(Form dispensableForm)
         {
             if (dispensableForm == null || dispensableForm.IsDisposed) return;
             if (dispensableForm.InvokeRequired)
             {
                 // Re-enters this method on the form's thread, where InvokeRequired is false and
                 // the else branch runs.
-                dispensableForm.Invoke(new Action<XtraForm>(DisposeForm), new object[] { dispensableForm });
+                dispensableForm.Invoke(new Action<Form>(DisposeForm), new object[] { dispensableForm });
             }
             else
             {
