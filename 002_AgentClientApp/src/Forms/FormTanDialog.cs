@@ -1,30 +1,47 @@
-using System;
-using AgentClient.Core.Resources;
-using DevExpress.XtraEditors;
-
 namespace AgentClient.App.Forms
 {
-    /// <summary>
-    /// Asks for the service TAN that the support hands out for the customer before support data may
-    /// be sent. How a TAN is checked against the customer is not known here, so no TAN is taken:
-    /// the check stays in force and only Cancel closes the dialog.
-    /// </summary>
-    internal partial class FormTanDialog : XtraForm
-    {
-        public FormTanDialog(int customerId)
-        {
-            InitializeComponent();
+    using System.Windows.Forms;
+    using AgentClient.Core.Resources;
+    using DevExpress.XtraEditors;
 
-            // assign localized texts
-            Text = Captions.Service_Tan;
-            labelControlTan.Text = Captions.Tan;
-            simpleButtonOk.Text = Captions.Ok;
-            simpleButtonCancel.Text = Captions.Abbrechen;
+    /// <summary>
+    /// Asks for the service TAN before support data of the customer (KId) is written. The rule by
+    /// which a TAN is checked is not known here, so no TAN is accepted and the check stays in
+    /// force: the dialog closes only with Cancel.
+    /// </summary>
+    public class FormTanDialog : XtraForm
+    {
+        private readonly TextEdit textEditTan = new TextEdit { Dock = DockStyle.Top };
+
+        public FormTanDialog(int kId)
+        {
+            this.KId = kId;
+            this.Text = Captions.Service_Tan;
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.MinimizeBox = this.MaximizeBox = false;
+            var ok = new SimpleButton { Text = "OK", Dock = DockStyle.Bottom };
+            ok.Click += (sender, e) =>
+            {
+                if (this.IsValidTan(this.textEditTan.Text))
+                {
+                    this.DialogResult = DialogResult.OK;
+                }
+            };
+            var cancel = new SimpleButton { Text = Captions.Abbrechen, Dock = DockStyle.Bottom, DialogResult = DialogResult.Cancel };
+            this.CancelButton = cancel;
+            this.Controls.Add(this.textEditTan);
+            this.Controls.Add(new LabelControl { Text = Captions.Tan, Dock = DockStyle.Top });
+            this.Controls.Add(cancel);
+            this.Controls.Add(ok);
+            this.ClientSize = new System.Drawing.Size(260, 110);
         }
 
-        private void HandleOkClick(object sender, EventArgs e)
+        public int KId { get; }
+
+        private bool IsValidTan(string tan)
         {
-            textEditTan.ErrorText = Captions.Service_Tan;
+            return false;
         }
     }
 }
