@@ -427,7 +427,7 @@ namespace AgentClient.App
                         // relies on IsAcdLoggedIn or the controller to avoid a double login.
                         if (!acdSession.NumberIncomplete && !acdSession.IsAcdLoggedIn)
                         {
-                            ((AcdSession)session).StateController.LoginAcd(loginWithLastState: true);
+                            ((AcdSession)session).StateController.LoginAcd();
                         }
 
                         bool miniView = session.ClientCache.GetBool(FormMainMiniView, false);
@@ -437,14 +437,14 @@ namespace AgentClient.App
                         // saved view, and the second ACD login below is skipped.
                         if (acdSession.BlendingPartnerAvailable)
                         {
-                            mainForm.ShowForm(showMainForm: false, showDockBar: false);
+                            mainForm.ShowForm(mini: false, dockBar: false);
                         }
 
-                        mainForm.ShowForm(showMainForm: miniView, showDockBar: dockBarView);
+                        mainForm.ShowForm(mini: miniView, dockBar: dockBarView);
                         
                         if (!acdSession.CurrentAgentNumber.Incomplete && !acdSession.BlendingPartnerAvailable)
                         {
-                            ((AcdSession)session).StateController.LoginAcd(loginWithLastState: true);
+                            ((AcdSession)session).StateController.LoginAcd();
                         }
 
                         return;
@@ -456,7 +456,7 @@ namespace AgentClient.App
                         dialerSession.AutomaticTapiLineSelection = RegistryHelper.LoadRegistryValue<bool>(AutomaticTapiLineSelectionDialer, true, IsNetworkDeployed);
                         dialerSession.PermanentLineId = RegistryHelper.LoadRegistryValue<int>(DialerAgentPermanentLineId, 0, IsNetworkDeployed);
                         CreateMainForm();
-                        mainForm.ShowForm(showMainForm: false, showDockBar: false);
+                        mainForm.ShowForm(mini: false, dockBar: false);
                         return;
                     }
 

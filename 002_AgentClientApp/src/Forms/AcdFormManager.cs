@@ -1975,7 +1975,7 @@ namespace AgentClient.App.Forms
                {
                     // An existing messenger window keeps the issue it was created with. Only the
                     // channel is updated on later calls.
-                    messengerForm = new FormMessenger(acdSession.UmsController, umsIssue);
+                    messengerForm = new FormMessenger(acdSession.UmsController, umsIssue, false, 0);
                }
                messengerForm.SetUmsChannelKind(channel);
                return messengerForm;

@@ -370,7 +370,7 @@ namespace AgentClient.App.Forms
             }
         }
 
-        private StateController DialerStateController
+        private Core.Dialer.StateController DialerStateController
         {
             set
             {

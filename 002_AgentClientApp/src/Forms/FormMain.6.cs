@@ -237,7 +237,7 @@ namespace AgentClient.App.Forms
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient31;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             skin1.DockPaneStripSkin = dockPaneStripSkin1;
-            this.dockPanel.Theme.Skin = skin1;
+            ((DockPanelTheme.PlainTheme)this.dockPanel.Theme).Skin = skin1;
             this.dockPanel.TabIndex = 5;
             //
             // menuStrip

@@ -305,12 +305,12 @@ namespace AgentClient.App.Forms
                 if (this.currentViewProfileController == this.acdViewProfileController && this.acdFormManager != null)
                 {
                     Logger.InfoM("Call DockPanel.LoadFromXml() for acdFormManager with profile: {0}",viewProfile.Data);
-                    this.dockPanel.LoadFromXml(memoryStream, this.acdFormManager.GetContentFromPersistString, true);
+                    this.dockPanel.LoadFromXml(memoryStream, persistString => this.acdFormManager.GetContentFromPersistString(persistString, null, null), true);
                 }
                 else if (this.dialerFormManager != null)
                 {
                     Logger.InfoM("Call DockPanel.LoadFromXml() for dialerFormManager with profile: {0}", viewProfile.Data);
-                    this.dockPanel.LoadFromXml(memoryStream, this.dialerFormManager.GetContentFromPersistString, true);
+                    this.dockPanel.LoadFromXml(memoryStream, persistString => this.dialerFormManager.GetContentFromPersistString(persistString, null, null), true);
                 }
 
                 this.MarkCurrentViewProfile();

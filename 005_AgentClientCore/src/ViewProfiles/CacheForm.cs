@@ -35,7 +35,7 @@ namespace AgentClient.Core.ViewProfiles
             return StringHelper.EncodeBase64(xml.ToString());
         }
 
-        public object Values
+        public dynamic Values
         {
             get { return xml; }
         }

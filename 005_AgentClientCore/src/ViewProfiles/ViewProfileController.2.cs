@@ -10,6 +10,14 @@ namespace AgentClient.Core.ViewProfiles
     public partial class ViewProfileController : ControllerBase, IDisposable
     {
         /// <summary>
+        /// The ACD default layout the controller was created with.
+        /// </summary>
+        public ViewProfile DefaultACDServerViewProfile
+        {
+            get { return fallBackProfile; }
+        }
+
+        /// <summary>
         /// Each read overwrites the layout XML on the shared fallBackProfile instance and returns
         /// that same instance, so any change a caller made to its Data is lost on the next read.
         /// </summary>
