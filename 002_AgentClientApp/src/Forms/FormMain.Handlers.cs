@@ -172,17 +172,18 @@ namespace AgentClient.App.Forms
 
         private void HandleTabViewMerge(object sender, EventArgs args)
         {
-            SaveCurrentViewProfile();
-            currentViewProfileController.AddAllNonTabProfiles();
-            RealizeViewProfile(currentViewProfileController.Current, false);
-            RefreshViewMenu();
-            SetTabButtons(null);
+            MergeTabView(currentViewProfileController.AddAllNonTabProfiles);
         }
 
         private void HandleMergeSingleTabView(object sender, EventArgs args)
         {
+            MergeTabView(currentViewProfileController.AddCurrentNonTabProfiles);
+        }
+
+        private void MergeTabView(Action merge)
+        {
             SaveCurrentViewProfile();
-            currentViewProfileController.AddCurrentNonTabProfiles();
+            merge();
             RealizeViewProfile(currentViewProfileController.Current, false);
             RefreshViewMenu();
             SetTabButtons(null);

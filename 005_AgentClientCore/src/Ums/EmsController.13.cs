@@ -6,7 +6,8 @@ namespace AgentClient.Core.Ums {
         public enum WorkitemExternalType {
             Inline,
             Attachment,
-            Image
+            Image,
+            File
         }
     }
 }
