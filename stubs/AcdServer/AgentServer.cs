@@ -197,7 +197,8 @@ namespace AcdServer
                 case PowerMessageId.TimeZoneResponse:
                     return Now() + S1 + TimeZoneInfo.Local.Id + S2 + TimeZoneInfo.Local.Id;
                 default:
-                    return string.Empty;
+                    // One separator: no fields, yet content, as the client reads no frame without.
+                    return S1.ToString();
             }
         }
 

@@ -1,52 +1,24 @@
 namespace AgentClient.Tests.Docking
 {
+    using System;
     using System.IO;
     using System.Linq;
-    using System.Text;
+    using System.Reflection;
     using System.Windows.Forms;
+    using AgentClient.App;
+    using AgentClient.App.Forms;
+    using AgentClient.Core.Common;
+    using AgentClient.Core.Dialer.ConfigData;
+    using AgentClient.Core.Enums;
+    using AgentClient.CrossCutting;
+    using AgentClient.Core.Session;
+    using XtraForm = global::DevExpress.XtraEditors.XtraForm;
     using DockPanelTheme;
     using WeifenLuo.WinFormsUI.Docking;
     using Xunit;
 
     public class DockPanelLayoutTests
     {
-        // A layout as DockPanel.SaveAsXml writes it: two document panes split one above the
-        // other, and a pane docked left.
-        private const string Layout = @"<DockPanel FormatVersion=""1.0"" DockLeftPortion=""0.25"" DockRightPortion=""0.25"" DockTopPortion=""0.25"" DockBottomPortion=""0.25"" ActiveDocumentPane=""0"" ActivePane=""0"">
-  <Contents Count=""4"">
-    <Content ID=""0"" PersistString=""Calls"" AutoHidePortion=""0.25"" IsHidden=""False"" IsFloat=""False"" />
-    <Content ID=""1"" PersistString=""Campaigns"" AutoHidePortion=""0.25"" IsHidden=""False"" IsFloat=""False"" />
-    <Content ID=""2"" PersistString=""Preview"" AutoHidePortion=""0.25"" IsHidden=""False"" IsFloat=""False"" />
-    <Content ID=""3"" PersistString=""Agents"" AutoHidePortion=""0.25"" IsHidden=""False"" IsFloat=""False"" />
-  </Contents>
-  <Panes Count=""3"">
-    <Pane ID=""0"" DockState=""Document"" ActiveContent=""1"">
-      <Contents Count=""2""><Content ID=""0"" RefID=""0"" /><Content ID=""1"" RefID=""1"" /></Contents>
-    </Pane>
-    <Pane ID=""1"" DockState=""Document"" ActiveContent=""2"">
-      <Contents Count=""1""><Content ID=""0"" RefID=""2"" /></Contents>
-    </Pane>
-    <Pane ID=""2"" DockState=""DockLeft"" ActiveContent=""3"">
-      <Contents Count=""1""><Content ID=""0"" RefID=""3"" /></Contents>
-    </Pane>
-  </Panes>
-  <DockWindows>
-    <DockWindow ID=""0"" DockState=""Document"" ZOrderIndex=""1"">
-      <NestedPanes Count=""2"">
-        <Pane ID=""0"" RefID=""0"" PrevPane=""-1"" Alignment=""Right"" Proportion=""0.5"" />
-        <Pane ID=""1"" RefID=""1"" PrevPane=""0"" Alignment=""Bottom"" Proportion=""0.5"" />
-      </NestedPanes>
-    </DockWindow>
-    <DockWindow ID=""1"" DockState=""DockLeft"" ZOrderIndex=""2"">
-      <NestedPanes Count=""1""><Pane ID=""0"" RefID=""2"" PrevPane=""-1"" Alignment=""Right"" Proportion=""0.5"" /></NestedPanes>
-    </DockWindow>
-    <DockWindow ID=""2"" DockState=""DockRight"" ZOrderIndex=""3""><NestedPanes Count=""0"" /></DockWindow>
-    <DockWindow ID=""3"" DockState=""DockTop"" ZOrderIndex=""4""><NestedPanes Count=""0"" /></DockWindow>
-    <DockWindow ID=""4"" DockState=""DockBottom"" ZOrderIndex=""5""><NestedPanes Count=""0"" /></DockWindow>
-  </DockWindows>
-  <FloatWindows Count=""0"" />
-</DockPanel>";
-
         [Fact]
         public void ThemedPanelShowsContentDockedFloatingAndAutoHidden()
         {
@@ -71,26 +43,38 @@ namespace AgentClient.Tests.Docking
             }
         }
 
+        /// <summary>
+        /// The dialer layout the view profile controller keeps, loaded as the main form loads a
+        /// profile: the form manager allows the windows a fixed layout names and makes each one
+        /// from its persist string.
+        /// </summary>
         [Fact]
-        public void LoadingLayoutXmlPutsEachContentWhereTheXmlSays()
+        public void DialerLayoutPutsEachWindowWhereTheXmlSays()
         {
-            using (var form = new Form())
+            using (var form = new XtraForm())
+            using (var agent = Agent.CreateAgent(Service.OM, UserType.Agent))
+            using (var session = (DialerSession)Session.CreateSession(agent, LicenseType.Normal))
             {
                 var panel = ShowPanel(form);
-                using (var stream = new MemoryStream(Encoding.UTF8.GetBytes(Layout)))
-                {
-                    panel.LoadFromXml(stream, persistString => new View(persistString));
-                }
-                Application.DoEvents();
-                var views = panel.Contents.Cast<View>().ToDictionary(view => view.Text);
+                // The agent server's answer to the agent config request.
+                typeof(Agent).GetMethod("OnMessageReceived", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(agent, new object[] { null, new AgentConfig() });
+                var info = new AgentClientApplicationInfo("Test", new Version(1, 0), false, SystemType.Desktop, StartUpInfo.CreateEmpty());
+                var manager = new DialerFormManager(panel, form, info) { Session = session, IsFixLayoutIndividual = true };
+                var layout = session.ViewProfileController.DefaultDialerServerViewProfile.Data;
+                manager.SetViewProfile(layout);
 
-                Assert.Equal(4, views.Count);
-                Assert.Same(views["Calls"].Pane, views["Campaigns"].Pane);
-                Assert.Same(views["Campaigns"], views["Calls"].Pane.ActiveContent);
-                Assert.Equal(DockState.Document, views["Preview"].DockState);
-                Assert.NotSame(views["Calls"].Pane, views["Preview"].Pane);
-                Assert.True(views["Preview"].Pane.Top > views["Calls"].Pane.Top);
-                Assert.Equal(DockState.DockLeft, views["Agents"].DockState);
+                panel.LoadFromXml(new MemoryStream(GlobalConstantValues.Encoding.GetBytes(layout)), persistString => manager.GetContentFromPersistString(persistString, null, null));
+                Application.DoEvents();
+                var panes = panel.Contents.Select(content => content.DockHandler.Pane).Distinct().ToList();
+                string[] Names(DockPane pane) => pane.Contents.Select(content => content.GetType().Name).ToArray();
+
+                Assert.Equal(2, panes.Count);
+                Assert.All(panes, pane => Assert.Equal(DockState.Document, pane.DockState));
+                Assert.Equal(new[] { "FormToGoSearch", "FormAgentsAppointments", "FormDialerCalls", "FormDialerStatistic" }, Names(panes[0]));
+                Assert.Equal(new[] { "FormCampaignList", "FormCallPreview" }, Names(panes[1]));
+                Assert.Equal("FormToGoSearch", panes[0].ActiveContent.GetType().Name);
+                Assert.Equal("FormCampaignList", panes[1].ActiveContent.GetType().Name);
+                Assert.True(panes[1].Top > panes[0].Top);
             }
         }
 
