@@ -16,6 +16,13 @@ config="0;1;0|StandIn;1;127.0.0.1;$port;127.0.0.1;$port;;0;0;0;1;0;;;0;"
 rm -f "$client/LocalAgentClientConfig.txt"
 echo "RegKey:$(printf %s "$config" | base64 -w0)" > "$client/LocalAgentClientConfig.txt"
 
+# Core finds the server's time zone by its Windows name ("W. Europe Standard Time"); Mono knows
+# zones by their IANA names only, so it reads a zone folder that holds that name as well.
+zones=$(mktemp -d)
+ln -s /usr/share/zoneinfo/* "$zones"
+ln -s /usr/share/zoneinfo/Europe/Berlin "$zones/W. Europe Standard Time"
+export TZDIR="$zones"
+
 screen=()
 [ -z "${DISPLAY:-}" ] && screen=(xvfb-run -a)
 (sleep 2; cd "$client" && MONO_IOMAP=all exec "${screen[@]}" mono AgentClient.ClientPremium.exe) &

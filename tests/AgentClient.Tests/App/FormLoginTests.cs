@@ -11,7 +11,6 @@ namespace AgentClient.Tests.App
     using AgentClient.App.Forms;
     using AgentClient.Core.Common;
     using AgentClient.Core.Enums;
-    using AgentClient.Core.Resources;
     using Xunit;
 
     /// <summary>
@@ -104,8 +103,7 @@ namespace AgentClient.Tests.App
             this.LogIn("alice", "wrong");
 
             Assert.Null(this.loggedIn);
-            // A label shows a caption the resources lack as empty text.
-            Assert.Equal(Captions.Die_von_Ihnen_eingegebenen_Anmeldedaten_sind_ungültig_ ?? string.Empty, this.Field("labelControlMessage").Text);
+            Assert.Equal("Die von Ihnen eingegebenen Anmeldedaten sind ungültig", this.Field("labelControlMessage").Text);
         }
     }
 }
