@@ -159,7 +159,19 @@ namespace DevExpress.XtraCharts
         public Color Color { get; set; }
     }
 
-    public class SimpleDiagram
+    /// <summary>The chart's parts take the designer's BeginInit/EndInit calls.</summary>
+    public abstract class ChartElement : ISupportInitialize
+    {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+
+    public class SimpleDiagram : ChartElement
     {
         public bool EqualPieSize { get; set; }
     }
@@ -213,7 +225,7 @@ namespace DevExpress.XtraCharts
         internal Color Color { get; }
     }
 
-    public class Series
+    public class Series : ChartElement
     {
         public Series()
         {
@@ -245,15 +257,8 @@ namespace DevExpress.XtraCharts
         internal double Value { get; }
     }
 
-    public class SeriesViewBase : ISupportInitialize
+    public class SeriesViewBase : ChartElement
     {
-        public void BeginInit()
-        {
-        }
-
-        public void EndInit()
-        {
-        }
     }
 
     public class DoughnutSeriesView : SeriesViewBase
@@ -265,17 +270,9 @@ namespace DevExpress.XtraCharts
         public PieSweepDirection SweepDirection { get; set; }
     }
 
-    public class SeriesLabelBase : ISupportInitialize
+    public class SeriesLabelBase : ChartElement
     {
         public string TextPattern { get; set; }
-
-        public void BeginInit()
-        {
-        }
-
-        public void EndInit()
-        {
-        }
     }
 
     public class DoughnutSeriesLabel : SeriesLabelBase

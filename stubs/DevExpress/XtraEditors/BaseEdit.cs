@@ -15,6 +15,11 @@ public class BaseControl : Control
     private ToolTipController toolTipController;
     private string toolTip;
 
+    public BaseControl()
+    {
+        this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+    }
+
     public IStyleController StyleController { get; set; }
 
     public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();

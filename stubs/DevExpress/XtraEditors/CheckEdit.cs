@@ -32,7 +32,7 @@ public class CheckEdit : BaseEdit
 
     public override string Text
     {
-        get => this.Properties.Caption;
+        get => this.Properties?.Caption;
         set { this.Properties.Caption = value; this.ApplyProperties(); }
     }
 

@@ -122,7 +122,7 @@ public abstract class ComboBoxHostEdit : PopupBaseEdit
 
     public override string Text
     {
-        get => this.ComboBox.Text;
+        get => this.ComboBox?.Text ?? string.Empty;
         set => this.ComboBox.Text = value;
     }
 

@@ -22,7 +22,7 @@ public class TextEdit : BaseEdit
 
     public override string Text
     {
-        get => this.TextBox.Text;
+        get => this.TextBox?.Text ?? string.Empty;
         set => this.ChangeEditValue(value, true);
     }
 

@@ -15,6 +15,7 @@ public class LayoutControl : Control, ISupportInitialize, IStyleController
 
     public LayoutControl()
     {
+        this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
         this.Root = new LayoutControlGroup { GroupBordersVisible = false, TextVisible = false };
     }
 
