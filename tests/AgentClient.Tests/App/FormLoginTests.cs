@@ -11,6 +11,7 @@ namespace AgentClient.Tests.App
     using AgentClient.App.Forms;
     using AgentClient.Core.Common;
     using AgentClient.Core.Enums;
+    using AgentClient.Core.Session;
     using Xunit;
 
     /// <summary>
@@ -90,11 +91,15 @@ namespace AgentClient.Tests.App
         }
 
         [Fact]
-        public void KnownAgentIsHandedOn()
+        public void KnownAgentIsHandedOnAndItsSessionGetsReady()
         {
             this.LogIn("alice", "alice1");
 
             Assert.Equal(101, this.loggedIn.GetAgentId());
+            // AgentClientContext opens the main window once the agent's session is ready for service.
+            var session = Session.CreateSession(this.loggedIn, LicenseType.Normal);
+            Assert.True(this.PumpUntil(() => session.ReadyForService), "session not ready");
+            session.Dispose();
         }
 
         [Fact]
