@@ -31,7 +31,7 @@ namespace AgentClient.App.Forms
 
         /// <summary>
         /// The dialer (OM) service uses the dialer's form manager and view profiles; any other
-        /// service the ACD ones.
+        /// service the ACD ones, and each its own session.
         /// </summary>
         private void SetService(Service service)
         {
@@ -39,12 +39,14 @@ namespace AgentClient.App.Forms
             if (service == Service.OM && dialerFormManager != null)
             {
                 currentFormManager = dialerFormManager;
+                currentSession = dialerSession;
                 AssumeDialerFormManagerPermissions(dialerFormManager);
                 if (dialerViewProfileController != null) UseViewProfileController(dialerViewProfileController);
             }
             else if (acdFormManager != null)
             {
                 currentFormManager = acdFormManager;
+                currentSession = AcdSession;
                 AssumeAcdFormManagerPermissions(acdFormManager);
                 if (acdViewProfileController != null) UseViewProfileController(acdViewProfileController);
             }
