@@ -235,6 +235,19 @@ namespace AgentClient.App.Forms
             if (WindowState != FormWindowState.Minimized) dockPanel.PerformLayout();
         }
 
+        /// <summary>
+        /// Windows keeps the MdiClient behind its siblings. Mono stacks each child window under the
+        /// sibling before it, and an empty (zero-sized) bar dock, which it never restacks, was made
+        /// above the table: the MdiClient ends up over the menu and the dock panel. Raising the table
+        /// (and the browser back before it, as the designer orders them) restores the stacking.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            tableLayoutPanelMain.BringToFront();
+            webBrowser.BringToFront();
+        }
+
         private void HandleUpdateViewProfilesAcdHandshaked(IAsyncResult result)
         {
             AcdSession.ViewProfileBeforeLogoutSetted = true;
