@@ -15,7 +15,7 @@ using AgentClient.CrossCutting;
 
 namespace AcdServer
 {
-    public class AgentServer
+    public partial class AgentServer
     {
         public static readonly char S1 = GlobalConstantValues.MessageSeparator[1];
         public static readonly char S2 = GlobalConstantValues.MessageSeparator[2];
@@ -43,6 +43,9 @@ namespace AcdServer
         {
             this.roster = roster;
         }
+
+        /// <summary>The folder of the agents file, where each area's data file lies beside it.</summary>
+        public string DataFolder = AppDomain.CurrentDomain.BaseDirectory;
 
         public void Start(int port)
         {
@@ -89,6 +92,10 @@ namespace AcdServer
             var agent = connection.Agent;
             lock (this)
             {
+                // Each area's file (AgentServer.Dialer/Calls/Lookup/Ums.cs) takes the messages it answers.
+                if (this.HandleDialer(connection, agent, id, transId, data, fields) || this.HandleCalls(connection, agent, id, transId, data, fields)
+                    || this.HandleLookup(connection, agent, id, transId, data, fields) || this.HandleUms(connection, agent, id, transId, data, fields))
+                    return;
                 switch (id)
                 {
                     case PowerMessageId.Init:
@@ -186,10 +193,17 @@ namespace AcdServer
                     customer[11] = Now();
                     customer[23] = agent.GroupIds[0].ToString();
                     customer[54] = this.roster.CustomerName;
+                    this.ConfigureCalls(customer, agent);
+                    this.ConfigureLookup(customer, agent);
+                    this.ConfigureUms(customer, agent);
                     return string.Join(S1.ToString(), customer);
                 case PowerMessageId.AcdGroupConfigDataResponse:
                     var group = this.roster.Groups.FirstOrDefault(g => g.Id.ToString() == fields.Last()) ?? new Group();
-                    return string.Join(S1.ToString(), 0, group.Id, Now(), string.Empty, string.Empty, group.Name);
+                    var groupFields = new List<string> { "0", group.Id.ToString(), Now(), string.Empty, string.Empty, group.Name };
+                    this.ConfigureGroupCalls(groupFields, group);
+                    this.ConfigureGroupLookup(groupFields, group);
+                    this.ConfigureGroupUms(groupFields, group);
+                    return string.Join(S1.ToString(), groupFields);
                 case PowerMessageId.AcdGroupBlockingListResponse:
                     return string.Join(S1.ToString(), string.Empty, string.Join(S2.ToString(), agent.GroupIds) + S2, 0, agent.GroupIds.Count);
                 case PowerMessageId.ClientCacheGetResponse:
@@ -206,6 +220,15 @@ namespace AcdServer
         {
             agent.State = state;
             agent.Connection?.Send(PowerMessageId.AcdExtendedState, ((int)state).ToString());
+            this.StateChanged(agent);
+        }
+
+        /// <summary>Sets field index of a message's fields, adding empty fields up to it.</summary>
+        internal static void Put(List<string> fields, int index, object value)
+        {
+            while (fields.Count <= index)
+                fields.Add(string.Empty);
+            fields[index] = value?.ToString() ?? string.Empty;
         }
 
         /// <summary>
@@ -219,6 +242,9 @@ namespace AcdServer
                 return string.Empty;
             lock (this)
             {
+                var done = this.CommandCalls(words) ?? this.CommandLookup(words) ?? this.CommandUms(words) ?? this.CommandDialer(words);
+                if (done != null)
+                    return done;
                 if (!new[] { "agents", "call", "mail", "chat" }.Contains(words[0]))
                     return "commands: agents | call <login> [number] | mail <login> [sender] [subject] | chat <login> | quit";
                 if (words[0] == "agents")
