@@ -91,7 +91,7 @@ namespace AgentClient.Core.Snom
 
         private void InitLine()
         {
-            snomPhone = new SnomPhone.SnomPhone(snomInfo.SnomIp, snomInfo.WebUser, snomInfo.WebPwd, null, true,
+            snomPhone = new SnomPhone.SnomPhone(snomInfo.SnomIp + ":" + snomInfo.SnomPort, snomInfo.WebUser, snomInfo.WebPwd, null, true,
                                                 snomInfo.OwnPort);
             snomPhone.StateChange += snomPhone_StateChange;
         }

@@ -317,7 +317,7 @@ namespace AgentClient.Core.Snom.SnomPhone
             {
                 statechecker.Change(-1, -1);
                 statechecker.Dispose();
-                statechecker = new Timer(null);
+                statechecker = new Timer(StateChecker);
 
             }
             
