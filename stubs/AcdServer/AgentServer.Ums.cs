@@ -1,31 +1,272 @@
 // Stand-in for the agent server: e-mail, chat, text modules, messenger and the mail server (the rest of the partial class AgentServer in AgentServer.cs).
+// E-mails and chats are offered as work items (channel Transaction) whose transaction the mail
+// server (MailServer.cs) holds; settings, text modules and messenger jobs come from ums.txt.
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Xml.Linq;
 using AgentClient.Core.Communication;
+using AgentClient.Core.Enums;
+using AgentClient.CrossCutting;
 
 namespace AcdServer
 {
     public partial class AgentServer
     {
+        private static readonly char S4 = GlobalConstantValues.MessageSeparator[4];
+
+        /// <summary>The mail server's port; 0 takes the agent server's port + 1.</summary>
+        public int MailPort;
+
+        private readonly MailServer mailServer = new MailServer();
+
+        /// <summary>The e-mails and chats offered in this run, oldest first.</summary>
+        private readonly List<UmsItem> umsItems = new List<UmsItem>();
+
+        /// <summary>The lines of ums.txt, split into words, by their first word.</summary>
+        private ILookup<string, string[]> umsData = new string[0][].ToLookup(l => l[0]);
+
+        private DateTime umsDataTime;
+
+        private class UmsItem
+        {
+            public int Id;
+            public Agent Agent;
+            public string Uuid;
+            public bool Chat;
+            public string Sender;
+            public string Subject;
+            public Group Group;
+            public DateTime Received;
+            public string Offer;
+            public UmsStateValues State;
+            public bool Qualified;
+        }
+
+        /// <summary>Reads ums.txt from the data folder and starts the mail server beside the agent server.</summary>
+        private void StartUms(int port)
+        {
+            var file = Path.Combine(this.DataFolder, "ums.txt");
+            if (File.Exists(file))
+            {
+                this.umsDataTime = File.GetLastWriteTime(file);
+                this.umsData = File.ReadAllLines(file).Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#"))
+                    .Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).ToLookup(l => l[0]);
+            }
+
+            this.mailServer.SourceIdentifier = this.SourceIdentifier;
+            this.mailServer.Start(this.MailPort != 0 ? this.MailPort : port + 1);
+        }
+
+        private void StopUms()
+        {
+            this.mailServer.Stop();
+        }
+
+        /// <summary>The words of a data line after its first count words.</summary>
+        private static string Rest(string[] line, int count)
+        {
+            return string.Join(" ", line.Skip(count));
+        }
+
+        /// <summary>The ums.txt line of a kind for a group, or null.</summary>
+        private string[] UmsLine(string kind, int group)
+        {
+            return this.umsData[kind].FirstOrDefault(l => l[1] == group.ToString());
+        }
+
+        private string SourceIdentifier(int group)
+        {
+            var mailbox = this.UmsLine("mailbox", group);
+            return mailbox == null ? null : new Newtonsoft.Json.Linq.JObject
+            {
+                { "uuid", "mailbox-" + group }, { "email", mailbox[2] }, { "signatureId", 0 }, { "signature", string.Empty },
+                { "channel", "mail" }, { "name", mailbox[2] }, { "ppid", group }, { "customerId", this.roster.CustomerId },
+            }.ToString();
+        }
+
         /// <summary>Answers a message of this area; false where it is not one (agent is null before login).</summary>
         private bool HandleUms(Connection connection, Agent agent, PowerMessageId id, int transId, string data, string[] fields)
         {
+            if (agent == null)
+                return false;
+            var item = this.umsItems.LastOrDefault(i => i.Agent == agent && i.State != UmsStateValues.Idle);
+            switch (id)
+            {
+                case PowerMessageId.RestServiceRequest:
+                    connection.Send(PowerMessageId.RestServiceResponse, this.mailServer.Url + S1 + this.mailServer.Url);
+                    if (this.umsData["collection"].Any())
+                        connection.Send(PowerMessageId.AcdTransitTextModuleCollection, string.Join(S1.ToString(), this.umsData["collection"].Select(c =>
+                            string.Join(S2.ToString(), c[1], Rest(c, 2), string.Join(S3.ToString(), this.umsData["module"].Where(m => m[2] == c[1]).Select(m => m[1] + S4 + Time(this.umsDataTime))), 0))));
+                    return true;
+                case PowerMessageId.TextModuleRequest:
+                    var wanted = fields[1].Split(S2);
+                    connection.Send(PowerMessageId.TextModuleResponse, string.Join(S1.ToString(), this.umsData["module"].Where(m => wanted.Contains(m[1])).Select(m =>
+                    {
+                        var text = Rest(m, 3);
+                        var bar = text.IndexOf('|');
+                        return string.Join(S2.ToString(), m[1], text.Substring(0, bar).Trim(), text.Substring(bar + 1).Trim().Replace("\\n", Environment.NewLine), Time(this.umsDataTime), string.Empty);
+                    })));
+                    return true;
+                case PowerMessageId.UmsJobsOverviewRequest:
+                    connection.Send(PowerMessageId.UmsJobsOverviewResponse, string.Join(S1.ToString(), fields.Length > 1 ? fields[1] : "0", (int)UmsJobOverviewResults.Ok,
+                        string.Join(S2.ToString(), this.umsData["job"].Select(j =>
+                        {
+                            var text = Rest(j, 3).Split(new[] { '|' }, 2);
+                            return string.Join(S3.ToString(), j[1], text[0].Trim(), text.Length > 1 ? text[1].Trim() : string.Empty, 0, j[2].Replace(',', S4));
+                        })) + S2));
+                    return true;
+                case PowerMessageId.UniversalMonitorRequest:
+                    // Agent and group monitoring, then e-mail qualifying: 1 starts it.
+                    if (fields.Length > 2 && fields[2].Split(S2).ElementAtOrDefault(2) == ((int)MonitorStatusValues.StartData).ToString())
+                        this.SendUnqualified(connection, agent);
+                    return false;
+                case PowerMessageId.QualifyEMailsRequest:
+                    var qualified = fields.Skip(1).SelectMany(f => f.Split(S2)).Select(t => t.Split(S3)[0])
+                        .Select(mail => this.umsItems.FirstOrDefault(i => i.Id.ToString() == mail && !i.Chat)).Where(i => i != null).ToList();
+                    qualified.ForEach(i => i.Qualified = true);
+                    connection.Send(PowerMessageId.QualifiedEMailsResponse, string.Join(S1.ToString(), qualified.Select(i => (int)EMailQualificationResultCodes.Ok + S2.ToString() + i.Id)) + S1);
+                    return true;
+                case PowerMessageId.AcdGetLastInboundMessageRequest:
+                    if (item != null)
+                        connection.Send(PowerMessageId.AcdNewUmsInboundMessage, item.Offer);
+                    return true;
+                case PowerMessageId.StartWorkitemRequest:
+                    this.SetUmsState(item, fields.ElementAtOrDefault(1), UmsStateValues.ProcessingUms);
+                    return true;
+                case PowerMessageId.SendWorkitemRequest:
+                    Console.WriteLine("{0}'s answer sent (transaction {1})", agent.Login, fields.ElementAtOrDefault(1));
+                    return true;
+                case PowerMessageId.FinishWorkitemRequest:
+                case PowerMessageId.AcdClientCommUmsCancelWorkitem:
+                case PowerMessageId.AcdTransitUmsUnsuccessful:
+                    Console.WriteLine("{0} {1} item {2}", agent.Login, id == PowerMessageId.FinishWorkitemRequest ? "closed" : "cancelled", fields.ElementAtOrDefault(1));
+                    this.SetUmsState(item, fields.ElementAtOrDefault(1), UmsStateValues.Idle);
+                    return true;
+                case PowerMessageId.AcdReady:
+                    // Ready ends the item being worked on, then the agent is free as AgentServer.cs sets.
+                    if (item?.State == UmsStateValues.ProcessingUms)
+                        this.SetUmsState(item, item.Id.ToString(), UmsStateValues.Idle);
+                    return false;
+            }
+
             return false;
+        }
+
+        /// <summary>Moves the agent's open item, where it is the one named, to a state and tells the client.</summary>
+        private void SetUmsState(UmsItem item, string named, UmsStateValues state)
+        {
+            if (item == null || item.Id.ToString() != named)
+                return;
+            item.State = state;
+            item.Agent.Connection?.Send(PowerMessageId.AcdTransitUmsState, ((int)state).ToString());
+        }
+
+        /// <summary>The e-mails of this run no one has qualified yet.</summary>
+        private void SendUnqualified(Connection connection, Agent agent)
+        {
+            var mails = this.umsItems.Where(i => !i.Chat && !i.Qualified).ToList();
+            connection.Send(PowerMessageId.UnqualifiedEmailList, string.Join(S1.ToString(), agent.Id, mails.Count,
+                string.Join(S2.ToString(), mails.Select(i => string.Join(S3.ToString(), i.Id, Time(i.Received), i.Subject, i.Sender,
+                    this.UmsLine("mailbox", i.Group.Id)?[2] ?? string.Empty, (int)QualifyEmailCategory.Extern))) + S2));
+        }
+
+        private static string Time(DateTime time)
+        {
+            return time.ToString(GlobalConstantValues.CommonDataTimeFormat);
         }
 
         /// <summary>This area's fields of the customer config answer (AcdCustomerConfigDataResponse).</summary>
         private void ConfigureUms(string[] customer, Agent agent)
         {
+            // E-mail qualifying where reasons are set, text modules where there are any, sending where a mailbox is.
+            customer[25] = this.umsData["reason"].Any() ? "1" : "0";
+            customer[43] = this.umsData["module"].Any() ? "1" : "0";
+            customer[49] = customer[53] = this.umsData["mailbox"].Any() ? "1" : "0";
         }
 
         /// <summary>This area's fields of a group's config answer (AcdGroupConfigDataResponse).</summary>
         private void ConfigureGroupUms(List<string> group, Group data)
         {
+            var ums = this.UmsLine("ums", data.Id);
+            if (ums != null)
+            {
+                Put(group, 6, ums[2] + S2 + ums[3]);
+                Put(group, 15, ums[4]);
+            }
+
+            var reasons = this.umsData["reason"].Where(r => r[1] == data.Id.ToString()).ToList();
+            if (reasons.Any())
+                Put(group, 8, "0" + S2 + string.Join(S3.ToString(), reasons.Select(r => r[2] + S4 + Rest(r, 3))) + S3);
         }
 
-        /// <summary>A typed command of this area, and what it did; null where it is not one.</summary>
+        /// <summary>
+        /// A typed command of this area, and what it did; null where it is not one:
+        /// "mail login [sender] [subject] [| text]", "chat login [text]".
+        /// </summary>
         private string CommandUms(string[] words)
         {
-            return null;
+            if (words[0] != "mail" && words[0] != "chat")
+                return null;
+            var agent = words.Length > 1 ? this.roster.Find(words[1]) : null;
+            if (agent?.Connection == null)
+                return "no logged-in agent " + (words.Length > 1 ? words[1] : string.Empty);
+            var open = this.umsItems.LastOrDefault(i => i.Agent == agent && i.State != UmsStateValues.Idle);
+            if (open != null)
+                return string.Format("{0} still has {1} {2}", agent.Login, open.Chat ? "chat" : "e-mail", open.Id);
+
+            var chat = words[0] == "chat";
+            var text = string.Join(" ", words.Skip(chat ? 2 : 3));
+            var bar = text.IndexOf('|');
+            var item = new UmsItem
+            {
+                Id = ++this.offers, Agent = agent, Uuid = Guid.NewGuid().ToString(), Chat = chat, Received = DateTime.Now,
+                Group = this.roster.GroupOf(agent, (int)AcdChannel.Ums), State = UmsStateValues.WaitingForUms,
+                Sender = chat ? string.Empty : words.Length > 2 ? words[2] : "customer@example.org",
+                Subject = chat ? "Chat" : (bar < 0 ? text : text.Substring(0, bar)).Trim(),
+            };
+            var body = chat ? text : bar < 0 ? string.Empty : text.Substring(bar + 1).Trim();
+            this.mailServer.Add(this.Transaction(item, body));
+            item.Offer = string.Join(S1.ToString(),
+                string.Join(S2.ToString(), item.Id, (int)UmsInboundChannels.Transaction, item.Id, string.Empty),
+                string.Join(S2.ToString(), item.Sender, this.UmsLine("mailbox", item.Group.Id)?[2] ?? string.Empty, item.Subject, 0),
+                string.Join(S2.ToString(), item.Group.Id, Time(item.Received)),
+                string.Join(S2.ToString(), 0, 0, 0, item.Uuid, 0, chat ? "chat" : string.Empty, 0));
+            this.umsItems.Add(item);
+            agent.Connection.Send(PowerMessageId.AcdTransitUmsState, ((int)UmsStateValues.WaitingForUms).ToString());
+            agent.Connection.Send(PowerMessageId.AcdNewUmsInboundMessage, item.Offer);
+            return string.Format("{0} {1} offered to {2} (transaction {3})", chat ? "chat" : "e-mail", item.Id, agent.Login, item.Uuid);
+        }
+
+        /// <summary>The transaction document of an offered item, as EmsTransaction reads it: one work item from outside.</summary>
+        private XElement Transaction(UmsItem item, string text)
+        {
+            var stamp = ((DateTimeOffset)item.Received).ToUnixTimeSeconds();
+            var content = item.Chat
+                ? new XElement("content", new XElement("chatparts", text.Length == 0 ? null : new XElement("chatpart",
+                    new XElement("type", "chatmsg"),
+                    new XElement("payload",
+                        new XElement("message", new XElement("timestamp", stamp), new XElement("content", text)),
+                        new XElement("person", new XElement("lastname", "Customer"), new XElement("role", "customer"))))))
+                : new XElement("content",
+                    new XElement("headers",
+                        new XElement("header", new XAttribute("name", "subject"), item.Subject),
+                        new XElement("header", new XAttribute("name", "date"), stamp),
+                        new XElement("header", new XAttribute("name", "message-id"), $"<{item.Uuid}@{Dns.GetHostName()}>")),
+                    new XElement("textparts", new XElement("textpart", new XAttribute("content-type", "text/plain"), text)));
+            return new XElement("transaction", new XAttribute("uuid", item.Uuid), new XAttribute("version", "1.0"),
+                new XElement("history",
+                    new XElement("entry", new XAttribute("startTimestamp", stamp), new XAttribute("uuid", Guid.NewGuid()), new XAttribute("version", "1.0"), new XAttribute("state", 0),
+                        new XElement("routingElementInfo", new XAttribute("type", 1), new XAttribute("id", item.Group.Id), item.Group.Name))),
+                new XElement("workitems",
+                    new XElement("workitem", new XAttribute("uuid", Guid.NewGuid()), new XAttribute("version", "1.0"),
+                        new XAttribute("channel", item.Chat ? "chat" : "mail"), new XAttribute("direction", "from_extern"),
+                        new XElement("addressInformation",
+                            new XElement("address", new XAttribute("type", "from"), new XElement("mailaddress", item.Sender)),
+                            new XElement("address", new XAttribute("type", "to"), new XElement("mailaddress", this.UmsLine("mailbox", item.Group.Id)?[2] ?? string.Empty))),
+                        content)));
         }
     }
 }

@@ -52,11 +52,13 @@ namespace AcdServer
             this.listener = new TcpListener(IPAddress.Loopback, port);
             this.listener.Start();
             this.listener.BeginAcceptTcpClient(this.Accept, null);
+            this.StartUms(port);
         }
 
         public void Stop()
         {
             this.listener.Stop();
+            this.StopUms();
             lock (this)
                 this.connections.ToList().ForEach(c => c.Close());
         }

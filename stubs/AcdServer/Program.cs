@@ -17,7 +17,7 @@ namespace AcdServer
                 return 1;
             }
             var file = args.Length > 1 ? args[1] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "agents.txt");
-            var server = new AgentServer(Roster.Load(file)) { DataFolder = Path.GetDirectoryName(Path.GetFullPath(file)) };
+            var server = new AgentServer(Roster.Load(file)) { DataFolder = Path.GetDirectoryName(Path.GetFullPath(file)), MailPort = args.Length > 2 ? int.Parse(args[2]) : 0 };
             server.Start(int.Parse(args[0]));
             Console.WriteLine("AcdServer listening on 127.0.0.1:{0}; type 'help' for commands", args[0]);
             string line;

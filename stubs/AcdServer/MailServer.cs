@@ -1,0 +1,163 @@
+// Stand-in for the mail server (the REST "transaction manager") whose address the agent server
+// gives the client in RestServiceResponse. It listens on 127.0.0.1 and serves the e-mail and chat
+// transactions the stand-in's typed commands created in this run, keeps the work items, history,
+// attachments and whole transactions the client posts, and prints each reply the client sends.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Xml.Linq;
+using AgentClient.Core.Acd;
+
+namespace AcdServer
+{
+    public class MailServer
+    {
+        private readonly HttpListener listener = new HttpListener();
+        private readonly Dictionary<string, XElement> transactions = new Dictionary<string, XElement>();
+        private readonly Dictionary<string, KeyValuePair<string, byte[]>> objects = new Dictionary<string, KeyValuePair<string, byte[]>>();
+
+        /// <summary>The address the client is given, ending in a slash.</summary>
+        public string Url { get; private set; } = string.Empty;
+
+        /// <summary>The JSON source identifier (sender address) of a group's answers, or null.</summary>
+        public Func<int, string> SourceIdentifier = group => null;
+
+        public void Start(int port)
+        {
+            this.Url = $"http://127.0.0.1:{port}/";
+            this.listener.Prefixes.Add(this.Url);
+            this.listener.Start();
+            new Thread(this.Serve) { IsBackground = true }.Start();
+        }
+
+        public void Stop()
+        {
+            if (this.listener.IsListening)
+                this.listener.Close();
+        }
+
+        /// <summary>Keeps a transaction document under its uuid.</summary>
+        public void Add(XElement transaction)
+        {
+            lock (this.transactions)
+                this.transactions[(string)transaction.Attribute("uuid")] = transaction;
+        }
+
+        private void Serve()
+        {
+            while (true)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = this.listener.GetContext();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+
+                try
+                {
+                    this.Answer(context.Request, context.Response);
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("mail server: {0} {1}: {2}", context.Request.HttpMethod, context.Request.Url.AbsolutePath, e.Message);
+                    context.Response.StatusCode = 400;
+                }
+
+                context.Response.Close();
+            }
+        }
+
+        /// <summary>The client's calls below the API version, as EmsController and EmsConnection make them.</summary>
+        private void Answer(HttpListenerRequest request, HttpListenerResponse response)
+        {
+            var path = request.Url.AbsolutePath.Trim('/').Split('/').Select(Uri.UnescapeDataString).ToArray();
+            var call = path.SkipWhile(p => p != RestServiceResponse.RestApiVersion).Skip(1).ToArray();
+            var body = new MemoryStream();
+            request.InputStream.CopyTo(body);
+            var key = call.Length > 1 ? call[1] : string.Empty;
+            lock (this.transactions)
+            {
+                var transaction = this.transactions.TryGetValue(key, out var found) ? found : null;
+                switch (request.HttpMethod + " " + (call.Length > 0 ? call[0] : string.Empty))
+                {
+                    case "GET transactions" when transaction != null:
+                        Reply(response, "application/xml", Encoding.UTF8.GetBytes(transaction.ToString()));
+                        return;
+                    case "POST transactions":
+                        // A whole transaction: new work items in it are the agent's.
+                        var posted = XElement.Parse(Encoding.UTF8.GetString(body.ToArray()));
+                        var known = new HashSet<string>(WorkItems(transaction).Select(w => (string)w.Attribute("uuid")));
+                        this.transactions[key] = posted;
+                        WorkItems(posted).Where(w => !known.Contains((string)w.Attribute("uuid"))).ToList().ForEach(w => this.Print(key, w));
+                        return;
+                    case "POST workitems" when transaction != null:
+                    case "PUT transactions" when transaction != null && call.Length > 3:
+                        var workItem = XElement.Parse(Encoding.UTF8.GetString(body.ToArray()));
+                        WorkItems(transaction).Where(w => (string)w.Attribute("uuid") == (string)workItem.Attribute("uuid")).ToList().ForEach(w => w.Remove());
+                        Element(transaction, "workitems").Add(workItem);
+                        this.Print(key, workItem);
+                        return;
+                    case "POST history" when transaction != null:
+                        Element(transaction, "history").Add(XElement.Parse(Encoding.UTF8.GetString(body.ToArray())));
+                        return;
+                    case "POST workitemExternalObjects":
+                        this.objects[key] = new KeyValuePair<string, byte[]>(request.Headers["Content-Type"], body.ToArray());
+                        return;
+                    case "GET workitemExternalObjects" when this.objects.ContainsKey(key):
+                        Reply(response, this.objects[key].Key, this.objects[key].Value);
+                        return;
+                    case "GET sourceIdentifier" when this.SourceIdentifier(int.TryParse(request.Headers["groupId"], out var group) ? group : 0) != null:
+                        Reply(response, "application/json", Encoding.UTF8.GetBytes(this.SourceIdentifier(group)));
+                        return;
+                    case "POST statistic":
+                        return;
+                }
+            }
+
+            response.StatusCode = 404;
+        }
+
+        private static void Reply(HttpListenerResponse response, string type, byte[] content)
+        {
+            response.ContentType = type;
+            response.ContentLength64 = content.Length;
+            response.OutputStream.Write(content, 0, content.Length);
+        }
+
+        private static XElement Element(XElement parent, string name)
+        {
+            var element = parent.Element(name);
+            if (element == null)
+                parent.Add(element = new XElement(name));
+            return element;
+        }
+
+        private static IEnumerable<XElement> WorkItems(XElement transaction)
+        {
+            return transaction?.Element("workitems")?.Elements("workitem") ?? Enumerable.Empty<XElement>();
+        }
+
+        /// <summary>Prints a work item the client sent: to whom, subject, text and attachment names.</summary>
+        private void Print(string transaction, XElement workItem)
+        {
+            var addresses = workItem.Element("addressInformation")?.Elements("address").ToList() ?? new List<XElement>();
+            var content = workItem.Element("content");
+            var text = content?.Element("textparts")?.Elements("textpart").ToList() ?? new List<XElement>();
+            var plain = text.FirstOrDefault(t => (string)t.Attribute("content-type") == "text/plain") ?? text.FirstOrDefault();
+            Console.WriteLine("{0} {1} in {2}: to {3}; subject \"{4}\"; text \"{5}\"; attachments: {6}",
+                (string)workItem.Attribute("channel") ?? "work item", (string)workItem.Attribute("direction") ?? string.Empty, transaction,
+                string.Join(", ", addresses.Where(a => (string)a.Attribute("type") != "from").Select(a => (string)a.Attribute("type") + " " + (string)a.Element("mailaddress"))),
+                (string)content?.Element("headers")?.Elements("header").FirstOrDefault(h => ((string)h.Attribute("name"))?.ToLower() == "subject"),
+                plain?.Value.Trim(),
+                string.Join(", ", workItem.Element("external_content")?.Elements("external_object").Select(o => (string)o.Attribute("content-name") ?? (string)o.Attribute("content-reference-id")) ?? new string[0]));
+        }
+    }
+}
