@@ -3,6 +3,7 @@
 // server (MailServer.cs) holds; settings, text modules and messenger jobs come from ums.txt.
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -77,8 +78,12 @@ namespace AcdServer
             return this.umsData[kind].FirstOrDefault(l => l[1] == group.ToString());
         }
 
-        private string SourceIdentifier(int group)
+        /// <summary>The mailbox of the offered item's group, else of the group named; null where there is none.</summary>
+        private string SourceIdentifier(NameValueCollection headers)
         {
+            int group;
+            lock (this)
+                group = this.umsItems.FirstOrDefault(i => i.Id.ToString() == headers["umsMailInputId"])?.Group.Id ?? (int.TryParse(headers["groupId"], out group) ? group : 0);
             var mailbox = this.UmsLine("mailbox", group);
             return mailbox == null ? null : new Newtonsoft.Json.Linq.JObject
             {
@@ -93,6 +98,8 @@ namespace AcdServer
             if (agent == null)
                 return false;
             var item = this.umsItems.LastOrDefault(i => i.Agent == agent && i.State != UmsStateValues.Idle);
+            // An agent command's parameter follows its agent id at the second level.
+            var parameter = fields[0].Split(S2).ElementAtOrDefault(1);
             switch (id)
             {
                 case PowerMessageId.RestServiceRequest:
@@ -134,16 +141,16 @@ namespace AcdServer
                         connection.Send(PowerMessageId.AcdNewUmsInboundMessage, item.Offer);
                     return true;
                 case PowerMessageId.StartWorkitemRequest:
-                    this.SetUmsState(item, fields.ElementAtOrDefault(1), UmsStateValues.ProcessingUms);
+                    this.SetUmsState(item, parameter, UmsStateValues.ProcessingUms);
                     return true;
                 case PowerMessageId.SendWorkitemRequest:
-                    Console.WriteLine("{0}'s answer sent (transaction {1})", agent.Login, fields.ElementAtOrDefault(1));
+                    Console.WriteLine("{0}'s answer sent (transaction {1})", agent.Login, parameter);
                     return true;
                 case PowerMessageId.FinishWorkitemRequest:
                 case PowerMessageId.AcdClientCommUmsCancelWorkitem:
                 case PowerMessageId.AcdTransitUmsUnsuccessful:
-                    Console.WriteLine("{0} {1} item {2}", agent.Login, id == PowerMessageId.FinishWorkitemRequest ? "closed" : "cancelled", fields.ElementAtOrDefault(1));
-                    this.SetUmsState(item, fields.ElementAtOrDefault(1), UmsStateValues.Idle);
+                    Console.WriteLine("{0} {1} item {2}", agent.Login, id == PowerMessageId.FinishWorkitemRequest ? "closed" : "cancelled", parameter);
+                    this.SetUmsState(item, parameter, UmsStateValues.Idle);
                     return true;
                 case PowerMessageId.AcdReady:
                     // Ready ends the item being worked on, then the agent is free as AgentServer.cs sets.
@@ -240,7 +247,7 @@ namespace AcdServer
             return string.Format("{0} {1} offered to {2} (transaction {3})", chat ? "chat" : "e-mail", item.Id, agent.Login, item.Uuid);
         }
 
-        /// <summary>The transaction document of an offered item, as EmsTransaction reads it: one work item from outside.</summary>
+        /// <summary>The transaction document of an offered item, as EmsTransaction reads it: one work item from outside, not classified.</summary>
         private XElement Transaction(UmsItem item, string text)
         {
             var stamp = ((DateTimeOffset)item.Received).ToUnixTimeSeconds();
@@ -266,7 +273,8 @@ namespace AcdServer
                         new XElement("addressInformation",
                             new XElement("address", new XAttribute("type", "from"), new XElement("mailaddress", item.Sender)),
                             new XElement("address", new XAttribute("type", "to"), new XElement("mailaddress", this.UmsLine("mailbox", item.Group.Id)?[2] ?? string.Empty))),
-                        content)));
+                        content)),
+                new XElement("classificationResult"));
         }
     }
 }

@@ -4,10 +4,12 @@
 // attachments and whole transactions the client posts, and prints each reply the client sends.
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml.Linq;
 using AgentClient.Core.Acd;
@@ -23,8 +25,8 @@ namespace AcdServer
         /// <summary>The address the client is given, ending in a slash.</summary>
         public string Url { get; private set; } = string.Empty;
 
-        /// <summary>The JSON source identifier (sender address) of a group's answers, or null.</summary>
-        public Func<int, string> SourceIdentifier = group => null;
+        /// <summary>The JSON source identifier (sender address) for a request's headers (umsMailInputId, groupId), or null.</summary>
+        public Func<NameValueCollection, string> SourceIdentifier = headers => null;
 
         public void Start(int port)
         {
@@ -71,6 +73,7 @@ namespace AcdServer
                     context.Response.StatusCode = 400;
                 }
 
+                Console.WriteLine("<- http {0} {1}: {2}", context.Request.HttpMethod, context.Request.Url.PathAndQuery, context.Response.StatusCode);
                 context.Response.Close();
             }
         }
@@ -114,8 +117,8 @@ namespace AcdServer
                     case "GET workitemExternalObjects" when this.objects.ContainsKey(key):
                         Reply(response, this.objects[key].Key, this.objects[key].Value);
                         return;
-                    case "GET sourceIdentifier" when this.SourceIdentifier(int.TryParse(request.Headers["groupId"], out var group) ? group : 0) != null:
-                        Reply(response, "application/json", Encoding.UTF8.GetBytes(this.SourceIdentifier(group)));
+                    case "GET sourceIdentifier" when this.SourceIdentifier(request.Headers) != null:
+                        Reply(response, "application/json", Encoding.UTF8.GetBytes(this.SourceIdentifier(request.Headers)));
                         return;
                     case "POST statistic":
                         return;
@@ -145,7 +148,7 @@ namespace AcdServer
             return transaction?.Element("workitems")?.Elements("workitem") ?? Enumerable.Empty<XElement>();
         }
 
-        /// <summary>Prints a work item the client sent: to whom, subject, text and attachment names.</summary>
+        /// <summary>Prints a work item the client sent: to whom, subject, text (HTML as plain text) and attachment names.</summary>
         private void Print(string transaction, XElement workItem)
         {
             var addresses = workItem.Element("addressInformation")?.Elements("address").ToList() ?? new List<XElement>();
@@ -154,9 +157,9 @@ namespace AcdServer
             var plain = text.FirstOrDefault(t => (string)t.Attribute("content-type") == "text/plain") ?? text.FirstOrDefault();
             Console.WriteLine("{0} {1} in {2}: to {3}; subject \"{4}\"; text \"{5}\"; attachments: {6}",
                 (string)workItem.Attribute("channel") ?? "work item", (string)workItem.Attribute("direction") ?? string.Empty, transaction,
-                string.Join(", ", addresses.Where(a => (string)a.Attribute("type") != "from").Select(a => (string)a.Attribute("type") + " " + (string)a.Element("mailaddress"))),
+                string.Join(", ", addresses.Where(a => (string)a.Attribute("type") != "from").Select(a => ((string)a.Attribute("type") == "to" ? string.Empty : (string)a.Attribute("type") + " ") + (string)a.Element("mailaddress"))),
                 (string)content?.Element("headers")?.Elements("header").FirstOrDefault(h => ((string)h.Attribute("name"))?.ToLower() == "subject"),
-                plain?.Value.Trim(),
+                Regex.Replace(plain == null || (string)plain.Attribute("content-type") == "text/plain" ? plain?.Value ?? string.Empty : WebUtility.HtmlDecode(Regex.Replace(plain.Value, "<[^>]*>", " ")), @"\s+", " ").Trim(),
                 string.Join(", ", workItem.Element("external_content")?.Elements("external_object").Select(o => (string)o.Attribute("content-name") ?? (string)o.Attribute("content-reference-id")) ?? new string[0]));
         }
     }

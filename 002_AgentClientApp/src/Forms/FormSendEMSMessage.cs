@@ -1,10 +1,13 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using AgentClient.Core.Acd.CallControl;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Resources;
 using AgentClient.Core.Session;
 using AgentClient.Core.Ums;
+using AgentClient.Core.Ums.XSD;
 using AgentClient.CrossCutting.Logger;
 
 namespace AgentClient.App.Forms
@@ -67,6 +70,18 @@ namespace AgentClient.App.Forms
                 || !EmsController.IsMailAddress(textEditCc.Text.Trim(), allowEmpty: true);
             if (!args.EMailAdressInvalid && args.Transaction != null)
                 args.Transaction.HtmlText = richEditControlMessage.HtmlText;
+            if (args.EMailAdressInvalid || args.Transaction == null || args.Cancel)
+                return;
+
+            // The message goes out as a work item of its own, built as the work items read in are.
+            Func<string, string, XElement[]> addresses = (type, text) => text.Split(';').Where(a => a.Trim().Length > 0)
+                .Select(a => new XElement("address", new XAttribute("type", type), new XElement("mailaddress", a.Trim()))).ToArray();
+            args.Workitem = DynamicXml.Parse(new XElement("workitem", new XAttribute("uuid", Guid.NewGuid()), new XAttribute("version", EmsTransaction.TransactionVersion),
+                new XAttribute("channel", "mail"), new XAttribute("direction", "to_extern"),
+                new XElement("addressInformation", addresses("from", acdSession.EmsController.GetCurrentFromAddress()), addresses("to", textEditTo.Text), addresses("cc", textEditCc.Text)),
+                new XElement("content",
+                    new XElement("headers", new XElement("header", new XAttribute("name", "subject"), textEditSubject.Text)),
+                    new XElement("textparts", new XElement("textpart", new XAttribute("content-type", "text/html"), richEditControlMessage.HtmlText)))).ToString());
         }
 
         private void HandleSendClick(object sender, EventArgs e)
