@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Starts the agent server stand-in (stubs/AcdServer) on 127.0.0.1 and then the client pointed at
 # it, under Xvfb where no display is set. The stand-in reads its commands from this terminal:
-# agents | call <login> [number] | mail <login> [sender] [subject] | chat <login> | quit
+# agents | call <login> [number] | mail <login> [sender] [subject] [| text] | chat <login> [text] | quit
+# (e-mails and chats come through a small mail server on the next port, ACD_PORT + 1)
 set -euo pipefail
 cd "$(dirname "$0")"
 port="${ACD_PORT:-7006}"   # below 32768: the client keeps server ports as short
