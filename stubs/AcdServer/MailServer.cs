@@ -86,6 +86,7 @@ namespace AcdServer
             var body = new MemoryStream();
             request.InputStream.CopyTo(body);
             var key = call.Length > 1 ? call[1] : string.Empty;
+            var source = call.FirstOrDefault() == "sourceIdentifier" ? this.SourceIdentifier(request.Headers) : null;
             lock (this.transactions)
             {
                 var transaction = this.transactions.TryGetValue(key, out var found) ? found : null;
@@ -117,8 +118,8 @@ namespace AcdServer
                     case "GET workitemExternalObjects" when this.objects.ContainsKey(key):
                         Reply(response, this.objects[key].Key, this.objects[key].Value);
                         return;
-                    case "GET sourceIdentifier" when this.SourceIdentifier(request.Headers) != null:
-                        Reply(response, "application/json", Encoding.UTF8.GetBytes(this.SourceIdentifier(request.Headers)));
+                    case "GET sourceIdentifier" when source != null:
+                        Reply(response, "application/json", Encoding.UTF8.GetBytes(source));
                         return;
                     case "POST statistic":
                         return;

@@ -129,6 +129,7 @@ namespace AgentClient.Tests.Ums
             Assert.Contains("to customer@example.org;", reply);
             Assert.Contains("the copy is attached", reply);
             Assert.Contains("attachments: invoice-4711.txt", reply);
+            File.Delete(file);
             this.session.StateController.FinishNonVoiceItem(null);
             Assert.True(this.PumpUntil(() => this.session.EmsController.UmsStateValue == UmsStateValues.Idle), "not closed");
         }
