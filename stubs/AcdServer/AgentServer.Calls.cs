@@ -1,36 +1,327 @@
 // Stand-in for the agent server: calls, permissions, supervisor, messages between clients (the rest of the partial class AgentServer in AgentServer.cs).
+// Its settings come from calls.txt beside the agents file; the monitors and statistics count what the clients did in this run.
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
 using AgentClient.Core.Communication;
+using AgentClient.Core.Enums;
+using AgentClient.CrossCutting;
 
 namespace AcdServer
 {
     public partial class AgentServer
     {
+        /// <summary>Field indexes of a statistic record (AcdAgentStatisticData) this stand-in counts.</summary>
+        private const int ConnectedIn = 2, ConnectedOut = 3, LostIn = 4, LostOut = 5, LoginTime = 6, BreakTime = 7,
+            CallTimeIn = 8, CallTimeOut = 9, WrapUpIn = 10, WrapUpOut = 11, AlertingIn = 12, AlertingOut = 13;
+
+        private static readonly ExtendedStateValues[] Talking = { ExtendedStateValues.Connected, ExtendedStateValues.OnHold, ExtendedStateValues.Mute,
+            ExtendedStateValues.Conference, ExtendedStateValues.OutboundAgentConnected, ExtendedStateValues.OutboundConnected };
+
+        private readonly DateTime started = DateTime.Now;
+        private readonly Dictionary<Agent, CallsRecord> records = new Dictionary<Agent, CallsRecord>();
+        private readonly Dictionary<int, int[]> groupCalls = new Dictionary<int, int[]>();
+        private readonly List<Connection> agentMonitors = new List<Connection>();
+        private readonly List<Connection> groupMonitors = new List<Connection>();
+        private List<string[]> callsData;
+
+        /// <summary>What one agent did since the stand-in started.</summary>
+        private class CallsRecord
+        {
+            public ExtendedStateValues State = ExtendedStateValues.IdleOffline;
+            public DateTime Since = DateTime.Now;
+            public bool Outbound;
+            public string Number = string.Empty;
+            public readonly int[] Statistic = new int[17];
+        }
+
         /// <summary>Answers a message of this area; false where it is not one (agent is null before login).</summary>
         private bool HandleCalls(Connection connection, Agent agent, PowerMessageId id, int transId, string data, string[] fields)
         {
+            if ((uint)id >= (uint)PowerMessageId.C2CConnectAgent && data.Count(c => c == Separator(9)) >= 2)
+            {
+                // Client-to-client messages: sender S9 receiver S9 payload, handed on unchanged.
+                this.roster.Agents.FirstOrDefault(a => a.Id.ToString() == data.Split(Separator(9))[1])?.Connection?.Send(id, data);
+                return true;
+            }
+            if (agent == null)
+            {
+                // A further channel of a logged-in client (its transfer channel) starts with that client's session key.
+                var owner = this.roster.Agents.FirstOrDefault(a => a.Connection != null && data.StartsWith(a.SessionKey + S1));
+                if (owner == null || id != PowerMessageId.SetClientChannelRequest)
+                    return false;
+                connection.Agent = owner;
+                fields = fields.Skip(1).ToArray();
+            }
+            switch (id)
+            {
+                case PowerMessageId.SetClientChannelRequest:
+                    connection.Send(PowerMessageId.SetClientChannelResponse, Items(1, fields[1], fields[0], (int)ResponseCode.Ok));
+                    return true;
+                case PowerMessageId.C2CMessageSend:
+                    // The header names the receiver; the receiver reads the sender there.
+                    var header = fields[0].Split(S2);
+                    var receiver = this.roster.Agents.FirstOrDefault(a => a.Id.ToString() == header[1]);
+                    header[1] = agent.Id.ToString();
+                    receiver?.Connection?.Send(PowerMessageId.C2CMessageResponse, Items(1, string.Join(S2.ToString(), header), fields[1]));
+                    return true;
+                case PowerMessageId.AcdMakeOutCall:
+                    this.Record(agent).Outbound = true;
+                    this.Record(agent).Number = fields[1];
+                    agent.Connection?.Send(PowerMessageId.AcdOutboundCall, Items(1, Items(2, fields[4], ++this.offers, string.Empty),
+                        Items(2, this.offers, fields[1], string.Empty, string.Empty), string.Empty, string.Empty));
+                    // The switch rings the agent's phone, then the customer's, who answers.
+                    this.After(500, agent, ExtendedStateValues.OutboundAgentAlerting, ExtendedStateValues.OutboundAgentConnected);
+                    this.After(1500, agent, ExtendedStateValues.OutboundAgentConnected, ExtendedStateValues.OutboundConnected);
+                    return false;
+                case PowerMessageId.AcdColdTakeover:
+                case PowerMessageId.AcdWarmTakeover:
+                    // A call handed to another logged-in, free agent (by id, login or number) is offered to that agent.
+                    var target = this.roster.Agents.FirstOrDefault(a => a != agent && a.Connection != null && a.State == ExtendedStateValues.Free
+                        && new[] { a.Id.ToString(), a.Login, a.Number }.Contains(fields[1]));
+                    if (target != null)
+                        this.OfferCall(target, ++this.offers, this.Record(agent).Number);
+                    return false;
+                case PowerMessageId.AcdStartPhantomCallConference:
+                    agent.Connection?.Send(PowerMessageId.AcdPhantomCallState, Items(1, (int)PhantomCallStateInfo.PhantomCallConnectedIsInConference,
+                        0, string.Empty, 0, string.Empty, this.Record(agent).Number, 1, 0));
+                    return false;
+                case PowerMessageId.ConnectedClientsRequest:
+                    connection.Send(PowerMessageId.ConnectedClientsResponse, Items(1, Now(), Items(2, this.roster.Agents
+                        .Where(a => a.Connection != null && (!int.TryParse(fields.ElementAtOrDefault(1), out var g) || g == 0 || a.GroupIds.Contains(g)))
+                        .Select(a => Items(3, Items(4, 0, a.Id, a.Name, (int)Service.ACD, 0, (int)a.State, (int)a.UserType, 0,
+                            this.Record(a).Since.ToString(GlobalConstantValues.CommonDataTimeFormat), 0, string.Empty, 0), Items(4, Items(5, "127.0.0.1", 1, 0), string.Empty)))
+                        .Concat(new[] { string.Empty }).ToArray())));
+                    return true;
+                case PowerMessageId.AcdAgentMonitorConfigRequest:
+                    connection.Send(PowerMessageId.AcdAgentMonitorConfigResponse, Items(1, agent.Id, 0, this.Topicality(),
+                        Items(2, this.roster.Agents.Select(a => Items(3, a.Id, a.Name, a.Number, string.Empty, Items(4, a.GroupIds.Cast<object>().Concat(new object[] { string.Empty }).ToArray()), (int)a.UserType))
+                            .Concat(new[] { string.Empty }).ToArray()), 1, Items(2, 0, string.Empty)));
+                    return true;
+                case PowerMessageId.AcdAgentMonitorStart:
+                    this.agentMonitors.Add(connection);
+                    connection.Send(PowerMessageId.AcdAgentMonitorDataInit, this.AgentMonitorData(agent, this.roster.Agents));
+                    return true;
+                case PowerMessageId.AcdGroupMonitorStart:
+                    this.groupMonitors.Add(connection);
+                    connection.Send(PowerMessageId.AcdGroupMonitorData, this.GroupMonitorData());
+                    return true;
+                case PowerMessageId.AcdAgentMonitorStop:
+                    this.agentMonitors.Remove(connection);
+                    return true;
+                case PowerMessageId.AcdGroupMonitorStop:
+                    this.groupMonitors.Remove(connection);
+                    return true;
+                case PowerMessageId.AcdAgentStatisticRequest:
+                    var statistic = (int[])this.Record(agent).Statistic.Clone();
+                    Count(statistic, this.Record(agent), DateTime.Now);
+                    connection.Send(PowerMessageId.AcdAgentStatisticResponse, Items(1, Now(), Items(2, Items(3,
+                        new object[] { this.started.ToString(GlobalConstantValues.CommonDataTimeFormat), Now() }.Concat(statistic.Skip(2).Cast<object>()).ToArray()), string.Empty)));
+                    return true;
+            }
             return false;
         }
 
         /// <summary>This area's fields of the customer config answer (AcdCustomerConfigDataResponse).</summary>
         private void ConfigureCalls(string[] customer, Agent agent)
         {
+            foreach (var permission in this.CallsData("permission"))
+                customer[int.Parse(permission[1])] = permission[2];
+            var breaks = this.CallsData("breaks").FirstOrDefault() ?? new[] { "breaks", "0", "0" };
+            customer[3] = Items(2, breaks[1], breaks[2], Items(3, this.CallsData("break").Select(b => Items(4, b[1], b[2], Text(b, 3), 0, 0)).Concat(new[] { string.Empty }).ToArray()),
+                string.Empty, 0);
+            customer[4] = Items(2, this.CallsData("quickdial").Select(q => Items(3, q[2], Text(q, 4), q[1], 0, 3)).Concat(new[] { string.Empty }).ToArray());
+            customer[34] = Items(2, this.CallsData("quickdialgroup").Select(g => Items(3, Text(g, 2), Items(4, g[1].Split(',').Concat(new[] { string.Empty }).ToArray())))
+                .Concat(new[] { string.Empty }).ToArray());
+            customer[35] = Items(2, this.CallReasons(3));
+            customer[48] = Items(2, new[] { customer[48] }.Concat(this.CallsData("flag").Select(f => Items(3, f[1], f[2]))).Where(f => !string.IsNullOrEmpty(f)).ToArray());
         }
 
         /// <summary>This area's fields of a group's config answer (AcdGroupConfigDataResponse).</summary>
         private void ConfigureGroupCalls(List<string> group, Group data)
         {
+            Put(group, 3, Items(2, 1, Items(3, this.CallReasons(4))));
+            Put(group, 4, Items(2, this.CallsData("quickdial").Where(q => q[3].Split(',').Contains(data.Id.ToString())).Select(q => q[1]).Concat(new[] { string.Empty }).ToArray()));
         }
 
         /// <summary>Called after each state change that an agent's client is told.</summary>
         private void StateChanged(Agent agent)
         {
+            var record = this.Record(agent);
+            var group = this.GroupCalls(this.roster.GroupOf(agent, (int)AcdChannel.Telephony));
+            var now = DateTime.Now;
+            Count(record.Statistic, record, now);
+            var state = agent.State;
+            if (state == ExtendedStateValues.Alerting)
+            {
+                record.Outbound = false;
+                group[0]++;
+            }
+            if (state == ExtendedStateValues.Connected && record.State == ExtendedStateValues.Alerting)
+            {
+                record.Statistic[ConnectedIn]++;
+                group[1]++;
+            }
+            if (record.State == ExtendedStateValues.Alerting && state != ExtendedStateValues.Connected)
+                record.Statistic[LostIn]++;
+            if (state == ExtendedStateValues.OutboundConnected)
+                record.Statistic[ConnectedOut]++;
+            if ((record.State == ExtendedStateValues.OutboundAgentAlerting || record.State == ExtendedStateValues.OutboundAgentConnected) && state == ExtendedStateValues.WrapUp)
+                record.Statistic[LostOut]++;
+            if (state == ExtendedStateValues.Free || state == ExtendedStateValues.Pause || state == ExtendedStateValues.IdleOffline)
+                record.Outbound = false;
+            record.State = state;
+            record.Since = now;
+            this.agentMonitors.ForEach(c => c.Send(PowerMessageId.AcdAgentMonitorDataUpdate, this.AgentMonitorData(c.Agent ?? agent, new[] { agent })));
+            this.groupMonitors.ForEach(c => c.Send(PowerMessageId.AcdGroupMonitorData, this.GroupMonitorData()));
         }
 
         /// <summary>A typed command of this area, and what it did; null where it is not one.</summary>
         private string CommandCalls(string[] words)
         {
-            return null;
+            if (words[0] != "notice")
+                return null;
+            var agent = words.Length > 2 ? this.roster.Find(words[1]) : null;
+            if (agent?.Connection == null)
+                return "usage: notice <logged-in login> <text>";
+            // The supervisor's notice: a remote command 400 (message box) with its text.
+            agent.Connection.Send(PowerMessageId.C2CRemoteControl, Items(1, 0, "AcdServer@" + Environment.MachineName, (int)RemoteCommand.MessageBox, Text(words, 2)));
+            return "notice sent to " + agent.Login;
+        }
+
+        /// <summary>Offers an inbound call from number to the agent in its telephony group.</summary>
+        private void OfferCall(Agent agent, int offer, string number)
+        {
+            var group = this.roster.GroupOf(agent, (int)AcdChannel.Telephony);
+            this.Record(agent).Number = number;
+            agent.Connection.Send(PowerMessageId.AcdInboundCall, Items(1, Items(2, group.Id, offer, string.Empty),
+                Items(2, offer, number, string.Empty, string.Empty), string.Empty, string.Empty));
+            this.SetState(agent, ExtendedStateValues.Alerting);
+        }
+
+        private bool IsSupervisor(Agent agent)
+        {
+            return this.CallsData("supervisor").Any(s => string.Equals(s[1], agent.Login, StringComparison.OrdinalIgnoreCase));
+        }
+
+        private string TapiLine()
+        {
+            return this.CallsData("line").Select(l => l[1]).FirstOrDefault() ?? "0";
+        }
+
+        /// <summary>Moves the agent on from state to next after milliseconds, unless it left state meanwhile.</summary>
+        private void After(int milliseconds, Agent agent, ExtendedStateValues state, ExtendedStateValues next)
+        {
+            Task.Delay(milliseconds).ContinueWith(t =>
+            {
+                lock (this)
+                    if (agent.State == state)
+                        this.SetState(agent, next);
+            });
+        }
+
+        /// <summary>Adds the seconds spent in the record's state up to now to the statistic's times.</summary>
+        private static void Count(int[] statistic, CallsRecord record, DateTime now)
+        {
+            var seconds = (int)(now - record.Since).TotalSeconds;
+            if (record.State != ExtendedStateValues.IdleOffline)
+                statistic[LoginTime] += seconds;
+            if (record.State == ExtendedStateValues.Pause)
+                statistic[BreakTime] += seconds;
+            else if (Talking.Contains(record.State))
+                statistic[record.Outbound ? CallTimeOut : CallTimeIn] += seconds;
+            else if (record.State == ExtendedStateValues.WrapUp)
+                statistic[record.Outbound ? WrapUpOut : WrapUpIn] += seconds;
+            else if (record.State == ExtendedStateValues.Alerting)
+                statistic[AlertingIn] += seconds;
+            else if (record.State == ExtendedStateValues.OutboundAgentAlerting)
+                statistic[AlertingOut] += seconds;
+        }
+
+        /// <summary>AcdAgentMonitorDataInit/Update: the states of the agents given, for the monitoring agent.</summary>
+        private string AgentMonitorData(Agent monitoring, IEnumerable<Agent> agents)
+        {
+            return Items(1, monitoring.Id, this.Topicality(), Items(2, agents.Select(a => Items(3, a.Id, (int)a.State,
+                this.Record(a).Since.ToString(GlobalConstantValues.CommonDataTimeFormat), 0, string.Empty, 0,
+                this.roster.GroupOf(a, (int)AcdChannel.Telephony)?.Id ?? 0, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty))
+                .Concat(new[] { string.Empty }).ToArray()), Now(), string.Empty);
+        }
+
+        /// <summary>AcdGroupMonitorData: each group's counters, counted from its agents' states and the calls offered since the start.</summary>
+        private string GroupMonitorData()
+        {
+            return Items(1, Items(2, this.roster.Groups.Select(g =>
+            {
+                var agents = this.roster.Agents.Where(a => a.GroupIds.Contains(g.Id)).ToList();
+                Func<Func<Agent, bool>, int> count = test => agents.Count(test);
+                var loggedIn = count(a => a.State != ExtendedStateValues.IdleOffline);
+                var free = count(a => a.State == ExtendedStateValues.Free);
+                var alerting = agents.Where(a => a.State == ExtendedStateValues.Alerting).ToList();
+                var busy = count(a => Talking.Contains(a.State));
+                var calls = this.GroupCalls(g);
+                return Items(3, g.Id, Items(4, alerting.Count + busy, Items(5, alerting.Count, 0), 0, busy,
+                    alerting.Select(a => (int)(DateTime.Now - this.Record(a).Since).TotalSeconds).DefaultIfEmpty(0).Max(),
+                    Items(5, 0, 0), Items(5, loggedIn == 0 ? 0 : free * 100 / loggedIn, 0), Items(5, free, 0),
+                    count(a => a.State == ExtendedStateValues.WrapUp), count(a => a.State == ExtendedStateValues.Pause), alerting.Count, busy, loggedIn,
+                    0, 0, Items(5, 0, 0), Items(5, 0, 0), calls[0], calls[1]), 0);
+            }).Concat(new[] { string.Empty }).ToArray()), string.Empty, string.Empty);
+        }
+
+        private CallsRecord Record(Agent agent)
+        {
+            if (!this.records.TryGetValue(agent, out var record))
+                this.records[agent] = record = new CallsRecord { State = agent.State };
+            return record;
+        }
+
+        /// <summary>Calls offered to a group and answered there since the start.</summary>
+        private int[] GroupCalls(Group group)
+        {
+            var id = group?.Id ?? 0;
+            if (!this.groupCalls.TryGetValue(id, out var calls))
+                this.groupCalls[id] = calls = new int[2];
+            return calls;
+        }
+
+        /// <summary>The call reasons, their fields joined at separator level.</summary>
+        private string[] CallReasons(int level)
+        {
+            return this.CallsData("callreason").Select(r => Items(level, r[1], r[2], Text(r, 3), 0)).Concat(new[] { string.Empty }).ToArray();
+        }
+
+        private string Topicality()
+        {
+            return this.started.ToString(GlobalConstantValues.CommonDataTimeFormat);
+        }
+
+        /// <summary>The lines of calls.txt beside the agents file that start with key, split into words.</summary>
+        private IEnumerable<string[]> CallsData(string key)
+        {
+            if (this.callsData == null)
+            {
+                var file = Path.Combine(this.DataFolder, "calls.txt");
+                this.callsData = (File.Exists(file) ? File.ReadAllLines(file) : new string[0]).Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#"))
+                    .Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).ToList();
+            }
+            return this.callsData.Where(f => f[0] == key);
+        }
+
+        private static string Text(string[] words, int from)
+        {
+            return string.Join(" ", words.Skip(from));
+        }
+
+        private static char Separator(int level)
+        {
+            return GlobalConstantValues.MessageSeparator[level];
+        }
+
+        /// <summary>The values joined with the separator of level.</summary>
+        private static string Items(int level, params object[] values)
+        {
+            return string.Join(Separator(level).ToString(), values);
         }
     }
 }

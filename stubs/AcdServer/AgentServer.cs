@@ -32,6 +32,12 @@ namespace AcdServer
             { PowerMessageId.AcdReconnect, ExtendedStateValues.Connected },
             { PowerMessageId.AcdPutOnHold, ExtendedStateValues.OnHold },
             { PowerMessageId.AcdEndCall, ExtendedStateValues.WrapUp },
+            { PowerMessageId.AcdColdTakeover, ExtendedStateValues.WrapUp },
+            { PowerMessageId.AcdTakeover, ExtendedStateValues.WrapUp },
+            { PowerMessageId.AcdWarmTakeover, ExtendedStateValues.OnHold },
+            { PowerMessageId.AcdStartPhantomCallConference, ExtendedStateValues.Conference },
+            { PowerMessageId.AcdTransitConference, ExtendedStateValues.Conference },
+            { PowerMessageId.AcdMakeOutCall, ExtendedStateValues.OutboundAgentAlerting },
         };
 
         private readonly Roster roster;
@@ -159,6 +165,8 @@ namespace AcdServer
                 result = LoginResult.DataInvalid;
             else if (agent.GroupIds.Count == 0)
                 result = LoginResult.AgentHaveNoGroup;
+            else if (((UserType)int.Parse(credentials[0]) & UserType.Supervisor) != 0 && !this.IsSupervisor(agent))
+                result = LoginResult.NoSupervisorPrivileges;
             else if (agent.Connection != null && agent.Connection != connection && mode == LoginMode.Human.ToString())
                 result = LoginResult.AlreadyLoggedIn;
             else
@@ -172,12 +180,13 @@ namespace AcdServer
                 agent.Connection.Agent = null;
             agent.Connection = connection;
             agent.SessionKey = Guid.NewGuid().ToString("N");
+            agent.UserType = (UserType)int.Parse(credentials[0]);
             connection.Agent = agent;
             connection.Send(PowerMessageId.LoginConfirm, string.Join(S1.ToString(),
                 (int)LoginResult.Success,
                 string.Join(S2.ToString(), agent.Id, agent.Name, 0, string.Empty, string.Empty, string.Empty),
                 string.Join(S2.ToString(), 1, agent.Number, agent.Number, 0, 0, 0, 0, 0, 0, 0, string.Empty, 0, 1, 0, 0),
-                string.Join(S2.ToString(), agent.SessionKey, 0, 0)));
+                string.Join(S2.ToString(), agent.SessionKey, 0, this.TapiLine())));
         }
 
         /// <summary>The content of the response to a request, from the roster and the agent.</summary>
@@ -258,12 +267,7 @@ namespace AcdServer
                     case "call":
                         if (agent.State != ExtendedStateValues.Free)
                             return agent.Login + " is not free but " + agent.State;
-                        var group = this.roster.GroupOf(agent, (int)AcdChannel.Telephony);
-                        agent.Connection.Send(PowerMessageId.AcdInboundCall, string.Join(S1.ToString(),
-                            string.Join(S2.ToString(), group.Id, offer, string.Empty),
-                            string.Join(S2.ToString(), offer, words.Length > 2 ? words[2] : "0301234567", string.Empty, string.Empty),
-                            string.Empty, string.Empty));
-                        this.SetState(agent, ExtendedStateValues.Alerting);
+                        this.OfferCall(agent, offer, words.Length > 2 ? words[2] : "0301234567");
                         return "call offered to " + agent.Login;
                     case "mail":
                         this.OfferMessage(agent, offer, UmsInboundChannels.Mail, words.Length > 2 ? words[2] : "customer@example.org",

@@ -28,6 +28,7 @@ namespace AcdServer
         public ExtendedStateValues State = ExtendedStateValues.IdleOffline;
         public string ClientCache = string.Empty;
         public string SessionKey = string.Empty;
+        public UserType UserType = UserType.Agent;
         public Connection Connection;
     }
 
