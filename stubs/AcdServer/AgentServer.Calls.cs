@@ -34,6 +34,7 @@ namespace AcdServer
             public DateTime Since = DateTime.Now;
             public bool Outbound;
             public string Number = string.Empty;
+            public string BreakReason = string.Empty;
             public readonly int[] Statistic = new int[17];
         }
 
@@ -55,6 +56,8 @@ namespace AcdServer
                 connection.Agent = owner;
                 fields = fields.Skip(1).ToArray();
             }
+            // An ACD command's parameters follow the agent id after a level-2 separator.
+            var parameters = data.Substring(data.IndexOf(S2) + 1).Split(S1);
             switch (id)
             {
                 case PowerMessageId.SetClientChannelRequest:
@@ -69,18 +72,22 @@ namespace AcdServer
                     return true;
                 case PowerMessageId.AcdMakeOutCall:
                     this.Record(agent).Outbound = true;
-                    this.Record(agent).Number = fields[1];
-                    agent.Connection?.Send(PowerMessageId.AcdOutboundCall, Items(1, Items(2, fields[4], ++this.offers, string.Empty),
-                        Items(2, this.offers, fields[1], string.Empty, string.Empty), string.Empty, string.Empty));
+                    this.Record(agent).Number = parameters[0];
+                    agent.Connection?.Send(PowerMessageId.AcdOutboundCall, Items(1, Items(2, parameters[3], ++this.offers, string.Empty),
+                        Items(2, this.offers, parameters[0], string.Empty, string.Empty), string.Empty, string.Empty));
                     // The switch rings the agent's phone, then the customer's, who answers.
                     this.After(500, agent, ExtendedStateValues.OutboundAgentAlerting, ExtendedStateValues.OutboundAgentConnected);
                     this.After(1500, agent, ExtendedStateValues.OutboundAgentConnected, ExtendedStateValues.OutboundConnected);
+                    return false;
+                case PowerMessageId.AcdSetBreakCode:
+                    // "id_code" of one of the break reasons, or empty; the agent monitor shows its description.
+                    this.Record(agent).BreakReason = this.CallsData("break").Where(b => b[1] + "_" + b[2] == parameters[0]).Select(b => Text(b, 3)).FirstOrDefault() ?? string.Empty;
                     return false;
                 case PowerMessageId.AcdColdTakeover:
                 case PowerMessageId.AcdWarmTakeover:
                     // A call handed to another logged-in, free agent (by id, login or number) is offered to that agent.
                     var target = this.roster.Agents.FirstOrDefault(a => a != agent && a.Connection != null && a.State == ExtendedStateValues.Free
-                        && new[] { a.Id.ToString(), a.Login, a.Number }.Contains(fields[1]));
+                        && new[] { a.Id.ToString(), a.Login, a.Number }.Contains(parameters[0]));
                     if (target != null)
                         this.OfferCall(target, ++this.offers, this.Record(agent).Number);
                     return false;
@@ -150,10 +157,13 @@ namespace AcdServer
         private void StateChanged(Agent agent)
         {
             var record = this.Record(agent);
-            var group = this.GroupCalls(this.roster.GroupOf(agent, (int)AcdChannel.Telephony));
-            var now = DateTime.Now;
-            Count(record.Statistic, record, now);
             var state = agent.State;
+            // A state told again (AgentStateQuery) starts nothing new.
+            if (state == record.State)
+                return;
+            var group = this.GroupCalls(this.roster.GroupOf(agent, (int)AcdChannel.Telephony));
+            Count(record.Statistic, record, DateTime.Now);
+            record.Since = DateTime.Now;
             if (state == ExtendedStateValues.Alerting)
             {
                 record.Outbound = false;
@@ -173,7 +183,6 @@ namespace AcdServer
             if (state == ExtendedStateValues.Free || state == ExtendedStateValues.Pause || state == ExtendedStateValues.IdleOffline)
                 record.Outbound = false;
             record.State = state;
-            record.Since = now;
             this.agentMonitors.ForEach(c => c.Send(PowerMessageId.AcdAgentMonitorDataUpdate, this.AgentMonitorData(c.Agent ?? agent, new[] { agent })));
             this.groupMonitors.ForEach(c => c.Send(PowerMessageId.AcdGroupMonitorData, this.GroupMonitorData()));
         }
@@ -245,7 +254,8 @@ namespace AcdServer
         {
             return Items(1, monitoring.Id, this.Topicality(), Items(2, agents.Select(a => Items(3, a.Id, (int)a.State,
                 this.Record(a).Since.ToString(GlobalConstantValues.CommonDataTimeFormat), 0, string.Empty, 0,
-                this.roster.GroupOf(a, (int)AcdChannel.Telephony)?.Id ?? 0, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty))
+                this.roster.GroupOf(a, (int)AcdChannel.Telephony)?.Id ?? 0, string.Empty, a.State == ExtendedStateValues.Pause ? this.Record(a).BreakReason : string.Empty,
+                string.Empty, string.Empty, string.Empty))
                 .Concat(new[] { string.Empty }).ToArray()), Now(), string.Empty);
         }
 
