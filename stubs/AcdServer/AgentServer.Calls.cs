@@ -108,10 +108,12 @@ namespace AcdServer
                             .Concat(new[] { string.Empty }).ToArray()), 1, Items(2, 0, string.Empty)));
                     return true;
                 case PowerMessageId.AcdAgentMonitorStart:
+                    this.agentMonitors.Remove(connection);
                     this.agentMonitors.Add(connection);
                     connection.Send(PowerMessageId.AcdAgentMonitorDataInit, this.AgentMonitorData(agent, this.roster.Agents));
                     return true;
                 case PowerMessageId.AcdGroupMonitorStart:
+                    this.groupMonitors.Remove(connection);
                     this.groupMonitors.Add(connection);
                     connection.Send(PowerMessageId.AcdGroupMonitorData, this.GroupMonitorData());
                     return true;
@@ -183,6 +185,8 @@ namespace AcdServer
             if (state == ExtendedStateValues.Free || state == ExtendedStateValues.Pause || state == ExtendedStateValues.IdleOffline)
                 record.Outbound = false;
             record.State = state;
+            this.agentMonitors.RemoveAll(c => !this.connections.Contains(c));
+            this.groupMonitors.RemoveAll(c => !this.connections.Contains(c));
             this.agentMonitors.ForEach(c => c.Send(PowerMessageId.AcdAgentMonitorDataUpdate, this.AgentMonitorData(c.Agent ?? agent, new[] { agent })));
             this.groupMonitors.ForEach(c => c.Send(PowerMessageId.AcdGroupMonitorData, this.GroupMonitorData()));
         }
