@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -51,7 +52,7 @@ namespace AcdServer
         }
 
         /// <summary>The folder of the agents file, where each area's data file lies beside it.</summary>
-        public string DataFolder = AppDomain.CurrentDomain.BaseDirectory;
+        public string DataFolder = Path.GetDirectoryName(typeof(AgentServer).Assembly.Location);
 
         public void Start(int port)
         {
