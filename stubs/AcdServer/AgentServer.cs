@@ -243,7 +243,7 @@ namespace AcdServer
 
         /// <summary>
         /// Typed commands: "agents", "call login [caller number]", "mail login [sender] [subject]",
-        /// "chat login". Returns what happened.
+        /// "chat login", "notice login text". Returns what happened.
         /// </summary>
         public string Command(string line)
         {
@@ -256,7 +256,7 @@ namespace AcdServer
                 if (done != null)
                     return done;
                 if (!new[] { "agents", "call", "mail", "chat" }.Contains(words[0]))
-                    return "commands: agents | call <login> [number] | mail <login> [sender] [subject] | chat <login> | quit";
+                    return "commands: agents | call <login> [number] | mail <login> [sender] [subject] | chat <login> | notice <login> <text> | quit";
                 if (words[0] == "agents")
                     return string.Join(Environment.NewLine, this.roster.Agents.Select(a => string.Format("{0} ({1}): {2}{3}", a.Login, a.Name, a.State, a.Connection == null ? ", not connected" : string.Empty)));
                 var agent = words.Length > 1 ? this.roster.Find(words[1]) : null;
