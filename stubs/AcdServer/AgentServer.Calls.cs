@@ -7,6 +7,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using AgentClient.Core.Communication;
 using AgentClient.Core.Enums;
+using AgentClient.Core.TapiCore;
 using AgentClient.CrossCutting;
 
 namespace AcdServer
@@ -209,8 +210,12 @@ namespace AcdServer
         {
             var group = this.roster.GroupOf(agent, (int)AcdChannel.Telephony);
             this.Record(agent).Number = number;
+            // The line's features: the client's defaults for an inbound call, and joining a conference where the customer has conferences.
+            var features = LINECALLFEATURE.DROP | LINECALLFEATURE.GATHERDIGITS | LINECALLFEATURE.GENERATETONE | LINECALLFEATURE.HOLD | LINECALLFEATURE.REDIRECT
+                | LINECALLFEATURE.SETUPCONF | LINECALLFEATURE.SETUPTRANSFER | LINECALLFEATURE.UNHOLD
+                | (this.CallsData("permission").Any(p => p[1] == "15" && p[2] == "1") ? LINECALLFEATURE.ADDTOCONF : 0);
             agent.Connection.Send(PowerMessageId.AcdInboundCall, Items(1, Items(2, group.Id, offer, string.Empty),
-                Items(2, offer, number, string.Empty, string.Empty), string.Empty, string.Empty));
+                Items(2, offer, number, string.Empty, string.Empty), Items(2, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, (int)features), string.Empty));
             this.SetState(agent, ExtendedStateValues.Alerting);
         }
 
@@ -272,8 +277,10 @@ namespace AcdServer
                 Func<Func<Agent, bool>, int> count = test => agents.Count(test);
                 var loggedIn = count(a => a.State != ExtendedStateValues.IdleOffline);
                 var free = count(a => a.State == ExtendedStateValues.Free);
-                var alerting = agents.Where(a => a.State == ExtendedStateValues.Alerting).ToList();
-                var busy = count(a => Talking.Contains(a.State));
+                // Calls count in the group each agent takes calls for.
+                var callers = agents.Where(a => this.roster.GroupOf(a, (int)AcdChannel.Telephony) == g).ToList();
+                var alerting = callers.Where(a => a.State == ExtendedStateValues.Alerting).ToList();
+                var busy = callers.Count(a => Talking.Contains(a.State));
                 var calls = this.GroupCalls(g);
                 return Items(3, g.Id, Items(4, alerting.Count + busy, Items(5, alerting.Count, 0), 0, busy,
                     alerting.Select(a => (int)(DateTime.Now - this.Record(a).Since).TotalSeconds).DefaultIfEmpty(0).Max(),

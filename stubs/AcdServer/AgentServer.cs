@@ -35,7 +35,7 @@ namespace AcdServer
             { PowerMessageId.AcdEndCall, ExtendedStateValues.WrapUp },
             { PowerMessageId.AcdColdTakeover, ExtendedStateValues.WrapUp },
             { PowerMessageId.AcdTakeover, ExtendedStateValues.WrapUp },
-            { PowerMessageId.AcdWarmTakeover, ExtendedStateValues.OnHold },
+            { PowerMessageId.AcdWarmTakeover, ExtendedStateValues.AgentCall },
             { PowerMessageId.AcdStartPhantomCallConference, ExtendedStateValues.Conference },
             { PowerMessageId.AcdTransitConference, ExtendedStateValues.Conference },
             { PowerMessageId.AcdMakeOutCall, ExtendedStateValues.OutboundAgentAlerting },
