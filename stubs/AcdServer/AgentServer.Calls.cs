@@ -42,6 +42,13 @@ namespace AcdServer
         /// <summary>Answers a message of this area; false where it is not one (agent is null before login).</summary>
         private bool HandleCalls(Connection connection, Agent agent, PowerMessageId id, int transId, string data, string[] fields)
         {
+            // A further channel of a logged-in client (its transfer channel) starts with that client's session key.
+            var owner = agent == null ? this.roster.Agents.FirstOrDefault(a => a.Connection != null && data.StartsWith(a.SessionKey + S1)) : null;
+            if (owner != null)
+            {
+                data = data.Substring(owner.SessionKey.Length + 1);
+                fields = fields.Skip(1).ToArray();
+            }
             if ((uint)id >= (uint)PowerMessageId.C2CConnectAgent && data.Count(c => c == Separator(9)) >= 2)
             {
                 // Client-to-client messages: sender S9 receiver S9 payload, handed on unchanged.
@@ -50,12 +57,9 @@ namespace AcdServer
             }
             if (agent == null)
             {
-                // A further channel of a logged-in client (its transfer channel) starts with that client's session key.
-                var owner = this.roster.Agents.FirstOrDefault(a => a.Connection != null && data.StartsWith(a.SessionKey + S1));
                 if (owner == null || id != PowerMessageId.SetClientChannelRequest)
                     return false;
                 connection.Agent = owner;
-                fields = fields.Skip(1).ToArray();
             }
             // An ACD command's parameters follow the agent id after a level-2 separator.
             var parameters = data.Substring(data.IndexOf(S2) + 1).Split(S1);
