@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -32,6 +33,12 @@ namespace AcdServer
             { PowerMessageId.AcdReconnect, ExtendedStateValues.Connected },
             { PowerMessageId.AcdPutOnHold, ExtendedStateValues.OnHold },
             { PowerMessageId.AcdEndCall, ExtendedStateValues.WrapUp },
+            { PowerMessageId.AcdColdTakeover, ExtendedStateValues.WrapUp },
+            { PowerMessageId.AcdTakeover, ExtendedStateValues.WrapUp },
+            { PowerMessageId.AcdWarmTakeover, ExtendedStateValues.AgentCall },
+            { PowerMessageId.AcdStartPhantomCallConference, ExtendedStateValues.Conference },
+            { PowerMessageId.AcdTransitConference, ExtendedStateValues.Conference },
+            { PowerMessageId.AcdMakeOutCall, ExtendedStateValues.OutboundAgentAlerting },
         };
 
         private readonly Roster roster;
@@ -45,7 +52,7 @@ namespace AcdServer
         }
 
         /// <summary>The folder of the agents file, where each area's data file lies beside it.</summary>
-        public string DataFolder = AppDomain.CurrentDomain.BaseDirectory;
+        public string DataFolder = Path.GetDirectoryName(typeof(AgentServer).Assembly.Location);
 
         public void Start(int port)
         {
@@ -161,6 +168,8 @@ namespace AcdServer
                 result = LoginResult.DataInvalid;
             else if (agent.GroupIds.Count == 0)
                 result = LoginResult.AgentHaveNoGroup;
+            else if (((UserType)int.Parse(credentials[0]) & UserType.Supervisor) != 0 && !this.IsSupervisor(agent))
+                result = LoginResult.NoSupervisorPrivileges;
             else if (agent.Connection != null && agent.Connection != connection && mode == LoginMode.Human.ToString())
                 result = LoginResult.AlreadyLoggedIn;
             else
@@ -174,12 +183,13 @@ namespace AcdServer
                 agent.Connection.Agent = null;
             agent.Connection = connection;
             agent.SessionKey = Guid.NewGuid().ToString("N");
+            agent.UserType = (UserType)int.Parse(credentials[0]);
             connection.Agent = agent;
             connection.Send(PowerMessageId.LoginConfirm, string.Join(S1.ToString(),
                 (int)LoginResult.Success,
                 string.Join(S2.ToString(), agent.Id, agent.Name, 0, string.Empty, string.Empty, string.Empty),
                 string.Join(S2.ToString(), 1, agent.Number, agent.Number, 0, 0, 0, 0, 0, 0, 0, string.Empty, 0, 1, 0, 0),
-                string.Join(S2.ToString(), agent.SessionKey, 0, 0)));
+                string.Join(S2.ToString(), agent.SessionKey, 0, this.TapiLine())));
         }
 
         /// <summary>The content of the response to a request, from the roster and the agent.</summary>
@@ -235,7 +245,7 @@ namespace AcdServer
 
         /// <summary>
         /// Typed commands: "agents", "call login [caller number]", "mail login [sender] [subject]",
-        /// "chat login". Returns what happened.
+        /// "chat login", "notice login text". Returns what happened.
         /// </summary>
         public string Command(string line)
         {
@@ -248,7 +258,7 @@ namespace AcdServer
                 if (done != null)
                     return done;
                 if (!new[] { "agents", "call", "mail", "chat" }.Contains(words[0]))
-                    return "commands: agents | call <login> [number] | mail <login> [sender] [subject] | chat <login> | quit";
+                    return "commands: agents | call <login> [number] | mail <login> [sender] [subject] | chat <login> | notice <login> <text> | quit";
                 if (words[0] == "agents")
                     return string.Join(Environment.NewLine, this.roster.Agents.Select(a => string.Format("{0} ({1}): {2}{3}", a.Login, a.Name, a.State, a.Connection == null ? ", not connected" : string.Empty)));
                 var agent = words.Length > 1 ? this.roster.Find(words[1]) : null;
@@ -260,12 +270,7 @@ namespace AcdServer
                     case "call":
                         if (agent.State != ExtendedStateValues.Free)
                             return agent.Login + " is not free but " + agent.State;
-                        var group = this.roster.GroupOf(agent, (int)AcdChannel.Telephony);
-                        agent.Connection.Send(PowerMessageId.AcdInboundCall, string.Join(S1.ToString(),
-                            string.Join(S2.ToString(), group.Id, offer, string.Empty),
-                            string.Join(S2.ToString(), offer, words.Length > 2 ? words[2] : "0301234567", string.Empty, string.Empty),
-                            string.Empty, string.Empty));
-                        this.SetState(agent, ExtendedStateValues.Alerting);
+                        this.OfferCall(agent, offer, words.Length > 2 ? words[2] : "0301234567");
                         return "call offered to " + agent.Login;
                     case "mail":
                         this.OfferMessage(agent, offer, UmsInboundChannels.Mail, words.Length > 2 ? words[2] : "customer@example.org",
