@@ -78,7 +78,8 @@ namespace AcdServer
                 case PowerMessageId.AcdMakeOutCall:
                     this.Record(agent).Outbound = true;
                     this.Record(agent).Number = parameters[0];
-                    agent.Connection?.Send(PowerMessageId.AcdOutboundCall, Items(1, Items(2, parameters[3], ++this.offers, string.Empty),
+                    // Without a TAPI-controller line the agent's client dials through its own TAPI line (agent call id 0).
+                    agent.Connection?.Send(PowerMessageId.AcdOutboundCall, Items(1, Items(2, parameters[3], this.TapiLine(agent) == "0" ? 0 : ++this.offers, string.Empty),
                         Items(2, this.offers, parameters[0], string.Empty, string.Empty), string.Empty, string.Empty));
                     // The switch rings the agent's phone, then the customer's, who answers.
                     this.After(500, agent, ExtendedStateValues.OutboundAgentAlerting, ExtendedStateValues.OutboundAgentConnected);
@@ -228,9 +229,11 @@ namespace AcdServer
             return this.CallsData("supervisor").Any(s => string.Equals(s[1], agent.Login, StringComparison.OrdinalIgnoreCase));
         }
 
-        private string TapiLine()
+        /// <summary>The TAPI-controller line of the agent: of the line entry naming its login, or naming none.</summary>
+        private string TapiLine(Agent agent)
         {
-            return this.CallsData("line").Select(l => l[1]).FirstOrDefault() ?? "0";
+            return this.CallsData("line").Where(l => l.Length < 3 || l[2].Split(',').Contains(agent.Login, StringComparer.OrdinalIgnoreCase))
+                .Select(l => l[1]).FirstOrDefault() ?? "0";
         }
 
         /// <summary>Moves the agent on from state to next after milliseconds, unless it left state meanwhile.</summary>

@@ -189,7 +189,7 @@ namespace AcdServer
                 (int)LoginResult.Success,
                 string.Join(S2.ToString(), agent.Id, agent.Name, 0, string.Empty, string.Empty, string.Empty),
                 string.Join(S2.ToString(), 1, agent.Number, agent.Number, 0, 0, 0, 0, 0, 0, 0, string.Empty, 0, 1, 0, 0),
-                string.Join(S2.ToString(), agent.SessionKey, 0, this.TapiLine())));
+                string.Join(S2.ToString(), agent.SessionKey, 0, this.TapiLine(agent))));
         }
 
         /// <summary>The content of the response to a request, from the roster and the agent.</summary>

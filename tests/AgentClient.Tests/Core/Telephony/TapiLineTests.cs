@@ -41,8 +41,8 @@ namespace AgentClient.Tests.Core.Telephony
             using (var tapi = new Tapi("Test", -1, null))
             {
                 var line = tapi.AllLines.Single();
-                Assert.Equal("1001", line.DialableAddress);
-                Assert.Equal(line, tapi.GetTapiLine("1001"));
+                Assert.Equal("1002", line.DialableAddress);
+                Assert.Equal(line, tapi.GetTapiLine("1002"));
                 Assert.Equal(LineReturn.OK, line.Open());
 
                 var states = new List<LINECALLSTATE>();
