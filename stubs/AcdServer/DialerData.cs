@@ -1,0 +1,151 @@
+// Stand-in for the agent server: the dialer's (OM service) campaigns, result codes and data sets,
+// read from a small file shipped beside it (campaigns.txt), and the calls, results and
+// appointments of this run.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using AgentClient.Core.Enums;
+
+namespace AcdServer
+{
+    public class DialerResultCode
+    {
+        public string Code;
+        public string Description;
+        public bool Appointment;
+        public bool Quota;
+    }
+
+    public class DialerCampaign
+    {
+        public int Id;
+        public int GroupId;
+        public string Name;
+        public int DialingMode;
+        public bool Active;
+        public string From;
+        public string To;
+        public bool AllowInsert;
+        public int QuotaTarget;
+        public bool JoinedAtLogin;
+        public readonly List<DialerResultCode> Results = new List<DialerResultCode>();
+    }
+
+    /// <summary>A data set (to-go record): one customer to call in a campaign.</summary>
+    public class DataSet
+    {
+        public int Id;
+        public int CampaignId;
+        public string CustomerNumber = string.Empty;
+        public string[] Phones = { string.Empty, string.Empty, string.Empty };
+        /// <summary>Salutation, title, last name, first name, company, street, number, city, zip (the client's fixed fields 0-8).</summary>
+        public string[] Fields = Enumerable.Repeat(string.Empty, 22).ToArray();
+        public string Result = string.Empty;
+        public string Comment = string.Empty;
+        public DateTime LastCall = DateTime.MinValue;
+        /// <summary>The appointment a wrap-up set; MinValue when none.</summary>
+        public DateTime NextCall = DateTime.MinValue;
+        public DateTime OriginalAppointment = DateTime.MinValue;
+        /// <summary>The agent a personal appointment belongs to; 0 for the campaign's agents.</summary>
+        public int PersonalAgentId;
+        /// <summary>The agent working this data set now; 0 when free.</summary>
+        public int InUseBy;
+
+        public string LastName => this.Fields[2];
+        public string FirstName => this.Fields[3];
+
+        public bool Finished => this.Result.Length > 0 && this.NextCall == DateTime.MinValue;
+
+        /// <summary>Free and never called, or its appointment is due.</summary>
+        public bool Open(DateTime now) => this.InUseBy == 0 && !this.Finished && this.NextCall <= now;
+
+        public ToGoState State => this.InUseBy != 0 ? ToGoState.InUse : this.NextCall != DateTime.MinValue ? ToGoState.FollowUp : ToGoState.Closed;
+    }
+
+    /// <summary>One call of this run, as the agent's statistics and call overview count it.</summary>
+    public class DialerCall
+    {
+        public int AgentId;
+        public DataSet DataSet;
+        public DateTime Start;
+        public DateTime Connected;
+        public DateTime End;
+        public DateTime WrappedUp;
+        public string Phone = string.Empty;
+        public string Result = string.Empty;
+        public string Comment = string.Empty;
+        public bool Appointment;
+
+        public int ConnectedSeconds => this.Connected == DateTime.MinValue ? 0 : (int)((this.End == DateTime.MinValue ? DateTime.Now : this.End) - this.Connected).TotalSeconds;
+        public int WrapUpSeconds => this.End == DateTime.MinValue || this.WrappedUp == DateTime.MinValue ? 0 : (int)(this.WrappedUp - this.End).TotalSeconds;
+    }
+
+    public class DialerData
+    {
+        public bool StatisticsShown;
+        public bool ReminderShown;
+        public int ReminderMinutes = 10;
+        public bool DataEditable;
+        public readonly List<DialerCampaign> All = new List<DialerCampaign>();
+        public readonly List<DataSet> DataSets = new List<DataSet>();
+        public readonly List<DialerCall> Calls = new List<DialerCall>();
+
+        /// <summary>Reads the file's "dialer", "campaign", "result" and "togo" lines; no file, no campaigns.</summary>
+        public static DialerData Load(string path)
+        {
+            var campaigns = new DialerData();
+            if (!File.Exists(path))
+                return campaigns;
+            foreach (var line in File.ReadAllLines(path).Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#")))
+            {
+                var f = line.Split(';');
+                switch (f[0])
+                {
+                    case "dialer":
+                        campaigns.StatisticsShown = f[1] == "1";
+                        campaigns.ReminderShown = f[2] == "1";
+                        campaigns.ReminderMinutes = int.Parse(f[3]);
+                        campaigns.DataEditable = f[4] == "1";
+                        break;
+                    case "campaign":
+                        campaigns.All.Add(new DialerCampaign
+                        {
+                            Id = int.Parse(f[1]), GroupId = int.Parse(f[2]), Name = f[3], DialingMode = int.Parse(f[4]), Active = f[5] == "1",
+                            From = f[6], To = f[7], AllowInsert = f[8] == "1", QuotaTarget = int.Parse(f[9]), JoinedAtLogin = f[10] == "1",
+                        });
+                        break;
+                    case "result":
+                        campaigns.Find(int.Parse(f[1])).Results.Add(new DialerResultCode { Code = f[2], Appointment = f[3] == "1", Quota = f[4] == "1", Description = f[5] });
+                        break;
+                    case "togo":
+                        var toGo = new DataSet { Id = int.Parse(f[1]), CampaignId = int.Parse(f[2]), CustomerNumber = f[3], Phones = new[] { f[4], f[5], f[6] }, Result = f[16] };
+                        // The file's order of the names and address is the client's fixed-field order: salutation, title, last, first, company, street, number, city, zip.
+                        new[] { f[7], f[8], f[10], f[9], f[11], f[12], f[13], f[15], f[14] }.CopyTo(toGo.Fields, 0);
+                        campaigns.DataSets.Add(toGo);
+                        break;
+                }
+            }
+            return campaigns;
+        }
+
+        public DialerCampaign Find(int id)
+        {
+            return this.All.FirstOrDefault(c => c.Id == id);
+        }
+
+        public DataSet FindDataSet(int id)
+        {
+            return this.DataSets.FirstOrDefault(t => t.Id == id);
+        }
+
+        /// <summary>A new data set in a campaign with one phone number; its id follows the highest one.</summary>
+        public DataSet Add(int campaignId, string phone)
+        {
+            var toGo = new DataSet { Id = this.DataSets.Select(t => t.Id).DefaultIfEmpty(0).Max() + 1, CampaignId = campaignId };
+            toGo.Phones[0] = phone;
+            this.DataSets.Add(toGo);
+            return toGo;
+        }
+    }
+}
