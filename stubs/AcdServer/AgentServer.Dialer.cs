@@ -106,6 +106,12 @@ namespace AcdServer
                     var reason = fields[0].Split(S2).Skip(1).FirstOrDefault() ?? string.Empty;
                     connection.Send(PowerMessageId.SetBreakCodeResponse, new string(reason.TakeWhile(char.IsDigit).ToArray()));
                     return true;
+                case PowerMessageId.CheckPhoneNumberRequest:
+                    // A number of fewer than six digits is refused (the client's PhoneNumberValidity.LessThenSixDigits).
+                    var digits = fields[2].Count(char.IsDigit);
+                    connection.Send(PowerMessageId.CheckPhoneNumberResponse, string.Join(S1.ToString(),
+                        (int)(digits < 6 ? PhoneNumberValidity.LessThenSixDigits : PhoneNumberValidity.Ok), fields[3], fields[2]));
+                    return true;
                 case PowerMessageId.DialNow:
                     if (desk.DataSet == null)
                         return true;
