@@ -38,7 +38,18 @@ namespace AcdServer
         private int wrapUps;
 
         /// <summary>The campaigns and data sets, read from campaigns.txt in the data folder on first use.</summary>
-        internal DialerData Dialer => this.dialer ?? (this.dialer = DialerData.Load(Path.Combine(this.DataFolder, "campaigns.txt")));
+        internal DialerData Dialer
+        {
+            get
+            {
+                if (this.dialer != null)
+                    return this.dialer;
+                this.dialer = DialerData.Load(Path.Combine(this.DataFolder, "campaigns.txt"));
+                foreach (var t in this.dialer.DataSets.Where(t => t.PersonalLogin.Length > 0))
+                    t.PersonalAgentId = this.roster.Find(t.PersonalLogin)?.Id ?? 0;
+                return this.dialer;
+            }
+        }
 
         /// <summary>Answers a message of this area; false where it is not one (agent is null before login).</summary>
         private bool HandleDialer(Connection connection, Agent agent, PowerMessageId id, int transId, string data, string[] fields)
@@ -105,6 +116,11 @@ namespace AcdServer
                 case PowerMessageId.SetBreakCodeRequest:
                     var reason = fields[0].Split(S2).Skip(1).FirstOrDefault() ?? string.Empty;
                     connection.Send(PowerMessageId.SetBreakCodeResponse, new string(reason.TakeWhile(char.IsDigit).ToArray()));
+                    return true;
+                case PowerMessageId.DialerNewCallRequest:
+                    // The client missed the data set its state names: it is sent again.
+                    if (desk.DataSet != null)
+                        connection.Send(PowerMessageId.DialerNewCall, this.NewCall(agent, desk.DataSet, this.Dialer.DataEditable));
                     return true;
                 case PowerMessageId.CheckPhoneNumberRequest:
                     // A number of fewer than six digits is refused (the client's PhoneNumberValidity.LessThenSixDigits).

@@ -49,6 +49,8 @@ namespace AcdServer
         public DateTime OriginalAppointment = DateTime.MinValue;
         /// <summary>The agent a personal appointment belongs to; 0 for the campaign's agents.</summary>
         public int PersonalAgentId;
+        /// <summary>The login a personal appointment from the file is for, until that agent is known.</summary>
+        public string PersonalLogin = string.Empty;
         /// <summary>The agent working this data set now; 0 when free.</summary>
         public int InUseBy;
 
@@ -122,6 +124,12 @@ namespace AcdServer
                         var toGo = new DataSet { Id = int.Parse(f[1]), CampaignId = int.Parse(f[2]), CustomerNumber = f[3], Phones = new[] { f[4], f[5], f[6] }, Result = f[16] };
                         // The file's order of the names and address is the client's fixed-field order: salutation, title, last, first, company, street, number, city, zip.
                         new[] { f[7], f[8], f[10], f[9], f[11], f[12], f[13], f[15], f[14] }.CopyTo(toGo.Fields, 0);
+                        // An appointment of an earlier call: minutes after the start, for one agent (login) or for all.
+                        if (f.Length > 17 && f[17].Length > 0)
+                        {
+                            toGo.NextCall = toGo.OriginalAppointment = DateTime.Now.AddMinutes(int.Parse(f[17]));
+                            toGo.PersonalLogin = f.Length > 18 ? f[18] : string.Empty;
+                        }
                         campaigns.DataSets.Add(toGo);
                         break;
                 }

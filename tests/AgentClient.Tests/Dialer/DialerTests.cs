@@ -22,7 +22,7 @@ namespace AgentClient.Tests.Dialer
     /// An agent logs in at the dialer (the stand-in's OM entry) with the login dialog and works its
     /// campaigns through the dialer session's own controllers, against the campaigns the stand-in
     /// ships with (campaigns.txt): Spring Sale (501, joined, data sets 1001-1004, 1004 done) and
-    /// Renewals (502, not joined). Runs alone, as the login dialog's tests do.
+    /// Renewals (502, not joined, 2003 with an appointment for alice). Runs alone, as the login dialog's tests do.
     /// </summary>
     [Collection(nameof(App.FormLoginTests))]
     public class DialerTests : IDisposable
@@ -165,9 +165,10 @@ namespace AgentClient.Tests.Dialer
             appointments.InquiryAgentsAppointments(DateTime.Today, DateTime.Today.AddDays(7));
             this.session.StartAppointmentReminderList();
 
-            Assert.True(this.PumpUntil(() => appointments.PersonalAppointments.Count == 1 && appointments.NextPersonalAppointments.Count == 1), "appointment not listed");
-            Assert.Equal(call.ToGoId, appointments.PersonalAppointments[0].ToGoId);
-            Assert.Equal(due, appointments.NextPersonalAppointments[0].NextCall);
+            // Beside the one of an earlier call that the file holds (data set 2003, due a few minutes after the start).
+            Assert.True(this.PumpUntil(() => appointments.PersonalAppointments.Count == 2 && appointments.NextPersonalAppointments.Count == 2), "appointment not listed");
+            Assert.Equal(new[] { 2003, call.ToGoId }, appointments.PersonalAppointments.Select(a => a.ToGoId));
+            Assert.Equal(due, appointments.NextPersonalAppointments[1].NextCall);
         }
 
         [Fact]
