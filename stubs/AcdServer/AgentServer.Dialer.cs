@@ -137,13 +137,20 @@ namespace AcdServer
                     this.PushPreviews();
                     return true;
                 case PowerMessageId.HangUp:
-                    if (desk.Call != null)
+                    if (desk.Call != null && desk.Call.End == DateTime.MinValue)
                         desk.Call.End = DateTime.Now;
                     this.SetDialerState(desk, AgentStateValue.Rework);
                     return true;
                 case PowerMessageId.WrapUp:
                 case PowerMessageId.WrapUpToGo:
                     this.WrapUp(connection, agent, desk, fields, id == PowerMessageId.WrapUp);
+                    return true;
+                case PowerMessageId.ReleaseToGo when desk.DataSet?.Id.ToString() != fields[1]:
+                    // An edited data set is given back.
+                    var released = this.Dialer.FindDataSet(int.Parse(fields[1]));
+                    if (released != null)
+                        released.InUseBy = 0;
+                    this.PushPreviews();
                     return true;
                 case PowerMessageId.SkipCall:
                 case PowerMessageId.ReleaseToGo:
@@ -158,7 +165,10 @@ namespace AcdServer
                     // Data set 0 is a new one, with the number given, in the campaign given.
                     var edited = fields[1] == "0" ? this.Dialer.Add(int.Parse(fields[3]), fields[4]) : this.Dialer.FindDataSet(int.Parse(fields[1]));
                     if (edited != null)
+                    {
+                        edited.InUseBy = agent.Id;
                         connection.Send(PowerMessageId.EditToGoResponseDialer, this.NewCall(agent, edited, true));
+                    }
                     this.PushPreviews();
                     return true;
                 case PowerMessageId.SearchToGoRequest:

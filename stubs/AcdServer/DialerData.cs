@@ -62,7 +62,8 @@ namespace AcdServer
         /// <summary>Free and never called, or its appointment is due.</summary>
         public bool Open(DateTime now) => this.InUseBy == 0 && !this.Finished && this.NextCall <= now;
 
-        public ToGoState State => this.InUseBy != 0 ? ToGoState.InUse : this.NextCall != DateTime.MinValue ? ToGoState.FollowUp : ToGoState.Closed;
+        public ToGoState State => this.InUseBy != 0 ? ToGoState.InUse : this.NextCall != DateTime.MinValue ? ToGoState.FollowUp
+            : this.Result.Length == 0 ? ToGoState.New : ToGoState.Closed;
     }
 
     /// <summary>One call of this run, as the agent's statistics and call overview count it.</summary>
