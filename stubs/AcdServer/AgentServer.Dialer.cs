@@ -515,7 +515,8 @@ namespace AcdServer
                 case "datasets":
                     return string.Join(Environment.NewLine, this.Dialer.DataSets.Where(t => words.Length < 2 || t.CampaignId.ToString() == words[1]).Select(t => string.Format(
                         "{0} campaign {1} {2} {3} {4}: {5}{6}{7}", t.Id, t.CampaignId, t.CustomerNumber, t.FirstName, t.LastName, t.Result.Length > 0 ? t.Result : "open",
-                        t.NextCall != DateTime.MinValue ? ", appointment " + Stamp(t.NextCall) : string.Empty, t.InUseBy != 0 ? ", in use" : string.Empty)));
+                        t.NextCall != DateTime.MinValue ? ", appointment " + Stamp(t.NextCall) : string.Empty, t.InUseBy != 0 ? ", in use" : string.Empty))
+                        .DefaultIfEmpty("no data sets"));
             }
             return null;
         }
