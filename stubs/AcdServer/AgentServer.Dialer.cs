@@ -509,8 +509,8 @@ namespace AcdServer
             switch (words[0])
             {
                 case "dialer":
-                    return string.Join(Environment.NewLine, this.desks.Select(d => string.Format("{0}: {1}{2}{3}", d.Key.Login, d.Value.State,
-                        d.Value.DataSet != null ? ", data set " + d.Value.DataSet.Id : string.Empty, d.Value.Connection == null ? ", not connected" : string.Empty))
+                    return string.Join(Environment.NewLine, this.desks.Where(d => d.Value.Connection != null).Select(d => string.Format("{0}: {1}{2}{3}", d.Key.Login, d.Value.State,
+                        d.Value.DataSet != null ? ", data set " + d.Value.DataSet.Id : string.Empty, d.Value.Connection.Agent == null ? ", not connected" : string.Empty))
                         .DefaultIfEmpty("no dialer session"));
                 case "datasets":
                     return string.Join(Environment.NewLine, this.Dialer.DataSets.Where(t => words.Length < 2 || t.CampaignId.ToString() == words[1]).Select(t => string.Format(
