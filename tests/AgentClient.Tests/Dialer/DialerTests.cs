@@ -125,10 +125,14 @@ namespace AgentClient.Tests.Dialer
             Assert.Equal("1 / 4", campaigns.CampaignInformations.Single(c => c.CampaignId == 501).DisplayToGoFinished);
             Assert.Equal(new[] { 501 }, campaigns.GetSelectedCampaignInformations().Select(c => c.CampaignId));
 
+            var preview = this.session.CallPreviewController;
+            preview.Changed += (sender, args) => { };
+
             campaigns.SelectCampaigns(new[] { 502 });
 
-            Assert.True(this.PumpUntil(() => this.log.ToString().Contains("-> AgentsCampaignsResponse") && campaigns.CampaignInformations.Single(c => c.CampaignId == 501).Selected == false
-                && campaigns.CampaignInformations.Single(c => c.CampaignId == 502).Selected), "selection not taken");
+            // The server now queues the open data set of Renewals only.
+            Assert.True(this.PumpUntil(() => preview.Info.Details?.Select(d => d.ToGoId).SequenceEqual(new[] { 2001 }) == true), "selection not taken");
+            Assert.True(this.PumpUntil(() => campaigns.GetSelectedCampaignInformations().Select(c => c.CampaignId).SequenceEqual(new[] { 502 })), "list not refreshed");
         }
 
         [Fact]
