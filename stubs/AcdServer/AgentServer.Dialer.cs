@@ -66,7 +66,7 @@ namespace AcdServer
                     if (!own)
                     {
                         this.Release(agent, desk);
-                        this.desks[agent] = desk = new DialerDesk { Connection = connection, Blocked = new HashSet<int>(this.Dialer.All.Where(c => !c.JoinedAtLogin).Select(c => c.Id)) };
+                        this.desks[agent] = desk = this.NewDesk(connection);
                         this.SendDialerState(desk);
                     }
                     return true;
@@ -194,8 +194,14 @@ namespace AcdServer
         private DialerDesk Desk(Agent agent)
         {
             if (!this.desks.TryGetValue(agent, out var desk))
-                this.desks[agent] = desk = new DialerDesk { Blocked = new HashSet<int>(this.Dialer.All.Where(c => !c.JoinedAtLogin).Select(c => c.Id)) };
+                this.desks[agent] = desk = this.NewDesk(null);
             return desk;
+        }
+
+        /// <summary>A desk at login: in pause, in the campaigns the file joins at login.</summary>
+        private DialerDesk NewDesk(Connection connection)
+        {
+            return new DialerDesk { Connection = connection, Blocked = new HashSet<int>(this.Dialer.All.Where(c => !c.JoinedAtLogin).Select(c => c.Id)) };
         }
 
         /// <summary>The agent's dialer state as the client reads it: value, data-set state, error time, data set, agent leg, customer leg, time.</summary>
