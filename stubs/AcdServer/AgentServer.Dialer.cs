@@ -29,9 +29,6 @@ namespace AcdServer
 
     public partial class AgentServer
     {
-        public static readonly char S4 = GlobalConstantValues.MessageSeparator[4];
-        public static readonly char S5 = GlobalConstantValues.MessageSeparator[5];
-
         private readonly Dictionary<Agent, DialerDesk> desks = new Dictionary<Agent, DialerDesk>();
         private readonly DateTime dialerStamp = DateTime.Now;
         private DialerData dialer;

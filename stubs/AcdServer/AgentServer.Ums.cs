@@ -16,8 +16,6 @@ namespace AcdServer
 {
     public partial class AgentServer
     {
-        private static readonly char S4 = GlobalConstantValues.MessageSeparator[4];
-
         /// <summary>The mail server's port; 0 takes the agent server's port + 1.</summary>
         public int MailPort;
 

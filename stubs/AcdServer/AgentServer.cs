@@ -21,6 +21,8 @@ namespace AcdServer
         public static readonly char S1 = GlobalConstantValues.MessageSeparator[1];
         public static readonly char S2 = GlobalConstantValues.MessageSeparator[2];
         public static readonly char S3 = GlobalConstantValues.MessageSeparator[3];
+        public static readonly char S4 = GlobalConstantValues.MessageSeparator[4];
+        public static readonly char S5 = GlobalConstantValues.MessageSeparator[5];
 
         /// <summary>The state each command of the client puts its agent in.</summary>
         private static readonly Dictionary<PowerMessageId, ExtendedStateValues> States = new Dictionary<PowerMessageId, ExtendedStateValues>
