@@ -224,6 +224,12 @@ namespace AcdServer
             this.SetState(agent, ExtendedStateValues.Alerting);
         }
 
+        /// <summary>Whether the agent's phone is a Snom desk phone, which its dialer session then uses as its line.</summary>
+        private bool IsSnomAgent(Agent agent)
+        {
+            return this.CallsData("snom").Any(s => string.Equals(s[1], agent.Login, StringComparison.OrdinalIgnoreCase));
+        }
+
         private bool IsSupervisor(Agent agent)
         {
             return this.CallsData("supervisor").Any(s => string.Equals(s[1], agent.Login, StringComparison.OrdinalIgnoreCase));

@@ -190,7 +190,7 @@ namespace AcdServer
             connection.Send(PowerMessageId.LoginConfirm, string.Join(S1.ToString(),
                 (int)LoginResult.Success,
                 string.Join(S2.ToString(), agent.Id, agent.Name, 0, string.Empty, string.Empty, string.Empty),
-                string.Join(S2.ToString(), 1, agent.Number, agent.Number, 0, 0, 0, 0, 0, 0, 0, string.Empty, 0, 1, 0, 0),
+                string.Join(S2.ToString(), 1, agent.Number, agent.Number, 0, 0, 0, 0, 0, 0, 0, string.Empty, 0, 1, this.IsSnomAgent(agent) ? 1 : 0, 0),
                 string.Join(S2.ToString(), agent.SessionKey, 0, this.TapiLine(agent))));
         }
 
