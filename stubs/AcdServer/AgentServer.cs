@@ -262,7 +262,7 @@ namespace AcdServer
                         agent.Connection.Send(PowerMessageId.AcdInboundCall, string.Join(S1.ToString(),
                             string.Join(S2.ToString(), group.Id, offer, string.Empty),
                             string.Join(S2.ToString(), offer, words.Length > 2 ? words[2] : "0301234567", string.Empty, string.Empty),
-                            string.Empty, string.Empty));
+                            this.CallFeatures(group.Id), string.Empty));
                         this.SetState(agent, ExtendedStateValues.Alerting);
                         return "call offered to " + agent.Login;
                     case "mail":

@@ -114,6 +114,7 @@ namespace AcdServer
                 }
             }
             Console.WriteLine("-> {0} {1}", id, AgentServer.Printable(data));
+            this.server.SentToClient(this, id, data);
         }
 
         public void Close()
