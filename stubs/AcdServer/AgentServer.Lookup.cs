@@ -116,7 +116,7 @@ namespace AcdServer
                 }
             }
             this.workflowScripts = new List<WorkflowScript>();
-            foreach (var line in File.ReadAllLines(Path.Combine(this.DataFolder, "scripts.txt")).Where(l => !l.StartsWith("#")))
+            foreach (var line in this.DataLines("scripts.txt", false))
             {
                 if (line.StartsWith("script "))
                 {
@@ -128,9 +128,12 @@ namespace AcdServer
             }
         }
 
-        private IEnumerable<string> DataLines(string file)
+        /// <summary>The lines of a data file without comments; none where the file is missing.</summary>
+        private IEnumerable<string> DataLines(string file, bool trim = true)
         {
-            return File.ReadAllLines(Path.Combine(this.DataFolder, file)).Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#"));
+            var path = Path.Combine(this.DataFolder, file);
+            var lines = File.Exists(path) ? File.ReadAllLines(path) : new string[0];
+            return lines.Select(l => trim ? l.Trim() : l).Where(l => l.Trim().Length > 0 && !l.StartsWith("#"));
         }
 
         /// <summary>Four slots of a comma-separated list, as the client reads numbers and mails.</summary>
@@ -222,15 +225,16 @@ namespace AcdServer
         }
 
         /// <summary>
-        /// The features section (field 2) of an offered call in that group: recording and junk marking
-        /// allowed, the group's guidelines (the first starts by itself).
+        /// The features section (field 2) of an offered call in that group: recording, junk marking and
+        /// mute allowed (a recording starts only where mute could), the group's guidelines (the first starts by itself).
         /// </summary>
         private string CallFeatures(int groupId)
         {
             this.LoadLookup();
             var named = this.guidelineData.Where(g => g.GroupIds.Contains(groupId)).ToList();
             var list = Joined(4, named.Select(g => (object)Joined(5, g.Id, this.lookupLoaded.ToString(GlobalConstantValues.CommonDataTimeFormat), g.Name))) + Sep(4);
-            return Joined(2, string.Empty, Joined(3, 1, 1, 0), string.Empty, Joined(3, named.Select(g => g.Id).FirstOrDefault(), list));
+            // topicality, recording S3 junk S3 UMS, clipboard, guidelines, wrap-up, line features, mute
+            return Joined(2, string.Empty, Joined(3, 1, 1, 0), string.Empty, Joined(3, named.Select(g => g.Id).FirstOrDefault(), list), string.Empty, string.Empty, 1);
         }
 
         /// <summary>Offers a waiting or picked call to an agent, as the `call` command does.</summary>
