@@ -2,6 +2,7 @@
 # Starts the agent server stand-in (stubs/AcdServer) on 127.0.0.1 and then the client pointed at
 # it, under Xvfb where no display is set. The stand-in reads its commands from this terminal:
 # agents | call <login> [number] | mail <login> [sender] [subject] | chat <login> | quit
+# queue <group> [number] | info <login> <text> | script <login> <script name or id>
 set -euo pipefail
 cd "$(dirname "$0")"
 port="${ACD_PORT:-7006}"   # below 32768: the client keeps server ports as short
