@@ -2,7 +2,8 @@
 # Starts the agent server stand-in (stubs/AcdServer) on 127.0.0.1 and then the client pointed at
 # it, under Xvfb where no display is set. The stand-in reads its commands from this terminal:
 # agents | call <login> [number] | mail <login> [sender] [subject] [| text] | chat <login> [text]
-# | notice <login> <text> | dialer | datasets [campaign id] | quit
+# | notice <login> <text> | queue <group> [number] | info <login> <text> | script <login> <script name or id>
+# | dialer | datasets [campaign id] | quit
 # (e-mails and chats come through a small mail server on the next port, ACD_PORT + 1)
 set -euo pipefail
 cd "$(dirname "$0")"

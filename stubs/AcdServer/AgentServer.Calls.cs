@@ -215,13 +215,17 @@ namespace AcdServer
         {
             var group = this.roster.GroupOf(agent, (int)AcdChannel.Telephony);
             this.Record(agent).Number = number;
-            // The line's features: the client's defaults for an inbound call, and joining a conference where the customer has conferences.
-            var features = LINECALLFEATURE.DROP | LINECALLFEATURE.GATHERDIGITS | LINECALLFEATURE.GENERATETONE | LINECALLFEATURE.HOLD | LINECALLFEATURE.REDIRECT
-                | LINECALLFEATURE.SETUPCONF | LINECALLFEATURE.SETUPTRANSFER | LINECALLFEATURE.UNHOLD
-                | (this.CallsData("permission").Any(p => p[1] == "15" && p[2] == "1") ? LINECALLFEATURE.ADDTOCONF : 0);
             agent.Connection.Send(PowerMessageId.AcdInboundCall, Items(1, Items(2, group.Id, offer, string.Empty),
-                Items(2, offer, number, string.Empty, string.Empty), Items(2, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, (int)features), string.Empty));
+                Items(2, offer, number, string.Empty, string.Empty), this.CallFeatures(group.Id), string.Empty));
             this.SetState(agent, ExtendedStateValues.Alerting);
+        }
+
+        /// <summary>The line's features: the client's defaults for an inbound call, and joining a conference where the customer has conferences.</summary>
+        private int LineFeatures()
+        {
+            return (int)(LINECALLFEATURE.DROP | LINECALLFEATURE.GATHERDIGITS | LINECALLFEATURE.GENERATETONE | LINECALLFEATURE.HOLD | LINECALLFEATURE.REDIRECT
+                | LINECALLFEATURE.SETUPCONF | LINECALLFEATURE.SETUPTRANSFER | LINECALLFEATURE.UNHOLD
+                | (this.CallsData("permission").Any(p => p[1] == "15" && p[2] == "1") ? LINECALLFEATURE.ADDTOCONF : 0));
         }
 
         /// <summary>Whether the agent's phone is a Snom desk phone, which its dialer session then uses as its line.</summary>
