@@ -11,6 +11,12 @@ namespace AgentClient.Core
     [SurpressFieldLog]
     public abstract class ControllerBase : INotifyPropertyChanged
     {
+        /// <summary>Under Mono, bindings to the controllers and the other INotifyPropertyChanged objects follow their changes through this provider.</summary>
+        static ControllerBase()
+        {
+            if (Type.GetType("Mono.Runtime") != null)
+                TypeDescriptor.AddProvider(new PropertyChangedEventProvider(), typeof(object));
+        }
 
         #region Syncronisation Members
 

@@ -29,7 +29,8 @@ namespace AgentClient.Core
 
         /// <summary>
         /// Checks for an existing pipe named pipeName + "In" through its path under the local pipe
-        /// namespace; any failure is logged and reported as false.
+        /// namespace, or, under Mono, its socket file "CoreFxPipe_" + name in the temp folder; any
+        /// failure is logged and reported as false.
         /// </summary>
         public static bool PipeIsOpen(string pipeName)
         {
@@ -37,7 +38,7 @@ namespace AgentClient.Core
             try
             {
                 string pipePath = "\\\\.\\pipe\\" + pipeName + "In";
-                result = File.Exists(pipePath);
+                result = File.Exists(pipePath) || File.Exists(Path.Combine(Path.GetTempPath(), "CoreFxPipe_" + pipeName + "In"));
             }
             catch (Exception e)
             {

@@ -86,9 +86,16 @@ namespace AgentClient.Core
 
         public static uint GetObjectsUsage(uint flag)
         {
-            // GetGuiResources returns 0 on failure, so a failure never triggers a warning.
-            var count = GetGuiResources(Process.GetCurrentProcess().Handle, flag);
-            return count;
+            // GetGuiResources returns 0 on failure, so a failure never triggers a warning; where
+            // user32 has no GetGuiResources (Mono), the count is 0 as well.
+            try
+            {
+                return GetGuiResources(Process.GetCurrentProcess().Handle, flag);
+            }
+            catch (TypeLoadException)
+            {
+                return 0;
+            }
         }
 
 

@@ -9,6 +9,9 @@ namespace DevExpress.XtraBars;
 
 public class BarEditItem : BarItem
 {
+    /// <summary>The width DevExpress gives most editors of an item without a width.</summary>
+    private const int DefaultEditWidth = 50;
+
     private RepositoryItem edit;
     private object editValue;
     private int width;
@@ -65,13 +68,17 @@ public class BarEditItem : BarItem
         }
         var editor = this.edit.CreateEditor();
         var editLink = (BarEditItemLink)link;
-        editor.Enter += (sender, e) =>
+        EventHandler activate = (sender, e) =>
         {
             if (this.Manager != null)
             {
                 this.Manager.ActiveEditItemLink = editLink;
             }
         };
+        // Mono raises no Enter for a control inside a drop-down, so focus and keys activate the link as well.
+        editor.Enter += activate;
+        editor.GotFocus += activate;
+        editor.KeyDown += (sender, e) => activate(sender, e);
         editor.Leave += (sender, e) =>
         {
             editLink.PostEditor();
@@ -85,7 +92,7 @@ public class BarEditItem : BarItem
         base.UpdateStripItem(strip, link, inMenu);
         if (strip is ToolStripControlHost host)
         {
-            host.Width = this.width > 0 ? this.width : host.Control.PreferredSize.Width;
+            host.Width = this.width > 0 ? this.width : Math.Max(DefaultEditWidth, host.Control.PreferredSize.Width);
             var editor = (BaseEdit)host.Control;
             if (!Equals(editor.EditValue, this.editValue))
             {

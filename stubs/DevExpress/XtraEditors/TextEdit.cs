@@ -1,5 +1,6 @@
 // Stands in for DevExpress: a one-line text editor on a WinForms TextBox; EditValue is its text.
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -8,6 +9,9 @@ namespace DevExpress.XtraEditors;
 
 public class TextEdit : BaseEdit
 {
+    /// <summary>Shows NullValuePrompt over the empty text box while it has no focus (Mono's text box draws no cue text).</summary>
+    private readonly Label prompt = new Label { Dock = DockStyle.Fill, ForeColor = SystemColors.GrayText, TextAlign = ContentAlignment.MiddleLeft, Cursor = Cursors.IBeam, Visible = false };
+
     public TextEdit()
     {
         this.TextBox = new TextBox { BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle };
@@ -15,7 +19,13 @@ public class TextEdit : BaseEdit
         this.TextBox.KeyPress += this.HandleTextBoxKeyPress;
         this.SetInner(this.TextBox);
         this.TextBox.ContextMenuStrip = this.CreateTextMenu();
+        this.TextBox.GotFocus += (s, e) => this.ShowPrompt();
+        this.TextBox.LostFocus += (s, e) => this.ShowPrompt();
+        this.prompt.Click += (s, e) => this.TextBox.Focus();
+        this.Controls.Add(this.prompt);
+        this.prompt.BringToFront();
         this.Size = this.TextBox.PreferredSize;
+        this.ShowPrompt();
     }
 
     public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
@@ -76,6 +86,16 @@ public class TextEdit : BaseEdit
         this.TextBox.CharacterCasing = properties.CharacterCasing;
         this.TextBox.BorderStyle = properties.BorderStyle == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
         base.ApplyProperties();
+        this.ShowPrompt();
+    }
+
+    private void ShowPrompt()
+    {
+        var properties = this.Properties;
+        this.prompt.Text = properties.NullValuePrompt;
+        this.prompt.BackColor = this.TextBox.BackColor;
+        this.prompt.Visible = !string.IsNullOrEmpty(properties.NullValuePrompt) && !this.TextBox.Focused
+            && (this.EditValue == null || properties.NullValuePromptShowForEmptyValue && this.TextBox.Text.Length == 0);
     }
 
     private void HandleTextBoxTextChanged(object sender, EventArgs e)
@@ -85,6 +105,7 @@ public class TextEdit : BaseEdit
             this.ChangeEditValue(this.TextBox.Text, false);
         }
 
+        this.ShowPrompt();
         this.OnTextChanged(EventArgs.Empty);
     }
 

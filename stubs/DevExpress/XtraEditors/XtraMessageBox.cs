@@ -59,6 +59,7 @@ public static class XtraMessageBox
         layout.Controls.Add(new Label { Text = text ?? string.Empty, AutoSize = true, MaximumSize = new Size(560, 0), Margin = new Padding(0, 4, 0, 12) }, 1, 0);
         var buttonRow = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.RightToLeft, Dock = DockStyle.Fill };
         layout.Controls.Add(buttonRow, 0, 1);
+        form.Controls.Add(layout);
         layout.SetColumnSpan(buttonRow, 2);
         var results = ResultsOf(buttons);
         for (int i = results.Length - 1; i >= 0; i--)
@@ -77,7 +78,6 @@ public static class XtraMessageBox
             }
         }
 
-        form.Controls.Add(layout);
         return form;
     }
 

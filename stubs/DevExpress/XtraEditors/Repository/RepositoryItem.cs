@@ -13,6 +13,8 @@ public class RepositoryItem : Component, ISupportInitialize
     private bool readOnly;
     private bool enabled = true;
     private string nullText = string.Empty;
+    private string nullValuePrompt = string.Empty;
+    private bool nullValuePromptShowForEmptyValue;
 
     public RepositoryItem()
     {
@@ -37,9 +39,17 @@ public class RepositoryItem : Component, ISupportInitialize
 
     public string Name { get; set; }
 
-    public string NullValuePrompt { get; set; } = string.Empty;
+    public string NullValuePrompt
+    {
+        get => this.nullValuePrompt;
+        set { this.nullValuePrompt = value; this.OnPropertiesChanged(); }
+    }
 
-    public bool NullValuePromptShowForEmptyValue { get; set; }
+    public bool NullValuePromptShowForEmptyValue
+    {
+        get => this.nullValuePromptShowForEmptyValue;
+        set { this.nullValuePromptShowForEmptyValue = value; this.OnPropertiesChanged(); }
+    }
 
     public object Tag { get; set; }
 

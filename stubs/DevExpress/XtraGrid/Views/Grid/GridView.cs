@@ -10,9 +10,11 @@ namespace DevExpress.XtraGrid.Views.Grid
     using System.IO;
     using System.Linq;
     using System.Windows.Forms;
+    using System.Windows.Forms.VisualStyles;
     using DevExpress.Data;
     using DevExpress.Utils;
     using DevExpress.XtraEditors.Controls;
+    using DevExpress.XtraEditors.Repository;
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.EditForm.Helpers.Controls;
     using DevExpress.XtraGrid.Localization;
@@ -405,6 +407,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             this.grid.CellValueNeeded += this.HandleCellValueNeeded;
             this.grid.CellValuePushed += this.HandleCellValuePushed;
             this.grid.CellFormatting += this.HandleCellFormatting;
+            this.grid.CellPainting += this.HandleCellPainting;
             this.grid.CellMouseClick += this.HandleCellMouseClick;
             this.grid.CellDoubleClick += this.HandleCellDoubleClick;
             this.grid.ColumnHeaderMouseClick += this.HandleColumnHeaderMouseClick;
@@ -422,6 +425,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             this.grid.CellValueNeeded -= this.HandleCellValueNeeded;
             this.grid.CellValuePushed -= this.HandleCellValuePushed;
             this.grid.CellFormatting -= this.HandleCellFormatting;
+            this.grid.CellPainting -= this.HandleCellPainting;
             this.grid.CellMouseClick -= this.HandleCellMouseClick;
             this.grid.CellDoubleClick -= this.HandleCellDoubleClick;
             this.grid.ColumnHeaderMouseClick -= this.HandleColumnHeaderMouseClick;
@@ -598,15 +602,53 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (appearance.Font != null) e.CellStyle.Font = appearance.Font;
             }
             if (!(this.grid.Columns[e.ColumnIndex] is DataGridViewTextBoxColumn)) return;
-            var buttonEdit = column.ColumnEdit as DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit;
-            var cell = new GridCellInfo(column, e.RowIndex) { ViewInfo = buttonEdit == null ? null : new DevExpress.XtraEditors.ViewInfo.ButtonEditViewInfo(buttonEdit) };
-            var args = new RowCellCustomDrawEventArgs(e.RowIndex, column, e.Value, FormatValue(column, e.Value), cell);
-            this.CustomDrawCell?.Invoke(this, args);
-            // A button cell without text shows its first right button's caption, greyed while disabled.
-            EditorButton button = (cell.ViewInfo as DevExpress.XtraEditors.ViewInfo.ButtonEditViewInfo)?.RightButtons.FirstOrDefault()?.Button;
-            e.Value = button != null && string.IsNullOrEmpty(args.DisplayText) ? button.Caption : args.DisplayText;
-            if (button != null && !button.Enabled) e.CellStyle.ForeColor = SystemColors.GrayText;
+            e.Value = this.CustomDraw(e.RowIndex, column, e.Value, out _).DisplayText;
             e.FormattingApplied = true;
+        }
+
+        /// <summary>The cell's editor (the column's, or the one CustomRowCellEdit gives the row) and what CustomDrawCell makes of the cell.</summary>
+        private RowCellCustomDrawEventArgs CustomDraw(int rowHandle, GridColumn column, object value, out RepositoryItemButtonEdit buttonEdit)
+        {
+            var edit = new CustomRowCellEditEventArgs(rowHandle, column, column.ColumnEdit);
+            this.CustomRowCellEdit?.Invoke(this, edit);
+            buttonEdit = edit.RepositoryItem as RepositoryItemButtonEdit;
+            var cell = new GridCellInfo(column, rowHandle) { ViewInfo = buttonEdit == null ? null : new DevExpress.XtraEditors.ViewInfo.ButtonEditViewInfo(buttonEdit) };
+            var args = new RowCellCustomDrawEventArgs(rowHandle, column, value, FormatValue(column, value), cell);
+            this.CustomDrawCell?.Invoke(this, args);
+            return args;
+        }
+
+        /// <summary>An image value is drawn as the image; a button editor's cell gets its right buttons drawn at its right (over all of it when the text editor is hidden).</summary>
+        private void HandleCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            GridColumn column = this.ColumnAt(e.ColumnIndex);
+            if (!this.IsValidRowHandle(e.RowIndex) || column == null || !(this.grid.Columns[e.ColumnIndex] is DataGridViewTextBoxColumn)) return;
+            var cell = (GridCellInfo)this.CustomDraw(e.RowIndex, column, e.Value, out RepositoryItemButtonEdit buttonEdit).Cell;
+            if (e.Value is Image image)
+            {
+                e.PaintBackground(e.ClipBounds, true);
+                var size = new Size(Math.Min(image.Width, e.CellBounds.Width), Math.Min(image.Height, e.CellBounds.Height));
+                e.Graphics.DrawImage(image, new Rectangle(e.CellBounds.X + (e.CellBounds.Width - size.Width) / 2, e.CellBounds.Y + (e.CellBounds.Height - size.Height) / 2, size.Width, size.Height));
+            }
+            else if (cell.ViewInfo is DevExpress.XtraEditors.ViewInfo.ButtonEditViewInfo buttons)
+            {
+                bool textShown = buttonEdit.TextEditStyle != TextEditStyles.HideTextEditor;
+                e.Paint(e.ClipBounds, textShown ? DataGridViewPaintParts.All : DataGridViewPaintParts.Background | DataGridViewPaintParts.Border | DataGridViewPaintParts.SelectionBackground);
+                var bounds = Rectangle.Inflate(e.CellBounds, -1, -1);
+                foreach (EditorButton button in buttons.RightButtons.Select(info => info.Button))
+                {
+                    int width = textShown ? (string.IsNullOrEmpty(button.Caption) ? bounds.Height : TextRenderer.MeasureText(button.Caption, e.CellStyle.Font).Width + 8) : bounds.Width / buttons.RightButtons.Count;
+                    var face = new Rectangle(bounds.Right - width, bounds.Y, width, bounds.Height);
+                    ButtonRenderer.DrawButton(e.Graphics, face, button.Caption, e.CellStyle.Font, false, buttonEdit.Enabled && button.Enabled ? PushButtonState.Normal : PushButtonState.Disabled);
+                    bounds.Width -= width;
+                }
+            }
+            else
+            {
+                return;
+            }
+
+            e.Handled = true;
         }
 
         private void HandleCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
