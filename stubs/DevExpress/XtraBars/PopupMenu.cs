@@ -102,13 +102,14 @@ public class PopupControlContainer : Control, ISupportInitialize
         {
             if (this.dropDown == null)
             {
+                // The host is there before the first opening: a drop-down item opens no drop down without items.
                 this.dropDown = new ToolStripDropDown { Padding = Padding.Empty };
+                this.dropDown.Items.Add(new ToolStripControlHost(this) { AutoSize = false, Size = this.Size, Margin = Padding.Empty });
                 this.dropDown.Opening += (sender, e) =>
                 {
-                    this.dropDown.Items.Clear();
                     this.MinimumSize = this.FormMinimumSize;
                     this.Visible = true;
-                    this.dropDown.Items.Add(new ToolStripControlHost(this) { AutoSize = false, Size = this.Size, Margin = Padding.Empty });
+                    this.dropDown.Items[0].Size = this.Size;
                 };
                 this.dropDown.Opened += (sender, e) => this.Popup?.Invoke(this, EventArgs.Empty);
             }
