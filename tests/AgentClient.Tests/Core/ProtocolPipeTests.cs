@@ -1,0 +1,46 @@
+namespace AgentClient.Tests.Core
+{
+    using System.Threading;
+    using AgentClient.App;
+    using AgentClient.Core;
+    using Xunit;
+
+    /// <summary>
+    /// A second start with a dial link finds the running client's pipe server and hands it the
+    /// number the way WinProtocolHandler does (here on a pipe of its own, not the client's).
+    /// </summary>
+    public class ProtocolPipeTests
+    {
+        [Fact]
+        public void DialLinkOfASecondStartReachesTheRunningClient()
+        {
+            string name = "AgentClientTests_" + System.Guid.NewGuid().ToString("N");
+            var server = new PipeServer(name);
+            string received = null;
+            var arrived = new ManualResetEventSlim();
+            server.MessageReceived += (sender, args) =>
+            {
+                received = args.StringValue;
+                arrived.Set();
+            };
+            try
+            {
+                Assert.True(SpinWait.SpinUntil(() => PipeClient.PipeIsOpen(name), 5000), "running client's pipe not found");
+
+                var info = StartUpInfoHelper.GetStartUpInfo(new[] { "-t", "tel:0309998877" });
+                var client = new PipeClient(name);
+                client.SendSimpleMessage(info.ProtocolMessage);
+                Assert.True(arrived.Wait(5000), "nothing arrived");
+                client.Close();
+
+                var message = new PipeSimpleMessage(received);
+                Assert.Equal(PipeSimpleMessage.MessageType.makeCall, message.Type);
+                Assert.Equal("tel:0309998877", message.Message);
+            }
+            finally
+            {
+                server.Close();
+            }
+        }
+    }
+}
