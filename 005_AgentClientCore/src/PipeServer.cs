@@ -29,8 +29,8 @@ namespace AgentClient.Core
 
         /// <summary>
         /// Checks for an existing pipe named pipeName + "In" through its path under the local pipe
-        /// namespace, or, under Mono, its socket file "CoreFxPipe_" + name in the temp folder; any
-        /// failure is logged and reported as false.
+        /// namespace, or, under Mono, its listening socket "CoreFxPipe_" + name in the temp folder;
+        /// any failure is logged and reported as false.
         /// </summary>
         public static bool PipeIsOpen(string pipeName)
         {
@@ -38,7 +38,10 @@ namespace AgentClient.Core
             try
             {
                 string pipePath = "\\\\.\\pipe\\" + pipeName + "In";
-                result = File.Exists(pipePath) || File.Exists(Path.Combine(Path.GetTempPath(), "CoreFxPipe_" + pipeName + "In"));
+                // A process that ended without closing its pipe leaves the socket file behind, so
+                // only a socket a process listens on (/proc/net/unix) counts.
+                string socketPath = Path.Combine(Path.GetTempPath(), "CoreFxPipe_" + pipeName + "In");
+                result = File.Exists(pipePath) || File.Exists(socketPath) && File.ReadAllText("/proc/net/unix").Contains(" " + socketPath + "\n");
             }
             catch (Exception e)
             {

@@ -1,5 +1,6 @@
 namespace AgentClient.Tests.Core
 {
+    using System.IO;
     using System.Threading;
     using AgentClient.App;
     using AgentClient.Core;
@@ -40,6 +41,22 @@ namespace AgentClient.Tests.Core
             finally
             {
                 server.Close();
+            }
+        }
+
+        [Fact]
+        public void PipeLeftByAClientThatWasKilledIsNotARunningClient()
+        {
+            string name = "AgentClientTests_" + System.Guid.NewGuid().ToString("N");
+            string socketFile = Path.Combine(Path.GetTempPath(), "CoreFxPipe_" + name + "In");
+            File.WriteAllText(socketFile, string.Empty);
+            try
+            {
+                Assert.False(PipeClient.PipeIsOpen(name));
+            }
+            finally
+            {
+                File.Delete(socketFile);
             }
         }
     }
