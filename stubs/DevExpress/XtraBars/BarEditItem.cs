@@ -84,7 +84,19 @@ public class BarEditItem : BarItem
             editLink.PostEditor();
             this.HiddenEditor?.Invoke(this, new ItemClickEventArgs(this, link));
         };
-        return new ToolStripControlHost(editor) { AutoSize = false };
+        var host = new ToolStripControlHost(editor) { AutoSize = false };
+        // Return belongs to the editor, as with DevExpress: Mono hands keys first to the tool strip
+        // that holds the keyboard (an open menu) and then to the editor's parents, and each takes
+        // Return for its items unless it is an input key.
+        editor.TakesReturn = true;
+        host.OwnerChanged += (sender, e) =>
+        {
+            if (host.Owner != null)
+            {
+                host.Owner.PreviewKeyDown += (s, a) => a.IsInputKey |= a.KeyCode == Keys.Return && editor.ContainsFocus;
+            }
+        };
+        return host;
     }
 
     internal override void UpdateStripItem(ToolStripItem strip, BarItemLink link, bool inMenu)

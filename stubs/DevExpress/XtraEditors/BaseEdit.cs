@@ -88,6 +88,9 @@ public class BaseEdit : BaseControl
     /// <summary>The WinForms control that shows and edits the value.</summary>
     protected Control Inner { get; private set; }
 
+    /// <summary>Whether Return is a key of the editor rather than of its container (set for an editor in a bar or menu).</summary>
+    internal bool TakesReturn { get; set; }
+
     /// <summary>Raises Validating and, where nothing cancels, Validated.</summary>
     public bool DoValidate()
     {
@@ -108,6 +111,7 @@ public class BaseEdit : BaseControl
     {
         this.Inner = control;
         control.Dock = DockStyle.Fill;
+        control.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyCode == Keys.Return && this.TakesReturn;
         control.KeyDown += (s, e) => { this.OnKeyDown(e); this.properties.RaiseKeyDown(this, e); };
         control.KeyUp += (s, e) => { this.OnKeyUp(e); this.properties.RaiseKeyUp(this, e); };
         control.KeyPress += (s, e) => this.OnKeyPress(e);

@@ -38,6 +38,9 @@ public class CheckEdit : BaseEdit
 
     protected CheckBox CheckBox { get; } = new CheckBox();
 
+    /// <summary>The size DevExpress gives a check editor that is given none.</summary>
+    protected override System.Drawing.Size DefaultSize => new System.Drawing.Size(75, 19);
+
     protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemCheckEdit();
 
     protected override void OnEditValueChanged()
