@@ -176,6 +176,8 @@ namespace AgentClient.App
         public static AgentClientApplicationInfo CreateAgentClientApplicationInfo(string name, Version version, StartUpInfo info)
         {
             Logger.Initialize(version.ToString());
+            // A debug file given with -d gets every entry, as the log dialog's file does.
+            if (info != null && info.HasDebugFile) Logger.SetLogFile(info.DebugFile.FullName);
             LogApplicationDir();
             return new AgentClientApplicationInfo(
                 name: name,

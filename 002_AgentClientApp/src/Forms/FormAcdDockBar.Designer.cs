@@ -26,6 +26,9 @@ namespace AgentClient.App.Forms
             this.flowLayoutPanel = new System.Windows.Forms.FlowLayoutPanel();
             this.acdDockToolbarTelephony = new AgentClient.App.ToolStrips.AcdDockToolbarTelephony();
             this.acdDockToolbarFeatures = new AgentClient.App.ToolStrips.AcdDockToolbarFeatures();
+            this.acdCallDisplayDock = new AgentClient.App.Controls.AcdCallDisplayDock();
+            this.callDataDisplayDock = new AgentClient.App.Controls.CallDataDisplayDock();
+            this.acdUmsDisplayDock = new AgentClient.App.Controls.AcdUmsDisplayDock();
             this.callsWaitingDisplayDock = new AgentClient.App.Controls.CallsWaitingDisplayDock();
             this.SuspendLayout();
             // 
@@ -34,6 +37,9 @@ namespace AgentClient.App.Forms
             this.flowLayoutPanel.AutoSize = true;
             this.flowLayoutPanel.Controls.Add(this.acdDockToolbarTelephony);
             this.flowLayoutPanel.Controls.Add(this.acdDockToolbarFeatures);
+            this.flowLayoutPanel.Controls.Add(this.acdCallDisplayDock);
+            this.flowLayoutPanel.Controls.Add(this.callDataDisplayDock);
+            this.flowLayoutPanel.Controls.Add(this.acdUmsDisplayDock);
             this.flowLayoutPanel.Controls.Add(this.callsWaitingDisplayDock);
             this.flowLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.flowLayoutPanel.Margin = new System.Windows.Forms.Padding(0);
@@ -49,6 +55,18 @@ namespace AgentClient.App.Forms
             // 
             this.acdDockToolbarFeatures.Dock = System.Windows.Forms.DockStyle.None;
             this.acdDockToolbarFeatures.Name = "acdDockToolbarFeatures";
+            // 
+            // acdCallDisplayDock
+            // 
+            this.acdCallDisplayDock.Name = "acdCallDisplayDock";
+            // 
+            // callDataDisplayDock
+            // 
+            this.callDataDisplayDock.Name = "callDataDisplayDock";
+            // 
+            // acdUmsDisplayDock
+            // 
+            this.acdUmsDisplayDock.Name = "acdUmsDisplayDock";
             // 
             // callsWaitingDisplayDock
             // 
@@ -72,6 +90,9 @@ namespace AgentClient.App.Forms
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel;
         private AgentClient.App.ToolStrips.AcdDockToolbarTelephony acdDockToolbarTelephony;
         private AgentClient.App.ToolStrips.AcdDockToolbarFeatures acdDockToolbarFeatures;
+        private AgentClient.App.Controls.AcdCallDisplayDock acdCallDisplayDock;
+        private AgentClient.App.Controls.CallDataDisplayDock callDataDisplayDock;
+        private AgentClient.App.Controls.AcdUmsDisplayDock acdUmsDisplayDock;
         private AgentClient.App.Controls.CallsWaitingDisplayDock callsWaitingDisplayDock;
     }
 }

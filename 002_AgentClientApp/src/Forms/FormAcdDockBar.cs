@@ -16,8 +16,8 @@ namespace AgentClient.App.Forms
 {
     /// <summary>
     /// The bar the client shrinks to at a screen edge: the telephony toolbar, the feature
-    /// toolbar and the calls-waiting display side by side (one above the other at the left or
-    /// right edge). Undocking from its menu raises DockViewClosed; the host then shows the main
+    /// toolbar, the call, call data (statistic) and UMS displays and the calls-waiting display
+    /// side by side (one above the other at the left or right edge). Undocking from its menu raises DockViewClosed; the host then shows the main
     /// window again.
     /// </summary>
     public partial class FormAcdDockBar : XtraForm
@@ -47,6 +47,10 @@ namespace AgentClient.App.Forms
             Owner = ownerForm;
             acdDockToolbarTelephony.Initialize(acdSession, acdFormManager);
             acdDockToolbarFeatures.Initialize(acdSession, acdFormManager);
+            acdCallDisplayDock.InitCallDispatcher(acdSession.CallDispatcher, () => DateTime.Now);
+            callDataDisplayDock.Initialize(acdSession.GetAgentStatisticController());
+            acdUmsDisplayDock.InitMessageDispatcher(acdSession.EmsController);
+            new AcdAgentStateView(acdSession).Changed += acdUmsDisplayDock.OnAgentStateViewEventChanged;
             callsWaitingDisplayDock.Initialize(acdSession.GroupMonitorController);
         }
 
@@ -61,6 +65,9 @@ namespace AgentClient.App.Forms
                 acdDockToolbarTelephony.CheckNewDockPosition(value);
                 acdDockToolbarTelephony.SetDockStyle(value);
                 acdDockToolbarFeatures.SetDockStyle(value);
+                acdCallDisplayDock.SetDockStyle(value);
+                callDataDisplayDock.SetDockStyle(value);
+                acdUmsDisplayDock.SetDockStyle(value);
                 callsWaitingDisplayDock.SetDockStyle(value);
                 var vertical = value == DockEdges.Left || value == DockEdges.Right;
                 flowLayoutPanel.FlowDirection = vertical ? FlowDirection.TopDown : FlowDirection.LeftToRight;

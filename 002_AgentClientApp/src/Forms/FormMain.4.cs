@@ -429,9 +429,9 @@ namespace AgentClient.App.Forms
             Logger.TraceUserPressed(this, menuItemAudioSettings);
 
             if (acdSession == null) return;
-            // With an available softphone, its settings open as a non-modal window. Otherwise the
-            // plain audio settings open as a modal dialog.
-            if (softphoneController != null && softphoneController.Available)
+            // With a softphone given under the licence, its settings open as a non-modal window.
+            // Otherwise the plain audio settings open as a modal dialog.
+            if (softphoneController != null && softphoneController.Available && softphoneController.Softphone != null)
             {
                 SoftphoneUserData userData = CollectUserDataForAcdSoftphone(AcdSession);
 

@@ -63,8 +63,8 @@ namespace AgentClient.App.Forms
                     CleanClientCache();
 
                     // The view profile is saved only once per logout, and only for the active
-                    // handshaked session. Otherwise the exit procedure starts directly.
-                    if (dialerSession.ConnectionState == ConnectionState.Handshaked && currentSession == dialerSession && !dialerSession.ViewProfileBeforeLogoutSetted)
+                    // confirmed (logged-in) session. Otherwise the exit procedure starts directly.
+                    if (dialerSession.ConnectionState == ConnectionState.Confirmed && currentSession == dialerSession && !dialerSession.ViewProfileBeforeLogoutSetted)
                     {
                         Logger.Debug("Update Dialer ViewProfile");
                         UpdateViewProfiles(HandleUpdateViewProfilesDialerHandshaked);
@@ -92,7 +92,7 @@ namespace AgentClient.App.Forms
                 if (AcdSession != null && !AcdSession.IsClientExitReady && !AcdSession.IsDisposed)
                 {
                     //if Session not ready (Layout) and exit of Application ... hÃ"ngt er...
-                    if (currentSession == AcdSession && !(AcdSession.ConnectionState == ConnectionState.Handshaked))
+                    if (currentSession == AcdSession && !(AcdSession.ConnectionState == ConnectionState.Confirmed))
                     {
                         DialogResult result = ShowMessageBoxWithReturnValue(Captions.Wenn_Sie_den_Client_jetzt_beenden_können_keine_Einstellungen_gespeichert_werden, Captions.Beenden, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 
@@ -156,7 +156,7 @@ namespace AgentClient.App.Forms
 
                     // Same rule as for the dialer: the profile is saved once, then the exit
                     // procedure is started.
-                    if (AcdSession.ConnectionState == ConnectionState.Handshaked && currentSession == AcdSession && !AcdSession.ViewProfileBeforeLogoutSetted)
+                    if (AcdSession.ConnectionState == ConnectionState.Confirmed && currentSession == AcdSession && !AcdSession.ViewProfileBeforeLogoutSetted)
                     {
                         Logger.Debug("Update ACD ViewProfile");
                         UpdateViewProfiles(HandleUpdateViewProfilesAcdHandshaked);

@@ -385,6 +385,11 @@ namespace AgentClient.App.Forms
                     this.EnableViewProfileMenuItem(menuItem);
                     this.viewToolStripMenuItem.DropDownItems.Add(menuItem);
                 }
+
+                // Saving and managing profiles follow the controller: possible once its profiles
+                // are there, unless the layout is frozen.
+                this.safeViewToolStripMenuItem.Enabled = this.manageViewsToolStripMenuItem.Enabled =
+                    this.currentViewProfileController.Initialized && !this.currentViewProfileController.Frozen;
             }
             catch (Exception exception)
             {

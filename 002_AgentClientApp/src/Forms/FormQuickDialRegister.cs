@@ -288,6 +288,8 @@ namespace AgentClient.App.Forms
       // The "all" tab's Tag is replaced on every rebuild. HandleTabControlSelecting reads Tag, so
       // a stale list would show entries from the old configuration.
       tabPageAll.Tag = quickDialGrouping.AllQuickDials;
+      // The tab already shown raises no Selecting, so it is filled here.
+      HandleTabControlSelecting(tabControlQuickDialRegister, new TabPageCancelEventArgs(tabControlQuickDialRegister.SelectedTabPage, false));
 
       ResumeLayout(true);
     }

@@ -176,12 +176,12 @@ namespace AgentClient.App.Forms
           ConnectionStateEventArgs connectionState = this.supervisorSession.GetConnectionState();
           ConnectionState currentState = connectionState.CurrentState;
           bool connected;
-          // Connected gives green. ServerLogoffSuccess, Connecting and Reconnecting give yellow.
-          // Every other state gives red. Only Connected enables the login menu and the supervisor
-          // toolbar.
+          // Confirmed (logged in) gives green. ServerLogoffSuccess, Connecting and Reconnecting give
+          // yellow. Every other state gives red. Only Confirmed enables the login menu and the
+          // supervisor toolbar.
           switch (currentState)
           {
-            case ConnectionState.Connected:
+            case ConnectionState.Confirmed:
               this.toolStripStatusLed.StatusColor = ToolStripStatusLed.ToolStripStatusLedColors.Green;
               connected = true;
               break;
@@ -471,7 +471,7 @@ namespace AgentClient.App.Forms
       try
       {
         // Layout profiles are saved back only while connected, together with the disconnect.
-        if (this.supervisorSession.ConnectionState == ConnectionState.Connected)
+        if (this.supervisorSession.ConnectionState == ConnectionState.Confirmed)
         {
           this.supervisorController.DisconnectAgent();
           this.UpdateViewProfiles();

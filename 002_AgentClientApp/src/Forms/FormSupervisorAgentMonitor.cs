@@ -667,6 +667,15 @@ namespace AgentClient.App.Forms
             // 
             // contextMenuStripView
             // 
+            this.contextMenuStripView.Items.AddRange(new ToolStripItem[] {
+            this.tileViewMenuItem,
+            this.tableViewMenuItem,
+            this.smallViewMenuItem,
+            this.viewSeparator1,
+            this.agentOrderByMenuItem,
+            this.sortingOrderMenuItem,
+            this.sortingSeparator1,
+            this.statusIconMenuItem});
             this.contextMenuStripView.Name = "contextMenuStripView";
             this.contextMenuStripView.OwnerItem = this.settingsStripSplitButton;
             this.contextMenuStripView.RenderMode = ToolStripRenderMode.System;
@@ -787,6 +796,11 @@ namespace AgentClient.App.Forms
             // 
             // statusIconMenuItem
             // 
+            this.statusIconMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
+            this.showStatusIconMenuItem,
+            this.statusSeparator1,
+            this.x14PixelStatusMenuItem,
+            this.x20PixelStatusMenuItem});
             this.statusIconMenuItem.Image = Properties.Resources.belegt_eMail_25x25;
             resources.ApplyResources(this.statusIconMenuItem, "statusIconMenuItem");
             this.statusIconMenuItem.Name = "statusIconMenuItem";
@@ -896,6 +910,9 @@ namespace AgentClient.App.Forms
             this.toolStrip.BackgroundImage = Properties.Resources.ToolStripGlas01Back;
             resources.ApplyResources(this.toolStrip, "toolStrip");
             this.toolStrip.GripStyle = ToolStripGripStyle.Hidden;
+            this.toolStrip.Items.AddRange(new ToolStripItem[] {
+            this.settingsStripSplitButton,
+            this.toolStripLabelTimeStamp});
             this.toolStrip.Name = "toolStrip";
             this.toolStrip.RenderMode = ToolStripRenderMode.System;
             // 
@@ -912,6 +929,7 @@ namespace AgentClient.App.Forms
             this.agentGridView.AllowDrop = true;
             this.agentGridView.ColumnStatusDurationWidth = 20;
             this.agentGridView.ColumnStatusWidth = 40;
+            this.agentGridView.ContextMenuStrip = this.contextMenuStripFilter;
             resources.ApplyResources(this.agentGridView, "agentGridView");
             this.agentGridView.Name = "agentGridView";
             this.agentGridView.PhoneNumberVisble = false;

@@ -466,12 +466,12 @@ namespace AgentClient.App.ToolStrips
 
         private void SwitchButtonAlarmOff(BarSubItem button)
         {
-
+            base.SwitchButtonAlarmOff(button);
         }
 
         private void SwitchButtonAlarmOn(BarSubItem buttonStart)
         {
-
+            base.SwitchButtonAlarmOn(buttonStart);
         }
 
         private void ButtonPausePopup(object sender, EventArgs e)

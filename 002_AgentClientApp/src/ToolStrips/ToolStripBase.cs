@@ -34,6 +34,8 @@ namespace AgentClient.App.ToolStrips
         private const int ThrottleDelay=1000;
         private static readonly Image alertBackImage = Resources.BackgroundImageGreen;
         private readonly List<ToolStripSplitButton> alertingButtons;
+        /// <summary>Blinking bar items with the glyph each had before.</summary>
+        private readonly Dictionary<BarItem, Image> alertingItems = new Dictionary<BarItem, Image>();
         private ToolStripItem currentBlockedButton;
         private System.Threading.Timer throttleTimer;
         private BarButtonItem appointmentReminderButton;
@@ -72,11 +74,48 @@ namespace AgentClient.App.ToolStrips
         protected void SwitchButtonAlarmOn(BarButtonItem button, int seconds )
         {
             stopAlertingTimer.Stop();
-            // Seconds converted to milliseconds; the button is stored but this timer's handler
-            // switches off only the recording buttons.
+            // Seconds converted to milliseconds; this timer's handler switches the button off.
             stopAlertingTimer.Interval = seconds*ThrottleDelay;
             stopAlertingTimer.Start();
             appointmentReminderButton = button;
+            SwitchButtonAlarmOn((BarItem)button);
+        }
+
+        protected void SwitchButtonAlarmOn(BarItem button)
+        {
+            if (InvokeRequired)
+            {
+                Invoke(new Action<BarItem>(SwitchButtonAlarmOn), new object[] { button });
+            }
+            else
+            {
+                if (!alertingItems.ContainsKey(button))
+                {
+                    alertingItems.Add(button, button.Glyph);
+                }
+                if (!buttonAlertingTimer.Enabled) buttonAlertingTimer.Enabled = true;
+            }
+        }
+
+        /// <summary>
+        /// Gives the item its own glyph back; an item that is null or not blinking is allowed.
+        /// </summary>
+        protected void SwitchButtonAlarmOff(BarItem button)
+        {
+            if (InvokeRequired)
+            {
+                Invoke(new Action<BarItem>(SwitchButtonAlarmOff), new object[] { button });
+            }
+            else
+            {
+                Image glyph;
+                if (button != null && alertingItems.TryGetValue(button, out glyph))
+                {
+                    alertingItems.Remove(button);
+                    button.Glyph = glyph;
+                }
+                if (alertingButtons.Count == 0 && alertingItems.Count == 0 && buttonAlertingTimer.Enabled) buttonAlertingTimer.Enabled = false;
+            }
         }
 
         protected void SwitchButtonAlarmOn(ToolStripSplitButton buttonStart, ToolStripSplitButton buttonStop, BlinkingConfig blinkingConfig )
@@ -108,6 +147,7 @@ namespace AgentClient.App.ToolStrips
         {
             SwitchButtonAlarmOff(recordingStartButton);
             SwitchButtonAlarmOff(recordingStopButton);
+            SwitchButtonAlarmOff(appointmentReminderButton);
         }
 
         /// <summary>
@@ -126,8 +166,9 @@ namespace AgentClient.App.ToolStrips
                     if (alertingButtons.Contains(button))
                     {
                         alertingButtons.Remove(button);
+                        button.BackgroundImage = null;
                     }
-                if (alertingButtons.Count == 0 && buttonAlertingTimer.Enabled) buttonAlertingTimer.Enabled = false;
+                if (alertingButtons.Count == 0 && alertingItems.Count == 0 && buttonAlertingTimer.Enabled) buttonAlertingTimer.Enabled = false;
             }
         }
 
@@ -137,6 +178,11 @@ namespace AgentClient.App.ToolStrips
             {
                 foreach (ToolStripSplitButton button in alertingButtons)
                 {
+                    button.BackgroundImage = button.BackgroundImage == alertBackImage ? null : alertBackImage;
+                }
+                foreach (KeyValuePair<BarItem, Image> item in alertingItems)
+                {
+                    item.Key.Glyph = item.Key.Glyph == alertBackImage ? item.Value : alertBackImage;
                 }
             }
             catch (Exception ex)

@@ -96,7 +96,7 @@ namespace AgentClient.Core.Acd.PhoneBook
 	        var mailAddresses = new MailAddresses(dataItems[3].GetStringList());
             var personalRecord = dataItems[4].GetBool();
             StandingDataEntry entry = new StandingDataEntry(id, phoneNumbers, mailAddresses, mailingAddress,
-				comment, customerNumber, personalRecord);
+				customerNumber, comment, personalRecord);
 		    return entry;
 		}
 
@@ -116,7 +116,7 @@ namespace AgentClient.Core.Acd.PhoneBook
             bool personalRecord = dataItems[26].GetBool();
             var mailAddresses = new MailAddresses(new List<string> { dataItems[27].GetString(), dataItems[28].GetString(), dataItems[29].GetString(), dataItems[30].GetString() });
             return new StandingDataEntry(index, phoneNumbers, mailAddresses, mailingAddress,
-                                                  accountMailingAddress, comment, customerNumber, accountRelationship, personalRecord);
+                                                  accountMailingAddress, customerNumber, comment, accountRelationship, personalRecord);
         }
 
         public int StartIndex { get; private set; }

@@ -67,7 +67,7 @@ namespace AgentClient.Core.Acd.StandingData
             StandingDataEntry entry;
             if (GlobalConstantValues.IsAsSupportingNewStammdata) {
 	            MailAddresses mailAddresses = new MailAddresses(new List<string> { dataItems[3][0].GetString(), dataItems[3][1].GetString(), dataItems[3][2].GetString(), dataItems[3][3].GetString() });
-                entry = new StandingDataEntry(id, phoneNumbers, mailAddresses, mailingAddress, comment, customerNumber, personalRecord);
+                entry = new StandingDataEntry(id, phoneNumbers, mailAddresses, mailingAddress, customerNumber, comment, personalRecord);
             }
             else {
 	            MailAddresses mailAddresses = new MailAddresses(new List<string> { dataItems[7][0].GetString(), dataItems[7][1].GetString(), dataItems[7][2].GetString(), dataItems[7][3].GetString() });
@@ -75,7 +75,7 @@ namespace AgentClient.Core.Acd.StandingData
                 AccountRelationship accountRelationship = CreateAccountRelationship(dataItems[4]);
 
                 entry = new StandingDataEntry(id, phoneNumbers, mailAddresses, mailingAddress,
-                    accountMailingAddress, comment, customerNumber, accountRelationship, personalRecord);
+                    accountMailingAddress, customerNumber, comment, accountRelationship, personalRecord);
             }
             return entry;
         }

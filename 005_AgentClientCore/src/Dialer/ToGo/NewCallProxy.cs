@@ -383,9 +383,10 @@ namespace AgentClient.Core.Dialer.ToGo
 
         public void AddNewDataSet(int campaignId, string phoneNumber, Service service)
         {
-            // Only OM and ACD records can be added; any other service throws before a request is
-            // built.
-            if (service  != Service.OM && service != Service.ACD)
+            // Records can be added for OM and ACD and from the search forms' services (AsDialer,
+            // ComputerTelephonyIntegration), sent as given like the edit request's; any other
+            // service throws before a request is built.
+            if (service  != Service.OM && service != Service.ACD && service != Service.AsDialer && service != Service.ComputerTelephonyIntegration)
                 throw new ArgumentOutOfRangeException("service");
 
             var request = new AddToGoRequest(GetAgentId, campaignId, phoneNumber, service);
