@@ -1,0 +1,98 @@
+namespace AgentClient.Tests.App.Forms
+{
+    using System;
+    using System.Linq;
+    using System.Windows.Forms;
+    using AgentClient.App;
+    using AgentClient.App.Controls;
+    using AgentClient.App.Forms;
+    using AgentClient.Core.Audio;
+    using AgentClient.Core.Common;
+    using AgentClient.Core.Enums;
+    using AgentClient.Core.Session;
+    using AgentClient.Core.TapiCore;
+    using AgentClient.Softphone;
+    using Xunit;
+
+    /// <summary>
+    /// The agent's main window on a session logged in at the stand-in, made as AgentClientContext
+    /// makes it: under the licence type it selects when a softphone is given (Citrix), with that
+    /// softphone and a ringtone player injected.
+    /// </summary>
+    [Collection(nameof(FormLoginTests))]
+    public class MainWindowTests : IDisposable
+    {
+        private readonly StandInSession login = new StandInSession(new AgentLoginRule(UserType.Agent.ToString()), LicenseType.Citrix);
+        private readonly FormMain form;
+
+        public MainWindowTests()
+        {
+            var info = new AgentClientApplicationInfo("Test", new Version(1, 0), false, SystemType.Desktop, StartUpInfo.CreateEmpty());
+            this.login.Session.InjectSoftphone(new InternalSoftphone(info.Version));
+            ((AcdSession)this.login.Session).InjectRingtonePlayer(new AudioPlayer());
+            var configuration = new AgentServerConfiguration("0;1;0|StandIn;1;127.0.0.1;1;127.0.0.1;1;;0;0;0;1;0;;;0;");
+            this.form = new FormMain((TelephonySession)this.login.Session, new Tapi("Test", -1, null), configuration, info, false, new AcdFormManager());
+            this.form.ShowForm(mini: false, dockBar: false);
+        }
+
+        public void Dispose()
+        {
+            // The dock bar is an owned window that the main window leaves to its owner.
+            StandInSession.Field<Form>(this.form, "acdDockBarForm")?.Dispose();
+            this.form.Dispose();
+            this.login.Dispose();
+        }
+
+        private void Click(string menuItem) => StandInSession.Field<ToolStripMenuItem>(this.form, menuItem).PerformClick();
+
+        [Fact]
+        public void ViewProfilesCanBeSavedAndManagedOnceTheProfilesAreThere()
+        {
+            var manage = StandInSession.Field<ToolStripMenuItem>(this.form, "manageViewsToolStripMenuItem");
+            StandInSession.PumpUntil(() => manage.Enabled, "Ansichten verwalten disabled");
+            Assert.True(StandInSession.Field<ToolStripMenuItem>(this.form, "safeViewToolStripMenuItem").Enabled);
+
+            this.Click("manageViewsToolStripMenuItem");
+
+            var profiles = Application.OpenForms.OfType<FormViewProfiles>().Single();
+            profiles.Close();
+        }
+
+        [Fact]
+        public void AudioSettingsOpenWithoutTheSoftphoneTheLicenceWithholds()
+        {
+            Assert.Null(((AcdSession)this.login.Session).SoftphoneController.Softphone);
+            Form opened = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, args) =>
+            {
+                opened = Application.OpenForms.OfType<FormAudioSettings>().FirstOrDefault();
+                opened?.Close();
+            };
+            timer.Start();
+
+            // The plain audio settings open as a dialog, which the timer closes again.
+            this.Click("menuItemAudioSettings");
+            timer.Dispose();
+
+            Assert.NotNull(opened);
+        }
+
+        [Fact]
+        public void DockedClientShowsTheCallTheStatisticAndTheMessageDisplaysInTheBar()
+        {
+            var session = (AcdSession)this.login.Session;
+            this.Click("dockBottomToolStripMenuItem");
+
+            var bar = StandInSession.Field<FormAcdDockBar>(this.form, "acdDockBarForm");
+            var call = StandInSession.Field<AcdCallDisplayDock>(bar, "acdCallDisplayDock");
+            var statistic = StandInSession.Field<CallDataDisplayDock>(bar, "callDataDisplayDock");
+            var messages = StandInSession.Field<AcdUmsDisplayDock>(bar, "acdUmsDisplayDock");
+            // Each display follows the session's own part and takes room in the bar.
+            Assert.Same(session.CallDispatcher, StandInSession.Field<object>(call, "callDispatcher"));
+            Assert.Same(session.EmsController, StandInSession.Field<object>(messages, "umsInboundController"));
+            Assert.Equal("0 angenommen", StandInSession.Field<Control>(statistic, "sumConnectedInCalls").Text);
+            Assert.All(new Control[] { call, statistic, messages }, display => Assert.True(display.Visible && display.Height > 0, display.Name));
+        }
+    }
+}
