@@ -385,6 +385,7 @@ namespace AgentClient.App.Forms
       tabControlQuickDialRegister.Name = "tabControlQuickDialRegister";
       tabControlQuickDialRegister.Size = new Size(555, 255);
       tabControlQuickDialRegister.TabIndex = 0;
+      tabControlQuickDialRegister.TabPages.AddRange(new XtraTabPage[] { tabPageAll });
       tabControlQuickDialRegister.ToolTipController = toolTipController;
 
       toolTipController.AutoPopDelay = 60000;
