@@ -562,9 +562,9 @@ namespace AgentClient.App.Controls
             this.tableLayoutPanel.Controls.Add(this.labelInquiryDuration, 4, 1);
             this.tableLayoutPanel.Controls.Add(this.labelGroup, 2, 0);
             this.tableLayoutPanel.Controls.Add(this.labelSrn, 2, 1);
-            // The table sizes itself and this auto-sized control follows it: Mono sizes an auto-sized
-            // control by its filling child's bounds, not by that child's preferred size, so filling left
-            // both at nothing in the dock bar.
+            // The table sizes itself and this auto-sized control follows it. Mono sizes an auto-sized
+            // control by its filling child's bounds, not by that child's preferred size, so with the
+            // table filling it both stayed at size zero in the dock bar.
             this.tableLayoutPanel.AutoSize = true;
             this.tableLayoutPanel.DoubleBuffered = true;
             this.tableLayoutPanel.Location = new System.Drawing.Point(0, 0);

@@ -17,8 +17,8 @@ namespace AgentClient.App.Forms
     /// <summary>
     /// The bar the client shrinks to at a screen edge: the telephony toolbar, the feature
     /// toolbar, the call, call data (statistic) and UMS displays and the calls-waiting display
-    /// side by side (one above the other at the left or right edge). Undocking from its menu raises DockViewClosed; the host then shows the main
-    /// window again.
+    /// side by side (one above the other at the left or right edge). Undocking from its menu
+    /// raises DockViewClosed; the host then shows the main window again.
     /// </summary>
     public partial class FormAcdDockBar : XtraForm
     {

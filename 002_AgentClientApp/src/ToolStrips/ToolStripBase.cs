@@ -78,7 +78,7 @@ namespace AgentClient.App.ToolStrips
             stopAlertingTimer.Interval = seconds*ThrottleDelay;
             stopAlertingTimer.Start();
             appointmentReminderButton = button;
-            SwitchButtonAlarmOn((BarItem)button);
+            SwitchButtonAlarmOn(button);
         }
 
         protected void SwitchButtonAlarmOn(BarItem button)
