@@ -288,6 +288,8 @@ namespace AgentClient.App.Forms
       // The "all" tab's Tag is replaced on every rebuild. HandleTabControlSelecting reads Tag, so
       // a stale list would show entries from the old configuration.
       tabPageAll.Tag = quickDialGrouping.AllQuickDials;
+      // The tab already shown raises no Selecting, so it is filled here.
+      HandleTabControlSelecting(tabControlQuickDialRegister, new TabPageCancelEventArgs(tabControlQuickDialRegister.SelectedTabPage, false));
 
       ResumeLayout(true);
     }
@@ -383,6 +385,7 @@ namespace AgentClient.App.Forms
       tabControlQuickDialRegister.Name = "tabControlQuickDialRegister";
       tabControlQuickDialRegister.Size = new Size(555, 255);
       tabControlQuickDialRegister.TabIndex = 0;
+      tabControlQuickDialRegister.TabPages.AddRange(new XtraTabPage[] { tabPageAll });
       tabControlQuickDialRegister.ToolTipController = toolTipController;
 
       toolTipController.AutoPopDelay = 60000;
