@@ -96,10 +96,13 @@ namespace AcdServer
                     this.PushPreviews();
                     return true;
                 case PowerMessageId.MakeOutDialNow:
+                case PowerMessageId.TapiPauseStop:
+                    // A TAPI or desk-phone agent leaves its pause with TapiPauseStop and takes it with TapiPauseStart.
                     this.SetDialerState(desk, AgentStateValue.Online);
                     this.Offer(desk, agent);
                     return true;
                 case PowerMessageId.HangUpAgent:
+                case PowerMessageId.TapiPauseStart:
                     // Pause: a data set not dialled yet goes back; one in a call is paused after its wrap-up.
                     if (desk.State == AgentStateValue.Connected || desk.State == AgentStateValue.Rework)
                         desk.PauseAfterWrapUp = true;

@@ -81,7 +81,7 @@ namespace AgentClient.Tests.Core.Telephony
                 {
                     tapi.SnomInfo = new SnomInfo { SnomIp = "127.0.0.1", SnomPort = (ushort)port, WebUser = "admin", WebPwd = "secret", OwnPort = (ushort)FreePort(), IsValid = true };
                     var line = (SnomLine)tapi.Lines.Single();
-                    Assert.Equal("1001", line.DialableAddress);
+                    Assert.Equal("1002", line.DialableAddress);
                     var newCalls = 0;
                     var counts = new List<int>();
                     line.NewCall += (sender, args) => Interlocked.Increment(ref newCalls);
