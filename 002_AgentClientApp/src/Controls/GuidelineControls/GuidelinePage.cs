@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using AgentClient.App.Properties;
 using AgentClient.Core.CustomEventArgs;
@@ -107,7 +108,7 @@ namespace AgentClient.App.Controls.GuidelineControls
                 inputControl.Value.ResultChanged -= HandleElementResultControlResultChanged;
             }
 
-            foreach ( Control control in Controls )
+            foreach ( Control control in Controls.Cast < Control > ().ToArray () )
             {
                 control.ResetFont ();
                 control.ResetForeColor ();
