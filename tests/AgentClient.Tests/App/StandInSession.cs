@@ -14,15 +14,15 @@ namespace AgentClient.Tests.App
     using AgentClient.Core.Session;
 
     /// <summary>
-    /// A session of the stand-in's agent alice, logged in the way the login form does it (the
-    /// agent made for the chosen rule, connected, logged in with its rule) and ready for service,
-    /// for the windows AgentClientContext opens on it.
+    /// A session of the stand-in's agent alice (or of the agent named), logged in the way the login
+    /// form does it (the agent made for the chosen rule, connected, logged in with its rule) and
+    /// ready for service, for the windows AgentClientContext opens on it.
     /// </summary>
     internal sealed class StandInSession : IDisposable
     {
         private readonly AgentServer server = new AgentServer(Roster.Load(Path.Combine(Path.GetDirectoryName(typeof(AgentServer).Assembly.Location), "agents.txt")));
 
-        public StandInSession(LoginRule rule, LicenseType licenseType)
+        public StandInSession(LoginRule rule, LicenseType licenseType, string login = "alice", string password = "alice1")
         {
             // ClientInitData keeps ports as short, so the port is taken below 32768.
             var random = new Random();
@@ -40,7 +40,7 @@ namespace AgentClient.Tests.App
             agent.LoginConfirmed += (sender, args) => confirmed = true;
             agent.Init(initData);
             PumpUntil(() => agent.AgentOnlineState == AgentOnlineStates.ServerAuthentication, "not connected");
-            agent.Login(new LoginData(initData.CustomerId, string.Empty, "alice", "alice1", rule, licenseType, false));
+            agent.Login(new LoginData(initData.CustomerId, string.Empty, login, password, rule, licenseType, false));
             PumpUntil(() => confirmed, "not logged in");
             this.Session = AgentClient.Core.Session.Session.CreateSession(agent, licenseType);
             PumpUntil(() => this.Session.ReadyForService, "session not ready");

@@ -17,7 +17,7 @@ namespace AgentClient.Tests.App.Supervisor
     [Collection(nameof(FormLoginTests))]
     public class SupervisorWindowTests : IDisposable
     {
-        private readonly StandInSession login = new StandInSession(new SupervisorLoginRule(UserType.Supervisor.ToString()), LicenseType.Normal);
+        private readonly StandInSession login = new StandInSession(new SupervisorLoginRule(UserType.Supervisor.ToString()), LicenseType.Normal, "bob", "bob2");
         private readonly FormSupervisor form;
 
         public SupervisorWindowTests()
