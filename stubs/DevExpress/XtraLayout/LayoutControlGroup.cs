@@ -59,14 +59,16 @@ public class LayoutControlGroup : BaseLayoutItem
 
     internal override LayoutControl Owner => this.RootOf ?? base.Owner;
 
+    /// <summary>Adds the item along the bottom; an item the group holds already keeps its place.</summary>
     public BaseLayoutItem AddItem(BaseLayoutItem item)
     {
+        if (item.Holder == this)
+        {
+            return item;
+        }
         var bottom = this.Items.Where(other => other != item).Select(other => other.DesignBounds.Bottom).DefaultIfEmpty(0).Max();
         var width = this.Items.Select(other => other.DesignBounds.Right).DefaultIfEmpty(0).Max();
-        if (item.Holder != this)
-        {
-            this.Items.Add(item);
-        }
+        this.Items.Add(item);
         item.SetDesignBounds(new Point(0, bottom), new Size(width, item.DesignBounds.Height));
         this.Relayout();
         return item;

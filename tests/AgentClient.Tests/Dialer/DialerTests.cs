@@ -25,7 +25,7 @@ namespace AgentClient.Tests.Dialer
     /// Renewals (502, not joined, 2003 with an appointment for alice). Runs alone, as the login dialog's tests do.
     /// </summary>
     [Collection(nameof(App.FormLoginTests))]
-    public class DialerTests : IDisposable
+    public partial class DialerTests : IDisposable
     {
         private readonly AgentServer server;
         private readonly StringWriter log = new StringWriter();

@@ -1,0 +1,37 @@
+namespace AgentClient.Tests.Dialer
+{
+    using System;
+    using System.Linq;
+    using AgentClient.App;
+    using AgentClient.App.Forms;
+    using AgentClient.Core.Common;
+    using AgentClient.Core.CustomEventArgs;
+    using AgentClient.Core.Dialer;
+    using AgentClient.Core.Dialer.ToGo;
+    using AgentClient.Core.Enums;
+    using Xunit;
+
+    /// <summary>The dialer's call form for an offered data set, opened as the main window opens it.</summary>
+    public partial class DialerTests
+    {
+        [Fact]
+        public void CallFormGivesThePhoneNumbersTheirRoom()
+        {
+            NewCallContext offered = null;
+            this.session.NewCallController.NewCallAnnounced += (sender, args) => offered = args.NewCallContext;
+            this.session.StateController.MakeOutDial();
+            Assert.True(this.PumpUntil(() => offered?.CampaignConfig != null), "no data set offered");
+
+            var info = new AgentClientApplicationInfo("Test", new Version(1, 0), false, SystemType.Desktop, StartUpInfo.CreateEmpty());
+            using (var form = new FormCall(offered, this.session, info))
+            {
+                form.SuspendAllLayout();
+                form.SetWindowSize(new FormPositionHandler());
+                form.Show();
+                form.ResumeAllLayout();
+                var phone = form.Controls.Find("phoneNumberDomain", true).Single();
+                Assert.True(this.PumpUntil(() => phone.Height >= 30), $"phone numbers {phone.Bounds} high");
+            }
+        }
+    }
+}
