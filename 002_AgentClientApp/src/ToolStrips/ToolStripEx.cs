@@ -18,6 +18,26 @@ namespace AgentClient.App.ToolStrips
             set { clickThrough = value; }
         }
 
+        /// <summary>
+        /// The system look leaves a transparent strip's background to its parent, as Windows does;
+        /// Mono's system renderer clears it with the transparent colour, which shows black.
+        /// </summary>
+        protected override void OnRendererChanged(System.EventArgs e)
+        {
+            if (Renderer.GetType() == typeof(ToolStripSystemRenderer))
+                Renderer = new TransparentSystemRenderer();
+            base.OnRendererChanged(e);
+        }
+
+        private sealed class TransparentSystemRenderer : ToolStripSystemRenderer
+        {
+            protected override void OnRenderToolStripBackground(ToolStripRenderEventArgs e)
+            {
+                if (e.ToolStrip.BackColor.A == 255)
+                    base.OnRenderToolStripBackground(e);
+            }
+        }
+
         [SecurityPermission(SecurityAction.LinkDemand, Flags = SecurityPermissionFlag.UnmanagedCode)]
         protected override void WndProc(ref Message m)
         {
