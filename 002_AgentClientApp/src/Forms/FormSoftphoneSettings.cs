@@ -119,8 +119,8 @@ namespace AgentClient.App.Forms
         /// <summary>
         /// Sets the form height to 960 pixels, capped at the working area of the screen the form is
         /// on. For example, a 768-pixel working area gives 768 and a 1040-pixel one gives 960. If
-        /// no screen is found, the cap is int.MaxValue, so the height is 960. The requested width
-        /// is 0.
+        /// no screen is found, the cap is int.MaxValue, so the height is 960. The width is the
+        /// form's minimum width (Windows raises a width of 0 to it; Mono does not).
         /// </summary>
         private void updateFormHeight()
         {
@@ -131,7 +131,7 @@ namespace AgentClient.App.Forms
             int minHeight = screenHeight;
             minHeight = Math.Min(minHeight, desiredHeight);
             
-            Size = new Size(0, minHeight);
+            Size = new Size(MinimumSize.Width, minHeight);
         }
 
         /// <summary>
