@@ -1,14 +1,13 @@
 namespace AgentClient.Tests.Dialer
 {
     using System;
+    using System.Diagnostics;
     using System.Linq;
     using AgentClient.App;
     using AgentClient.App.Forms;
     using AgentClient.Core.Common;
-    using AgentClient.Core.CustomEventArgs;
     using AgentClient.Core.Dialer;
     using AgentClient.Core.Dialer.ToGo;
-    using AgentClient.Core.Enums;
     using Xunit;
 
     /// <summary>The dialer's call form for an offered data set, opened as the main window opens it.</summary>
@@ -31,6 +30,10 @@ namespace AgentClient.Tests.Dialer
                 form.ResumeAllLayout();
                 var phone = form.Controls.Find("phoneNumberDomain", true).Single();
                 Assert.True(this.PumpUntil(() => phone.Height >= 30), $"phone numbers {phone.Bounds} high");
+
+                // The optional data's error icons draw once on their timer (250 ms); under Mono that tick throws once the form is gone.
+                var shown = Stopwatch.StartNew();
+                this.PumpUntil(() => shown.ElapsedMilliseconds > 500);
             }
         }
     }
