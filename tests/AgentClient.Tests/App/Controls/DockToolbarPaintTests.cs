@@ -17,7 +17,6 @@ namespace AgentClient.Tests.App.Controls
             {
                 form.Controls.Add(toolbar);
                 form.Show();
-                Application.DoEvents();
                 var strip = toolbar.toolStrip;
                 using (var bitmap = new Bitmap(strip.Width, strip.Height))
                 {
