@@ -97,6 +97,9 @@ namespace AgentClient.Tests.Core.Telephony
                     line.MakeCall("309998877");
                     Assert.Equal("calling", phone.State);
                     Assert.Equal("0309998877", phone.Remote);
+
+                    // As the client does on exit: the desk-phone line is disposed, its event listener stops.
+                    line.Dispose();
                 }
             }
             finally
