@@ -136,6 +136,7 @@ namespace AgentClient.Tests.Calls
             var controller = session.StateController;
             Until(() => session.ConfigController.SelectAbleRegisterQuickDials.Count == 2, "no quick dials");
             var quickDial = session.ConfigController.SelectAbleRegisterQuickDials.Single(q => q.Description == "Zentrale");
+            Until(() => controller.AbleToMakeOutboundCall, "outbound calls not permitted");
 
             controller.MakeCall(new CallSetupInformation(quickDial, string.Empty), false);
             State(controller, ExtendedStateValues.OutboundConnected);
