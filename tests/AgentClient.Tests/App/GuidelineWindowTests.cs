@@ -2,10 +2,8 @@ namespace AgentClient.Tests.App
 {
     using System;
     using System.Collections.Generic;
-    using System.Diagnostics;
     using System.Drawing;
     using System.Linq;
-    using System.Threading;
     using System.Windows.Forms;
     using AgentClient.App.Forms;
     using AgentClient.Core.Communication;
@@ -65,18 +63,6 @@ namespace AgentClient.Tests.App
             }
         }
 
-        private static bool PumpUntil(Func<bool> condition)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition() && watch.Elapsed < TimeSpan.FromSeconds(10))
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-
-            return condition();
-        }
-
         [Fact]
         public void PageShowsItsAnswerFieldsWithRoomToTypeIn()
         {
@@ -95,7 +81,7 @@ namespace AgentClient.Tests.App
                 form.Show();
                 var page = form.Controls.Find("panelPage", true).Single();
                 List<TextBox> Fields() => Descendants(page).OfType<TextBox>().Where(t => t.Visible).ToList();
-                Assert.True(PumpUntil(() => Fields().Count == 2), "answer fields not shown");
+                StandInSession.PumpUntil(() => Fields().Count == 2, "answer fields not shown");
                 var fields = Fields();
                 var area = page.RectangleToScreen(page.ClientRectangle);
                 foreach (var field in fields)

@@ -1,55 +1,155 @@
 namespace AgentClient.Tests.App
 {
     using System;
+    using System.Collections.Generic;
     using System.Diagnostics;
     using System.IO;
+    using System.Linq;
     using System.Net.Sockets;
     using System.Threading;
     using System.Windows.Forms;
     using AgentServer = AcdServer.AgentServer;
     using Roster = AcdServer.Roster;
+    using AgentClient.App;
+    using AgentClient.App.Forms;
     using AgentClient.Core.Common;
     using AgentClient.Core.Communication;
+    using AgentClient.Core.CustomEventArgs;
     using AgentClient.Core.Enums;
     using AgentClient.Core.Session;
+    using Agent = AgentClient.Core.Common.Agent;
 
     /// <summary>
-    /// A session of the stand-in's agent alice, logged in the way the login form does it (the
-    /// agent made for the chosen rule, connected, logged in with its rule) and ready for service,
-    /// for the windows AgentClientContext opens on it.
+    /// The agent server stand-in (in-process, 127.0.0.1) with the data it ships with, and what the
+    /// tests log in on it: agents logged in the way the login form does it (the agent made for the
+    /// chosen rule, connected, logged in with its rule) or through the login form itself, and their
+    /// sessions, all closed with it. Made with a rule and a licence type, it is alice's session,
+    /// ready for service, for the windows AgentClientContext opens on it.
     /// </summary>
     internal sealed class StandInSession : IDisposable
     {
-        private readonly AgentServer server = new AgentServer(Roster.Load(Path.Combine(Path.GetDirectoryName(typeof(AgentServer).Assembly.Location), "agents.txt")));
+        private readonly List<IDisposable> opened = new List<IDisposable>();
+        private readonly string initLine;
+        private TextWriter consoleBefore;
 
-        public StandInSession(LoginRule rule, LicenseType licenseType)
+        /// <summary>Starts the stand-in as the agent server of the service given (ACD 1, OM 2).</summary>
+        public StandInSession(Service service = Service.ACD)
         {
-            // ClientInitData keeps ports as short, so the port is taken below 32768.
+            this.Roster = Roster.Load(Path.Combine(Path.GetDirectoryName(typeof(AgentServer).Assembly.Location), "agents.txt"));
+            this.Server = new AgentServer(this.Roster);
             var random = new Random();
             int port;
-            while (!this.TryStart(port = random.Next(20000, 32000)))
+            // Below 32768 (ClientInitData keeps ports as short); the mail server takes the next one.
+            while (!this.TryStart(port = random.Next(20000, 32000) & ~1))
             {
             }
 
-            // As in FormLoginTests: the agent's events come on its own threads, marshalled by the forms.
+            // Mono marshals every forms synchronization context through one control, made on the
+            // first thread that showed a form; this thread is another one, so the agent's events
+            // come on its own threads and the forms marshal them themselves.
             WindowsFormsSynchronizationContext.AutoInstall = false;
             SynchronizationContext.SetSynchronizationContext(null);
-            var initData = ClientInitData.Deserialize($"StandIn;1;127.0.0.1;{port};127.0.0.1;{port};;0;0;0;1;0;;;0;");
-            var agent = AgentClient.Core.Common.Agent.CreateAgent(initData.Service, rule.UserType);
-            var confirmed = false;
-            agent.LoginConfirmed += (sender, args) => confirmed = true;
-            agent.Init(initData);
-            PumpUntil(() => agent.AgentOnlineState == AgentOnlineStates.ServerAuthentication, "not connected");
-            agent.Login(new LoginData(initData.CustomerId, string.Empty, "alice", "alice1", rule, licenseType, false));
-            PumpUntil(() => confirmed, "not logged in");
-            this.Session = AgentClient.Core.Session.Session.CreateSession(agent, licenseType);
+            this.initLine = $"StandIn;1;127.0.0.1;{port};127.0.0.1;{port};;0;0;0;{(int)service};0;;;0;";
+            this.InitData = ClientInitData.Deserialize(this.initLine);
+        }
+
+        /// <summary>Alice logged in with the rule and licence type given, her session ready for service.</summary>
+        public StandInSession(LoginRule rule, LicenseType licenseType)
+            : this()
+        {
+            this.Session = this.OpenSession(this.LogIn("alice", "alice1", rule, licenseType), licenseType);
             PumpUntil(() => this.Session.ReadyForService, "session not ready");
         }
 
+        public AgentServer Server { get; }
+
+        public Roster Roster { get; }
+
+        public ClientInitData InitData { get; }
+
         public Session Session { get; }
 
+        public static AgentClientApplicationInfo Info => new AgentClientApplicationInfo("Test", new Version(1, 0), false, SystemType.Desktop, StartUpInfo.CreateEmpty());
+
         /// <summary>A command typed at the stand-in's console (e.g. "call alice 030111").</summary>
-        public string Command(string line) => this.server.Command(line);
+        public string Command(string line) => this.Server.Command(line);
+
+        /// <summary>From now until disposed, what the stand-in tells on the console (what it got), for the tests to read.</summary>
+        public StringWriter CaptureConsole()
+        {
+            var log = new StringWriter();
+            this.consoleBefore = Console.Out;
+            Console.SetOut(TextWriter.Synchronized(log));
+            return log;
+        }
+
+        /// <summary>An agent of the type given, made for the stand-in's service and connected, waiting for its login.</summary>
+        public Agent Connect(UserType userType)
+        {
+            var agent = Agent.CreateAgent(this.InitData.Service, userType);
+            this.opened.Add(agent);
+            agent.Init(this.InitData);
+            PumpUntil(() => agent.AgentOnlineState == AgentOnlineStates.ServerAuthentication, "not connected");
+            return agent;
+        }
+
+        public LoginData LoginData(string user, string password, LoginRule rule, LicenseType licenseType) =>
+            new LoginData(this.InitData.CustomerId, string.Empty, user, password, rule, licenseType, false);
+
+        /// <summary>Connects and logs in as the login form does; returns the agent once confirmed.</summary>
+        public Agent LogIn(string user, string password, LoginRule rule, LicenseType licenseType)
+        {
+            var agent = this.Connect(rule.UserType);
+            var confirmed = false;
+            agent.LoginConfirmed += (sender, args) => confirmed = true;
+            agent.Login(this.LoginData(user, password, rule, licenseType));
+            PumpUntil(() => confirmed, "no login of " + user);
+            return agent;
+        }
+
+        /// <summary>The login form for the stand-in under the licence type given, shown.</summary>
+        public FormLogin ShowLogin(LicenseType licenseType)
+        {
+            var form = new FormLogin(new AgentServerConfiguration("0;1;0|" + this.initLine), Info, licenseType);
+            form.Show();
+            return form;
+        }
+
+        /// <summary>Fills in the login form's fields and presses Login once connected; returns the agent it hands on, or null, once the answer is in.</summary>
+        public Agent LogIn(FormLogin form, string user, string password)
+        {
+            Agent loggedIn = null;
+            EventHandler<AgentEventArgs> handOn = (sender, args) => this.opened.Add(loggedIn = args.Agent);
+            form.AgentLoggedIn += handOn;
+            var login = (Button)form.Controls["simpleButtonLogin"];
+            PumpUntil(() => login.Enabled, "not connected");
+            form.Controls["textEditUser"].Text = user;
+            form.Controls["textEditPassword"].Text = password;
+            login.PerformClick();
+            Xunit.Assert.False(login.Enabled);
+            PumpUntil(() => loggedIn != null || login.Enabled, "no login answer");
+            form.AgentLoggedIn -= handOn;
+            return loggedIn;
+        }
+
+        /// <summary>Logs in through the login form, which is closed then, as FormLoginTests does; returns the agent.</summary>
+        public Agent LogInWithForm(string user, string password, LicenseType licenseType)
+        {
+            using (var form = this.ShowLogin(licenseType))
+            {
+                var agent = this.LogIn(form, user, password);
+                Xunit.Assert.True(agent != null, "not logged in");
+                return agent;
+            }
+        }
+
+        /// <summary>The session AgentClientContext makes for the agent (closed with this).</summary>
+        public Session OpenSession(Agent agent, LicenseType licenseType)
+        {
+            var session = AgentClient.Core.Session.Session.CreateSession(agent, licenseType);
+            this.opened.Add(session);
+            return session;
+        }
 
         public static void PumpUntil(Func<bool> condition, string failure)
         {
@@ -79,8 +179,10 @@ namespace AgentClient.Tests.App
 
         public void Dispose()
         {
-            this.Session?.Dispose();
-            this.server.Stop();
+            this.opened.AsEnumerable().Reverse().ToList().ForEach(o => o.Dispose());
+            this.Server.Stop();
+            if (this.consoleBefore != null)
+                Console.SetOut(this.consoleBefore);
             WindowsFormsSynchronizationContext.AutoInstall = true;
         }
 
@@ -88,7 +190,7 @@ namespace AgentClient.Tests.App
         {
             try
             {
-                this.server.Start(port);
+                this.Server.Start(port);
                 return true;
             }
             catch (SocketException)

@@ -1,22 +1,16 @@
 namespace AgentClient.Tests.Dialer
 {
     using System;
-    using System.Diagnostics;
     using System.IO;
     using System.Linq;
-    using System.Net.Sockets;
-    using System.Threading;
-    using System.Windows.Forms;
-    using global::AcdServer;
     using AgentClient.App;
     using AgentClient.App.Forms;
-    using AgentClient.Core.Common;
     using AgentClient.Core.CustomEventArgs;
     using AgentClient.Core.Dialer.ToGo;
     using AgentClient.Core.Enums;
     using AgentClient.Core.Session;
+    using AgentClient.Tests.App;
     using Xunit;
-    using Agent = AgentClient.Core.Common.Agent;
 
     /// <summary>
     /// An agent logs in at the dialer (the stand-in's OM entry) with the login dialog and works its
@@ -27,74 +21,25 @@ namespace AgentClient.Tests.Dialer
     [Collection(nameof(App.FormLoginTests))]
     public class DialerTests : IDisposable
     {
-        private readonly AgentServer server;
-        private readonly StringWriter log = new StringWriter();
-        private readonly TextWriter console = Console.Out;
-        private readonly FormLogin form;
+        private readonly StandInSession standIn = new StandInSession(Service.OM);
+        private readonly StringWriter log;
         private readonly DialerSession session;
-        private Agent loggedIn;
 
         public DialerTests()
         {
-            var folder = Path.GetDirectoryName(typeof(AgentServer).Assembly.Location);
-            this.server = new AgentServer(Roster.Load(Path.Combine(folder, "agents.txt"))) { DataFolder = folder };
-            int port;
-            for (var random = new Random(); ; )
-            {
-                try
-                {
-                    port = random.Next(20000, 32000);
-                    this.server.Start(port);
-                    break;
-                }
-                catch (SocketException)
-                {
-                }
-            }
-
             // The stand-in tells on the console what it got; the tests read it for what was sent.
-            Console.SetOut(TextWriter.Synchronized(this.log));
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-            SynchronizationContext.SetSynchronizationContext(null);
-            var configuration = new AgentServerConfiguration($"0;1;0|StandIn;1;127.0.0.1;{port};127.0.0.1;{port};;0;0;0;2;0;;;0;");
-            var info = new AgentClientApplicationInfo("Test", new Version(1, 0), false, SystemType.Desktop, StartUpInfo.CreateEmpty());
-            this.form = new FormLogin(configuration, info, LicenseType.Normal);
-            this.form.AgentLoggedIn += (sender, args) => this.loggedIn = args.Agent;
-            this.form.Show();
-            var login = (Button)this.form.Controls["simpleButtonLogin"];
-            Assert.True(this.PumpUntil(() => login.Enabled), "not connected");
-            this.form.Controls["textEditUser"].Text = "alice";
-            this.form.Controls["textEditPassword"].Text = "alice1";
-            login.PerformClick();
-            Assert.True(this.PumpUntil(() => this.loggedIn != null), "no login");
-            this.session = (DialerSession)Session.CreateSession(this.loggedIn, LicenseType.Normal);
+            this.log = this.standIn.CaptureConsole();
+            this.session = (DialerSession)this.standIn.OpenSession(this.standIn.LogInWithForm("alice", "alice1", LicenseType.Normal), LicenseType.Normal);
             this.session.CurrentService = Service.OM;
-            Assert.True(this.PumpUntil(() => this.session.ReadyForService && this.State == AgentStateValue.Pause), "dialer session not ready in pause");
+            StandInSession.PumpUntil(() => this.session.ReadyForService && this.State == AgentStateValue.Pause, "dialer session not ready in pause");
         }
 
         public void Dispose()
         {
-            this.session?.Dispose();
-            this.loggedIn?.Dispose();
-            this.form.Close();
-            this.server.Stop();
-            Console.SetOut(this.console);
-            WindowsFormsSynchronizationContext.AutoInstall = true;
+            this.standIn.Dispose();
         }
 
         private AgentStateValue State => this.session.StateController.CurrentStateValue;
-
-        private bool PumpUntil(Func<bool> condition)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition() && watch.Elapsed < TimeSpan.FromSeconds(20))
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-
-            return condition();
-        }
 
         /// <summary>Books in (ready), takes the data set offered, dials it and wraps it up with the result and follow-up given.</summary>
         private NewCallContext CallAndWrapUp(string result, DateTime appointment = default(DateTime))
@@ -104,16 +49,16 @@ namespace AgentClient.Tests.Dialer
             this.session.NewCallController.NewCallAnnounced += take;
             if (this.State == AgentStateValue.Pause)
                 this.session.StateController.MakeOutDial();
-            Assert.True(this.PumpUntil(() => offered?.CampaignConfig != null && this.State == AgentStateValue.Preparation), "no data set offered");
+            StandInSession.PumpUntil(() => offered?.CampaignConfig != null && this.State == AgentStateValue.Preparation, "no data set offered");
             this.session.NewCallController.NewCallAnnounced -= take;
 
             offered.DialNow();
-            Assert.True(this.PumpUntil(() => this.State == AgentStateValue.Connected), "not connected");
+            StandInSession.PumpUntil(() => this.State == AgentStateValue.Connected, "not connected");
             offered.ResultCode = offered.CampaignConfig.ResultCodes[result];
             if (appointment != default(DateTime))
                 offered.NewCall.SetFollowUp(new NewCallFollowUp(offered.ToGoId, appointment, true, true, false, false), false);
             offered.WrapUp(false);
-            Assert.True(this.PumpUntil(() => this.log.ToString().Contains("-> WrapUpResponse " + offered.ToGoId)), "no wrap-up answer");
+            StandInSession.PumpUntil(() => this.log.ToString().Contains("-> WrapUpResponse " + offered.ToGoId), "no wrap-up answer");
             return offered;
         }
 
@@ -121,7 +66,7 @@ namespace AgentClient.Tests.Dialer
         public void CampaignListCountsTheDataSetsAndTheAgentJoinsOneAndLeavesAnother()
         {
             var campaigns = this.session.CampaignBlockingController;
-            Assert.True(this.PumpUntil(() => campaigns.Initialized && campaigns.CampaignInformations.Count == 2), "no campaigns");
+            StandInSession.PumpUntil(() => campaigns.Initialized && campaigns.CampaignInformations.Count == 2, "no campaigns");
             Assert.Equal("1 / 4", campaigns.CampaignInformations.Single(c => c.CampaignId == 501).DisplayToGoFinished);
             Assert.Equal(new[] { 501 }, campaigns.GetSelectedCampaignInformations().Select(c => c.CampaignId));
 
@@ -131,8 +76,8 @@ namespace AgentClient.Tests.Dialer
             campaigns.SelectCampaigns(new[] { 502 });
 
             // The server now queues the open data set of Renewals only.
-            Assert.True(this.PumpUntil(() => preview.Info.Details?.Select(d => d.ToGoId).SequenceEqual(new[] { 2001 }) == true), "selection not taken");
-            Assert.True(this.PumpUntil(() => campaigns.GetSelectedCampaignInformations().Select(c => c.CampaignId).SequenceEqual(new[] { 502 })), "list not refreshed");
+            StandInSession.PumpUntil(() => preview.Info.Details?.Select(d => d.ToGoId).SequenceEqual(new[] { 2001 }) == true, "selection not taken");
+            StandInSession.PumpUntil(() => campaigns.GetSelectedCampaignInformations().Select(c => c.CampaignId).SequenceEqual(new[] { 502 }), "list not refreshed");
         }
 
         [Fact]
@@ -141,7 +86,7 @@ namespace AgentClient.Tests.Dialer
             var preview = this.session.CallPreviewController;
             preview.Changed += (sender, args) => { };
 
-            Assert.True(this.PumpUntil(() => preview.Info.Details?.Count() == 3), "no preview");
+            StandInSession.PumpUntil(() => preview.Info.Details?.Count() == 3, "no preview");
             Assert.Equal(new[] { 1001, 1002, 1003 }, preview.Info.Details.Select(d => d.ToGoId));
             Assert.Equal(3, preview.Info.ToGoTotal);
         }
@@ -156,7 +101,7 @@ namespace AgentClient.Tests.Dialer
             var campaigns = this.session.CampaignBlockingController;
             campaigns.RefreshAgentsCampaigns();
             // The data set with a result is done; the one with an appointment is still to call.
-            Assert.True(this.PumpUntil(() => campaigns.CampaignInformations?.Single(c => c.CampaignId == 501).DisplayToGoFinished == "2 / 4"), "counts not updated");
+            StandInSession.PumpUntil(() => campaigns.CampaignInformations?.Single(c => c.CampaignId == 501).DisplayToGoFinished == "2 / 4", "counts not updated");
         }
 
         [Fact]
@@ -170,7 +115,7 @@ namespace AgentClient.Tests.Dialer
             this.session.StartAppointmentReminderList();
 
             // Beside the one of an earlier call that the file holds (data set 2003, due a few minutes after the start).
-            Assert.True(this.PumpUntil(() => appointments.PersonalAppointments.Count == 2 && appointments.NextPersonalAppointments.Count == 2), "appointment not listed");
+            StandInSession.PumpUntil(() => appointments.PersonalAppointments.Count == 2 && appointments.NextPersonalAppointments.Count == 2, "appointment not listed");
             Assert.Equal(new[] { 2003, call.ToGoId }, appointments.PersonalAppointments.Select(a => a.ToGoId));
             Assert.Equal(due, appointments.NextPersonalAppointments[1].NextCall);
         }
@@ -184,7 +129,7 @@ namespace AgentClient.Tests.Dialer
 
             this.session.NewCallController.SearchToGo(new SearchToGoFilter { LastName = "meier" }, false, (sender, args) => found = args);
 
-            Assert.True(this.PumpUntil(() => found != null), "no search answer");
+            StandInSession.PumpUntil(() => found != null, "no search answer");
             Assert.Equal(new[] { 1001 }, found.SearchToGoResult.SearchToGoEntrys.Select(e => e.Id));
             Assert.Equal(1, this.log.ToString().Split('\n').Count(l => l.StartsWith("<- SearchToGoRequest")));
             search.Dispose();
@@ -196,12 +141,12 @@ namespace AgentClient.Tests.Dialer
             NewCallContext added = null;
             this.session.NewCallController.NewCallAnnounced += (sender, args) => added = args.NewCallContext;
             this.session.NewCallController.AddNewDataSet(502, "0409876543", Service.OM);
-            Assert.True(this.PumpUntil(() => added != null), "added data set not opened");
+            StandInSession.PumpUntil(() => added != null, "added data set not opened");
             SearchToGoEventArgs found = null;
 
             this.session.NewCallController.SearchToGo(new SearchToGoFilter { ToGoPhoneNumber = "0409876543" }, false, (sender, args) => found = args);
 
-            Assert.True(this.PumpUntil(() => found != null), "no search answer");
+            StandInSession.PumpUntil(() => found != null, "no search answer");
             Assert.Equal(new[] { added.ToGoId }, found.SearchToGoResult.SearchToGoEntrys.Select(e => e.Id));
             Assert.Equal(502, found.SearchToGoResult.SearchToGoEntrys[0].CampaignId);
         }
@@ -218,7 +163,7 @@ namespace AgentClient.Tests.Dialer
             statistics.RequireAgentResultStatisticRequest(DateTime.Today, DateTime.Today);
             statistics.RequireAgentStatisticRequest(DateTime.Today, DateTime.Today);
 
-            Assert.True(this.PumpUntil(() => results != null && statistics.AgentCallHistoryItems?.Count == 2), "no statistics");
+            StandInSession.PumpUntil(() => results != null && statistics.AgentCallHistoryItems?.Count == 2, "no statistics");
             Assert.Equal(2, results.ResultStatistic.CallsCount);
             Assert.Equal(2, results.ResultStatistic.FinishedCount);
             Assert.Equal(new[] { 1001, 1002 }, statistics.AgentCallHistoryItems.Select(i => i.ToGoId).OrderBy(i => i));

@@ -1,7 +1,6 @@
 namespace AgentClient.Tests.App.Forms
 {
     using System;
-    using System.Diagnostics;
     using System.Reflection;
     using System.Threading;
     using System.Windows.Forms;
@@ -33,32 +32,20 @@ namespace AgentClient.Tests.App.Forms
                 form.Show();
                 // Opening the form asks for today's statistic, which locks the toolbar until the answer.
                 Assert.False(controller.AbleToRequestAgentResultStatistic);
-                Assert.True(PumpUntil(() => !form.AbleToRefreshAgentResultStatistic), "toolbar not locked");
+                StandInSession.PumpUntil(() => !form.AbleToRefreshAgentResultStatistic, "toolbar not locked");
 
                 // The server answers the request with a general response on the connection's thread.
                 var answer = new Thread(() => typeof(Agent).GetMethod("OnMessageReceived", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(agent, new object[] { null, new GeneralResponse(ResponseCode.UnknownError, PowerMessageId.DialerAgentResultStatisticResponse, 0, string.Empty) }));
                 answer.Start();
                 answer.Join();
-                Assert.True(PumpUntil(() => form.AbleToRefreshAgentResultStatistic), "toolbar not unlocked");
+                StandInSession.PumpUntil(() => form.AbleToRefreshAgentResultStatistic, "toolbar not unlocked");
             }
             finally
             {
                 form.Close();
                 WindowsFormsSynchronizationContext.AutoInstall = true;
             }
-        }
-
-        private static bool PumpUntil(Func<bool> condition)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition() && watch.Elapsed < TimeSpan.FromSeconds(10))
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-
-            return condition();
         }
     }
 }

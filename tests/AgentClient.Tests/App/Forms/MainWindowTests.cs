@@ -27,7 +27,7 @@ namespace AgentClient.Tests.App.Forms
 
         public MainWindowTests()
         {
-            var info = new AgentClientApplicationInfo("Test", new Version(1, 0), false, SystemType.Desktop, StartUpInfo.CreateEmpty());
+            var info = StandInSession.Info;
             this.login.Session.InjectSoftphone(new InternalSoftphone(info.Version));
             ((AcdSession)this.login.Session).InjectRingtonePlayer(new AudioPlayer());
             var configuration = new AgentServerConfiguration("0;1;0|StandIn;1;127.0.0.1;1;127.0.0.1;1;;0;0;0;1;0;;;0;");

@@ -22,8 +22,7 @@ namespace AgentClient.Tests.App.Supervisor
 
         public SupervisorWindowTests()
         {
-            var info = new AgentClientApplicationInfo("Test", new Version(1, 0), false, SystemType.Desktop, StartUpInfo.CreateEmpty());
-            this.form = new FormSupervisor((SupervisorSession)this.login.Session, info);
+            this.form = new FormSupervisor((SupervisorSession)this.login.Session, StandInSession.Info);
             this.form.Show();
         }
 
