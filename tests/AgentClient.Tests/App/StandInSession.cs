@@ -23,8 +23,8 @@ namespace AgentClient.Tests.App
     /// The agent server stand-in (in-process, 127.0.0.1) with the data it ships with, and what the
     /// tests log in on it: agents logged in the way the login form does it (the agent made for the
     /// chosen rule, connected, logged in with its rule) or through the login form itself, and their
-    /// sessions, all closed with it. Made with a rule and a licence type, it is alice's session,
-    /// ready for service, for the windows AgentClientContext opens on it.
+    /// sessions, all closed with it. Made with a login, a rule and a licence type, it is that
+    /// agent's session, ready for service, for the windows AgentClientContext opens on it.
     /// </summary>
     internal sealed class StandInSession : IDisposable
     {
@@ -53,11 +53,11 @@ namespace AgentClient.Tests.App
             this.InitData = ClientInitData.Deserialize(this.initLine);
         }
 
-        /// <summary>Alice logged in with the rule and licence type given, her session ready for service.</summary>
-        public StandInSession(LoginRule rule, LicenseType licenseType)
+        /// <summary>The agent given logged in with the rule and licence type given, the session ready for service.</summary>
+        public StandInSession(string user, string password, LoginRule rule, LicenseType licenseType)
             : this()
         {
-            this.Session = this.OpenSession(this.LogIn("alice", "alice1", rule, licenseType), licenseType);
+            this.Session = this.OpenSession(this.LogIn(user, password, rule, licenseType), licenseType);
             PumpUntil(() => this.Session.ReadyForService, "session not ready");
         }
 

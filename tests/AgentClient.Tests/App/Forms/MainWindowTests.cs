@@ -22,7 +22,7 @@ namespace AgentClient.Tests.App.Forms
     [Collection(nameof(FormLoginTests))]
     public class MainWindowTests : IDisposable
     {
-        private readonly StandInSession login = new StandInSession(new AgentLoginRule(UserType.Agent.ToString()), LicenseType.Citrix);
+        private readonly StandInSession login = new StandInSession("alice", "alice1", new AgentLoginRule(UserType.Agent.ToString()), LicenseType.Citrix);
         private readonly FormMain form;
 
         public MainWindowTests()

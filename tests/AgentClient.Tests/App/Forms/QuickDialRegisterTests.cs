@@ -23,7 +23,7 @@ namespace AgentClient.Tests.App.Forms
     [Collection(nameof(FormLoginTests))]
     public class QuickDialRegisterTests : IDisposable
     {
-        private readonly StandInSession login = new StandInSession(new AgentLoginRule(UserType.Agent.ToString()), LicenseType.Normal);
+        private readonly StandInSession login = new StandInSession("alice", "alice1", new AgentLoginRule(UserType.Agent.ToString()), LicenseType.Normal);
 
         public void Dispose()
         {

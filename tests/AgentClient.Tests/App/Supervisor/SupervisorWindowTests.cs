@@ -12,12 +12,12 @@ namespace AgentClient.Tests.App.Supervisor
 
     /// <summary>
     /// The supervisor's window and agent monitor on a supervisor session logged in at the
-    /// stand-in, as AgentClientContext opens them.
+    /// stand-in (bob, the supervisor calls.txt names), as AgentClientContext opens them.
     /// </summary>
     [Collection(nameof(FormLoginTests))]
     public class SupervisorWindowTests : IDisposable
     {
-        private readonly StandInSession login = new StandInSession(new SupervisorLoginRule(UserType.Supervisor.ToString()), LicenseType.Normal);
+        private readonly StandInSession login = new StandInSession("bob", "bob2", new SupervisorLoginRule(UserType.Supervisor.ToString()), LicenseType.Normal);
         private readonly FormSupervisor form;
 
         public SupervisorWindowTests()
