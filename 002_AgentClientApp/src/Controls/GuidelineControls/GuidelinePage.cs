@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using AgentClient.App.Properties;
 using AgentClient.Core.CustomEventArgs;
@@ -100,6 +101,13 @@ namespace AgentClient.App.Controls.GuidelineControls
 
         protected override void Dispose ( bool disposing )
         {
+            // From the finalizer (not disposed with its window) the page leaves its children alone.
+            if ( !disposing )
+            {
+                base.Dispose ( disposing );
+                return;
+            }
+
             // Handlers are detached before the child controls are disposed below.
             foreach ( var inputControl in inputControls )
             {
@@ -107,7 +115,8 @@ namespace AgentClient.App.Controls.GuidelineControls
                 inputControl.Value.ResultChanged -= HandleElementResultControlResultChanged;
             }
 
-            foreach ( Control control in Controls )
+            // Disposing a child takes it out of Controls, so the children are gone through from a copy.
+            foreach ( Control control in Controls.Cast<Control>().ToList() )
             {
                 control.ResetFont ();
                 control.ResetForeColor ();
