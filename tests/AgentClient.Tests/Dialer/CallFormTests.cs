@@ -1,11 +1,9 @@
 namespace AgentClient.Tests.Dialer
 {
-    using System;
     using System.Diagnostics;
     using System.Linq;
-    using AgentClient.App;
+    using AgentClient.Tests.App;
     using AgentClient.App.Forms;
-    using AgentClient.Core.Common;
     using AgentClient.Core.Dialer;
     using AgentClient.Core.Dialer.ToGo;
     using Xunit;
@@ -19,21 +17,20 @@ namespace AgentClient.Tests.Dialer
             NewCallContext offered = null;
             this.session.NewCallController.NewCallAnnounced += (sender, args) => offered = args.NewCallContext;
             this.session.StateController.MakeOutDial();
-            Assert.True(this.PumpUntil(() => offered?.CampaignConfig != null), "no data set offered");
+            StandInSession.PumpUntil(() => offered?.CampaignConfig != null, "no data set offered");
 
-            var info = new AgentClientApplicationInfo("Test", new Version(1, 0), false, SystemType.Desktop, StartUpInfo.CreateEmpty());
-            using (var form = new FormCall(offered, this.session, info))
+            using (var form = new FormCall(offered, this.session, StandInSession.Info))
             {
                 form.SuspendAllLayout();
                 form.SetWindowSize(new FormPositionHandler());
                 form.Show();
                 form.ResumeAllLayout();
                 var phone = form.Controls.Find("phoneNumberDomain", true).Single();
-                Assert.True(this.PumpUntil(() => phone.Height >= 30), $"phone numbers {phone.Bounds} high");
+                StandInSession.PumpUntil(() => phone.Height >= 30, $"phone numbers {phone.Bounds} high");
 
                 // The optional data's error icons draw once on their timer (250 ms); under Mono that tick throws once the form is gone.
                 var shown = Stopwatch.StartNew();
-                this.PumpUntil(() => shown.ElapsedMilliseconds > 500);
+                StandInSession.PumpUntil(() => shown.ElapsedMilliseconds > 500, "no time passed");
             }
         }
     }

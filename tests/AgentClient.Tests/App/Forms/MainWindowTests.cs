@@ -22,12 +22,12 @@ namespace AgentClient.Tests.App.Forms
     [Collection(nameof(FormLoginTests))]
     public class MainWindowTests : IDisposable
     {
-        private readonly StandInSession login = new StandInSession(new AgentLoginRule(UserType.Agent.ToString()), LicenseType.Citrix);
+        private readonly StandInSession login = new StandInSession("alice", "alice1", new AgentLoginRule(UserType.Agent.ToString()), LicenseType.Citrix);
         private readonly FormMain form;
 
         public MainWindowTests()
         {
-            var info = new AgentClientApplicationInfo("Test", new Version(1, 0), false, SystemType.Desktop, StartUpInfo.CreateEmpty());
+            var info = StandInSession.Info;
             this.login.Session.InjectSoftphone(new InternalSoftphone(info.Version));
             ((AcdSession)this.login.Session).InjectRingtonePlayer(new AudioPlayer());
             var configuration = new AgentServerConfiguration("0;1;0|StandIn;1;127.0.0.1;1;127.0.0.1;1;;0;0;0;1;0;;;0;");

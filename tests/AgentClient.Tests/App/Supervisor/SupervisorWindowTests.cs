@@ -12,18 +12,17 @@ namespace AgentClient.Tests.App.Supervisor
 
     /// <summary>
     /// The supervisor's window and agent monitor on a supervisor session logged in at the
-    /// stand-in, as AgentClientContext opens them.
+    /// stand-in (bob, the supervisor calls.txt names), as AgentClientContext opens them.
     /// </summary>
     [Collection(nameof(FormLoginTests))]
     public class SupervisorWindowTests : IDisposable
     {
-        private readonly StandInSession login = new StandInSession(new SupervisorLoginRule(UserType.Supervisor.ToString()), LicenseType.Normal, "bob", "bob2");
+        private readonly StandInSession login = new StandInSession("bob", "bob2", new SupervisorLoginRule(UserType.Supervisor.ToString()), LicenseType.Normal);
         private readonly FormSupervisor form;
 
         public SupervisorWindowTests()
         {
-            var info = new AgentClientApplicationInfo("Test", new Version(1, 0), false, SystemType.Desktop, StartUpInfo.CreateEmpty());
-            this.form = new FormSupervisor((SupervisorSession)this.login.Session, info);
+            this.form = new FormSupervisor((SupervisorSession)this.login.Session, StandInSession.Info);
             this.form.Show();
         }
 
