@@ -101,6 +101,13 @@ namespace AgentClient.App.Controls.GuidelineControls
 
         protected override void Dispose ( bool disposing )
         {
+            // From the finalizer (not disposed with its window) the page leaves its children alone.
+            if ( !disposing )
+            {
+                base.Dispose ( disposing );
+                return;
+            }
+
             // Handlers are detached before the child controls are disposed below.
             foreach ( var inputControl in inputControls )
             {
