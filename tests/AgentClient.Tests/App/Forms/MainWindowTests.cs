@@ -93,6 +93,10 @@ namespace AgentClient.Tests.App.Forms
             Assert.Same(session.EmsController, StandInSession.Field<object>(messages, "umsInboundController"));
             Assert.Equal("0 angenommen", StandInSession.Field<Control>(statistic, "sumConnectedInCalls").Text);
             Assert.All(new Control[] { call, statistic, messages }, display => Assert.True(display.Visible && display.Height > 0, display.Name));
+
+            // A click elsewhere closes the guideline drop-down the bar opened at its start; Mono's
+            // disposal of the bar would leave it listening for clicks in later windows.
+            StandInSession.Field<ToolStripSplitButton>(StandInSession.Field<object>(bar, "acdDockToolbarFeatures"), "guidelineToolStripButton").HideDropDown();
         }
     }
 }
