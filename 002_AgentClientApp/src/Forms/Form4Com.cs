@@ -269,7 +269,21 @@ namespace AgentClient.App.Forms
                     blinkDueTimer.Start();
                 }
                 else
-                    DllImportUser32.FlashWindowEx(ref flashwinInfo);
+                    FlashWindow();
+            }
+        }
+
+        /// <summary>
+        /// Where user32 has no FlashWindowEx (Mono), the window does not flash and the callers go on.
+        /// </summary>
+        private void FlashWindow()
+        {
+            try
+            {
+                DllImportUser32.FlashWindowEx(ref flashwinInfo);
+            }
+            catch (TypeLoadException)
+            {
             }
         }
 
@@ -295,7 +309,7 @@ namespace AgentClient.App.Forms
 
             // Runs on a thread-pool thread and uses the flash settings stored when the flash was
             // requested.
-            DllImportUser32.FlashWindowEx(ref flashwinInfo);
+            FlashWindow();
         }
 
         /// <summary>

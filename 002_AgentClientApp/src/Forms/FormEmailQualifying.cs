@@ -36,6 +36,7 @@ namespace AgentClient.App.Forms
         private DevExpress.XtraGrid.Columns.GridColumn columnRecipient;
         private DevExpress.XtraGrid.Columns.GridColumn columnCategory;
         private DevExpress.XtraGrid.Columns.GridColumn columnReason;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit reasonLookUpEdit;
         private IContainer components = null;
 
         /// <summary>
@@ -129,6 +130,7 @@ namespace AgentClient.App.Forms
                 try
                 {
                     emailQualifyingReasons = value;
+                    reasonLookUpEdit.DataSource = value;
                 }
                 catch (Exception exception)
                 {
@@ -235,6 +237,19 @@ namespace AgentClient.App.Forms
         }
 
         /// <summary>
+        /// The reason column shows an e-mail's first reason; the reason picked there becomes its
+        /// only one.
+        /// </summary>
+        private void GridViewCustomUnboundColumnData(object sender, DevExpress.XtraGrid.Views.Base.CustomColumnDataEventArgs e)
+        {
+            var email = ((ObjectView<UnqualifiedEMail>)e.Row).Object;
+            if (e.IsGetData)
+                e.Value = email.EmailReasonIdList.Count > 0 ? (object)email.EmailReasonIdList[0] : null;
+            else
+                email.EmailReasonIdList = new List<int> { (int)e.Value };
+        }
+
+        /// <summary>
         /// Exceptions from saving are logged rather than shown to the agent.
         /// </summary>
         void SaveToolStripButtonClick(object sender, EventArgs e)
@@ -273,6 +288,7 @@ namespace AgentClient.App.Forms
             columnRecipient = new DevExpress.XtraGrid.Columns.GridColumn();
             columnCategory = new DevExpress.XtraGrid.Columns.GridColumn();
             columnReason = new DevExpress.XtraGrid.Columns.GridColumn();
+            reasonLookUpEdit = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
             toolStrip.SuspendLayout();
             ((ISupportInitialize)emailQualifyView).BeginInit();
             ((ISupportInitialize)gridView).BeginInit();
@@ -312,6 +328,7 @@ namespace AgentClient.App.Forms
             resources.ApplyResources(emailQualifyView, "emailQualifyView");
             emailQualifyView.MainView = gridView;
             emailQualifyView.Name = "emailQualifyView";
+            emailQualifyView.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] { reasonLookUpEdit });
             emailQualifyView.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { gridView });
             // 
             // gridView
@@ -333,11 +350,12 @@ namespace AgentClient.App.Forms
             gridView.Columns.AddRange(new[] { columnReceived, columnSender, columnSubject, columnRecipient, columnCategory, columnReason });
             gridView.GridControl = emailQualifyView;
             gridView.Name = "gridView";
+            gridView.CustomUnboundColumnData += GridViewCustomUnboundColumnData;
             // 
             // columnReceived
             // 
             resources.ApplyResources(columnReceived, "columnReceived");
-            columnReceived.FieldName = "columnReceived";
+            columnReceived.FieldName = "Received";
             columnReceived.FieldNameSortGroup = "Received";
             columnReceived.Name = "columnReceived";
             // 
@@ -368,8 +386,16 @@ namespace AgentClient.App.Forms
             // columnReason
             // 
             resources.ApplyResources(columnReason, "columnReason");
-            columnReason.FieldName = "EmailReasons";
+            columnReason.ColumnEdit = reasonLookUpEdit;
+            columnReason.FieldName = "EmailReason";
             columnReason.Name = "columnReason";
+            columnReason.UnboundType = DevExpress.Data.UnboundColumnType.Integer;
+            // 
+            // reasonLookUpEdit
+            // 
+            reasonLookUpEdit.DisplayMember = "Description";
+            reasonLookUpEdit.Name = "reasonLookUpEdit";
+            reasonLookUpEdit.ValueMember = "Id";
             // 
             // FormEmailQualifying
             // 

@@ -477,7 +477,7 @@ namespace AgentClient.Core.Resources {
         }
         
         /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge, die Bemerkung [£BETREFF£] ähnelt.
+        ///   Sucht eine lokalisierte Zeichenfolge, die Bemerkung / Betreff ähnelt.
         /// </summary>
         public static string Bemerkung_Betreff {
             get {
@@ -815,7 +815,7 @@ namespace AgentClient.Core.Resources {
         }
         
         /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge, die Busy ähnelt.
+        ///   Sucht eine lokalisierte Zeichenfolge, die Besetzt ähnelt.
         /// </summary>
         public static string Busy {
             get {

@@ -362,7 +362,7 @@ namespace AgentClient.Core.Dialer.CampaignBlocking
 
 		public override string ToString()
 			{
-			return string.Format("CampaignInformation {0} (Id={1})", campaignName, campaignId);
+			return campaignName;
 			}
 
 		private void InvokePropertyChanged(string propertyName)

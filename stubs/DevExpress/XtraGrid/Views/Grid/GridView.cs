@@ -204,10 +204,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void PushValue(int rowHandle, GridColumn column, object value)
         {
             PropertyDescriptor property = this.PropertyOf(column);
-            if (!this.IsValidRowHandle(rowHandle) || property == null || property.IsReadOnly) return;
+            bool bound = property != null && column.UnboundType == UnboundColumnType.Bound;
+            if (!this.IsValidRowHandle(rowHandle) || bound && property.IsReadOnly) return;
             var args = new CellValueChangedEventArgs(rowHandle, column, value);
             this.CellValueChanging?.Invoke(this, args);
-            property.SetValue(this.rows[rowHandle], value);
+            if (bound) property.SetValue(this.rows[rowHandle], value);
+            else this.CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, this.sourceIndexes[rowHandle], this.rows[rowHandle], false) { Value = value });
             this.CellValueChanged?.Invoke(this, args);
             this.grid?.InvalidateRow(rowHandle);
         }
@@ -441,6 +443,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private static string FormatValue(GridColumn column, object value)
         {
             if (value == null || value == DBNull.Value) return string.Empty;
+            if (column?.ColumnEdit is RepositoryItemLookUpEdit lookUp) return lookUp.GetDisplayText(value);
             string format = column?.DisplayFormat.FormatString;
             if (string.IsNullOrEmpty(format) || column.DisplayFormat.FormatType == FormatType.None) return Convert.ToString(value, CultureInfo.CurrentCulture);
             if (format.Contains("{0")) return string.Format(CultureInfo.CurrentCulture, format, value);
@@ -654,6 +657,22 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void HandleCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
             this.CustomRowCellEdit?.Invoke(this, new CustomRowCellEditEventArgs(e.RowIndex, this.ColumnAt(e.ColumnIndex), this.ColumnAt(e.ColumnIndex).ColumnEdit));
+            if (!(this.ColumnAt(e.ColumnIndex).ColumnEdit is RepositoryItemLookUpEdit lookUp)) return;
+            e.Cancel = true;
+            this.ShowLookUp(e.RowIndex, e.ColumnIndex, lookUp);
+        }
+
+        /// <summary>A look-up editor's cell drops down the rows of its DataSource under the cell; the picked row's ValueMember becomes the cell's value.</summary>
+        private void ShowLookUp(int rowHandle, int columnIndex, RepositoryItemLookUpEdit lookUp)
+        {
+            var menu = new ContextMenuStrip();
+            foreach (object row in lookUp.Rows)
+            {
+                object value = lookUp.GetRowValue(row, lookUp.ValueMember);
+                menu.Items.Add(Convert.ToString(lookUp.GetRowValue(row, lookUp.DisplayMember)), null, (s, e) => this.PushValue(rowHandle, this.ColumnAt(columnIndex), value));
+            }
+            Rectangle cell = this.grid.GetCellDisplayRectangle(columnIndex, rowHandle, false);
+            menu.Show(this.grid, new Point(cell.Left, cell.Bottom));
         }
 
         private void HandleCellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
