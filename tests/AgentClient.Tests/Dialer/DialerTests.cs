@@ -140,7 +140,12 @@ namespace AgentClient.Tests.Dialer
         {
             NewCallContext added = null;
             this.session.NewCallController.NewCallAnnounced += (sender, args) => added = args.NewCallContext;
-            this.session.NewCallController.AddNewDataSet(502, "0409876543", Service.OM);
+            using (var form = new FormAddToGo(this.session.NewCallController.CampaignInformations, 502, "0409876543"))
+            {
+                Assert.Equal("Renewals", form.Controls["comboBoxCampaign"].Text);
+                this.session.NewCallController.AddNewDataSet(form.SelectedCampaignId, form.PhoneNumber, Service.OM);
+            }
+
             StandInSession.PumpUntil(() => added != null, "added data set not opened");
             SearchToGoEventArgs found = null;
 

@@ -11,6 +11,9 @@ namespace AgentClient.Tests.Ums
     using AgentClient.Core.Session;
     using AgentClient.Core.Ums;
     using AgentClient.Tests.App;
+    using global::DevExpress.XtraGrid;
+    using global::DevExpress.XtraGrid.Columns;
+    using global::DevExpress.XtraGrid.Views.Grid;
     using Xunit;
 
     /// <summary>
@@ -80,18 +83,53 @@ namespace AgentClient.Tests.Ums
         }
 
         [Fact]
-        public void CancelledMailIsListedForQualifying()
+        public void CancelledMailIsQualifiedWithAReasonAndLeavesTheList()
         {
             this.Offer("mail alice other@example.org Complaint | The parcel came late.");
             this.Accept();
             this.session.StateController.MarkUmsMessageUnsuccessfull();
             StandInSession.PumpUntil(() => this.session.EmsController.UmsStateValue == UmsStateValues.Idle, "not cancelled");
 
+            // The window asks for the list as it opens; the agent picks the reason "Complaint" (32)
+            // in its reason column and saves.
             var qualifying = this.session.EmailQualifyingController;
-            qualifying.StartEmailQualifyingList();
-            StandInSession.PumpUntil(() => qualifying.UnqualifyEmailList.Count == 1, "no unqualified e-mails");
-            Assert.Equal("Complaint", qualifying.UnqualifyEmailList[0].Subject);
-            Assert.Equal(new[] { "Invoice question", "Complaint" }, qualifying.EmailQualifyingReasons.Select(r => r.Description));
+            using (var window = new FormEmailQualifying(qualifying))
+            {
+                window.Show();
+                var view = StandInSession.Field<GridView>(window, "gridView");
+                StandInSession.PumpUntil(() => view.RowCount == 1, "no unqualified e-mails");
+                Assert.Equal("Complaint", qualifying.UnqualifyEmailList[0].Subject);
+                Assert.Equal(new[] { "Invoice question", "Complaint" }, qualifying.EmailQualifyingReasons.Select(r => r.Description));
+                var cells = (DataGridView)StandInSession.Field<GridControl>(window, "emailQualifyView").Controls[0];
+                var reason = StandInSession.Field<GridColumn>(window, "columnReason");
+                Assert.NotEqual(string.Empty, view.GetRowCellDisplayText(0, StandInSession.Field<GridColumn>(window, "columnReceived")));
+
+                cells[cells.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == reason).Index, 0].Value = 32;
+                Assert.Equal("Complaint", view.GetRowCellDisplayText(0, reason));
+                StandInSession.Field<ToolStripButton>(window, "saveToolStripButton").PerformClick();
+
+                StandInSession.PumpUntil(() => qualifying.UnqualifyEmailList.Count == 0, "qualified e-mail still listed");
+            }
+
+            Assert.Contains("<- QualifyEMailsRequest 101|1|0|32", this.console.ToString());
+        }
+
+        [Fact]
+        public void SecondNoticeShowsInTheOpenNoticeWindow()
+        {
+            var notices = this.session.CreateAgentMessageController();
+            this.standIn.Command("notice alice Team meeting at 15:00");
+            StandInSession.PumpUntil(() => this.session.MessagesForAgent.Count == 1, "no notice");
+            using (var window = new FormAgentMessage(this.session.MessagesForAgent, notices))
+            {
+                notices.SynchronizingObject = window;
+                window.Show();
+
+                this.standIn.Command("notice alice Please update your break reasons");
+
+                StandInSession.PumpUntil(() => StandInSession.Field<GridView>(window, "gridView").RowCount == 2, "second notice not shown");
+                Assert.Contains("Please update your break reasons", StandInSession.Field<RichTextBox>(window, "agentMessageTextbox").Text);
+            }
         }
 
         [Fact]

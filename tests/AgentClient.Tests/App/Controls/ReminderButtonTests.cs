@@ -1,8 +1,10 @@
 namespace AgentClient.Tests.App.Controls
 {
+    using System;
     using System.Drawing;
     using System.Reflection;
     using System.Windows.Forms;
+    using AgentClient.App.Forms;
     using AgentClient.App.ToolStrips;
     using AgentClient.Core.CustomEventArgs;
     using global::DevExpress.XtraBars;
@@ -10,7 +12,8 @@ namespace AgentClient.Tests.App.Controls
 
     /// <summary>
     /// The dialer's tool strip when the appointment reminder reports a due appointment (the
-    /// form manager's AppointmentIsUp, which it handles).
+    /// form manager's AppointmentIsUp, which the main window handles first, flashing itself, and
+    /// then the tool strip).
     /// </summary>
     [Collection(nameof(FormLoginTests))]
     public class ReminderButtonTests
@@ -18,7 +21,7 @@ namespace AgentClient.Tests.App.Controls
         [Fact]
         public void DueAppointmentMakesTheReminderButtonBlinkForItsDuration()
         {
-            using (var form = new Form())
+            using (var form = (Form4Com)Activator.CreateInstance(typeof(Form4Com), true))
             using (var strip = new DialerCommonToolStrip())
             {
                 form.Controls.Add(strip);
@@ -26,8 +29,11 @@ namespace AgentClient.Tests.App.Controls
                 var button = StandInSession.Field<BarButtonItem>(strip, "toolStripButtonAppointmentReminder");
                 Image glyph = button.Glyph;
 
-                typeof(DialerCommonToolStrip).GetMethod("HandleAppointmentIsUp", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(strip, new object[] { this, new ClientInTaskbarBlinkingEventArgs(1) });
+                EventHandler<ClientInTaskbarBlinkingEventArgs> appointmentIsUp = form.StartClientBlinkingInTaskbar;
+                appointmentIsUp += (EventHandler<ClientInTaskbarBlinkingEventArgs>)typeof(DialerCommonToolStrip).GetMethod("HandleAppointmentIsUp", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .CreateDelegate(typeof(EventHandler<ClientInTaskbarBlinkingEventArgs>), strip);
+
+                appointmentIsUp(this, new ClientInTaskbarBlinkingEventArgs(1));
 
                 StandInSession.PumpUntil(() => button.Glyph != glyph, "reminder button does not blink");
                 // After the blink duration (one second) the button has its own glyph again and stays so.
