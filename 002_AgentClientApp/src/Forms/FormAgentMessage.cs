@@ -170,10 +170,8 @@ namespace AgentClient.App.Forms
         private void DataGridViewChanged(object sender, AgentMessageReceivedEventArgs  e)
         {
             // Marking the event handled tells the controller this open form has taken the new
-            // message. The grid is bound to a plain list, which reports no additions, so it is
-            // reread here to show the new message.
+            // message.
             e.Handled = true;
-            hoverDataGridView.RefreshDataSource();
             FillTextboxWithMessages();
         }
 

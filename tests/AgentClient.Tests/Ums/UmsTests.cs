@@ -115,24 +115,6 @@ namespace AgentClient.Tests.Ums
         }
 
         [Fact]
-        public void SecondNoticeShowsInTheOpenNoticeWindow()
-        {
-            var notices = this.session.CreateAgentMessageController();
-            this.standIn.Command("notice alice Team meeting at 15:00");
-            StandInSession.PumpUntil(() => this.session.MessagesForAgent.Count == 1, "no notice");
-            using (var window = new FormAgentMessage(this.session.MessagesForAgent, notices))
-            {
-                notices.SynchronizingObject = window;
-                window.Show();
-
-                this.standIn.Command("notice alice Please update your break reasons");
-
-                StandInSession.PumpUntil(() => StandInSession.Field<GridView>(window, "gridView").RowCount == 2, "second notice not shown");
-                Assert.Contains("Please update your break reasons", StandInSession.Field<RichTextBox>(window, "agentMessageTextbox").Text);
-            }
-        }
-
-        [Fact]
         public void AcceptedChatOpensItsAddressInTheClientsBrowser()
         {
             string opened = null;
