@@ -1,6 +1,7 @@
-// Stand-in for the agent server: phone book, standing data, call histories, pick list, guidelines, recording, info text, scripts (the rest of the partial class AgentServer in AgentServer.cs).
+// Stand-in for the agent server: phone book, standing data, call histories, pick list, guidelines, recording, info text, scripts,
+// call notes, the client's browser (the rest of the partial class AgentServer in AgentServer.cs).
 // It answers from contacts.txt, guidelines.txt and scripts.txt beside agents.txt and from the calls,
-// queued calls and recordings of this run.
+// queued calls, recordings, call notes and phone book entries added or changed in this run.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,6 +38,13 @@ namespace AcdServer
             public DateTime Time;
             public DateTime Connected;
             public DateTime Ended;
+
+            /// <summary>The call of another agent handed on as this one, whose notes come with it.</summary>
+            public LoggedCall From;
+
+            /// <summary>The call notes (Base64 XML) its agent stored, and the part number of a request for them still waiting for the handing agent's notes.</summary>
+            public string Notes;
+            public string NotesAsked;
         }
 
         /// <summary>A call put in a group's queue by the `queue` command.</summary>
@@ -66,6 +74,7 @@ namespace AcdServer
         private readonly List<LoggedCall> callLog = new List<LoggedCall>();
         private readonly List<QueuedCall> waitingCalls = new List<QueuedCall>();
         private readonly Dictionary<Agent, int> runningRecordings = new Dictionary<Agent, int>();
+        private readonly Dictionary<string, string> messageParts = new Dictionary<string, string>();
         private List<PhoneBookContact> phoneBook;
         private List<GuidelineData> guidelineData;
         private List<WorkflowScript> workflowScripts;
@@ -155,22 +164,34 @@ namespace AcdServer
             return this.phoneBook.Where(c => DigitsOf(number).Length > 0 && c.Numbers.Any(n => DigitsOf(n) == DigitsOf(number))).ToList();
         }
 
+        /// <summary>Address order: company, location, department, last, first, street, number, city, zip, comment, customer number.</summary>
+        private static readonly Dictionary<Criterion, int> AddressIndexes = new Dictionary<Criterion, int>
+        {
+            { Criterion.Firma, 0 }, { Criterion.Standort, 1 }, { Criterion.Abteilung, 2 }, { Criterion.Nachname, 3 }, { Criterion.Vorname, 4 },
+            { Criterion.Strasse, 5 }, { Criterion.Nummer, 6 }, { Criterion.Ort, 7 }, { Criterion.PLZ, 8 }, { Criterion.Bemerkung, 9 }, { Criterion.Kundennummer, 10 },
+        };
+
         /// <summary>The values of a contact that a phone book criterion searches.</summary>
         private static IEnumerable<string> SearchedValues(PhoneBookContact contact, Criterion criterion)
         {
-            // Address order: company, location, department, last, first, street, number, city, zip, comment, customer number.
-            var address = new Dictionary<Criterion, int>
-            {
-                { Criterion.Firma, 0 }, { Criterion.Standort, 1 }, { Criterion.Abteilung, 2 }, { Criterion.Nachname, 3 }, { Criterion.Vorname, 4 },
-                { Criterion.Strasse, 5 }, { Criterion.Nummer, 6 }, { Criterion.Ort, 7 }, { Criterion.PLZ, 8 }, { Criterion.Bemerkung, 9 }, { Criterion.Kundennummer, 10 },
-            };
-            if (address.TryGetValue(criterion, out var index))
+            if (AddressIndexes.TryGetValue(criterion, out var index))
                 return new[] { contact.Address[index] };
             if (criterion >= Criterion.Telefonnummer1 && criterion <= Criterion.Telefonnummer4)
                 return new[] { contact.Numbers[criterion - Criterion.Telefonnummer1] };
             if (criterion >= Criterion.Email1 && criterion <= Criterion.Email4)
                 return new[] { contact.Mails[criterion - Criterion.Email1] };
             return criterion == Criterion.AllPhones ? contact.Numbers : criterion == Criterion.AllMails ? contact.Mails : contact.Address.Concat(contact.Numbers).Concat(contact.Mails);
+        }
+
+        /// <summary>Sets the value of a contact that a phone book criterion names, as an edited or new entry gives it.</summary>
+        private static void SetValue(PhoneBookContact contact, Criterion criterion, string value)
+        {
+            if (AddressIndexes.TryGetValue(criterion, out var index))
+                contact.Address[index] = value;
+            else if (criterion >= Criterion.Telefonnummer1 && criterion <= Criterion.Telefonnummer4)
+                contact.Numbers[criterion - Criterion.Telefonnummer1] = value;
+            else if (criterion >= Criterion.Email1 && criterion <= Criterion.Email4)
+                contact.Mails[criterion - Criterion.Email1] = value;
         }
 
         /// <summary>PhonebookRequest: agent, tag, "start S4 count S3 (criterion S5 value S4)...", type, channel.</summary>
@@ -200,10 +221,18 @@ namespace AcdServer
                 {
                     var state = (ExtendedStateValues)int.Parse(fields[0]);
                     var call = this.callLog.LastOrDefault(c => c.Agent == agent && c.Ended == DateTime.MinValue);
-                    if (call == null)
+                    if (call == null || state == ExtendedStateValues.ExtendedHistEnterEnabled)
                         return;
                     if ((state == ExtendedStateValues.Connected || state == ExtendedStateValues.OutboundConnected) && call.Connected == DateTime.MinValue)
+                    {
                         call.Connected = DateTime.Now;
+                        // An answered inbound call's notes may be entered from now on (state 98); the call goes on connected.
+                        if (call.Inbound)
+                        {
+                            connection.Send(PowerMessageId.AcdExtendedState, ((int)ExtendedStateValues.ExtendedHistEnterEnabled).ToString());
+                            connection.Send(PowerMessageId.AcdExtendedState, fields[0]);
+                        }
+                    }
                     else if (!(state >= ExtendedStateValues.Calling && state <= ExtendedStateValues.AgentCall || state >= ExtendedStateValues.OutboundAgentAlerting
                         && state <= ExtendedStateValues.OutboundConnected || state == ExtendedStateValues.Conference))
                     {
@@ -214,12 +243,18 @@ namespace AcdServer
                 }
                 var number = fields[1].Split(Sep(2)).ElementAtOrDefault(1) ?? string.Empty;
                 int.TryParse(fields[0].Split(Sep(2))[0], out var group);
-                this.callLog.Add(new LoggedCall { Id = this.callLog.Count + 1, Agent = agent, Number = number, Inbound = id == PowerMessageId.AcdInboundCall, GroupId = group, Time = DateTime.Now });
+                // A call offered while another agent talks to that number is the call that agent hands on.
+                var from = this.callLog.LastOrDefault(c => c.Agent != agent && c.Ended == DateTime.MinValue && c.Connected != DateTime.MinValue && DigitsOf(c.Number) == DigitsOf(number));
+                var logged = new LoggedCall { Id = this.callLog.Count + 1, Agent = agent, Number = number, Inbound = id == PowerMessageId.AcdInboundCall, GroupId = group, Time = DateTime.Now, From = from };
+                this.callLog.Add(logged);
                 if (id == PowerMessageId.AcdInboundCall)
                 {
                     var found = this.ContactsOf(number);
                     var clipboard = string.Join(", ", found.Select(c => c.Address[3] + " " + c.Address[4] + " " + c.Address[10]));
                     connection.Send(PowerMessageId.NewCallContactResponse, Joined(1, Joined(2, found.Select(c => (object)EntryOf(c, 3))) + Sep(2), clipboard));
+                    // With the caller's contact, the caller's earlier calls of this run, for the contact history during the call.
+                    var numbers = found.SelectMany(c => c.Numbers).Concat(new[] { number }).Select(DigitsOf).Where(n => n.Length > 0).ToList();
+                    connection.Send(PowerMessageId.AcdCallHistory, this.CallHistory(c => c != logged && numbers.Contains(DigitsOf(c.Number))));
                 }
             }
         }
@@ -244,6 +279,50 @@ namespace AcdServer
             agent.Connection.Send(PowerMessageId.AcdInboundCall, Joined(1,
                 Joined(2, groupId, offer, string.Empty, 0, 0, 0, 0, 0, 0, 0, 0, 1), Joined(2, offer, number, string.Empty, string.Empty), this.CallFeatures(groupId), string.Empty));
             this.SetState(agent, ExtendedStateValues.Alerting);
+        }
+
+        /// <summary>AcdCallHistory: the calls of this run given, newest first.</summary>
+        private string CallHistory(Func<LoggedCall, bool> which)
+        {
+            // history id, agent name, agent id, group, cost centre id and name, -, -, time, inbound, seconds, -, reasons, comment, connected, number
+            return Joined(1, LoggedCalls(which).Select(c => (object)Joined(2, c.Id, c.Agent.Name, c.Agent.Id,
+                this.NameOfGroup(c.GroupId), 0, string.Empty, string.Empty, string.Empty, c.Time.ToString(GlobalConstantValues.CommonDataTimeFormat), c.Inbound ? 1 : 0, TalkSeconds(c),
+                string.Empty, string.Empty, string.Empty, c.Connected == DateTime.MinValue ? 0 : 1, c.Number))) + S1;
+        }
+
+        /// <summary>
+        /// The call notes: a request's parts (agent S2 last part, part number, text) are joined by part number.
+        /// Stored notes (tag S2 Base64 XML) are the agent's last call's; asked for, a call's own notes or those of
+        /// the call handed on as it are sent (status S2 notes), and a handed-on call's request waits for them.
+        /// </summary>
+        private void CallNotes(Connection connection, Agent agent, PowerMessageId id, int transId, string[] fields)
+        {
+            var key = agent.Id + "/" + fields.ElementAtOrDefault(1);
+            this.messageParts[key] = (this.messageParts.TryGetValue(key, out var before) ? before : string.Empty) + string.Join(S1.ToString(), fields.Skip(2));
+            if (fields[0].Split(S2).ElementAtOrDefault(1) != "1")
+                return;
+            var text = this.messageParts[key];
+            this.messageParts.Remove(key);
+            var call = this.callLog.LastOrDefault(c => c.Agent == agent);
+            if (id == PowerMessageId.AcdClientCommMultiMsgStoreXmlRequest)
+            {
+                connection.Send(PowerMessageId.AcdClientCommMultiMsgStoreXmlResponse, Joined(1, transId, call == null ? 1 : 0));
+                if (call == null)
+                    return;
+                call.Notes = text.Split(S2).ElementAtOrDefault(1) ?? string.Empty;
+                Console.WriteLine("call notes of call {0} from {1} kept", call.Id, agent.Login);
+                foreach (var waiting in this.callLog.Where(c => c.From == call && c.NotesAsked != null && c.Agent.Connection != null).ToList())
+                {
+                    waiting.Agent.Connection.Send(PowerMessageId.AcdClientCommMultiMsgGetXmlResponse, Joined(1, 1, waiting.NotesAsked, Joined(2, 0, call.Notes)));
+                    waiting.NotesAsked = null;
+                }
+                return;
+            }
+            var notes = call?.Notes ?? call?.From?.Notes;
+            if (notes == null && call?.From != null)
+                call.NotesAsked = fields[1];
+            else
+                connection.Send(PowerMessageId.AcdClientCommMultiMsgGetXmlResponse, Joined(1, 1, fields[1], Joined(2, notes == null ? 1 : 0, notes)));
         }
 
         /// <summary>The calls of this run, newest first.</summary>
@@ -272,10 +351,27 @@ namespace AcdServer
                     return true;
                 case PowerMessageId.AcdCallHistoryRequest:
                     var numbers = fields.Skip(1).Select(DigitsOf).Where(n => n.Length > 0).ToList();
-                    // history id, agent name, agent id, group, cost centre id and name, -, -, time, inbound, seconds, -, reasons, comment, connected, number
-                    connection.Send(PowerMessageId.AcdCallHistory, Joined(1, LoggedCalls(c => numbers.Contains(DigitsOf(c.Number))).Select(c => (object)Joined(2, c.Id, c.Agent.Name, c.Agent.Id,
-                        this.NameOfGroup(c.GroupId), 0, string.Empty, string.Empty, string.Empty, c.Time.ToString(GlobalConstantValues.CommonDataTimeFormat), c.Inbound ? 1 : 0, TalkSeconds(c),
-                        string.Empty, string.Empty, string.Empty, c.Connected == DateTime.MinValue ? 0 : 1, c.Number))) + S1);
+                    connection.Send(PowerMessageId.AcdCallHistory, this.CallHistory(c => numbers.Contains(DigitsOf(c.Number))));
+                    return true;
+                case PowerMessageId.AcdClientCommMultiMsgStoreXmlRequest:
+                case PowerMessageId.AcdClientCommMultiMsgGetXmlRequest:
+                    this.CallNotes(connection, agent, id, transId, fields);
+                    return true;
+                case PowerMessageId.AcdStandingDataUpdate:
+                case PowerMessageId.AcdStandingDataAddRequest:
+                    // entry id (update) or phone book type (new entry), then criterion name S3 value pairs
+                    var entry = id == PowerMessageId.AcdStandingDataAddRequest ? new PhoneBookContact { Id = this.phoneBook.Max(c => c.Id) + 1, Numbers = Slots4(string.Empty), Address = Enumerable.Repeat(string.Empty, 11).ToArray(), Mails = Slots4(string.Empty) }
+                        : this.phoneBook.FirstOrDefault(c => c.Id.ToString() == fields.ElementAtOrDefault(1));
+                    if (entry == null)
+                        return true;
+                    foreach (var pair in (fields.ElementAtOrDefault(2) ?? string.Empty).Split(S2).Select(p => p.Split(S3)).Where(p => p.Length == 2 && Enum.IsDefined(typeof(Criterion), p[0])))
+                        SetValue(entry, (Criterion)Enum.Parse(typeof(Criterion), pair[0]), pair[1]);
+                    if (id == PowerMessageId.AcdStandingDataAddRequest)
+                    {
+                        this.phoneBook.Add(entry);
+                        connection.Send(PowerMessageId.AcdStandingDataAddResponse, Joined(1, transId, entry.Id));
+                    }
+                    Console.WriteLine("phone book entry {0} {1} by {2}: {3}, {4}", entry.Id, id == PowerMessageId.AcdStandingDataAddRequest ? "added" : "changed", agent.Login, entry.Address[3], entry.Address[4]);
                     return true;
                 case PowerMessageId.AcdAgentCallsHistoryRequest:
                     // number, time, -, connected, inbound, service (group) name, group id, cost centre id, contacts of the number
@@ -391,9 +487,17 @@ namespace AcdServer
                     return string.Format("call {0} from {1} waits in {2} ({3} waiting)", call.Id, call.Number, group.Name, this.waitingCalls.Count(w => w.Group == group));
                 case "info":
                 case "script":
+                case "browser":
                     var agent = words.Length > 2 ? this.roster.Find(words[1]) : null;
                     if (agent?.Connection == null)
-                        return words.Length > 2 ? "no logged-in agent " + words[1] : "usage: info <login> <text> | script <login> <script name or id>";
+                        return words.Length > 2 ? "no logged-in agent " + words[1] : "usage: info <login> <text> | script <login> <script name or id> | browser <login> <address>";
+                    if (words[0] == "browser")
+                    {
+                        // operation, file (the address), directory, arguments, show command, initiator, no direct delegation, feature type
+                        agent.Connection.Send(PowerMessageId.AcdTransitShellExecute, Joined(1, (int)ShellExecuteOperation.OpenAgentClientBrowser, words[2], string.Empty, string.Empty,
+                            (int)ShellExecuterShowCmd.Show, "AcdServer@" + Environment.MachineName, 0, (int)ShellExecuteAcdFeatureType.Undefined));
+                        return "browser of " + agent.Login + " sent to " + words[2];
+                    }
                     if (words[0] == "info")
                     {
                         // text, show in the client, copy to the clipboard, for a call

@@ -261,7 +261,7 @@ namespace AcdServer
                     return done;
                 if (!new[] { "agents", "call", "mail", "chat" }.Contains(words[0]))
                     return "commands: agents | call <login> [number] | mail <login> [sender] [subject] [| text] | chat <login> [text] | notice <login> <text>"
-                        + " | queue <group> [number] | info <login> <text> | script <login> <name or id> | dialer | datasets [campaign id] | quit";
+                        + " | queue <group> [number] | info <login> <text> | script <login> <name or id> | browser <login> <address> | dialer | datasets [campaign id] | quit";
                 if (words[0] == "agents")
                     return string.Join(Environment.NewLine, this.roster.Agents.Select(a => string.Format("{0} ({1}): {2}{3}", a.Login, a.Name, a.State, a.Connection == null ? ", not connected" : string.Empty)));
                 var agent = words.Length > 1 ? this.roster.Find(words[1]) : null;

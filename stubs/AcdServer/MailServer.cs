@@ -1,7 +1,8 @@
 // Stand-in for the mail server (the REST "transaction manager") whose address the agent server
 // gives the client in RestServiceResponse. It listens on 127.0.0.1 and serves the e-mail and chat
 // transactions the stand-in's typed commands created in this run, keeps the work items, history,
-// attachments and whole transactions the client posts, and prints each reply the client sends.
+// attachments and whole transactions the client posts, and prints each reply the client sends;
+// a contact's history lists the work items of this run sent from or to its addresses.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -21,6 +22,7 @@ namespace AcdServer
         private readonly HttpListener listener = new HttpListener();
         private readonly Dictionary<string, XElement> transactions = new Dictionary<string, XElement>();
         private readonly Dictionary<string, KeyValuePair<string, byte[]>> objects = new Dictionary<string, KeyValuePair<string, byte[]>>();
+        private readonly Dictionary<string, long> received = new Dictionary<string, long>();
 
         /// <summary>The address the client is given, ending in a slash.</summary>
         public string Url { get; private set; } = string.Empty;
@@ -46,7 +48,10 @@ namespace AcdServer
         public void Add(XElement transaction)
         {
             lock (this.transactions)
+            {
                 this.transactions[(string)transaction.Attribute("uuid")] = transaction;
+                WorkItems(transaction).ToList().ForEach(this.Received);
+            }
         }
 
         private void Serve()
@@ -123,6 +128,9 @@ namespace AcdServer
                         return;
                     case "POST statistic":
                         return;
+                    case "GET contacthistory":
+                        Reply(response, "application/xml", Encoding.UTF8.GetBytes(this.ContactHistory(request.QueryString["channel"], request.QueryString["AllAddress"]).ToString()));
+                        return;
                 }
             }
 
@@ -149,9 +157,50 @@ namespace AcdServer
             return transaction?.Element("workitems")?.Elements("workitem") ?? Enumerable.Empty<XElement>();
         }
 
-        /// <summary>Prints a work item the client sent: to whom, subject, text (HTML as plain text) and attachment names.</summary>
+        /// <summary>Notes when a work item first came, in seconds since 1970 (UTC).</summary>
+        private void Received(XElement workItem)
+        {
+            var uuid = (string)workItem.Attribute("uuid") ?? string.Empty;
+            if (!this.received.ContainsKey(uuid))
+                this.received[uuid] = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        }
+
+        /// <summary>
+        /// The work items of this run on the channels given that were sent from or to one of the addresses
+        /// (separated by ';'), as EmsController reads a contact history: channel, direction and uuid, then
+        /// group, time, subject, transaction, sender, entrance (the mailbox), agent and attachment count.
+        /// </summary>
+        private XElement ContactHistory(string channels, string addresses)
+        {
+            var wanted = (channels ?? string.Empty).Split(',');
+            var of = (addresses ?? string.Empty).Split(';').Select(a => a.Trim()).Where(a => a.Length > 0).ToList();
+            var items = this.transactions.SelectMany(t => WorkItems(t.Value).Select(w => new { Transaction = t, WorkItem = w }))
+                .Where(i => wanted.Contains((string)i.WorkItem.Attribute("channel")))
+                .Select(i => new { i.Transaction, i.WorkItem, Addresses = i.WorkItem.Element("addressInformation")?.Elements("address").ToList() ?? new List<XElement>() })
+                .Where(i => i.Addresses.Any(a => of.Contains((string)a.Element("mailaddress"), StringComparer.OrdinalIgnoreCase)));
+            return new XElement("workitems", items.Select(i =>
+            {
+                var outbound = (string)i.WorkItem.Attribute("direction") == "to_extern";
+                Func<string, string> address = type => (string)i.Addresses.FirstOrDefault(a => (string)a.Attribute("type") == type)?.Element("mailaddress") ?? string.Empty;
+                var routing = i.Transaction.Value.Element("history")?.Descendants("routingElementInfo").ToList() ?? new List<XElement>();
+                var uuid = (string)i.WorkItem.Attribute("uuid");
+                return new XElement("workitem", new XAttribute("uuid", uuid), new XAttribute("channel", (string)i.WorkItem.Attribute("channel")),
+                    new XAttribute("direction", (string)i.WorkItem.Attribute("direction") ?? string.Empty),
+                    new XElement("group", routing.Select(r => r.Value).FirstOrDefault(v => v.Length > 0) ?? string.Empty),
+                    new XElement(outbound ? "sendtime" : "entrytime", this.received.TryGetValue(uuid ?? string.Empty, out var time) ? time : 0),
+                    new XElement("subject", (string)i.WorkItem.Element("content")?.Element("headers")?.Elements("header").FirstOrDefault(h => ((string)h.Attribute("name"))?.ToLower() == "subject") ?? string.Empty),
+                    new XElement("transactionUUID", i.Transaction.Key),
+                    new XElement("from", address("from")),
+                    new XElement("entrancename", outbound ? address("from") : address("to")),
+                    new XElement("agent", routing.Select(r => (string)r.Attribute("agentName")).LastOrDefault(n => !string.IsNullOrEmpty(n)) ?? string.Empty),
+                    new XElement("attachmentcount", i.WorkItem.Element("external_content")?.Elements("external_object").Count() ?? 0));
+            }));
+        }
+
+        /// <summary>Prints a work item the client sent: to whom, subject, text (HTML as plain text) and attachment names; notes when it came.</summary>
         private void Print(string transaction, XElement workItem)
         {
+            this.Received(workItem);
             var addresses = workItem.Element("addressInformation")?.Elements("address").ToList() ?? new List<XElement>();
             var content = workItem.Element("content");
             var text = content?.Element("textparts")?.Elements("textpart").ToList() ?? new List<XElement>();

@@ -202,14 +202,14 @@ namespace AgentClient.Core.Acd
                     this.historyEntries = new List<CallHistoryEntry>();
                 }
                 // An empty list adopts the incoming list as it is. Otherwise an entry is added
-                // only if both its HistoryId and its WorkitemUuid are new.
+                // only if its HistoryId is new, and its WorkitemUuid where it has one (a call has none).
                 if (this.historyEntries.Count > 0)
                 {
                     foreach (var entry in entrys)
                     {
                         if (this.historyEntries.All(item => item.HistoryId != entry.HistoryId))
                         {
-                            if (!this.historyEntries.Exists(x => x.WorkitemUuid == entry.WorkitemUuid))
+                            if (entry.WorkitemUuid == null || !this.historyEntries.Exists(x => x.WorkitemUuid == entry.WorkitemUuid))
                             {
                                 this.historyEntries.Add(entry);
                             }

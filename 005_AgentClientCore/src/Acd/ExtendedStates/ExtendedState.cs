@@ -296,6 +296,7 @@ namespace AgentClient.Core.Acd.ExtendedStates
       case ExtendedStateValues.Alerting:
       case ExtendedStateValues.Whispering:
       case ExtendedStateValues.Connected:
+      case ExtendedStateValues.ExtendedHistEnterEnabled:
       case ExtendedStateValues.Mute:
       case ExtendedStateValues.OnHold:
       case ExtendedStateValues.AgentCall:
