@@ -3,6 +3,7 @@ namespace AgentClient.Tests.Calls
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using AgentClient.App.Forms;
     using AgentClient.Core.Acd;
     using AgentClient.Core.Acd.CallControl;
     using AgentClient.Core.Acd.ConfigData;
@@ -31,9 +32,12 @@ namespace AgentClient.Tests.Calls
         }
 
         /// <summary>Alice logged in, her session ready and her station logged in to the ACD.</summary>
-        private AcdSession Alice()
+        private AcdSession Alice() => this.LoggedIn("alice", "alice1");
+
+        /// <summary>The agent given logged in, the session ready and the station logged in to the ACD.</summary>
+        private AcdSession LoggedIn(string user, string password)
         {
-            var session = (AcdSession)this.standIn.OpenSession(this.standIn.LogIn("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
+            var session = (AcdSession)this.standIn.OpenSession(this.standIn.LogIn(user, password, new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
             StandInSession.PumpUntil(() => session.ReadyForService, "session not ready");
             session.StateController.LoginAcd(false);
             State(session.StateController, ExtendedStateValues.Pause);
@@ -136,6 +140,32 @@ namespace AgentClient.Tests.Calls
 
             Assert.Equal("notice sent to alice", this.standIn.Command("notice alice Bitte melden"));
             StandInSession.PumpUntil(() => alice.MessagesForAgent.Any(m => m.Message == "Bitte melden"), "no notice");
+        }
+
+        [Fact]
+        public void CallNotesWrittenDuringACallReachTheAgentItIsHandedTo()
+        {
+            var alice = this.Alice();
+            var bob = this.LoggedIn("bob", "bob2");
+            alice.StateController.SetReady(false);
+            bob.StateController.SetReady(false);
+            State(bob.StateController, ExtendedStateValues.Free);
+            State(alice.StateController, ExtendedStateValues.Free);
+            var notes = new FormUserCallInfo(alice);
+            var comment = StandInSession.Field<global::DevExpress.XtraEditors.MemoEdit>(notes, "memoEditComment");
+
+            this.standIn.Command("call alice 0407654321");
+            StandInSession.PumpUntil(() => alice.StateController.AbleToAnswerCall, "the call cannot be answered");
+            Assert.False(comment.Enabled);
+            alice.StateController.AnswerCall();
+            // Notes may be written once the call is connected (the server's extended state 98).
+            StandInSession.PumpUntil(() => comment.Enabled, "call notes not enabled during the call");
+            comment.Text = "Rechnung 4711 erneut senden";
+            alice.StateController.TransferBlind(new CallSetupInformation(new PhoneNumber("1002")), false);
+
+            StandInSession.PumpUntil(() => bob.CallController.InboundStoreXml != null, "no call notes with the call at bob");
+            Assert.Contains("<Comment>Rechnung 4711 erneut senden</Comment>", AgentClient.CrossCutting.Helper.StringHelper.DecodeBase64(bob.CallController.InboundStoreXml));
+            notes.Dispose();
         }
     }
 }

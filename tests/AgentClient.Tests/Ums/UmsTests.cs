@@ -95,6 +95,29 @@ namespace AgentClient.Tests.Ums
         }
 
         [Fact]
+        public void ContactHistoryDuringACallListsTheCallersEarlierMailAndCall()
+        {
+            this.Offer("mail alice hans@schmidt.example Rechnung | Bitte erneut senden.");
+            this.Accept();
+            this.session.StateController.MarkUmsMessageUnsuccessfull();
+            StandInSession.PumpUntil(() => this.session.EmsController.UmsStateValue == UmsStateValues.Idle, "not cancelled");
+            var offered = 0;
+            this.session.CallController.InboundCall += (sender, args) => offered++;
+            foreach (var calls in new[] { 1, 2 })
+            {
+                this.session.CallController.SetReady();
+                StandInSession.PumpUntil(() => this.standIn.Command("agents").Contains("alice (Alice Example): Free"), "alice not ready");
+                this.standIn.Command("call alice 0407654321");
+                StandInSession.PumpUntil(() => offered == calls, "no call");
+            }
+
+            // During the second call: the e-mail (from the mail server) and the first call (from the agent server).
+            var history = this.session.ContactHistoryController;
+            StandInSession.PumpUntil(() => history.HistoryEntries?.Count == 2, "no contact history");
+            Assert.Equal(new[] { "MailInbound", "NoConnectInbound" }, history.HistoryEntries.Select(e => e.CallStatus.ToString()).OrderBy(s => s));
+        }
+
+        [Fact]
         public void AcceptedChatOpensItsAddressInTheClientsBrowser()
         {
             string opened = null;

@@ -11,6 +11,7 @@ namespace AgentClient.Tests.Core.Acd
     using AgentClient.Core.Acd.CallControl;
     using AgentClient.Core.Acd.Commands;
     using AgentClient.Core.Acd.ContactPicking;
+    using AgentClient.Core.Acd.PhoneBook;
     using AgentClient.Core.Acd.StandingData;
     using AgentClient.Core.Common;
     using AgentClient.Core.Communication;
@@ -234,6 +235,41 @@ namespace AgentClient.Tests.Core.Acd
 
             StandInSession.PumpUntil(() => shown.Count == 2, "no info text");
             Assert.Equal(new[] { "Kunde VIP, Vertrag 4711", "Rückruf vereinbart" }, shown);
+        }
+
+        [Fact]
+        public void PhoneBookKeepsANewEntryAndAnEditedCommentForTheNextSearch()
+        {
+            var phoneBook = this.Session.PhoneBookController;
+            StandingDataEntry added = null;
+            phoneBook.StandingDataEntryAdded += (sender, args) => added = args.Entry;
+            var entry = new StandingDataEntry("0361777888") { LastName = "Neumann", FirstName = "Lena" };
+            phoneBook.AddStandingData(entry);
+            StandInSession.PumpUntil(() => added == entry && entry.Id > 0, "entry not added");
+            entry.Comment = "Neukundin seit Dezember";
+            phoneBook.UpdateStandingData(entry);
+
+            PhoneBookResponse found = null;
+            phoneBook.PhoneBookResponseReceived += (sender, args) => found = args.Response;
+            var search = new SearchCriteria(PhoneBookType.Global);
+            search.AddCriteria(SearchCriteria.SearchCriterion.Bemerkung, "neukundin");
+            phoneBook.InquirePhoneBookEntries(search);
+            StandInSession.PumpUntil(() => found != null, "no phone book answer");
+            var hit = Assert.Single(found.Entrys);
+            Assert.Equal(new[] { "Neumann", "0361777888", "Neukundin seit Dezember" }, new[] { hit.LastName, hit.Number1, hit.Comment });
+        }
+
+        [Fact]
+        public void BrowserOpensTheAddressTheServerSends()
+        {
+            var browser = new ClientWebBrowserControl();
+            browser.Initialize(this.Session, null);
+            Assert.StartsWith("usage:", this.StandIn.Command("browser alice"));
+            Assert.Equal("browser of alice sent to kunden.example/suche?nr=0407654321", this.StandIn.Command("browser alice kunden.example/suche?nr=0407654321"));
+
+            StandInSession.PumpUntil(() => StandInSession.Field<Uri>(browser, "CurrentUri") != null, "no address in the browser");
+            Assert.Equal("http://kunden.example/suche?nr=0407654321", StandInSession.Field<Uri>(browser, "CurrentUri").AbsoluteUri);
+            browser.Dispose();
         }
 
         [Fact]
