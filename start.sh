@@ -3,7 +3,7 @@
 # it, under Xvfb where no display is set. The stand-in reads its commands from this terminal:
 # agents | call <login> [number] | mail <login> [sender] [subject] [| text] | chat <login> [text]
 # | notice <login> <text> | queue <group> [number] | info <login> <text> | script <login> <script name or id>
-# | dialer | datasets [campaign id] | quit
+# | browser <login> <address> | dialer | datasets [campaign id] | quit
 # (e-mails and chats come through a small mail server on the next port, ACD_PORT + 1)
 set -euo pipefail
 cd "$(dirname "$0")"

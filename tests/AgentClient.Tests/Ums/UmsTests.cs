@@ -52,6 +52,15 @@ namespace AgentClient.Tests.Ums
             StandInSession.PumpUntil(() => this.session.EmsController.UmsStateValue == UmsStateValues.ProcessingUms, "not accepted");
         }
 
+        /// <summary>Offers an item, accepts it and cancels it as not successful.</summary>
+        private void OfferAcceptAndCancel(string command)
+        {
+            this.Offer(command);
+            this.Accept();
+            this.session.StateController.MarkUmsMessageUnsuccessfull();
+            StandInSession.PumpUntil(() => this.session.EmsController.UmsStateValue == UmsStateValues.Idle, "not cancelled");
+        }
+
         [Fact]
         public void MailIsReadAnsweredWithAnAttachmentAndClosed()
         {
@@ -82,10 +91,7 @@ namespace AgentClient.Tests.Ums
         [Fact]
         public void CancelledMailIsListedForQualifying()
         {
-            this.Offer("mail alice other@example.org Complaint | The parcel came late.");
-            this.Accept();
-            this.session.StateController.MarkUmsMessageUnsuccessfull();
-            StandInSession.PumpUntil(() => this.session.EmsController.UmsStateValue == UmsStateValues.Idle, "not cancelled");
+            this.OfferAcceptAndCancel("mail alice other@example.org Complaint | The parcel came late.");
 
             var qualifying = this.session.EmailQualifyingController;
             qualifying.StartEmailQualifyingList();
@@ -97,10 +103,7 @@ namespace AgentClient.Tests.Ums
         [Fact]
         public void ContactHistoryDuringACallListsTheCallersEarlierMailAndCall()
         {
-            this.Offer("mail alice hans@schmidt.example Rechnung | Bitte erneut senden.");
-            this.Accept();
-            this.session.StateController.MarkUmsMessageUnsuccessfull();
-            StandInSession.PumpUntil(() => this.session.EmsController.UmsStateValue == UmsStateValues.Idle, "not cancelled");
+            this.OfferAcceptAndCancel("mail alice hans@schmidt.example Rechnung | Bitte erneut senden.");
             var offered = 0;
             this.session.CallController.InboundCall += (sender, args) => offered++;
             foreach (var calls in new[] { 1, 2 })
