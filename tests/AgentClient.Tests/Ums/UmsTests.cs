@@ -55,6 +55,15 @@ namespace AgentClient.Tests.Ums
             StandInSession.PumpUntil(() => this.session.EmsController.UmsStateValue == UmsStateValues.ProcessingUms, "not accepted");
         }
 
+        /// <summary>Offers an item, accepts it and cancels it as not successful.</summary>
+        private void OfferAcceptAndCancel(string command)
+        {
+            this.Offer(command);
+            this.Accept();
+            this.session.StateController.MarkUmsMessageUnsuccessfull();
+            StandInSession.PumpUntil(() => this.session.EmsController.UmsStateValue == UmsStateValues.Idle, "not cancelled");
+        }
+
         [Fact]
         public void MailIsReadAnsweredWithAnAttachmentAndClosed()
         {
@@ -85,10 +94,7 @@ namespace AgentClient.Tests.Ums
         [Fact]
         public void CancelledMailIsQualifiedWithAReasonAndLeavesTheList()
         {
-            this.Offer("mail alice other@example.org Complaint | The parcel came late.");
-            this.Accept();
-            this.session.StateController.MarkUmsMessageUnsuccessfull();
-            StandInSession.PumpUntil(() => this.session.EmsController.UmsStateValue == UmsStateValues.Idle, "not cancelled");
+            this.OfferAcceptAndCancel("mail alice other@example.org Complaint | The parcel came late.");
 
             // The window asks for the list as it opens; the agent picks the reason "Complaint" (32)
             // in its reason column and saves.
@@ -112,6 +118,26 @@ namespace AgentClient.Tests.Ums
             }
 
             Assert.Contains("<- QualifyEMailsRequest 101|1|0|32", this.console.ToString());
+        }
+
+        [Fact]
+        public void ContactHistoryDuringACallListsTheCallersEarlierMailAndCall()
+        {
+            this.OfferAcceptAndCancel("mail alice hans@schmidt.example Rechnung | Bitte erneut senden.");
+            var offered = 0;
+            this.session.CallController.InboundCall += (sender, args) => offered++;
+            foreach (var calls in new[] { 1, 2 })
+            {
+                this.session.CallController.SetReady();
+                StandInSession.PumpUntil(() => this.standIn.Command("agents").Contains("alice (Alice Example): Free"), "alice not ready");
+                this.standIn.Command("call alice 0407654321");
+                StandInSession.PumpUntil(() => offered == calls, "no call");
+            }
+
+            // During the second call: the e-mail (from the mail server) and the first call (from the agent server).
+            var history = this.session.ContactHistoryController;
+            StandInSession.PumpUntil(() => history.HistoryEntries?.Count == 2, "no contact history");
+            Assert.Equal(new[] { "MailInbound", "NoConnectInbound" }, history.HistoryEntries.Select(e => e.CallStatus.ToString()).OrderBy(s => s));
         }
 
         [Fact]
