@@ -103,9 +103,11 @@ namespace AcdServer
                     return false;
                 case PowerMessageId.ConnectedClientsRequest:
                     connection.Send(PowerMessageId.ConnectedClientsResponse, Items(1, Now(), Items(2, this.roster.Agents
-                        .Where(a => a.Connection != null && (!int.TryParse(fields.ElementAtOrDefault(1), out var g) || g == 0 || a.GroupIds.Contains(g)))
-                        .Select(a => Items(3, Items(4, 0, a.Id, a.Name, (int)Service.ACD, 0, (int)a.State, (int)a.UserType, 0,
-                            this.Record(a).Since.ToString(GlobalConstantValues.CommonDataTimeFormat), 0, string.Empty, 0), Items(4, Items(5, "127.0.0.1", 1, 0), string.Empty)))
+                        // Every agent of the roster: one not logged in comes in state IdleOffline, without connections.
+                        .Where(a => !int.TryParse(fields.ElementAtOrDefault(1), out var g) || g == 0 || a.GroupIds.Contains(g))
+                        .Select(a => Items(3, Items(4, 0, a.Id, a.Name, (int)Service.ACD, 0, (int)(a.Connection == null ? ExtendedStateValues.IdleOffline : a.State), (int)a.UserType, 0,
+                            this.Record(a).Since.ToString(GlobalConstantValues.CommonDataTimeFormat), 0, string.Empty, 0),
+                            a.Connection == null ? string.Empty : Items(4, Items(5, "127.0.0.1", 1, 0), string.Empty)))
                         .Concat(new[] { string.Empty }).ToArray())));
                     return true;
                 case PowerMessageId.AcdAgentMonitorConfigRequest:

@@ -265,6 +265,7 @@ namespace AcdServer
                 case PowerMessageId.AcdAgentConfigDataRequest:
                     var config = new List<string>();
                     Put(config, 6, Joined(2, Joined(3, "AcpFlag_PermQueryContactHistoryWithoutCurrentContact", 1)));
+                    this.ConfigureViews(config, agent);
                     connection.Send(PowerMessageId.AcdAgentConfigDataResponse, string.Join(S1.ToString(), config));
                     return true;
                 case PowerMessageId.PhonebookRequest:

@@ -105,7 +105,8 @@ namespace AcdServer
             {
                 // Each area's file (AgentServer.Dialer/Calls/Lookup/Ums.cs) takes the messages it answers.
                 if (this.HandleDialer(connection, agent, id, transId, data, fields) || this.HandleCalls(connection, agent, id, transId, data, fields)
-                    || this.HandleLookup(connection, agent, id, transId, data, fields) || this.HandleUms(connection, agent, id, transId, data, fields))
+                    || this.HandleLookup(connection, agent, id, transId, data, fields) || this.HandleUms(connection, agent, id, transId, data, fields)
+                    || this.HandleViews(connection, agent, id, data))
                     return;
                 switch (id)
                 {
@@ -210,6 +211,7 @@ namespace AcdServer
                     this.ConfigureCalls(customer, agent);
                     this.ConfigureLookup(customer, agent);
                     this.ConfigureUms(customer, agent);
+                    this.ConfigureViews(customer);
                     return string.Join(S1.ToString(), customer);
                 case PowerMessageId.AcdGroupConfigDataResponse:
                     var group = this.roster.Groups.FirstOrDefault(g => g.Id.ToString() == fields.Last()) ?? new Group();
