@@ -66,7 +66,9 @@ namespace AcdServer
             switch (id)
             {
                 case PowerMessageId.SetClientChannelRequest:
-                    connection.Send(PowerMessageId.SetClientChannelResponse, Items(1, fields[1], fields[0], (int)ResponseCode.Ok));
+                    // The client reads its transfer channel only over WebSocket: over TCP the answer, as all
+                    // messages handed on to it, comes on its live connection.
+                    (connection.Agent.Connection ?? connection).Send(PowerMessageId.SetClientChannelResponse, Items(1, fields[1], fields[0], (int)ResponseCode.Ok));
                     return true;
                 case PowerMessageId.C2CMessageSend:
                     // The header names the receiver; the receiver reads the sender there.

@@ -106,7 +106,7 @@ namespace AcdServer
                 // Each area's file (AgentServer.Dialer/Calls/Lookup/Ums.cs) takes the messages it answers.
                 if (this.HandleDialer(connection, agent, id, transId, data, fields) || this.HandleCalls(connection, agent, id, transId, data, fields)
                     || this.HandleLookup(connection, agent, id, transId, data, fields) || this.HandleUms(connection, agent, id, transId, data, fields)
-                    || this.HandleViews(connection, agent, id, data))
+                    || this.HandleViews(connection, agent, id, data) || this.HandleSupervisor(agent, id, data))
                     return;
                 switch (id)
                 {
@@ -318,7 +318,9 @@ namespace AcdServer
 
         internal static string Printable(string data)
         {
-            return new string(data.Select(c => c < ' ' ? '|' : c).ToArray());
+            // A screen picture (C2CVideoTransfer) is shown by its start and length only.
+            var shown = data.Length > 4000 ? data.Substring(0, 200) + "… (" + data.Length + " characters)" : data;
+            return new string(shown.Select(c => c < ' ' ? '|' : c).ToArray());
         }
     }
 }

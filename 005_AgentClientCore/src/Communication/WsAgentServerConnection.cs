@@ -253,9 +253,9 @@ namespace AgentClient.Core.Communication
 
         public override bool UseWsConnection
         {
-            // This always returns true, so the TCP branches in this class only matter when there
-            // is no socket.
-            get { return true; }
+            // True once a socket was made for a well-formed URL; without one (a plain TCP server
+            // entry, as the transfer channel of a TCP session gets) the TCP branches are taken.
+            get { return socket != null; }
         }
 
         public IAgentServerConnection CurrentServerConection

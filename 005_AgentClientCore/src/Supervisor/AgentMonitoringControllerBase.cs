@@ -1,10 +1,14 @@
 using System;
+using System.Drawing;
+using System.IO;
+using System.Threading.Tasks;
 using AgentClient.Core.Common;
 using AgentClient.Core.Communication;
 using AgentClient.Core.CustomEventArgs;
 using AgentClient.Core.Enums;
 using AgentClient.Core.Supervisor.Messages;
 using AgentClient.CrossCutting.Logger;
+using ScreenRecording;
 
 namespace AgentClient.Core.Supervisor
 {
@@ -33,6 +37,7 @@ namespace AgentClient.Core.Supervisor
             agent.RegisterMessageHandler(PowerMessageId.C2CConnectAgent, HandleConnectAgent);
             agent.RegisterMessageHandler(PowerMessageId.C2CDisconnectAgent, HandleDisconnectAgent);
             agent.RegisterMessageHandler(PowerMessageId.C2CVideoMonitoringRequest, HandleVideoMonitoringRequest);
+            agent.RegisterMessageHandler(PowerMessageId.C2CVideoTransferReceived, HandleVideoTransferReceived);
             agent.RegisterMessageHandler(PowerMessageId.C2CChat, HandleChat);
         }
 
@@ -88,6 +93,36 @@ namespace AgentClient.Core.Supervisor
         }
 
         /// <summary>
+        /// The connected supervisor's acknowledgement (of the confirmation or of a picture) asks for
+        /// the next screen picture unless it pauses the transfer; it goes after 1/rate seconds.
+        /// </summary>
+        private void HandleVideoTransferReceived(object sender, PowerMessage message)
+        {
+            var received = (C2CVideoTransferReceived)message;
+            if (received.PauseImageTransfer || !MonitoringPermitted || received.SendAgentId != connectedSupervisorId) return;
+            Task.Delay(1000 / Math.Max(1, received.ImageTransferRate)).ContinueWith(t => SendScreenPicture(received.SendAgentId));
+        }
+
+        /// <summary>
+        /// Takes the screen as the customer's screenshot mode allows it and sends it to the supervisor.
+        /// </summary>
+        private void SendScreenPicture(int supervisorId)
+        {
+            try
+            {
+                var file = Path.GetTempFileName();
+                new SimpleScreenshotCreator(SupervisorMonitoringSetting).CaptureApplication(file);
+                using (var picture = new Bitmap(file))
+                    agent.Send(new C2CVideoTransfer(agent.AgentId, supervisorId, new Bitmap(picture), SendingChannelType));
+                File.Delete(file);
+            }
+            catch (Exception exception)
+            {
+                Logger.ErrorException(exception);
+            }
+        }
+
+        /// <summary>
         /// An open chat with the sender takes the message (it sets Handled); otherwise a new chat
         /// window is asked for.
         /// </summary>
@@ -103,6 +138,7 @@ namespace AgentClient.Core.Supervisor
             agent.DeregisterMessageHandler(PowerMessageId.C2CConnectAgent, HandleConnectAgent);
             agent.DeregisterMessageHandler(PowerMessageId.C2CDisconnectAgent, HandleDisconnectAgent);
             agent.DeregisterMessageHandler(PowerMessageId.C2CVideoMonitoringRequest, HandleVideoMonitoringRequest);
+            agent.DeregisterMessageHandler(PowerMessageId.C2CVideoTransferReceived, HandleVideoTransferReceived);
             agent.DeregisterMessageHandler(PowerMessageId.C2CChat, HandleChat);
         }
     }
