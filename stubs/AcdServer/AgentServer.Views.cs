@@ -23,24 +23,23 @@ namespace AcdServer
         private readonly Dictionary<Agent, string> currentViewProfiles = new Dictionary<Agent, string>();
 
         /// <summary>Answers a message of this area; false where it is not one (agent is null before login).</summary>
-        private bool HandleViews(Connection connection, Agent agent, PowerMessageId id, string data)
+        private bool HandleViews(Connection connection, Agent agent, PowerMessageId id, string[] fields)
         {
             if (agent == null || (id != PowerMessageId.ViewProfileUpdate && id != PowerMessageId.ViewProfileRequest))
                 return false;
-            // After the agent id: deleted names S1 updated profiles (name S3 layout) S1 the current profile's name;
+            // After the agent id: deleted names, updated profiles (name S3 layout), the current profile's name;
             // a request names the profiles wanted (name S3 type).
-            var parameters = data.Substring(data.IndexOf(S2) + 1).Split(S1);
             var profiles = this.ViewProfilesOf(agent);
             if (id == PowerMessageId.ViewProfileRequest)
             {
-                connection.Send(PowerMessageId.ViewProfileResponse, Items(2, parameters[0].Split(S2).Select(p => p.Split(S3)[0]).Where(profiles.ContainsKey)
+                connection.Send(PowerMessageId.ViewProfileResponse, Items(2, fields[1].Split(S2).Select(p => p.Split(S3)[0]).Where(profiles.ContainsKey)
                     .Select(name => Items(3, name, (int)ProfileTypes.Agent, profiles[name])).Concat(new[] { string.Empty }).ToArray()));
                 return true;
             }
-            parameters[0].Split(S2).ToList().ForEach(name => profiles.Remove(name));
-            foreach (var profile in parameters[1].Split(S2).Where(p => p.Contains(S3)))
+            fields[1].Split(S2).ToList().ForEach(name => profiles.Remove(name));
+            foreach (var profile in fields[2].Split(S2).Where(p => p.Contains(S3)))
                 profiles[profile.Substring(0, profile.IndexOf(S3))] = profile.Substring(profile.IndexOf(S3) + 1);
-            this.currentViewProfiles[agent] = parameters.ElementAtOrDefault(2) ?? string.Empty;
+            this.currentViewProfiles[agent] = fields.ElementAtOrDefault(3) ?? string.Empty;
             return true;
         }
 

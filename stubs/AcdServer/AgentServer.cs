@@ -106,7 +106,7 @@ namespace AcdServer
                 // Each area's file (AgentServer.Dialer/Calls/Lookup/Ums.cs) takes the messages it answers.
                 if (this.HandleDialer(connection, agent, id, transId, data, fields) || this.HandleCalls(connection, agent, id, transId, data, fields)
                     || this.HandleLookup(connection, agent, id, transId, data, fields) || this.HandleUms(connection, agent, id, transId, data, fields)
-                    || this.HandleViews(connection, agent, id, data) || this.HandleSupervisor(agent, id, data))
+                    || this.HandleViews(connection, agent, id, fields) || this.HandleSupervisor(agent, id, data))
                     return;
                 switch (id)
                 {

@@ -2,6 +2,7 @@ namespace AgentClient.Tests.App.Supervisor
 {
     using System;
     using System.Drawing;
+    using System.Linq;
     using AgentClient.Core.Common;
     using AgentClient.Core.CustomEventArgs;
     using AgentClient.Core.Enums;
@@ -21,6 +22,16 @@ namespace AgentClient.Tests.App.Supervisor
         public void Dispose()
         {
             this.standIn.Dispose();
+        }
+
+        [Fact]
+        public void MonitorListsAnAgentNotLoggedInAsNotLoggedIn()
+        {
+            var bob = (SupervisorSession)this.standIn.OpenSession(this.standIn.LogIn("bob", "bob2", new SupervisorLoginRule("supervisor"), LicenseType.Normal), LicenseType.Normal);
+            StandInSession.PumpUntil(() => bob.ReadyForService, "bob's session not ready");
+            bob.SupervisorController.GetConnectedClients();
+            StandInSession.PumpUntil(() => bob.SupervisorController.GetAgentMonitorItems(false, new int[0]).Any(i => i.AgentId == 103), "carol not listed");
+            Assert.Equal(SimplifiedAgentStateValues.NotLoggedIn, bob.SupervisorController.GetAgentMonitorItems(false, new int[0]).Single(i => i.AgentId == 103).SimplifiedState.Value);
         }
 
         [Fact]

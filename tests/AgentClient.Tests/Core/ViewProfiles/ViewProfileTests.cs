@@ -1,9 +1,14 @@
 namespace AgentClient.Tests.Core.ViewProfiles
 {
     using System.Linq;
+    using AgentClient.Core.Common;
+    using AgentClient.Core.Enums;
+    using AgentClient.Core.Session;
     using AgentClient.Core.ViewProfiles;
+    using AgentClient.Tests.App;
     using Xunit;
 
+    [Collection(nameof(FormLoginTests))]
     public class ViewProfileTests
     {
         [Fact]
@@ -21,6 +26,27 @@ namespace AgentClient.Tests.Core.ViewProfiles
             Assert.Equal(new[] { "Acd", "Dialer" }, readBack.TabViewList.Select(t => t.Name).ToArray());
             // Data reads the active tab, which is the first one.
             Assert.Contains("FormCallControl", readBack.CurrentProfile.Data);
+        }
+
+        [Fact]
+        public void SavedProfileIsListedAndRestoredAtTheNextLogin()
+        {
+            using (var standIn = new StandInSession())
+            {
+                var log = standIn.CaptureConsole();
+                var first = standIn.LogIn("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal);
+                var session = (AcdSession)standIn.OpenSession(first, LicenseType.Normal);
+                StandInSession.PumpUntil(() => session.ReadyForService && session.ViewProfileController.Initialized, "first session not ready");
+                var saved = DefaultProfile.CreateDefaultAcdProfile("Kompakt", ProfileTypes.Agent);
+                session.ViewProfileController.UpdateViewProfiles(saved, null);
+                StandInSession.PumpUntil(() => log.ToString().Contains("<- ViewProfileUpdate"), "not saved");
+                session.Dispose();
+                first.Dispose();
+
+                var again = (AcdSession)standIn.OpenSession(standIn.LogIn("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
+                StandInSession.PumpUntil(() => again.ReadyForService && again.ViewProfileController.DefaultViewProfile?.Name == "Kompakt", "saved profile not restored");
+                Assert.Equal(saved.Data, again.ViewProfileController.DefaultViewProfile.Data);
+            }
         }
     }
 }
