@@ -66,7 +66,9 @@ namespace AcdServer
             switch (id)
             {
                 case PowerMessageId.SetClientChannelRequest:
-                    connection.Send(PowerMessageId.SetClientChannelResponse, Items(1, fields[1], fields[0], (int)ResponseCode.Ok));
+                    // The client reads its transfer channel only over WebSocket: over TCP the answer, as all
+                    // messages handed on to it, comes on its live connection.
+                    (connection.Agent.Connection ?? connection).Send(PowerMessageId.SetClientChannelResponse, Items(1, fields[1], fields[0], (int)ResponseCode.Ok));
                     return true;
                 case PowerMessageId.C2CMessageSend:
                     // The header names the receiver; the receiver reads the sender there.
@@ -103,9 +105,11 @@ namespace AcdServer
                     return false;
                 case PowerMessageId.ConnectedClientsRequest:
                     connection.Send(PowerMessageId.ConnectedClientsResponse, Items(1, Now(), Items(2, this.roster.Agents
-                        .Where(a => a.Connection != null && (!int.TryParse(fields.ElementAtOrDefault(1), out var g) || g == 0 || a.GroupIds.Contains(g)))
-                        .Select(a => Items(3, Items(4, 0, a.Id, a.Name, (int)Service.ACD, 0, (int)a.State, (int)a.UserType, 0,
-                            this.Record(a).Since.ToString(GlobalConstantValues.CommonDataTimeFormat), 0, string.Empty, 0), Items(4, Items(5, "127.0.0.1", 1, 0), string.Empty)))
+                        // Every agent of the roster: one not logged in comes in state IdleOffline, without connections.
+                        .Where(a => !int.TryParse(fields.ElementAtOrDefault(1), out var g) || g == 0 || a.GroupIds.Contains(g))
+                        .Select(a => Items(3, Items(4, 0, a.Id, a.Name, (int)Service.ACD, 0, (int)(a.Connection == null ? ExtendedStateValues.IdleOffline : a.State), (int)a.UserType, 0,
+                            this.Record(a).Since.ToString(GlobalConstantValues.CommonDataTimeFormat), 0, string.Empty, 0),
+                            a.Connection == null ? string.Empty : Items(4, Items(5, "127.0.0.1", 1, 0), string.Empty)))
                         .Concat(new[] { string.Empty }).ToArray())));
                     return true;
                 case PowerMessageId.AcdAgentMonitorConfigRequest:
