@@ -19,7 +19,8 @@ public class LookUpEdit : ComboBoxHostEdit
         set => this.EditValue = value >= 0 && value < this.rows.Length ? this.Properties.GetRowValue(this.rows[value], this.Properties.ValueMember) : null;
     }
 
-    public bool IsDisplayTextValid => this.ItemIndex >= 0;
+    /// <summary>Whether the text shown is the picked row's: an emptied or retyped box no longer counts as its row.</summary>
+    public bool IsDisplayTextValid => this.ItemIndex >= 0 && this.Text == this.EditorText;
 
     /// <summary>The picked row of DataSource, or null.</summary>
     public object GetSelectedDataRow()

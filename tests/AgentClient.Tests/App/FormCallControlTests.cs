@@ -1,6 +1,7 @@
 namespace AgentClient.Tests.App
 {
     using AgentClient.App.Forms;
+    using AgentClient.Core.Acd.ConfigData;
     using AgentClient.Core.Enums;
     using AgentClient.Core.Session;
     using Xunit;
@@ -15,6 +16,31 @@ namespace AgentClient.Tests.App
         [Fact]
         public void TypedTargetIsWhatMakeCallDials()
         {
+            ShowCallControl((form, target) =>
+            {
+                target.Text = "0301234567";
+
+                Assert.Equal("0301234567", form.GetCallSetupInformation().Target.DialableAddress);
+            });
+        }
+
+        /// <summary>A quick dial picked by its number and then deleted from the box is no longer the target.</summary>
+        [Fact]
+        public void EmptiedTargetIsNoLongerThePickedQuickDial()
+        {
+            ShowCallControl((form, target) =>
+            {
+                target.Text = "0309998877";
+                Assert.IsType<AcdQuickDial>(form.GetCallSetupInformation().Target);
+
+                target.Text = string.Empty;
+
+                Assert.True(string.IsNullOrEmpty(form.GetCallSetupInformation().Target.DialableAddress));
+            });
+        }
+
+        private static void ShowCallControl(System.Action<FormCallControl, System.Windows.Forms.Control> test)
+        {
             using (var standIn = new StandInSession())
             {
                 var session = (AcdSession)standIn.OpenSession(standIn.LogInWithForm("alice", "alice1", LicenseType.Normal), LicenseType.Normal);
@@ -25,10 +51,7 @@ namespace AgentClient.Tests.App
                     form.Show();
                     var target = form.Controls.Find("comboBoxTarget", true)[0];
                     StandInSession.PumpUntil(() => target.Visible && target.Width > 100 && target.Height > 15, $"target field {target.Bounds}");
-
-                    target.Text = "0301234567";
-
-                    Assert.Equal("0301234567", form.GetCallSetupInformation().Target.DialableAddress);
+                    test(form, target);
                 }
             }
         }

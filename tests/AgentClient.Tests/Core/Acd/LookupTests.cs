@@ -2,10 +2,12 @@ namespace AgentClient.Tests.Core.Acd
 {
     using System;
     using System.Collections.Generic;
+    using System.Drawing;
     using System.IO;
     using System.Linq;
     using System.Reflection;
     using System.Threading;
+    using System.Windows.Forms;
     using AgentClient.App.Controls;
     using AgentClient.Core.Acd;
     using AgentClient.Core.Acd.CallControl;
@@ -109,6 +111,46 @@ namespace AgentClient.Tests.Core.Acd
             Assert.Equal(new[] { "Schmidt" }, found());
             Assert.Equal("1 Treffer", Member<BarStaticItem>(control, "hitCountToolStripLabel").Caption);
             control.Dispose();
+        }
+
+        /// <summary>The phone book's grid draws a company name with its "&" (as a text box shows it), not as a mnemonic prefix.</summary>
+        [Fact]
+        public void PhoneBookGridShowsTheAmpersandOfACompanyName()
+        {
+            using (var form = new Form { Size = new Size(1600, 400) })
+            {
+                var control = new PhoneBookControl { Dock = DockStyle.Fill };
+                form.Controls.Add(control);
+                control.Init(this.Session.PhoneBookController, this.Session.StateController);
+                form.Show();
+                var sent = Member<List<string>>(control, "phoneBookRequests");
+                Member<BarEditItem>(control, "textBoxSurName").EditValue = "schm";
+                Member<BarButtonItem>(control, "searchToolStripButton").PerformClick();
+                StandInSession.PumpUntil(() => sent.Count == 0, "no phone book answer");
+                var grid = (DataGridView)Member<global::DevExpress.XtraGrid.GridControl>(control, "hoverDataGridView").Controls[0];
+                grid.ClearSelection();
+                var cell = grid["ColumnCompanyAddress", 0];
+                var text = (string)cell.FormattedValue;
+                Assert.Contains("Schmidt & Söhne", text);
+                Rectangle bounds = grid.GetCellDisplayRectangle(cell.ColumnIndex, 0, false);
+                using (var shown = new Bitmap(grid.Width, grid.Height))
+                using (var expected = new Bitmap(bounds.Width, bounds.Height))
+                using (var graphics = Graphics.FromImage(expected))
+                {
+                    grid.DrawToBitmap(shown, new Rectangle(Point.Empty, grid.Size));
+                    graphics.Clear(Color.White);
+                    TextRenderer.DrawText(graphics, text, cell.InheritedStyle.Font, Point.Empty, Color.Black, TextFormatFlags.NoPrefix);
+                    Assert.InRange(InkWidth(shown, bounds), InkWidth(expected, new Rectangle(Point.Empty, bounds.Size)) - 1, InkWidth(expected, new Rectangle(Point.Empty, bounds.Size)) + 1);
+                }
+                control.Dispose();
+            }
+        }
+
+        /// <summary>How far the dark pixels of the area reach from left to right.</summary>
+        private static int InkWidth(Bitmap bitmap, Rectangle area)
+        {
+            var inked = Enumerable.Range(area.Left, area.Width - 2).Where(x => Enumerable.Range(area.Top + 2, area.Height - 4).Any(y => bitmap.GetPixel(x, y).GetBrightness() < 0.5f)).ToList();
+            return inked.Count == 0 ? 0 : inked.Last() - inked.First();
         }
 
         [Fact]

@@ -3,25 +3,31 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
     using System.Windows.Forms;
     using DevExpress.Utils;
+    using DevExpress.Utils.Controls;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraGrid.Views.Base;
 
-    public class GridOptionsView
+    public class GridOptionsView : BaseOptions
     {
+        private bool showIndicator = true;
+        private bool showColumnHeaders = true;
+        private bool rowAutoHeight;
+        private bool columnAutoWidth = true;
+
         public bool EnableAppearanceEvenRow { get; set; }
 
         public bool EnableAppearanceOddRow { get; set; }
 
         public bool ShowGroupPanel { get; set; } = true;
 
-        public bool ShowIndicator { get; set; } = true;
+        public bool ShowIndicator { get => this.showIndicator; set => this.Set(ref this.showIndicator, value); }
 
-        public bool ShowColumnHeaders { get; set; } = true;
+        public bool ShowColumnHeaders { get => this.showColumnHeaders; set => this.Set(ref this.showColumnHeaders, value); }
 
-        public bool RowAutoHeight { get; set; }
+        public bool RowAutoHeight { get => this.rowAutoHeight; set => this.Set(ref this.rowAutoHeight, value); }
 
-        public bool ColumnAutoWidth { get; set; } = true;
+        public bool ColumnAutoWidth { get => this.columnAutoWidth; set => this.Set(ref this.columnAutoWidth, value); }
 
         public DefaultBoolean ShowHorizontalLines { get; set; }
 
@@ -36,18 +42,23 @@ namespace DevExpress.XtraGrid.Views.Grid
         public FilterButtonShowMode HeaderFilterButtonShowMode { get; set; }
     }
 
-    public class GridOptionsBehavior
+    public class GridOptionsBehavior : BaseOptions
     {
-        public bool Editable { get; set; } = true;
+        private bool editable = true;
+        private GridEditingMode editingMode;
 
-        public GridEditingMode EditingMode { get; set; }
+        public bool Editable { get => this.editable; set => this.Set(ref this.editable, value); }
+
+        public GridEditingMode EditingMode { get => this.editingMode; set => this.Set(ref this.editingMode, value); }
 
         public EditorShowMode EditorShowMode { get; set; }
     }
 
-    public class GridOptionsSelection
+    public class GridOptionsSelection : BaseOptions
     {
-        public bool MultiSelect { get; set; }
+        private bool multiSelect;
+
+        public bool MultiSelect { get => this.multiSelect; set => this.Set(ref this.multiSelect, value); }
 
         public bool EnableAppearanceFocusedCell { get; set; } = true;
 

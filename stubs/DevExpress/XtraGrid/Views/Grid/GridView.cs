@@ -40,6 +40,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             this.Columns = new GridColumnCollection(this);
             this.ActiveFilter.Changed += (sender, e) => this.RefreshData();
+            this.OptionsView.Changed += (sender, e) => this.ApplyOptions();
+            this.OptionsBehavior.Changed += (sender, e) => this.ApplyOptions();
+            this.OptionsSelection.Changed += (sender, e) => this.ApplyOptions();
         }
 
         public GridView(GridControl ownerGrid)
@@ -536,14 +539,27 @@ namespace DevExpress.XtraGrid.Views.Grid
                 gridColumn.Tag = column;
                 gridColumn.Name = column.Name;
                 gridColumn.HeaderText = column.Caption;
-                gridColumn.Width = Math.Max(column.Width, column.MinWidth);
+                gridColumn.Width = Math.Max(column.MaxWidth > 0 ? Math.Min(column.Width, column.MaxWidth) : column.Width, column.MinWidth);
                 gridColumn.MinimumWidth = Math.Max(2, column.MinWidth);
                 gridColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
-                gridColumn.ReadOnly = !this.OptionsBehavior.Editable || this.OptionsBehavior.EditingMode == GridEditingMode.EditForm
-                    || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly;
+                if (column.MaxWidth > 0) gridColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                 this.grid.Columns.Add(gridColumn);
                 gridColumn.HeaderCell.SortGlyphDirection = column.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending
                     : column.SortOrder == ColumnSortOrder.Descending ? SortOrder.Descending : SortOrder.None;
+            }
+            this.ApplyOptions();
+            this.rebuilding = false;
+        }
+
+        /// <summary>Applies the view's options to the shown grid, as they are set, also after its columns were built.</summary>
+        private void ApplyOptions()
+        {
+            if (this.grid == null) return;
+            foreach (DataGridViewColumn gridColumn in this.grid.Columns)
+            {
+                var column = (GridColumn)gridColumn.Tag;
+                gridColumn.ReadOnly = !this.OptionsBehavior.Editable || this.OptionsBehavior.EditingMode == GridEditingMode.EditForm
+                    || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly;
             }
             this.grid.RowHeadersVisible = this.OptionsView.ShowIndicator;
             this.grid.ColumnHeadersVisible = this.OptionsView.ShowColumnHeaders;
@@ -551,7 +567,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             this.grid.AutoSizeColumnsMode = this.OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
             if (this.RowHeight > 0) this.grid.RowTemplate.Height = this.RowHeight;
             this.grid.AutoSizeRowsMode = this.OptionsView.RowAutoHeight ? DataGridViewAutoSizeRowsMode.DisplayedCells : DataGridViewAutoSizeRowsMode.None;
-            this.rebuilding = false;
         }
 
         private void ShowRows()
@@ -642,6 +657,17 @@ namespace DevExpress.XtraGrid.Views.Grid
                     ButtonRenderer.DrawButton(e.Graphics, face, button.Caption, e.CellStyle.Font, false, buttonEdit.Enabled && button.Enabled ? PushButtonState.Normal : PushButtonState.Disabled);
                     bounds.Width -= width;
                 }
+            }
+            else if (e.FormattedValue is string text)
+            {
+                // The cell's text as it is: Mono's own cell drawing would take "&" for a mnemonic prefix.
+                e.Paint(e.ClipBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
+                string alignment = e.CellStyle.Alignment.ToString();
+                TextFormatFlags flags = TextFormatFlags.NoPrefix | TextFormatFlags.EndEllipsis | (e.CellStyle.WrapMode == DataGridViewTriState.True ? TextFormatFlags.WordBreak : TextFormatFlags.SingleLine)
+                    | (alignment.EndsWith("Right") ? TextFormatFlags.Right : alignment.EndsWith("Center") ? TextFormatFlags.HorizontalCenter : TextFormatFlags.Left)
+                    | (alignment.StartsWith("Top") ? TextFormatFlags.Top : alignment.StartsWith("Bottom") ? TextFormatFlags.Bottom : TextFormatFlags.VerticalCenter);
+                bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+                TextRenderer.DrawText(e.Graphics, text, e.CellStyle.Font, Rectangle.Inflate(e.CellBounds, -2, -1), selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor, flags);
             }
             else
             {
