@@ -105,6 +105,8 @@ public class BarEditItem : BarItem
         if (strip is ToolStripControlHost host)
         {
             host.Width = this.width > 0 ? this.width : Math.Max(DefaultEditWidth, host.Control.PreferredSize.Width);
+            // Mono leaves the editor of a hidden item shown where the item stood, over the items that move up.
+            host.Control.Visible = host.Available;
             var editor = (BaseEdit)host.Control;
             if (!Equals(editor.EditValue, this.editValue))
             {
