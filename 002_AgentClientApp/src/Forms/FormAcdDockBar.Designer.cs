@@ -44,7 +44,6 @@ namespace AgentClient.App.Forms
             this.flowLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.flowLayoutPanel.Margin = new System.Windows.Forms.Padding(0);
             this.flowLayoutPanel.Name = "flowLayoutPanel";
-            this.flowLayoutPanel.WrapContents = false;
             // 
             // acdDockToolbarTelephony
             // 

@@ -52,9 +52,17 @@ namespace AgentClient.App.Forms
             acdUmsDisplayDock.InitMessageDispatcher(acdSession.EmsController);
             new AcdAgentStateView(acdSession).Changed += acdUmsDisplayDock.OnAgentStateViewEventChanged;
             callsWaitingDisplayDock.Initialize(acdSession.GroupMonitorController);
+            // Mono leaves a side-docked strip's height out of its auto-sized toolbar's preferred size, so
+            // at a side each toolbar is kept at least as large as its strip wants, or the displays cover it.
+            foreach (var strip in ToolbarStrips)
+                strip.Layout += (sender, e) => strip.Parent.MinimumSize = AtSide ? strip.PreferredSize : Size.Empty;
         }
 
         internal DockBarSetting DockBarSetting { get; set; }
+
+        private ToolStrip[] ToolbarStrips => new ToolStrip[] { acdDockToolbarTelephony.toolStrip, acdDockToolbarFeatures.toolStrip };
+
+        private bool AtSide => appDockEdge == DockEdges.Left || appDockEdge == DockEdges.Right;
 
         internal DockEdges AppDockEdge
         {
@@ -71,6 +79,9 @@ namespace AgentClient.App.Forms
                 callsWaitingDisplayDock.SetDockStyle(value);
                 var vertical = value == DockEdges.Left || value == DockEdges.Right;
                 flowLayoutPanel.FlowDirection = vertical ? FlowDirection.TopDown : FlowDirection.LeftToRight;
+                // Mono keeps a strip's vertical layout once docked to fill; the layout follows the edge as with StackWithOverflow.
+                foreach (var strip in ToolbarStrips)
+                    strip.LayoutStyle = vertical ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.HorizontalStackWithOverflow;
                 if (Visible)
                     PlaceAtEdge();
             }
@@ -263,7 +274,8 @@ namespace AgentClient.App.Forms
         private void PlaceAtEdge()
         {
             var area = Screen.FromControl(Owner ?? this).WorkingArea;
-            var size = flowLayoutPanel.PreferredSize;
+            // The parts wrap into further columns or rows where the screen's edge is too short for them.
+            var size = flowLayoutPanel.GetPreferredSize(AtSide ? new Size(0, area.Height) : new Size(area.Width, 0));
             switch (appDockEdge)
             {
                 case DockEdges.Left:
