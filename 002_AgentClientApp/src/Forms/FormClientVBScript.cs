@@ -162,7 +162,8 @@ namespace AgentClient.App.Forms
                     return;
                 }
 
-                Label myLabel = new Label();
+                // The label takes its text's width; at the default 100 pixels Mono's wider fonts wrapped a line away.
+                Label myLabel = new Label { AutoSize = true };
 
                 myLabel.Text = value;
 
