@@ -4,6 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using System.Threading.Tasks;
 using AgentClient.Core.Communication;
 using AgentClient.Core.Enums;
@@ -26,6 +29,12 @@ namespace AcdServer
         private readonly Dictionary<int, int[]> groupCalls = new Dictionary<int, int[]>();
         private readonly List<Connection> agentMonitors = new List<Connection>();
         private readonly List<Connection> groupMonitors = new List<Connection>();
+        private readonly HashSet<Connection> toldState = new HashSet<Connection>();
+        /// <summary>The consulted agent of each phantom call (a phase-2 call's Rückfrage), and the consulting agent.</summary>
+        private readonly Dictionary<Agent, Agent> phantoms = new Dictionary<Agent, Agent>();
+        /// <summary>The TAPI stand-in's lines (stubs/Tapi) linked to this switch, by their address.</summary>
+        private readonly Dictionary<string, StreamWriter> lineLinks = new Dictionary<string, StreamWriter>();
+        private TcpListener lineListener;
         private List<string[]> callsData;
 
         /// <summary>What one agent did since the stand-in started.</summary>
@@ -65,6 +74,10 @@ namespace AcdServer
             var parameters = data.Substring(data.IndexOf(S2) + 1).Split(S1);
             switch (id)
             {
+                case PowerMessageId.AgentStateQuery:
+                    // A client starts offline and takes the first state it is told as its login to the ACD
+                    // (AcdSession resolves its dial link then): an offline agent's client is first told the state its ACD login gives.
+                    return agent.State == ExtendedStateValues.IdleOffline && !this.toldState.Contains(connection);
                 case PowerMessageId.SetClientChannelRequest:
                     connection.Send(PowerMessageId.SetClientChannelResponse, Items(1, fields[1], fields[0], (int)ResponseCode.Ok));
                     return true;
@@ -76,8 +89,8 @@ namespace AcdServer
                     receiver?.Connection?.Send(PowerMessageId.C2CMessageResponse, Items(1, string.Join(S2.ToString(), header), fields[1]));
                     return true;
                 case PowerMessageId.AcdMakeOutCall:
+                    this.NewCall(agent, parameters[0]);
                     this.Record(agent).Outbound = true;
-                    this.Record(agent).Number = parameters[0];
                     // Without a TAPI-controller line the agent's client dials through its own TAPI line (agent call id 0).
                     agent.Connection?.Send(PowerMessageId.AcdOutboundCall, Items(1, Items(2, parameters[3], this.TapiLine(agent) == "0" ? 0 : ++this.offers, string.Empty),
                         Items(2, this.offers, parameters[0], string.Empty, string.Empty), string.Empty, string.Empty));
@@ -94,13 +107,39 @@ namespace AcdServer
                     // A call handed to another logged-in, free agent (by id, login or number) is offered to that agent.
                     var target = this.roster.Agents.FirstOrDefault(a => a != agent && a.Connection != null && a.State == ExtendedStateValues.Free
                         && new[] { a.Id.ToString(), a.Login, a.Number }.Contains(parameters[0]));
+                    var phantom = id == PowerMessageId.AcdWarmTakeover && this.IsPhase2(this.Record(agent).Number);
                     if (target != null)
-                        this.OfferCall(target, ++this.offers, this.Record(agent).Number);
-                    return false;
+                        this.OfferCall(target, ++this.offers, this.Record(agent).Number, phantom ? Items(2, 0, 0, 1, 0, 0, 0, 0, agent.Name) : string.Empty);
+                    if (!phantom)
+                        return false;
+                    // A phase-2 call's Rückfrage is the ACD's phantom call: the agent stays with the caller while it rings at the consulted agent.
+                    this.SendPhantomState(agent, target, PhantomCallStateInfo.PhantomCallInitiated);
+                    this.SendPhantomState(agent, target, target == null ? PhantomCallStateInfo.PhantomCallNotReachable : PhantomCallStateInfo.PhantomCallAlerting);
+                    if (target != null)
+                        this.phantoms[target] = agent;
+                    return true;
                 case PowerMessageId.AcdStartPhantomCallConference:
-                    agent.Connection?.Send(PowerMessageId.AcdPhantomCallState, Items(1, (int)PhantomCallStateInfo.PhantomCallConnectedIsInConference,
-                        0, string.Empty, 0, string.Empty, this.Record(agent).Number, 1, 0));
+                    // Konsultieren: the consulted agent joins the caller and the consulting agent.
+                    var consulted = this.phantoms.Where(p => p.Value == agent).Select(p => p.Key).FirstOrDefault();
+                    this.SendPhantomState(agent, consulted, PhantomCallStateInfo.PhantomCallConnectedIsInConference);
+                    if (consulted != null)
+                        this.SetState(consulted, ExtendedStateValues.Conference);
                     return false;
+                case PowerMessageId.AcdTransitTapiLineOutCallState:
+                    // The agent's own TAPI line reports the call it dialled: held, connected again or ended.
+                    var lineState = (LINECALLSTATE)int.Parse(parameters[1]);
+                    if (lineState == LINECALLSTATE.ONHOLD && Talking.Contains(agent.State))
+                        this.SetState(agent, ExtendedStateValues.OnHold);
+                    else if (lineState == LINECALLSTATE.CONNECTED && agent.State == ExtendedStateValues.OnHold)
+                        this.SetState(agent, ExtendedStateValues.OutboundConnected);
+                    else if ((lineState == LINECALLSTATE.IDLE || lineState == LINECALLSTATE.DISCONNECTED) && InCall(agent.State))
+                        this.SetState(agent, ExtendedStateValues.WrapUp);
+                    return true;
+                case PowerMessageId.AcdTransitTapiCallsCount:
+                    // No call left on the agent's own line ends the call it was in.
+                    if (parameters[0] == "0" && InCall(agent.State))
+                        this.SetState(agent, ExtendedStateValues.WrapUp);
+                    return true;
                 case PowerMessageId.ConnectedClientsRequest:
                     connection.Send(PowerMessageId.ConnectedClientsResponse, Items(1, Now(), Items(2, this.roster.Agents
                         .Where(a => a.Connection != null && (!int.TryParse(fields.ElementAtOrDefault(1), out var g) || g == 0 || a.GroupIds.Contains(g)))
@@ -166,6 +205,17 @@ namespace AcdServer
         {
             var record = this.Record(agent);
             var state = agent.State;
+            this.toldState.RemoveWhere(c => !this.connections.Contains(c));
+            if (agent.Connection != null)
+                this.toldState.Add(agent.Connection);
+            // The switch ends the call on the agent's own line once the agent is out of it.
+            if (InCall(record.State) && !InCall(state) && this.lineLinks.TryGetValue(agent.Number, out var line))
+                line.WriteLine("drop");
+            // The consulting agent hears when the consulted agent answers the phantom call, or leaves it.
+            if (this.phantoms.TryGetValue(agent, out var consulting) && state != ExtendedStateValues.Conference && (state == ExtendedStateValues.Connected || !InCall(state)))
+                this.SendPhantomState(consulting, agent, state == ExtendedStateValues.Connected ? PhantomCallStateInfo.PhantomCallConnectedWaitingForConference : PhantomCallStateInfo.PhantomCallNone);
+            if (!InCall(state))
+                this.phantoms.Where(p => p.Key == agent || p.Value == agent).ToList().ForEach(p => this.phantoms.Remove(p.Key));
             // A state told again (AgentStateQuery) starts nothing new.
             if (state == record.State)
                 return;
@@ -210,14 +260,134 @@ namespace AcdServer
             return "notice sent to " + agent.Login;
         }
 
-        /// <summary>Offers an inbound call from number to the agent in its telephony group.</summary>
-        private void OfferCall(Agent agent, int offer, string number)
+        /// <summary>
+        /// Offers an inbound call from number to the agent in its telephony group, and rings the agent's own TAPI line where one is linked.
+        /// The transit section marks a phantom call; without one, a call from a phase-2 number of calls.txt is a phase-2 call.
+        /// </summary>
+        private void OfferCall(Agent agent, int offer, string number, string transit = "")
         {
             var group = this.roster.GroupOf(agent, (int)AcdChannel.Telephony);
-            this.Record(agent).Number = number;
+            this.NewCall(agent, number);
             agent.Connection.Send(PowerMessageId.AcdInboundCall, Items(1, Items(2, group.Id, offer, string.Empty),
-                Items(2, offer, number, string.Empty, string.Empty), this.CallFeatures(group.Id), string.Empty));
+                Items(2, offer, number, string.Empty, string.Empty), this.CallFeatures(group.Id),
+                transit.Length == 0 && this.IsPhase2(number) ? Items(2, 0, 1) : transit));
+            if (this.TapiLine(agent) == "0" && this.lineLinks.TryGetValue(agent.Number, out var line))
+                line.WriteLine("offer " + number);
             this.SetState(agent, ExtendedStateValues.Alerting);
+        }
+
+        /// <summary>
+        /// A new call of the agent, from or to number (what a transfer hands on); it starts unrecorded, and a recording
+        /// of the agent's last call ended with that call.
+        /// </summary>
+        private void NewCall(Agent agent, string number)
+        {
+            this.Record(agent).Number = number;
+            this.runningRecordings.Remove(agent);
+            agent.Connection?.Send(PowerMessageId.VoiceRecStatus, Items(1, (int)VoiceRecordingStateValues.Ready, 0));
+        }
+
+        /// <summary>Whether calls from number come in the ACD's phase 2, where a Rückfrage is the ACD's phantom call (calls.txt).</summary>
+        private bool IsPhase2(string number)
+        {
+            return this.CallsData("phase2").Any(p => p.Skip(1).Contains(number));
+        }
+
+        /// <summary>AcdPhantomCallState: the state of the agent's phantom call to the consulted agent (null: none found).</summary>
+        private void SendPhantomState(Agent agent, Agent consulted, PhantomCallStateInfo state)
+        {
+            var group = consulted == null ? null : this.roster.GroupOf(consulted, (int)AcdChannel.Telephony);
+            agent.Connection?.Send(PowerMessageId.AcdPhantomCallState, Items(1, (int)state, consulted?.Id ?? 0, consulted?.Name ?? string.Empty,
+                group?.Id ?? 0, group?.Name ?? string.Empty, consulted?.Number ?? string.Empty, 1, 0));
+        }
+
+        private static bool InCall(ExtendedStateValues state)
+        {
+            return state == ExtendedStateValues.Alerting || state == ExtendedStateValues.AgentCall || state == ExtendedStateValues.OutboundAgentAlerting || Talking.Contains(state);
+        }
+
+        /// <summary>
+        /// Listens for the TAPI stand-in's lines (stubs/Tapi) at the port of tapi.txt's "switch" line: each line names its address
+        /// ("line 1002"), is told "offer <caller number>" and "drop", and tells "answered" when the offered call is answered on it.
+        /// </summary>
+        private void StartLines()
+        {
+            var file = Path.Combine(this.DataFolder, "tapi.txt");
+            var port = (File.Exists(file) ? File.ReadAllLines(file) : new string[0]).Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                .Where(w => w.Length == 2 && w[0] == "switch").Select(w => int.Parse(w[1])).FirstOrDefault();
+            if (port == 0)
+                return;
+            var listener = new TcpListener(IPAddress.Loopback, port);
+            try
+            {
+                listener.Start();
+            }
+            catch (SocketException e)
+            {
+                Console.WriteLine("no link for TAPI lines on port {0}: {1}", port, e.Message);
+                return;
+            }
+            this.lineListener = listener;
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var client = listener.AcceptTcpClient();
+                        new Thread(() => this.ServeLine(client)) { IsBackground = true }.Start();
+                    }
+                }
+                catch (SocketException)
+                {
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+            }) { IsBackground = true, Name = "AcdServer TAPI lines" }.Start();
+        }
+
+        private void StopLines()
+        {
+            this.lineListener?.Stop();
+            lock (this)
+                this.lineLinks.Values.ToList().ForEach(l => l.Close());
+        }
+
+        /// <summary>One linked TAPI line: the agent whose number is its address answers an offered call on it.</summary>
+        private void ServeLine(TcpClient client)
+        {
+            var address = string.Empty;
+            var writer = new StreamWriter(client.GetStream()) { AutoFlush = true };
+            try
+            {
+                using (client)
+                using (var reader = new StreamReader(client.GetStream()))
+                {
+                    string text;
+                    while ((text = reader.ReadLine()) != null)
+                    {
+                        Console.WriteLine("<- line {0}: {1}", address, text);
+                        lock (this)
+                        {
+                            var agent = this.roster.Agents.FirstOrDefault(a => a.Number == address && a.Connection != null);
+                            if (text.StartsWith("line "))
+                                this.lineLinks[address = text.Substring(5)] = writer;
+                            else if (text == "answered" && agent?.State == ExtendedStateValues.Alerting)
+                                this.SetState(agent, ExtendedStateValues.Connected);
+                        }
+                    }
+                }
+            }
+            catch (IOException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            lock (this)
+                if (this.lineLinks.TryGetValue(address, out var linked) && linked == writer)
+                    this.lineLinks.Remove(address);
         }
 
         /// <summary>The line's features: the client's defaults for an inbound call, and joining a conference where the customer has conferences.</summary>

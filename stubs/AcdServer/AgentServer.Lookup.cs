@@ -241,6 +241,7 @@ namespace AcdServer
         private void OfferPicked(Agent agent, int groupId, string number)
         {
             var offer = ++this.offers;
+            this.NewCall(agent, number);
             agent.Connection.Send(PowerMessageId.AcdInboundCall, Joined(1,
                 Joined(2, groupId, offer, string.Empty, 0, 0, 0, 0, 0, 0, 0, 0, 1), Joined(2, offer, number, string.Empty, string.Empty), this.CallFeatures(groupId), string.Empty));
             this.SetState(agent, ExtendedStateValues.Alerting);

@@ -62,12 +62,14 @@ namespace AcdServer
             this.listener.Start();
             this.listener.BeginAcceptTcpClient(this.Accept, null);
             this.StartUms(port);
+            this.StartLines();
         }
 
         public void Stop()
         {
             this.listener.Stop();
             this.StopUms();
+            this.StopLines();
             lock (this)
                 this.connections.ToList().ForEach(c => c.Close());
         }

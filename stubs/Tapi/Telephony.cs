@@ -1,14 +1,18 @@
 // Stand-in for the Windows telephony service (tapi32.dll): the line functions that the TAPI layer
 // of AgentClient.Core calls, on a machine with the line devices that tapi.txt beside this assembly
 // lists ("line <permanent line id> <dialable address> <name>"; without the file there are none).
-// No switch is behind a line: a call placed on it goes through dialtone, proceeding and ringback to
+// A call placed on a line goes through dialtone, proceeding and ringback to
 // connected on its own, and answer, hold, unhold and drop change its state at once. Each
 // asynchronous function answers a request id and then its LINE_REPLY; each state change comes as
 // LINE_CALLSTATE; lineGetMessage hands them out in order and waits until lineShutdown.
+// Where tapi.txt names the switch ("switch <port>", the agent server stand-in on 127.0.0.1), an
+// opened line links to it with its address: a call the switch offers there comes in as a new
+// OFFERING call, the switch hears when it is answered, and it drops it when the agent's call ends.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 
@@ -27,11 +31,11 @@ namespace Tapi32
         private const int OPERATIONUNAVAIL = unchecked((int)0x80000049);
 
         // LINEMESSAGES, LINECALLSTATE, LINECALLFEATURE and the other TAPI constants the line answers with.
-        private const int LINE_CALLSTATE = 2, LINE_REPLY = 12;
+        private const int LINE_CALLSTATE = 2, LINE_REPLY = 12, LINE_APPNEWCALL = 23;
         private const int IDLE = 0x1, OFFERING = 0x2, ACCEPTED = 0x4, DIALTONE = 0x8, RINGBACK = 0x20, CONNECTED = 0x100,
             PROCEEDING = 0x200, ONHOLD = 0x400, DISCONNECTED = 0x4000;
         private const int FEATURE_ACCEPT = 0x1, FEATURE_ANSWER = 0x4, FEATURE_DROP = 0x80, FEATURE_HOLD = 0x800, FEATURE_UNHOLD = 0x8000000;
-        private const int DISCONNECTMODE_NORMAL = 0x1, ORIGIN_OUTBOUND = 0x1, PRIVILEGE_OWNER = 0x4, BEARERMODE_VOICE = 0x1,
+        private const int DISCONNECTMODE_NORMAL = 0x1, ORIGIN_OUTBOUND = 0x1, ORIGIN_INBOUND = 0x80, PRIVILEGE_OWNER = 0x4, BEARERMODE_VOICE = 0x1,
             MEDIAMODE_INTERACTIVEVOICE = 0x4, API_VERSION = 0x00020002;
 
         // The fixed parts of LINEDEVCAPS, LINEADDRESSCAPS, LINECALLINFO and LINECALLSTATUS in their
@@ -70,6 +74,7 @@ namespace Tapi32
             public IntPtr Handle;
             public int DeviceId;
             public IntPtr Application;
+            public TcpClient Switch;
         }
 
         private class Call
@@ -78,12 +83,15 @@ namespace Tapi32
             public Line Line;
             public int State;
             public string Called;
+            /// <summary>The caller of a call the switch offered; null for a call placed on the line.</summary>
+            public string Caller;
         }
 
         private static readonly Dictionary<IntPtr, Application> Applications = new Dictionary<IntPtr, Application>();
         private static readonly Dictionary<IntPtr, Line> Lines = new Dictionary<IntPtr, Line>();
         private static readonly Dictionary<IntPtr, Call> Calls = new Dictionary<IntPtr, Call>();
         private static readonly List<Device> Devices = LoadDevices();
+        private static readonly int SwitchPort = LoadSwitchPort();
         private static int lastHandle;
         private static int lastRequest;
 
@@ -94,6 +102,13 @@ namespace Tapi32
             return File.ReadAllLines(file).Select(l => l.Trim()).Where(l => l.StartsWith("line "))
                 .Select(l => l.Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries))
                 .Select(f => new Device { PermanentLineId = int.Parse(f[1]), Address = f[2], Name = f.Length > 3 ? f[3] : f[2] }).ToList();
+        }
+
+        private static int LoadSwitchPort()
+        {
+            var file = Path.Combine(Path.GetDirectoryName(typeof(Telephony).Assembly.Location), "tapi.txt");
+            return (File.Exists(file) ? File.ReadAllLines(file) : new string[0]).Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                .Where(f => f.Length == 2 && f[0] == "switch").Select(f => int.Parse(f[1])).FirstOrDefault();
         }
 
         private static IntPtr NextHandle() => new IntPtr(Interlocked.Increment(ref lastHandle));
@@ -177,6 +192,77 @@ namespace Tapi32
                 call.State = state;
             }
             Post(call.Line.Application, call.Handle, LINE_CALLSTATE, state, state == DISCONNECTED ? DISCONNECTMODE_NORMAL : 0);
+            if (call.Caller != null && state == CONNECTED) Tell(call.Line, "answered");
+        }
+
+        /// <summary>Links the opened line to the switch, if tapi.txt names one and it runs, and takes its calls.</summary>
+        private static void LinkSwitch(Line line)
+        {
+            if (SwitchPort == 0) return;
+            try
+            {
+                line.Switch = new TcpClient("127.0.0.1", SwitchPort);
+            }
+            catch (SocketException)
+            {
+                return;
+            }
+            Tell(line, "line " + Devices[line.DeviceId].Address);
+            new Thread(() =>
+            {
+                try
+                {
+                    var reader = new StreamReader(line.Switch.GetStream());
+                    string text;
+                    while ((text = reader.ReadLine()) != null)
+                        if (text.StartsWith("offer ")) Offer(line, text.Substring(6));
+                        else if (text == "drop") Drop(line);
+                }
+                catch (IOException)
+                {
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+            }) { IsBackground = true, Name = "Tapi32 switch link" }.Start();
+        }
+
+        private static void Tell(Line line, string text)
+        {
+            try
+            {
+                var bytes = Encoding.UTF8.GetBytes(text + "\n");
+                line.Switch?.GetStream().Write(bytes, 0, bytes.Length);
+            }
+            catch (IOException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+            }
+        }
+
+        /// <summary>A call the switch offers on the line: a new call, then its OFFERING state.</summary>
+        private static void Offer(Line line, string caller)
+        {
+            lock (Lines)
+                if (!Lines.ContainsKey(line.Handle)) return;
+            var call = new Call { Handle = NextHandle(), Line = line, Called = Devices[line.DeviceId].Address, Caller = caller };
+            lock (Calls) Calls.Add(call.Handle, call);
+            Post(line.Application, line.Handle, LINE_APPNEWCALL, 0, call.Handle.ToInt32());
+            SetState(call, OFFERING);
+        }
+
+        /// <summary>The switch ended the agent's call: the offered calls still on the line are disconnected, then idle.</summary>
+        private static void Drop(Line line)
+        {
+            List<Call> offered;
+            lock (Calls) offered = Calls.Values.Where(c => c.Line == line && c.Caller != null && c.State != IDLE).ToList();
+            foreach (var call in offered)
+            {
+                SetState(call, DISCONNECTED);
+                SetState(call, IDLE);
+            }
         }
 
         private static bool Known(int deviceId) => deviceId >= 0 && deviceId < Devices.Count;
@@ -227,6 +313,7 @@ namespace Tapi32
             var line = new Line { Handle = NextHandle(), DeviceId = deviceId, Application = hLineApp };
             lock (Lines) Lines.Add(line.Handle, line);
             hLine = line.Handle;
+            LinkSwitch(line);
             return OK;
         }
 
@@ -234,7 +321,11 @@ namespace Tapi32
         public static int lineClose(IntPtr hLine)
         {
             lock (Lines)
-                if (!Lines.Remove(hLine)) return INVALLINEHANDLE;
+            {
+                if (!Lines.TryGetValue(hLine, out var line)) return INVALLINEHANDLE;
+                Lines.Remove(hLine);
+                line.Switch?.Close();
+            }
             lock (Calls)
                 foreach (var call in Calls.Values.Where(c => c.Line.Handle == hLine).ToList()) Calls.Remove(call.Handle);
             return OK;
@@ -317,14 +408,14 @@ namespace Tapi32
         {
             var call = Find(hCall);
             if (call == null) return INVALCALLHANDLE;
-            var end = PutString(callInfo, CallInfo, "CallerID", Devices[call.Line.DeviceId].Address, Size(CallInfo));
+            var end = PutString(callInfo, CallInfo, "CallerID", call.Caller ?? Devices[call.Line.DeviceId].Address, Size(CallInfo));
             end = PutString(callInfo, CallInfo, "CalledID", call.Called, end);
             Put(callInfo, CallInfo, "hLine", call.Line.Handle.ToInt64());
             Put(callInfo, CallInfo, "LineDeviceID", call.Line.DeviceId);
             Put(callInfo, CallInfo, "BearerMode", BEARERMODE_VOICE);
             Put(callInfo, CallInfo, "MediaMode", MEDIAMODE_INTERACTIVEVOICE);
             Put(callInfo, CallInfo, "CallID", call.Handle.ToInt32());
-            Put(callInfo, CallInfo, "Origin", ORIGIN_OUTBOUND);
+            Put(callInfo, CallInfo, "Origin", call.Caller == null ? ORIGIN_OUTBOUND : ORIGIN_INBOUND);
             Put(callInfo, CallInfo, "Used", end);
             Put(callInfo, CallInfo, "Needed", end);
             return OK;
