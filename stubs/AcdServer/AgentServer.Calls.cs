@@ -109,7 +109,7 @@ namespace AcdServer
                         && new[] { a.Id.ToString(), a.Login, a.Number }.Contains(parameters[0]));
                     var phantom = id == PowerMessageId.AcdWarmTakeover && this.IsPhase2(this.Record(agent).Number);
                     if (target != null)
-                        this.OfferCall(target, ++this.offers, this.Record(agent).Number, phantom ? Items(2, 0, 0, 1, 0, 0, 0, 0, agent.Name) : string.Empty);
+                        this.OfferCall(target, ++this.offers, this.Record(agent).Number, phantom ? Items(2, 0, 1, 1, 0, 0, 0, 0, agent.Name) : string.Empty);
                     if (!phantom)
                         return false;
                     // A phase-2 call's Rückfrage is the ACD's phantom call: the agent stays with the caller while it rings at the consulted agent.
@@ -117,6 +117,11 @@ namespace AcdServer
                     this.SendPhantomState(agent, target, target == null ? PhantomCallStateInfo.PhantomCallNotReachable : PhantomCallStateInfo.PhantomCallAlerting);
                     if (target != null)
                         this.phantoms[target] = agent;
+                    return true;
+                case PowerMessageId.SendAdditonalInquiryInformation:
+                    // The consulting agent's name, group and note reach the consulted agent of the phantom call.
+                    foreach (var consultedAgent in this.phantoms.Where(p => p.Value == agent).Select(p => p.Key))
+                        consultedAgent.Connection?.Send(PowerMessageId.GetAdditonalInquiryInformation, Items(1, new object[] { agent.Id }.Concat(parameters).ToArray()));
                     return true;
                 case PowerMessageId.AcdStartPhantomCallConference:
                     // Konsultieren: the consulted agent joins the caller and the consulting agent.
@@ -215,7 +220,13 @@ namespace AcdServer
             if (this.phantoms.TryGetValue(agent, out var consulting) && state != ExtendedStateValues.Conference && (state == ExtendedStateValues.Connected || !InCall(state)))
                 this.SendPhantomState(consulting, agent, state == ExtendedStateValues.Connected ? PhantomCallStateInfo.PhantomCallConnectedWaitingForConference : PhantomCallStateInfo.PhantomCallNone);
             if (!InCall(state))
-                this.phantoms.Where(p => p.Key == agent || p.Value == agent).ToList().ForEach(p => this.phantoms.Remove(p.Key));
+                foreach (var pair in this.phantoms.Where(p => p.Key == agent || p.Value == agent).ToList())
+                {
+                    this.phantoms.Remove(pair.Key);
+                    // The consulting agent left the conference: the consulted agent keeps the caller.
+                    if (pair.Value == agent && pair.Key.State == ExtendedStateValues.Conference)
+                        this.SetState(pair.Key, ExtendedStateValues.Connected);
+                }
             // A state told again (AgentStateQuery) starts nothing new.
             if (state == record.State)
                 return;
