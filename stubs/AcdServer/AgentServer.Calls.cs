@@ -94,9 +94,12 @@ namespace AcdServer
                     // Without a TAPI-controller line the agent's client dials through its own TAPI line (agent call id 0).
                     agent.Connection?.Send(PowerMessageId.AcdOutboundCall, Items(1, Items(2, parameters[3], this.TapiLine(agent) == "0" ? 0 : ++this.offers, string.Empty),
                         Items(2, this.offers, parameters[0], string.Empty, string.Empty), string.Empty, string.Empty));
-                    // The switch rings the agent's phone, then the customer's, who answers.
-                    this.After(500, agent, ExtendedStateValues.OutboundAgentAlerting, ExtendedStateValues.OutboundAgentConnected);
-                    this.After(1500, agent, ExtendedStateValues.OutboundAgentConnected, ExtendedStateValues.OutboundConnected);
+                    // The switch rings the agent's phone, then the customer's, who answers; on the agent's own line the line tells these steps.
+                    if (this.TapiLine(agent) != "0")
+                    {
+                        this.After(500, agent, ExtendedStateValues.OutboundAgentAlerting, ExtendedStateValues.OutboundAgentConnected);
+                        this.After(1500, agent, ExtendedStateValues.OutboundAgentConnected, ExtendedStateValues.OutboundConnected);
+                    }
                     return false;
                 case PowerMessageId.AcdSetBreakCode:
                     // "id_code" of one of the break reasons, or empty; the agent monitor shows its description.
@@ -131,11 +134,14 @@ namespace AcdServer
                         this.SetState(consulted, ExtendedStateValues.Conference);
                     return false;
                 case PowerMessageId.AcdTransitTapiLineOutCallState:
-                    // The agent's own TAPI line reports the call it dialled: held, connected again or ended.
+                    // The agent's own TAPI line reports the call it dialled: dialling, connected, held, connected again or ended.
                     var lineState = (LINECALLSTATE)int.Parse(parameters[1]);
-                    if (lineState == LINECALLSTATE.ONHOLD && Talking.Contains(agent.State))
+                    if ((lineState == LINECALLSTATE.DIALTONE || lineState == LINECALLSTATE.PROCEEDING || lineState == LINECALLSTATE.RINGBACK)
+                        && agent.State == ExtendedStateValues.OutboundAgentAlerting)
+                        this.SetState(agent, ExtendedStateValues.OutboundAgentConnected);
+                    else if (lineState == LINECALLSTATE.ONHOLD && Talking.Contains(agent.State))
                         this.SetState(agent, ExtendedStateValues.OnHold);
-                    else if (lineState == LINECALLSTATE.CONNECTED && agent.State == ExtendedStateValues.OnHold)
+                    else if (lineState == LINECALLSTATE.CONNECTED && agent.State != ExtendedStateValues.OutboundConnected && InCall(agent.State))
                         this.SetState(agent, ExtendedStateValues.OutboundConnected);
                     else if ((lineState == LINECALLSTATE.IDLE || lineState == LINECALLSTATE.DISCONNECTED) && InCall(agent.State))
                         this.SetState(agent, ExtendedStateValues.WrapUp);

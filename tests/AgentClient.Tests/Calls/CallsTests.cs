@@ -6,12 +6,15 @@ namespace AgentClient.Tests.Calls
     using AgentClient.Core.Acd;
     using AgentClient.Core.Acd.CallControl;
     using AgentClient.Core.Acd.ConfigData;
+    using AgentClient.Core.Acd.ContactPicking;
+    using AgentClient.Core;
     using AgentClient.Core.Common;
     using AgentClient.Core.Communication;
     using AgentClient.Core.Enums;
     using AgentClient.Core.RemoteAgent;
     using AgentClient.Core.Session;
     using AgentClient.Core.Supervisor.Messages;
+    using AgentClient.Core.TapiCore;
     using AgentClient.Tests.App;
     using Xunit;
 
@@ -33,11 +36,38 @@ namespace AgentClient.Tests.Calls
         /// <summary>Alice logged in, her session ready and her station logged in to the ACD.</summary>
         private AcdSession Alice()
         {
-            var session = (AcdSession)this.standIn.OpenSession(this.standIn.LogIn("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
+            return this.Agent("alice", "alice1");
+        }
+
+        /// <summary>
+        /// The agent logged in with the dial link given at start and the machine's TAPI lines, if any, as AgentClientContext and
+        /// the main window hand them on; the session ready and logged in to the ACD.
+        /// </summary>
+        private AcdSession Agent(string login, string password, PipeSimpleMessage dialLink = null, Tapi tapi = null)
+        {
+            var agent = (AcdAgent)this.standIn.LogIn(login, password, new AgentLoginRule("agent"), LicenseType.Normal);
+            agent.ProtocolMessage = dialLink;
+            var session = (AcdSession)this.standIn.OpenSession(agent, LicenseType.Normal);
             StandInSession.PumpUntil(() => session.ReadyForService, "session not ready");
+            session.TapiInstance = tapi;
             session.StateController.LoginAcd(false);
             State(session.StateController, ExtendedStateValues.Pause);
             return session;
+        }
+
+        /// <summary>Sets the agent ready, offers a call from number and answers it once the client can.</summary>
+        private Call Answer(AcdSession session, string login, string number)
+        {
+            var controller = session.StateController;
+            controller.SetReady(false);
+            State(controller, ExtendedStateValues.Free);
+            Call call = null;
+            session.CallController.InboundCall += (sender, args) => call = args.Call;
+            Assert.Equal("call offered to " + login, this.standIn.Command("call " + login + " " + number));
+            StandInSession.PumpUntil(() => call != null && controller.AbleToAnswerCall, "the call cannot be answered");
+            controller.AnswerCall();
+            State(controller, ExtendedStateValues.Connected);
+            return call;
         }
 
         private static void State(StateController controller, ExtendedStateValues state)
@@ -93,6 +123,104 @@ namespace AgentClient.Tests.Calls
             StandInSession.PumpUntil(() => updated, "no statistic");
             Assert.Equal(1, statistic.CallsCountConnectedOutbound);
             Assert.Equal(0, statistic.CallsCountConnectedInbound);
+        }
+
+        [Fact]
+        public void DialLinkGivenAtStartIsDialledOnceTheAgentIsLoggedIn()
+        {
+            var controller = this.Agent("alice", "alice1", new PipeSimpleMessage(PipeSimpleMessage.MessageType.makeCall, "0309998877")).StateController;
+            State(controller, ExtendedStateValues.OutboundConnected);
+        }
+
+        [Fact]
+        public void CallAfterARecordedOneCanBeRecorded()
+        {
+            var session = this.Alice();
+            var controller = session.StateController;
+            this.Answer(session, "alice", "030111");
+            controller.StartVoiceRecording();
+            StandInSession.PumpUntil(() => controller.AbleToStopRecording, "not recording");
+            controller.StopVoiceRecording();
+            StandInSession.PumpUntil(() => !controller.AbleToStopRecording, "still recording");
+            controller.HangUp(false);
+            State(controller, ExtendedStateValues.WrapUp);
+
+            this.Answer(session, "alice", "030222");
+            StandInSession.PumpUntil(() => controller.AbleToStartRecording, "the next call cannot be recorded");
+        }
+
+        [Fact]
+        public void RueckfrageOfAPhase2CallLeadsToConsultAndConference()
+        {
+            var session = this.Alice();
+            var alice = session.StateController;
+            using (var tapi = new Tapi("Test", -1, null))
+            {
+                var bob = this.Agent("bob", "bob2", tapi: tapi);
+                bob.StateController.SetReady(false);
+                State(bob.StateController, ExtendedStateValues.Free);
+                this.Answer(session, "alice", "030222333");
+                alice.MakeInquiryCall(new CallSetupInformation(new PhoneNumber("1002"), string.Empty), false);
+
+                // The consulted agent answers the phantom call; then the consulting agent can consult.
+                StandInSession.PumpUntil(() => bob.StateController.AbleToAnswerCall, "bob is not offered the phantom call");
+                bob.StateController.AnswerCall();
+                StandInSession.PumpUntil(() => alice.AbleToConsult, "Konsultieren not enabled");
+                alice.Consult();
+                State(alice, ExtendedStateValues.Conference);
+                State(bob.StateController, ExtendedStateValues.Conference);
+            }
+        }
+
+        [Fact]
+        public void AgentOnHisTapiLineAnswersOnItAndHisLinesCallsMoveHisState()
+        {
+            using (var tapi = new Tapi("Test", -1, null))
+            {
+                var session = this.Agent("bob", "bob2", tapi: tapi);
+                var controller = session.StateController;
+                // The offered call rings on his line (tapi.txt's 1002), where he answers it.
+                this.Answer(session, "bob", "030444");
+                controller.HangUp(false);
+                State(controller, ExtendedStateValues.WrapUp);
+
+                StandInSession.PumpUntil(() => controller.AbleToMakeOutboundCall, "outbound calls not permitted");
+                controller.MakeCall(new CallSetupInformation(new PhoneNumber("0301234567"), string.Empty), false);
+                State(controller, ExtendedStateValues.OutboundConnected);
+                StandInSession.PumpUntil(() => controller.AbleToPutOnHold, "cannot hold");
+                controller.PutOnHold(false);
+                State(controller, ExtendedStateValues.OnHold);
+                controller.HangUp(false);
+                State(controller, ExtendedStateValues.WrapUp);
+            }
+        }
+
+        [Fact]
+        public void PickedCallHandedOnCarriesItsCallersNumber()
+        {
+            var session = this.Alice();
+            var bob = this.Agent("bob", "bob2");
+            bob.StateController.SetReady(false);
+            State(bob.StateController, ExtendedStateValues.Free);
+            session.StateController.SetReady(false);
+            State(session.StateController, ExtendedStateValues.Free);
+            this.standIn.Command("queue Hotline 0407777");
+            var picking = session.ContactPickingController;
+            List<PickAbleItem> items = null;
+            picking.DataRefreshed += (sender, args) => items = args.PickAbleItems;
+            StandInSession.PumpUntil(() => picking.AbleToPickCall, "picking not possible");
+            picking.QueryPickableItems(ContactPickingChannel.Call);
+            StandInSession.PumpUntil(() => items != null && items.Count > 0, "no pickable calls");
+            picking.PickContactItem(items.Single());
+            StandInSession.PumpUntil(() => session.StateController.AbleToAnswerCall, "the picked call cannot be answered");
+            session.StateController.AnswerCall();
+            State(session.StateController, ExtendedStateValues.Connected);
+
+            Call handedOn = null;
+            bob.CallController.InboundCall += (sender, args) => handedOn = args.Call;
+            session.StateController.TransferBlind(new CallSetupInformation(new PhoneNumber("1002"), string.Empty), false);
+            StandInSession.PumpUntil(() => handedOn != null, "bob is not offered the call");
+            Assert.Equal("0407777", handedOn.CallPartyInformation.Phonenumber);
         }
 
         [Fact]
