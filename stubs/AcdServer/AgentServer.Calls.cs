@@ -35,6 +35,7 @@ namespace AcdServer
         /// <summary>The TAPI stand-in's lines (stubs/Tapi) linked to this switch, by their address.</summary>
         private readonly Dictionary<string, StreamWriter> lineLinks = new Dictionary<string, StreamWriter>();
         private TcpListener lineListener;
+        private string switchFile;
         private List<string[]> callsData;
 
         /// <summary>What one agent did since the stand-in started.</summary>
@@ -324,27 +325,21 @@ namespace AcdServer
         }
 
         /// <summary>
-        /// Listens for the TAPI stand-in's lines (stubs/Tapi) at the port of tapi.txt's "switch" line: each line names its address
-        /// ("line 1002"), is told "offer <caller number>" and "drop", and tells "answered" when the offered call is answered on it.
+        /// Listens on 127.0.0.1 for the TAPI stand-in's lines (stubs/Tapi), at a free port that it leaves in the temp folder's file
+        /// named by tapi.txt's "switch" line: each line names its address ("line 1002"), is told "offer <caller number>" and "drop",
+        /// and tells "answered" when the offered call is answered on it.
         /// </summary>
         private void StartLines()
         {
             var file = Path.Combine(this.DataFolder, "tapi.txt");
-            var port = (File.Exists(file) ? File.ReadAllLines(file) : new string[0]).Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
-                .Where(w => w.Length == 2 && w[0] == "switch").Select(w => int.Parse(w[1])).FirstOrDefault();
-            if (port == 0)
+            this.switchFile = (File.Exists(file) ? File.ReadAllLines(file) : new string[0]).Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                .Where(w => w.Length == 2 && w[0] == "switch").Select(w => Path.Combine(Path.GetTempPath(), w[1])).FirstOrDefault();
+            if (this.switchFile == null)
                 return;
-            var listener = new TcpListener(IPAddress.Loopback, port);
-            try
-            {
-                listener.Start();
-            }
-            catch (SocketException e)
-            {
-                Console.WriteLine("no link for TAPI lines on port {0}: {1}", port, e.Message);
-                return;
-            }
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
             this.lineListener = listener;
+            File.WriteAllText(this.switchFile, ((IPEndPoint)listener.LocalEndpoint).Port.ToString());
             new Thread(() =>
             {
                 try
@@ -366,6 +361,8 @@ namespace AcdServer
 
         private void StopLines()
         {
+            if (this.lineListener != null && File.Exists(this.switchFile) && File.ReadAllText(this.switchFile) == ((IPEndPoint)this.lineListener.LocalEndpoint).Port.ToString())
+                File.Delete(this.switchFile);
             this.lineListener?.Stop();
             lock (this)
                 this.lineLinks.Values.ToList().ForEach(l => l.Close());

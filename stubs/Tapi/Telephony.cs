@@ -5,9 +5,10 @@
 // connected on its own, and answer, hold, unhold and drop change its state at once. Each
 // asynchronous function answers a request id and then its LINE_REPLY; each state change comes as
 // LINE_CALLSTATE; lineGetMessage hands them out in order and waits until lineShutdown.
-// Where tapi.txt names the switch ("switch <port>", the agent server stand-in on 127.0.0.1), an
-// opened line links to it with its address: a call the switch offers there comes in as a new
-// OFFERING call, the switch hears when it is answered, and it drops it when the agent's call ends.
+// Where tapi.txt names the switch ("switch <file>": the agent server stand-in, listening on 127.0.0.1
+// at the port it leaves in that file of the temp folder), an opened line links to it with its
+// address: a call the switch offers there comes in as a new OFFERING call, the switch hears when it
+// is answered, and it drops it when the agent's call ends.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -91,7 +92,7 @@ namespace Tapi32
         private static readonly Dictionary<IntPtr, Line> Lines = new Dictionary<IntPtr, Line>();
         private static readonly Dictionary<IntPtr, Call> Calls = new Dictionary<IntPtr, Call>();
         private static readonly List<Device> Devices = LoadDevices();
-        private static readonly int SwitchPort = LoadSwitchPort();
+        private static readonly string SwitchFile = LoadSwitchFile();
         private static int lastHandle;
         private static int lastRequest;
 
@@ -104,11 +105,11 @@ namespace Tapi32
                 .Select(f => new Device { PermanentLineId = int.Parse(f[1]), Address = f[2], Name = f.Length > 3 ? f[3] : f[2] }).ToList();
         }
 
-        private static int LoadSwitchPort()
+        private static string LoadSwitchFile()
         {
             var file = Path.Combine(Path.GetDirectoryName(typeof(Telephony).Assembly.Location), "tapi.txt");
             return (File.Exists(file) ? File.ReadAllLines(file) : new string[0]).Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
-                .Where(f => f.Length == 2 && f[0] == "switch").Select(f => int.Parse(f[1])).FirstOrDefault();
+                .Where(f => f.Length == 2 && f[0] == "switch").Select(f => Path.Combine(Path.GetTempPath(), f[1])).FirstOrDefault();
         }
 
         private static IntPtr NextHandle() => new IntPtr(Interlocked.Increment(ref lastHandle));
@@ -198,10 +199,14 @@ namespace Tapi32
         /// <summary>Links the opened line to the switch, if tapi.txt names one and it runs, and takes its calls.</summary>
         private static void LinkSwitch(Line line)
         {
-            if (SwitchPort == 0) return;
             try
             {
-                line.Switch = new TcpClient("127.0.0.1", SwitchPort);
+                if (SwitchFile == null || !int.TryParse(File.ReadAllText(SwitchFile), out var port)) return;
+                line.Switch = new TcpClient("127.0.0.1", port);
+            }
+            catch (IOException)
+            {
+                return;
             }
             catch (SocketException)
             {
