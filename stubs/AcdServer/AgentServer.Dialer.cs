@@ -114,8 +114,9 @@ namespace AcdServer
                     }
                     return true;
                 case PowerMessageId.SetBreakCodeRequest:
-                    var reason = fields[0].Split(S2).Skip(1).FirstOrDefault() ?? string.Empty;
-                    connection.Send(PowerMessageId.SetBreakCodeResponse, new string(reason.TakeWhile(char.IsDigit).ToArray()));
+                    // The reason's id confirmed; a request without a reason clears it, confirmed as id 0 (the client reads no empty frame).
+                    var reason = new string((fields[0].Split(S2).Skip(1).FirstOrDefault() ?? string.Empty).TakeWhile(char.IsDigit).ToArray());
+                    connection.Send(PowerMessageId.SetBreakCodeResponse, reason.Length > 0 ? reason : "0");
                     return true;
                 case PowerMessageId.DialerNewCallRequest:
                     // The client missed the data set its state names: it is sent again.
@@ -287,6 +288,8 @@ namespace AcdServer
                 foreach (var change in fields[6].Split(S2).Where(s => s.Contains(S3)).Select(s => s.Split(S3)))
                     if (int.TryParse(change[0], out var field) && field >= 0 && field < toGo.Fields.Length)
                         toGo.Fields[field] = change[1];
+                foreach (var change in fields[7].Split(S2).Where(s => s.Contains(S3)).Select(s => s.Split(S3)))
+                    toGo.Optional[int.Parse(change[0])] = change[1];
                 toGo.InUseBy = 0;
                 var done = call && desk.Call != null && desk.Call.DataSet == toGo ? desk.Call : null;
                 if (done != null)
@@ -342,14 +345,27 @@ namespace AcdServer
             return string.Join(S1.ToString(), (int)ResponseCode.Ok, string.Empty, string.Join(S3.ToString(), group.Id, group.Name, 1) + S2, List(S2, campaigns));
         }
 
-        /// <summary>A campaign's config: name, result codes, the address fields shown and the manual-call permission.</summary>
+        /// <summary>
+        /// A campaign's config: name, result codes, working times (without worktime lines its daily from/to on each day),
+        /// the address fields shown, the fields' permissions (editable where data sets are), its optional fields and the manual-call permission.
+        /// </summary>
         private string CampaignConfig(DialerCampaign campaign)
         {
             var sections = Enumerable.Repeat(string.Empty, 37).ToArray();
             sections[0] = campaign.Id.ToString();
             sections[1] = string.Join(S3.ToString(), campaign.Name, string.Empty, Stamp(this.dialerStamp) + S4 + Stamp(this.dialerStamp), string.Empty);
             sections[2] = List(S3, campaign.Results.Select(r => string.Join(S4.ToString(), r.Code, r.Description, string.Empty, string.Empty, r.Appointment ? 1 : 0)));
-            sections[14] = string.Join(S3.ToString(), string.Join(S4.ToString(), 1, 0, 0), 0);
+            var times = campaign.WorkingTimes.Any() ? campaign.WorkingTimes
+                : Enumerable.Range(1, 7).Select(day => new[] { day.ToString(), campaign.From, campaign.To == "24:00" ? "23:59" : campaign.To });
+            sections[4] = List(S3, times.Select(t => string.Join(S4.ToString(), t)));
+            // A field's mandatory flag, control type and permission.
+            var permission = string.Join(S5.ToString(), 0, 0, (int)(this.Dialer.DataEditable ? EditPermission.Editable : EditPermission.Protected));
+            sections[14] = string.Join(S3.ToString(), string.Join(S4.ToString(), 1, 0, 0), 0, permission, string.Join(S4.ToString(), Enumerable.Repeat(permission, 3)),
+                string.Join(S4.ToString(), Enumerable.Repeat(permission, 22)));
+            // Each optional field: position, caption, settings (left-aligned, not mandatory, a text box, its permission, free text, its length), import column, region, id.
+            sections[15] = List(S3, campaign.Fields.Select(f => string.Join(S4.ToString(), f.Number, f.Caption,
+                string.Join(S5.ToString(), (int)FieldAligment.Left, 0, (int)ControlType.Textbox, (int)(f.Editable ? EditPermission.Editable : EditPermission.Protected), (int)TextStringFormat.FreeText, f.MaxLength),
+                f.Caption, 0, f.Number)));
             sections[22] = "1";
             return string.Join(S2.ToString(), sections);
         }
@@ -362,8 +378,10 @@ namespace AcdServer
             var lastFollowUp = string.Join(S3.ToString(), toGo.NextCall == DateTime.MinValue ? "0000-00-00 00:00:00" : Stamp(toGo.NextCall), toGo.PersonalAgentId != 0 ? 1 : 0,
                 toGo.NextCall != DateTime.MinValue ? 1 : 0, 0, 0, toGo.Result, toGo.Comment, toGo.Finished ? 1 : 0, 1);
             var phones = string.Join(S3.ToString(), 1, string.Join(S4.ToString(), toGo.Phones), string.Join(S4.ToString(), 0, 0, 0));
+            // Optional data: each field's position, value and id.
+            var optional = List(S3, (campaign?.Fields ?? new List<OptionalField>()).Select(f => string.Join(S4.ToString(), f.Number, toGo.Optional.TryGetValue(f.Number, out var value) ? value : string.Empty, f.Number)));
             var data = string.Join(S2.ToString(), toGo.Id, toGo.CustomerNumber, lastFollowUp, phones, string.Join(S3.ToString(), toGo.Fields),
-                string.Empty, string.Empty, string.Empty, string.Empty, editable ? 1 : 0);
+                optional, string.Empty, string.Empty, string.Empty, editable ? 1 : 0);
             return string.Join(S1.ToString(), agent.Id, toGo.CampaignId, string.Join(S2.ToString(), stamp, stamp, stamp, string.Empty, stamp, string.Empty),
                 data, campaign?.DialingMode ?? 1, 30, string.Empty);
         }

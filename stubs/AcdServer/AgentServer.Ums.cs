@@ -10,6 +10,7 @@ using System.Net;
 using System.Xml.Linq;
 using AgentClient.Core.Communication;
 using AgentClient.Core.Enums;
+using AgentClient.Core.Ums.UmsChannels;
 using AgentClient.CrossCutting;
 
 namespace AcdServer
@@ -28,6 +29,9 @@ namespace AcdServer
         private ILookup<string, string[]> umsData = new string[0][].ToLookup(l => l[0]);
 
         private DateTime umsDataTime;
+
+        /// <summary>Each agent's EMS stop: the command its client would send once the item being worked on ends, and its parameter.</summary>
+        private readonly Dictionary<Agent, KeyValuePair<PowerMessageId, string>> umsStops = new Dictionary<Agent, KeyValuePair<PowerMessageId, string>>();
 
         private class UmsItem
         {
@@ -119,9 +123,18 @@ namespace AcdServer
                     connection.Send(PowerMessageId.UmsJobsOverviewResponse, string.Join(S1.ToString(), fields.Length > 1 ? fields[1] : "0", (int)UmsJobOverviewResults.Ok,
                         string.Join(S2.ToString(), this.umsData["job"].Select(j =>
                         {
-                            var text = Rest(j, 3).Split(new[] { '|' }, 2);
-                            return string.Join(S3.ToString(), j[1], text[0].Trim(), text.Length > 1 ? text[1].Trim() : string.Empty, 0, j[2].Replace(',', S4));
+                            var text = Rest(j, 4).Split(new[] { '|' }, 2);
+                            return string.Join(S3.ToString(), j[1], text[0].Trim(), text.Length > 1 ? text[1].Trim() : string.Empty, j[3], j[2].Replace(',', S4));
                         })) + S2));
+                    return true;
+                case PowerMessageId.UmsJobTemplatesRequest:
+                    connection.Send(PowerMessageId.UmsJobTemplatesResponse, this.UmsJobTemplates(fields[2]));
+                    return true;
+                case PowerMessageId.UmsSendMessage:
+                    // Customer, campaign, job, address, channel, subject and text (with the attachment flag), statistic name and letter address.
+                    var message = fields[5].Split(S2)[0].Split(new[] { "\r\n" }, 2, StringSplitOptions.None);
+                    Console.WriteLine("messenger {0}: job {1} by {2} to \"{3}\"; subject \"{4}\"; text \"{5}\"; letter address \"{6}\"", agent.Login, fields[2], (UmsChannelKind)int.Parse(fields[4]),
+                        fields[3], message.Length > 1 ? message[0] : string.Empty, message.Last(), string.Join(", ", fields[7].Split(S2).Skip(1).Where(f => f.Length > 0)));
                     return true;
                 case PowerMessageId.UniversalMonitorRequest:
                     // Agent and group monitoring, then e-mail qualifying: 1 starts it.
@@ -133,6 +146,19 @@ namespace AcdServer
                         .Select(mail => this.umsItems.FirstOrDefault(i => i.Id.ToString() == mail && !i.Chat)).Where(i => i != null).ToList();
                     qualified.ForEach(i => i.Qualified = true);
                     connection.Send(PowerMessageId.QualifiedEMailsResponse, string.Join(S1.ToString(), qualified.Select(i => (int)EMailQualificationResultCodes.Ok + S2.ToString() + i.Id)) + S1);
+                    return true;
+                case PowerMessageId.AgentStateQuery:
+                    // A client (also one logged in again) is told the state of its open item; it then asks for the item.
+                    connection.Send(PowerMessageId.AcdTransitUmsState, ((int)(item?.State ?? UmsStateValues.Idle)).ToString());
+                    return false;
+                case PowerMessageId.AcdClientUmsLastProcessingRequest:
+                    // EMS Stopp: "1|1|<id>_<code>" a break with that reason, "1|2" a logout once the open item ends; "0" takes it back.
+                    this.umsStops.Remove(agent);
+                    if (parameter == "1")
+                        this.umsStops[agent] = fields[1] == "1" ? new KeyValuePair<PowerMessageId, string>(PowerMessageId.AcdSetBreakCode, fields[2])
+                            : new KeyValuePair<PowerMessageId, string>(PowerMessageId.AcdLogout, string.Empty);
+                    if (item == null)
+                        this.CarryOutUmsStop(agent);
                     return true;
                 case PowerMessageId.AcdGetLastInboundMessageRequest:
                     if (item != null)
@@ -160,6 +186,27 @@ namespace AcdServer
             return false;
         }
 
+        /// <summary>
+        /// A messenger job's templates as UmsJobTemplates reads them: id, name, e-mail (subject, CRLF, text), fax, SMS,
+        /// default name and address book, letter identifier and address field lengths, letter, e-mail attachment; a channel's
+        /// text and state (Initialized where ums.txt has its template line, else Nothing).
+        /// </summary>
+        private string UmsJobTemplates(string job)
+        {
+            string Template(UmsChannelKind channel)
+            {
+                var line = this.umsData["template"].FirstOrDefault(t => t[1] == job && t[2] == ((int)channel).ToString());
+                var text = line == null ? string.Empty : string.Join("\r\n", Rest(line, 3).Split('|').Select(p => p.Trim())).Replace("\\n", "\r\n");
+                return text + S2 + (int)(line == null ? UmsChannelTemplateStates.Nothing : UmsChannelTemplateStates.Initialized);
+            }
+
+            var name = this.umsData["job"].FirstOrDefault(j => j[1] == job);
+            var letter = this.umsData["letter"].FirstOrDefault(l => l[1] == job) ?? Enumerable.Repeat("0,0", 12).ToArray();
+            return string.Join(S1.ToString(), job, name == null ? string.Empty : Rest(name, 4).Split('|')[0].Trim(), Template(UmsChannelKind.Email), Template(UmsChannelKind.Fax),
+                Template(UmsChannelKind.Sms) + S2 + 0, string.Join(S2.ToString(), string.Empty, 0, string.Empty),
+                string.Join(S2.ToString(), new[] { string.Empty }.Concat(letter.Skip(2).Select(l => l.Replace(',', S3)))), Template(UmsChannelKind.Letter), string.Empty + S2 + (int)UmsChannelTemplateStates.Nothing);
+        }
+
         /// <summary>Moves the agent's open item, where it is the one named, to a state and tells the client.</summary>
         private void SetUmsState(UmsItem item, string named, UmsStateValues state)
         {
@@ -167,6 +214,18 @@ namespace AcdServer
                 return;
             item.State = state;
             item.Agent.Connection?.Send(PowerMessageId.AcdTransitUmsState, ((int)state).ToString());
+            if (state == UmsStateValues.Idle)
+                this.CarryOutUmsStop(item.Agent);
+        }
+
+        /// <summary>Carries out the agent's EMS stop, if any, as its own break or logout command.</summary>
+        private void CarryOutUmsStop(Agent agent)
+        {
+            if (agent.Connection == null || !this.umsStops.TryGetValue(agent, out var stop))
+                return;
+            this.umsStops.Remove(agent);
+            Console.WriteLine("{0}'s EMS stop: {1} {2}", agent.Login, stop.Key, stop.Value);
+            this.Handle(agent.Connection, stop.Key, 0, agent.Id.ToString() + S2 + stop.Value);
         }
 
         /// <summary>The e-mails of this run no one has qualified yet.</summary>

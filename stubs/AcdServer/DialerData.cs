@@ -30,6 +30,18 @@ namespace AcdServer
         public int QuotaTarget;
         public bool JoinedAtLogin;
         public readonly List<DialerResultCode> Results = new List<DialerResultCode>();
+        /// <summary>When appointments may be set: day (1 Monday .. 7 Sunday), from and to (HH:mm).</summary>
+        public readonly List<string[]> WorkingTimes = new List<string[]>();
+        public readonly List<OptionalField> Fields = new List<OptionalField>();
+    }
+
+    /// <summary>An optional data field of a campaign; its number is both its place on the call form and its id.</summary>
+    public class OptionalField
+    {
+        public int Number;
+        public string Caption;
+        public bool Editable;
+        public int MaxLength;
     }
 
     /// <summary>A data set (to-go record): one customer to call in a campaign.</summary>
@@ -41,6 +53,8 @@ namespace AcdServer
         public string[] Phones = { string.Empty, string.Empty, string.Empty };
         /// <summary>Salutation, title, last name, first name, company, street, number, city, zip (the client's fixed fields 0-8).</summary>
         public string[] Fields = Enumerable.Repeat(string.Empty, 22).ToArray();
+        /// <summary>The optional data by field number.</summary>
+        public readonly Dictionary<int, string> Optional = new Dictionary<int, string>();
         public string Result = string.Empty;
         public string Comment = string.Empty;
         public DateTime LastCall = DateTime.MinValue;
@@ -94,7 +108,7 @@ namespace AcdServer
         public readonly List<DataSet> DataSets = new List<DataSet>();
         public readonly List<DialerCall> Calls = new List<DialerCall>();
 
-        /// <summary>Reads the file's "dialer", "campaign", "result" and "togo" lines; no file, no campaigns.</summary>
+        /// <summary>Reads the file's "dialer", "campaign", "worktime", "field", "result", "togo" and "value" lines; no file, no campaigns.</summary>
         public static DialerData Load(string path)
         {
             var campaigns = new DialerData();
@@ -117,6 +131,15 @@ namespace AcdServer
                             Id = int.Parse(f[1]), GroupId = int.Parse(f[2]), Name = f[3], DialingMode = int.Parse(f[4]), Active = f[5] == "1",
                             From = f[6], To = f[7], AllowInsert = f[8] == "1", QuotaTarget = int.Parse(f[9]), JoinedAtLogin = f[10] == "1",
                         });
+                        break;
+                    case "worktime":
+                        campaigns.Find(int.Parse(f[1])).WorkingTimes.AddRange(f[2].Split(',').Select(day => new[] { day, f[3], f[4] }));
+                        break;
+                    case "field":
+                        campaigns.Find(int.Parse(f[1])).Fields.Add(new OptionalField { Number = int.Parse(f[2]), Caption = f[3], Editable = f[4] == "1", MaxLength = int.Parse(f[5]) });
+                        break;
+                    case "value":
+                        campaigns.FindDataSet(int.Parse(f[1])).Optional[int.Parse(f[2])] = f[3];
                         break;
                     case "result":
                         campaigns.Find(int.Parse(f[1])).Results.Add(new DialerResultCode { Code = f[2], Appointment = f[3] == "1", Quota = f[4] == "1", Description = f[5] });
