@@ -148,7 +148,8 @@ namespace AcdServer
                     connection.Send(PowerMessageId.QualifiedEMailsResponse, string.Join(S1.ToString(), qualified.Select(i => (int)EMailQualificationResultCodes.Ok + S2.ToString() + i.Id)) + S1);
                     return true;
                 case PowerMessageId.AgentStateQuery:
-                    // A client (also one logged in again) is told the state of its open item; it then asks for the item.
+                case PowerMessageId.AcdLoginAndSetNumber:
+                    // A client is told the state of its open item, also when it logs in again to the ACD; it then asks for the item.
                     connection.Send(PowerMessageId.AcdTransitUmsState, ((int)(item?.State ?? UmsStateValues.Idle)).ToString());
                     return false;
                 case PowerMessageId.AcdClientUmsLastProcessingRequest:
