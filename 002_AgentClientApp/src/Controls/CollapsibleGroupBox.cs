@@ -20,7 +20,8 @@ namespace AgentClient.App.Controls
 
         public event EventHandler CollapseChanged;
 
-        internal bool IsCollapsed
+        /// <summary>Public, as the optional data's regions bind it to their data context.</summary>
+        public bool IsCollapsed
         {
             get { return isCollapsed; }
             set

@@ -33,10 +33,9 @@ namespace AgentClient.Tests.App
             this.standIn.Dispose();
         }
 
-        [Fact]
-        public void MessengerOpensFromTheFormManagerWithItsFieldsLaidOut()
+        /// <summary>Alice logged in through the login form, as FormLoginTests does, and the messenger the form manager opens for her session.</summary>
+        private FormMessenger OpenMessenger(out AcdFormManager manager)
         {
-            // Alice logged in through the login form, as FormLoginTests does, and her session.
             var acdSession = (AcdSession)this.standIn.OpenSession(this.standIn.LogInWithForm("alice", "alice1", LicenseType.Normal), LicenseType.Normal);
             StandInSession.PumpUntil(() => acdSession.ReadyForService, "session not ready");
             var roster = this.standIn.Roster;
@@ -46,7 +45,7 @@ namespace AgentClient.Tests.App
             roster.Find("alice").Connection.Send(PowerMessageId.AcdGroupConfigDataResponse, string.Join(AgentServer.S1.ToString(), fields));
             StandInSession.PumpUntil(() => acdSession.StateController.AbleToUseMessenger, "messenger not allowed");
 
-            var manager = new AcdFormManager(null, this.owner, StandInSession.Info);
+            manager = new AcdFormManager(null, this.owner, StandInSession.Info);
             manager.Frozen = true;
             manager.AcdSession = acdSession;
             Assert.True(manager.MessengerFormPermitted);
@@ -54,7 +53,13 @@ namespace AgentClient.Tests.App
             manager.TryShowMessenger();
 
             StandInSession.PumpUntil(() => Application.OpenForms.OfType<FormMessenger>().Any(f => f.Visible), "messenger not shown");
-            var messenger = Application.OpenForms.OfType<FormMessenger>().Single();
+            return Application.OpenForms.OfType<FormMessenger>().Single();
+        }
+
+        [Fact]
+        public void MessengerOpensFromTheFormManagerWithItsFieldsLaidOut()
+        {
+            var messenger = this.OpenMessenger(out var manager);
             Control Find(string name) => messenger.Controls.Find(name, true).Single();
             // E-mail is the first channel: recipient, subject and message show, the letter address not.
             Assert.True(Find("textBoxSubject").Width > 200);
@@ -74,6 +79,25 @@ namespace AgentClient.Tests.App
             Assert.False(Find("radioEmail").Visible);
             Assert.True(name.Visible && name.Height > 0);
             Assert.Equal(string.Empty, name.Text);
+        }
+
+        [Fact]
+        public void MessageIsWrittenFromAJobsTemplateAndSent()
+        {
+            var log = this.standIn.CaptureConsole();
+            var messenger = this.OpenMessenger(out _);
+            Control Find(string name) => messenger.Controls.Find(name, true).Single();
+
+            // The job's e-mail template (ums.txt) fills subject and text once, and stays for typing.
+            ((DevExpress.XtraEditors.LookUpEdit)Find("comboBoxJobs")).EditValue = 1;
+            StandInSession.PumpUntil(() => Find("textBoxSubject").Text == "Your appointment", "template not read");
+            Find("textBoxElectronicAddress").Text = "max.meier@example.org";
+            Find("textBoxMessage").Text += " Monday, 10:00.";
+            StandInSession.Field<ToolStripButton>(messenger, "toolStripButtonSend").PerformClick();
+
+            StandInSession.PumpUntil(() => log.ToString().Contains("messenger alice: job 1 by Email to \"max.meier@example.org\""), "message not sent");
+            Assert.Contains("appointment. Monday, 10:00.\"", log.ToString());
+            Assert.True(log.ToString().Split('\n').Count(l => l.StartsWith("<- UmsJobTemplatesRequest")) <= 2, "templates asked for again and again");
         }
     }
 }

@@ -1,11 +1,14 @@
 namespace AgentClient.Tests.Dialer
 {
+    using System.Collections.Generic;
     using System.Diagnostics;
     using System.Linq;
+    using System.Windows.Forms;
     using AgentClient.Tests.App;
     using AgentClient.App.Forms;
     using AgentClient.Core.Dialer;
     using AgentClient.Core.Dialer.ToGo;
+    using AgentClient.Core.Enums;
     using Xunit;
 
     /// <summary>The dialer's call form for an offered data set, opened as the main window opens it.</summary>
@@ -14,24 +17,67 @@ namespace AgentClient.Tests.Dialer
         [Fact]
         public void CallFormGivesThePhoneNumbersTheirRoom()
         {
-            NewCallContext offered = null;
-            this.session.NewCallController.NewCallAnnounced += (sender, args) => offered = args.NewCallContext;
-            this.session.StateController.MakeOutDial();
-            StandInSession.PumpUntil(() => offered?.CampaignConfig != null, "no data set offered");
-
-            using (var form = new FormCall(offered, this.session, StandInSession.Info))
+            using (var form = ShowCallForm(this.Offer()))
             {
-                form.SuspendAllLayout();
-                form.SetWindowSize(new FormPositionHandler());
-                form.Show();
-                form.ResumeAllLayout();
                 var phone = form.Controls.Find("phoneNumberDomain", true).Single();
                 StandInSession.PumpUntil(() => phone.Height >= 30, $"phone numbers {phone.Bounds} high");
-
-                // The optional data's error icons draw once on their timer (250 ms); under Mono that tick throws once the form is gone.
-                var shown = Stopwatch.StartNew();
-                StandInSession.PumpUntil(() => shown.ElapsedMilliseconds > 500, "no time passed");
+                WaitForTheOptionalDataTimer();
             }
+        }
+
+        [Fact]
+        public void CallFormShowsTheOptionalDataOfTheDataSet()
+        {
+            using (var form = ShowCallForm(this.Offer()))
+            {
+                // Data set 1001's optional data, captioned as campaign 501's fields.
+                var optional = All(form.Controls.Find("optionalDataDomain", true).Single()).ToList();
+                Assert.Contains(optional.OfType<TextBoxBase>(), c => c.Text == "Garden furniture" && !c.ReadOnly);
+                Assert.Contains(optional.OfType<Label>(), c => c.Text.StartsWith("Product interest"));
+                WaitForTheOptionalDataTimer();
+            }
+        }
+
+        [Fact]
+        public void NewDataSetIsFilledInOnTheCallFormAndKept()
+        {
+            NewCallContext added = null;
+            this.session.NewCallController.NewCallAnnounced += (sender, args) => added = args.NewCallContext;
+            this.session.NewCallController.AddNewDataSet(501, "0305556667", Service.OM);
+            StandInSession.PumpUntil(() => added?.CampaignConfig != null, "added data set not opened");
+
+            using (var form = ShowCallForm(added))
+            {
+                // The last name's box, editable as campaigns.txt makes data sets.
+                var lastName = All(form).OfType<TextBoxBase>()
+                    .Single(c => (c.Tag as FixDataFieldConfig)?.FixFieldDataBaseId == FixFieldDataBaseId.Nachname);
+                Assert.False(lastName.ReadOnly);
+                lastName.Text = "Neumann";
+                added.ResultCode = added.CampaignConfig.ResultCodes["OK"];
+                added.WrapUp(false);
+                StandInSession.PumpUntil(() => this.log.ToString().Contains("-> WrapUpResponse " + added.ToGoId), "no wrap-up answer");
+                Assert.Contains("Neumann: OK", this.standIn.Command("datasets 501"));
+                WaitForTheOptionalDataTimer();
+            }
+        }
+
+        private FormCall ShowCallForm(NewCallContext context)
+        {
+            var form = new FormCall(context, this.session, StandInSession.Info);
+            form.SuspendAllLayout();
+            form.SetWindowSize(new FormPositionHandler());
+            form.Show();
+            form.ResumeAllLayout();
+            return form;
+        }
+
+        private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        /// <summary>The optional data's error icons draw once on their timer (250 ms); under Mono that tick throws once the form is gone.</summary>
+        private static void WaitForTheOptionalDataTimer()
+        {
+            var shown = Stopwatch.StartNew();
+            StandInSession.PumpUntil(() => shown.ElapsedMilliseconds > 500, "no time passed");
         }
     }
 }

@@ -5,6 +5,7 @@ namespace AgentClient.Tests.Dialer
     using System.Linq;
     using AgentClient.App;
     using AgentClient.App.Forms;
+    using AgentClient.Core.Common;
     using AgentClient.Core.CustomEventArgs;
     using AgentClient.Core.Dialer.ToGo;
     using AgentClient.Core.Enums;
@@ -41,8 +42,8 @@ namespace AgentClient.Tests.Dialer
 
         private AgentStateValue State => this.session.StateController.CurrentStateValue;
 
-        /// <summary>Books in (ready), takes the data set offered, dials it and wraps it up with the result and follow-up given.</summary>
-        private NewCallContext CallAndWrapUp(string result, DateTime appointment = default(DateTime))
+        /// <summary>Books in (ready) and takes the data set offered.</summary>
+        private NewCallContext Offer()
         {
             NewCallContext offered = null;
             EventHandler<NewCallContextEventArgs> take = (sender, args) => offered = args.NewCallContext;
@@ -51,7 +52,13 @@ namespace AgentClient.Tests.Dialer
                 this.session.StateController.MakeOutDial();
             StandInSession.PumpUntil(() => offered?.CampaignConfig != null && this.State == AgentStateValue.Preparation, "no data set offered");
             this.session.NewCallController.NewCallAnnounced -= take;
+            return offered;
+        }
 
+        /// <summary>Books in (ready), takes the data set offered, dials it and wraps it up with the result and follow-up given.</summary>
+        private NewCallContext CallAndWrapUp(string result, DateTime appointment = default(DateTime))
+        {
+            var offered = this.Offer();
             offered.DialNow();
             StandInSession.PumpUntil(() => this.State == AgentStateValue.Connected, "not connected");
             offered.ResultCode = offered.CampaignConfig.ResultCodes[result];
@@ -118,6 +125,39 @@ namespace AgentClient.Tests.Dialer
             StandInSession.PumpUntil(() => appointments.PersonalAppointments.Count == 2 && appointments.NextPersonalAppointments.Count == 2, "appointment not listed");
             Assert.Equal(new[] { 2003, call.ToGoId }, appointments.PersonalAppointments.Select(a => a.ToGoId));
             Assert.Equal(due, appointments.NextPersonalAppointments[1].NextCall);
+        }
+
+        [Fact]
+        public void AppointmentPlannerSavesOnlyWithinTheCampaignsWorkingTimes()
+        {
+            var monday = DateTime.Today.AddDays(1);
+            while (monday.DayOfWeek != DayOfWeek.Monday)
+                monday = monday.AddDays(1);
+            using (var planner = new FormAppointmentPlanner(this.Offer()))
+            {
+                planner.Show();
+                var save = StandInSession.Field<DevExpress.XtraBars.BarButtonItem>(planner, "buttonSave");
+
+                // Spring Sale's working times on Mondays: 08:00 to 20:00 (the plan checks the time as it draws it).
+                planner.DateTimeValue = monday.AddHours(10);
+                StandInSession.PumpUntil(() => save.Enabled, "10:00 refused");
+                planner.DateTimeValue = monday.AddHours(21);
+                StandInSession.PumpUntil(() => !save.Enabled, "21:00 taken");
+            }
+        }
+
+        [Fact]
+        public void PauseWithAReasonEndsWithoutAReconnect()
+        {
+            var state = this.session.StateController;
+            state.StartPause(new BreakReason("Kaffee"));
+            StandInSession.PumpUntil(() => state.CurrentBreakReason?.Code == "Kaffee", "reason not taken");
+
+            // Pause again clears the reason (the dialer confirms reason 0) and stays paused.
+            state.StartPause();
+            StandInSession.PumpUntil(() => state.CurrentBreakReason == null, "reason not cleared");
+            Assert.Equal(1, this.log.ToString().Split('\n').Count(l => l.StartsWith("<- Login ")));
+            Assert.Equal(AgentStateValue.Pause, this.State);
         }
 
         [Fact]

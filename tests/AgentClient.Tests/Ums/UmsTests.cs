@@ -6,6 +6,8 @@ namespace AgentClient.Tests.Ums
     using System.Windows.Forms;
     using AgentClient.App;
     using AgentClient.App.Forms;
+    using AgentClient.Core.Acd;
+    using AgentClient.Core.Acd.Commands;
     using AgentClient.Core.Common;
     using AgentClient.Core.Enums;
     using AgentClient.Core.Session;
@@ -23,7 +25,7 @@ namespace AgentClient.Tests.Ums
     public class UmsTests : IDisposable
     {
         private readonly StandInSession standIn = new StandInSession();
-        private readonly AcdSession session;
+        private AcdSession session;
         private readonly StringWriter console;
 
         public UmsTests()
@@ -44,6 +46,12 @@ namespace AgentClient.Tests.Ums
             this.standIn.Command(command);
             var ems = this.session.EmsController;
             StandInSession.PumpUntil(() => ems.CurrentTransaction != null && ems.UmsStateValue == UmsStateValues.WaitingForUms, "no transaction for " + command);
+        }
+
+        private void SetReady()
+        {
+            this.session.StateController.SetReady();
+            StandInSession.PumpUntil(() => !((AcdAgent)this.session.Agent).InPause, "not ready");
         }
 
         private void Accept()
@@ -77,6 +85,35 @@ namespace AgentClient.Tests.Ums
             File.Delete(file);
             this.session.StateController.FinishNonVoiceItem(null);
             StandInSession.PumpUntil(() => this.session.EmsController.UmsStateValue == UmsStateValues.Idle, "not closed");
+        }
+
+        [Fact]
+        public void EmsStopPausesOnceTheMailIsClosedAndANewLoginGetsItsOpenMailBack()
+        {
+            this.SetReady();
+            this.Offer("mail alice anna@example.org Invoice missing | Where is my invoice?");
+            this.Accept();
+
+            // EMS Stopp with the lunch break: once the e-mail is closed, alice is in that break.
+            this.session.StateController.SendEmsStopp(AcdClientUmsLastProcessingRequest.Task.Break, new BreakReason(1, "LUNCH", "Mittagspause", false, false));
+            StandInSession.PumpUntil(() => this.console.ToString().Contains("<- AcdClientUmsLastProcessingRequest"), "EMS stop not sent");
+            Assert.False(((AcdAgent)this.session.Agent).InPause);
+            this.session.StateController.MarkUmsMessageUnsuccessfull();
+            StandInSession.PumpUntil(() => ((AcdAgent)this.session.Agent).InPause, "no break after the e-mail");
+            Assert.Contains("alice's EMS stop: AcdSetBreakCode 1_LUNCH", this.console.ToString());
+
+            // Alice's client ends with an e-mail open and she logs in again: the new session gets it back.
+            this.SetReady();
+            this.Offer("mail alice ben@example.org Delivery delay | My parcel is late.");
+            this.Accept();
+            this.session.Dispose();
+            StandInSession.PumpUntil(() => this.standIn.Roster.Find("alice").Connection == null, "still connected");
+            this.session = (AcdSession)this.standIn.OpenSession(this.standIn.LogInWithForm("alice", "alice1", LicenseType.Normal), LicenseType.Normal);
+            // Logged in to the ACD as AgentClientContext does once the session is ready.
+            StandInSession.PumpUntil(() => this.session.ReadyForService, "session not ready");
+            this.session.StateController.LoginAcd();
+            StandInSession.PumpUntil(() => this.session.EmsController.CurrentTransaction?.Subject == "Delivery delay", "open e-mail not given back");
+            Assert.Equal(UmsStateValues.ProcessingUms, this.session.EmsController.UmsStateValue);
         }
 
         [Fact]
