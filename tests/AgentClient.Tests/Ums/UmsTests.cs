@@ -105,6 +105,7 @@ namespace AgentClient.Tests.Ums
             // Alice's client ends with an e-mail open and she logs in again: the new session gets it back.
             this.SetReady();
             this.Offer("mail alice ben@example.org Delivery delay | My parcel is late.");
+            StandInSession.PumpUntil(() => this.session.EmsController.CurrentTransaction.Subject == "Delivery delay", "second e-mail not read");
             this.Accept();
             this.session.Dispose();
             StandInSession.PumpUntil(() => this.standIn.Roster.Find("alice").Connection == null, "still connected");
