@@ -182,6 +182,9 @@ namespace AgentClient.Tests.Calls
                 var controller = session.StateController;
                 // The offered call rings on his line (tapi.txt's 1002), where he answers it.
                 this.Answer(session, "bob", "030444");
+                StandInSession.PumpUntil(() => controller.AbleToPutOnHold, "cannot hold the answered call");
+                controller.PutOnHold(false);
+                State(controller, ExtendedStateValues.OnHold);
                 controller.HangUp(false);
                 State(controller, ExtendedStateValues.WrapUp);
 
