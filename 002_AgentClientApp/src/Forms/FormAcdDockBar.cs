@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using AgentClient.App.Controls;
 using AgentClient.App.ToolStrips;
@@ -80,8 +81,14 @@ namespace AgentClient.App.Forms
                 var vertical = value == DockEdges.Left || value == DockEdges.Right;
                 flowLayoutPanel.FlowDirection = vertical ? FlowDirection.TopDown : FlowDirection.LeftToRight;
                 // Mono keeps a strip's vertical layout once docked to fill; the layout follows the edge as with StackWithOverflow.
+                // Under Mono a horizontal strip wants the height it has, under Windows its tallest item's: at the top or
+                // bottom each strip is given its tallest item's height, or it stays as tall as it was at a side.
                 foreach (var strip in ToolbarStrips)
+                {
                     strip.LayoutStyle = vertical ? ToolStripLayoutStyle.VerticalStackWithOverflow : ToolStripLayoutStyle.HorizontalStackWithOverflow;
+                    if (!vertical)
+                        strip.Height = strip.Items.Cast<ToolStripItem>().Max(item => item.GetPreferredSize(Size.Empty).Height + item.Margin.Vertical) + strip.Padding.Vertical;
+                }
                 if (Visible)
                     PlaceAtEdge();
             }

@@ -94,6 +94,12 @@ namespace AgentClient.Tests.App.Forms
             Assert.Equal("0 angenommen", StandInSession.Field<Control>(statistic, "sumConnectedInCalls").Text);
             Assert.All(new Control[] { call, statistic, messages }, display => Assert.True(display.Visible && display.Height > 0, display.Name));
 
+            // Moved by its Position menu to a side and back, the bar is as high as before, not as tall as at the side.
+            var height = bar.Height;
+            foreach (var edge in new[] { "toolStripMenuItemLeft", "toolStripMenuItemBottom" })
+                StandInSession.Field<ToolStripMenuItem>(StandInSession.Field<object>(bar, "acdDockToolbarTelephony"), edge).PerformClick();
+            Assert.Equal(height, bar.Height);
+
             // A click elsewhere closes the guideline drop-down the bar opened at its start; Mono's
             // disposal of the bar would leave it listening for clicks in later windows.
             StandInSession.Field<ToolStripSplitButton>(StandInSession.Field<object>(bar, "acdDockToolbarFeatures"), "guidelineToolStripButton").HideDropDown();
