@@ -149,6 +149,12 @@ namespace AcdServer
                     else if ((lineState == LINECALLSTATE.IDLE || lineState == LINECALLSTATE.DISCONNECTED) && InCall(agent.State))
                         this.SetState(agent, ExtendedStateValues.WrapUp);
                     return true;
+                case PowerMessageId.AcdNewCallRequest:
+                    // A client in a call without its call object asks for it again: the agent's current call, told as it was.
+                    var told = this.CurrentCall(agent);
+                    if (told != null)
+                        connection.Send(told.Inbound ? PowerMessageId.AcdInboundCall : PowerMessageId.AcdOutboundCall, told.Told);
+                    return true;
                 case PowerMessageId.AcdTransitTapiCallsCount:
                     // No call left on the agent's own line ends the call it was in.
                     if (parameters[0] == "0" && InCall(agent.State))

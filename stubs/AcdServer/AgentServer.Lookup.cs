@@ -39,6 +39,9 @@ namespace AcdServer
             public DateTime Connected;
             public DateTime Ended;
 
+            /// <summary>The content of the AcdInboundCall or AcdOutboundCall that told the client of this call.</summary>
+            public string Told;
+
             /// <summary>The call of another agent handed on as this one, whose notes come with it.</summary>
             public LoggedCall From;
 
@@ -217,10 +220,10 @@ namespace AcdServer
             lock (this)
             {
                 this.LoadLookup();
+                var call = this.CurrentCall(agent);
                 if (id == PowerMessageId.AcdExtendedState)
                 {
                     var state = (ExtendedStateValues)int.Parse(fields[0]);
-                    var call = this.callLog.LastOrDefault(c => c.Agent == agent && c.Ended == DateTime.MinValue);
                     if (call == null || state == ExtendedStateValues.ExtendedHistEnterEnabled)
                         return;
                     if ((state == ExtendedStateValues.Connected || state == ExtendedStateValues.OutboundConnected) && call.Connected == DateTime.MinValue)
@@ -241,11 +244,14 @@ namespace AcdServer
                     }
                     return;
                 }
+                // The agent's call told again (AcdNewCallRequest) is no new call.
+                if (call?.Told == data)
+                    return;
                 var number = fields[1].Split(Sep(2)).ElementAtOrDefault(1) ?? string.Empty;
                 int.TryParse(fields[0].Split(Sep(2))[0], out var group);
                 // A call offered while another agent talks to that number is the call that agent hands on.
                 var from = this.callLog.LastOrDefault(c => c.Agent != agent && c.Ended == DateTime.MinValue && c.Connected != DateTime.MinValue && DigitsOf(c.Number) == DigitsOf(number));
-                var logged = new LoggedCall { Id = this.callLog.Count + 1, Agent = agent, Number = number, Inbound = id == PowerMessageId.AcdInboundCall, GroupId = group, Time = DateTime.Now, From = from };
+                var logged = new LoggedCall { Id = this.callLog.Count + 1, Agent = agent, Number = number, Inbound = id == PowerMessageId.AcdInboundCall, GroupId = group, Time = DateTime.Now, From = from, Told = data };
                 this.callLog.Add(logged);
                 if (id == PowerMessageId.AcdInboundCall)
                 {
@@ -325,6 +331,9 @@ namespace AcdServer
             else
                 connection.Send(PowerMessageId.AcdClientCommMultiMsgGetXmlResponse, Joined(1, 1, fields[1], Joined(2, notes == null ? 1 : 0, notes)));
         }
+
+        /// <summary>The agent's call not yet ended, or null.</summary>
+        private LoggedCall CurrentCall(Agent agent) => this.callLog.LastOrDefault(c => c.Agent == agent && c.Ended == DateTime.MinValue);
 
         /// <summary>The calls of this run, newest first.</summary>
         private IEnumerable<LoggedCall> LoggedCalls(Func<LoggedCall, bool> which) => this.callLog.Where(which).Reverse();

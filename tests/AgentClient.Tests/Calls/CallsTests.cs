@@ -3,6 +3,7 @@ namespace AgentClient.Tests.Calls
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using System.Threading;
     using AgentClient.App.Forms;
     using AgentClient.Core.Acd;
     using AgentClient.Core.Acd.CallControl;
@@ -196,6 +197,37 @@ namespace AgentClient.Tests.Calls
                 State(controller, ExtendedStateValues.OnHold);
                 controller.HangUp(false);
                 State(controller, ExtendedStateValues.WrapUp);
+            }
+        }
+
+        [Fact]
+        public void CallOfferedAfterACallStaysWhenHisLineRingsBeforeItsStateComes()
+        {
+            using (var tapi = new Tapi("Test", -1, null))
+            {
+                // As in the program, whose windows take their time with an offered call, his line rings once the client has
+                // the call and before the call's state comes; the line's calls count tells his state (Free) again.
+                AcdSession session = null;
+                var rung = false;
+                var line = tapi.GetLine(1);
+                line.CallsCountChanged += (sender, args) => SpinWait.SpinUntil(() => session == null || session.CallController.CurrentCall != null, 2000);
+                session = this.Agent("bob", "bob2", tapi: tapi);
+                line.CallsCountChanged += (sender, args) => rung = args.IntegerValue > 0;
+                var controller = session.StateController;
+                this.Answer(session, "bob", "030444");
+                controller.HangUp(false);
+                State(controller, ExtendedStateValues.WrapUp);
+
+                Call offered = null;
+                session.CallController.InboundCall += (sender, args) =>
+                {
+                    offered = offered ?? args.Call;
+                    SpinWait.SpinUntil(() => rung, 5000);
+                };
+                this.Answer(session, "bob", "030555");
+                Assert.Same(offered, session.CallController.CurrentCall);
+                controller.PutOnHold(false);
+                State(controller, ExtendedStateValues.OnHold);
             }
         }
 

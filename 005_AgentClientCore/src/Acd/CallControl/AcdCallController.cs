@@ -33,6 +33,7 @@ namespace AgentClient.Core.Acd.CallControl
 
         private volatile Call currentCall;
         private IAcdCallSteering currentCallSteering;
+        private ExtendedState checkedState;
         private bool callExecScript, disableClipBoard;
         private readonly AcdAgent agent;
         private readonly StateController stateController;
@@ -193,6 +194,11 @@ namespace AgentClient.Core.Acd.CallControl
 
         private void HandleExtendedAgentStateChanged(object sender, ExtendedStateEventArgs args)
         {
+            // A state told again (with a new TAPI calls count, UMS state or break reason), or told after it was left, is no
+            // change of state: taken for one, Free told again as the agent's own TAPI line rang dropped the call just offered.
+            if (args.NewState == checkedState || args.NewState != stateController.GetCurrentState())
+                return;
+            checkedState = args.NewState;
             CheckCall(args.NewState, args.LastState);
             // Being connected without a call object means the call message never arrived; the
             // server is asked to send the call again.
