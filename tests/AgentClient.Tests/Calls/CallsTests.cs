@@ -140,6 +140,8 @@ namespace AgentClient.Tests.Calls
             var session = this.Alice();
             var controller = session.StateController;
             this.Answer(session, "alice", "030111");
+            // As the user does: Aufnahme once the client offers it.
+            StandInSession.PumpUntil(() => controller.AbleToStartRecording, "the call cannot be recorded");
             controller.StartVoiceRecording();
             StandInSession.PumpUntil(() => controller.AbleToStopRecording, "not recording");
             controller.StopVoiceRecording();
