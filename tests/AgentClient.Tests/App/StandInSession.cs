@@ -146,7 +146,21 @@ namespace AgentClient.Tests.App
         /// <summary>The session AgentClientContext makes for the agent (closed with this).</summary>
         public Session OpenSession(Agent agent, LicenseType licenseType)
         {
-            var session = AgentClient.Core.Session.Session.CreateSession(agent, licenseType);
+            // Made as the program makes it on its UI thread: an answer the agent got meanwhile (the
+            // customer config) reaches the session's handlers only once they are all in place.
+            var making = new SessionMaking();
+            SynchronizationContext.SetSynchronizationContext(making);
+            Session session;
+            try
+            {
+                session = AgentClient.Core.Session.Session.CreateSession(agent, licenseType);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(null);
+                making.Made();
+            }
+
             this.opened.Add(session);
             return session;
         }
