@@ -45,7 +45,7 @@ namespace Microsoft.Lync.Model
     {
         private readonly string file;
         private readonly Timer watch;
-        private DateTime written;
+        private string text;
         private ContactAvailability availability;
 
         /// <summary>The signed-in user, whose availability is read from the file and again each time it is written.</summary>
@@ -63,16 +63,19 @@ namespace Microsoft.Lync.Model
             return informationType == ContactInformationType.Availability ? (object)availability : null;
         }
 
-        /// <summary>Reads the file when it was written since the last read; true when the availability changed.</summary>
+        /// <summary>
+        /// Reads the file; true when the availability changed. A change is told by the text, not the write time: a read
+        /// while the file is being written (emptied, then filled) can share its write time with the filled file.
+        /// </summary>
         private bool Read()
         {
             try
             {
-                var time = File.GetLastWriteTimeUtc(file);
-                if (time == written)
+                var now = File.ReadAllText(file);
+                if (now == text)
                     return false;
-                written = time;
-                var line = File.ReadAllLines(file).Select(l => l.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                text = now;
+                var line = now.Split('\n').Select(l => l.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
                     .FirstOrDefault(w => w.Length > 1 && w[0] == "availability");
                 var read = line != null && Enum.TryParse(line[1], true, out ContactAvailability value) ? value : ContactAvailability.None;
                 var changed = read != availability;
