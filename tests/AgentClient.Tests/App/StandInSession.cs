@@ -77,7 +77,7 @@ namespace AgentClient.Tests.App
         /// <summary>From now until disposed, what the stand-in tells on the console (what it got), for the tests to read.</summary>
         public StringWriter CaptureConsole()
         {
-            var log = new StringWriter();
+            var log = new ConsoleLog();
             this.consoleBefore = Console.Out;
             Console.SetOut(TextWriter.Synchronized(log));
             return log;
@@ -149,6 +149,7 @@ namespace AgentClient.Tests.App
             // Made as the program makes it on its UI thread: an answer the agent got meanwhile (the
             // customer config) reaches the session's handlers only once they are all in place.
             var making = new SessionMaking();
+            var context = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(making);
             Session session;
             try
@@ -157,7 +158,7 @@ namespace AgentClient.Tests.App
             }
             finally
             {
-                SynchronizationContext.SetSynchronizationContext(null);
+                SynchronizationContext.SetSynchronizationContext(context);
                 making.Made();
             }
 

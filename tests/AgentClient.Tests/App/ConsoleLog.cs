@@ -1,0 +1,35 @@
+namespace AgentClient.Tests.App
+{
+    using System.IO;
+
+    /// <summary>
+    /// What the stand-in tells on the console, written by its connections' threads while the test
+    /// reads it: each write and each read is whole, one at a time.
+    /// </summary>
+    internal sealed class ConsoleLog : StringWriter
+    {
+        public override void Write(char value)
+        {
+            lock (this)
+                base.Write(value);
+        }
+
+        public override void Write(char[] buffer, int index, int count)
+        {
+            lock (this)
+                base.Write(buffer, index, count);
+        }
+
+        public override void Write(string value)
+        {
+            lock (this)
+                base.Write(value);
+        }
+
+        public override string ToString()
+        {
+            lock (this)
+                return base.ToString();
+        }
+    }
+}
