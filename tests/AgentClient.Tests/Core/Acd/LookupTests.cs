@@ -91,6 +91,8 @@ namespace AgentClient.Tests.Core.Acd
         public void PhoneBookFindsTheMatchingContactsAndSendsNothingForAnEmptySearch()
         {
             var control = new PhoneBookControl();
+            // Made as a window shows it: the answers then come to the control's thread, whole, as it invokes them there.
+            control.CreateControl();
             control.Init(this.Session.PhoneBookController, this.Session.StateController);
             var surname = Member<BarEditItem>(control, "textBoxSurName");
             var search = Member<BarButtonItem>(control, "searchToolStripButton");
@@ -229,7 +231,7 @@ namespace AgentClient.Tests.Core.Acd
             StandInSession.PumpUntil(() => loaded != null, "no guideline");
             Assert.Equal(new[] { "Erste Seite", "Abschluss" }, loaded.GuidelinePageDataList.Select(p => p.Name));
 
-            var printed = new StringWriter();
+            var printed = new ConsoleLog();
             var console = Console.Out;
             Console.SetOut(printed);
             try
