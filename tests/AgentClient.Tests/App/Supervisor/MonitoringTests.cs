@@ -4,6 +4,7 @@ namespace AgentClient.Tests.App.Supervisor
     using System.Drawing;
     using System.Linq;
     using AgentClient.Core.Common;
+    using AgentClient.Core.Communication;
     using AgentClient.Core.CustomEventArgs;
     using AgentClient.Core.Enums;
     using AgentClient.Core.Session;
@@ -27,10 +28,16 @@ namespace AgentClient.Tests.App.Supervisor
         [Fact]
         public void MonitorListsAnAgentNotLoggedInAsNotLoggedIn()
         {
-            var bob = (SupervisorSession)this.standIn.OpenSession(this.standIn.LogIn("bob", "bob2", new SupervisorLoginRule("supervisor"), LicenseType.Normal), LicenseType.Normal);
+            // The monitor list is rebuilt from the answer on the thread that receives it; it is read once that is done.
+            // A message's handlers run the last registered first, so this one, registered before the session's, runs after it.
+            var agent = this.standIn.LogIn("bob", "bob2", new SupervisorLoginRule("supervisor"), LicenseType.Normal);
+            var answered = false;
+            agent.RegisterMessageHandler(PowerMessageId.ConnectedClientsResponse, (sender, message) => answered = true);
+            var bob = (SupervisorSession)this.standIn.OpenSession(agent, LicenseType.Normal);
             StandInSession.PumpUntil(() => bob.ReadyForService, "bob's session not ready");
             bob.SupervisorController.GetConnectedClients();
-            StandInSession.PumpUntil(() => bob.SupervisorController.GetAgentMonitorItems(false, new int[0]).Any(i => i.AgentId == 103), "carol not listed");
+            StandInSession.PumpUntil(() => answered, "no connected clients");
+            Assert.Contains(bob.SupervisorController.GetAgentMonitorItems(false, new int[0]), i => i.AgentId == 103);
             Assert.Equal(SimplifiedAgentStateValues.NotLoggedIn, bob.SupervisorController.GetAgentMonitorItems(false, new int[0]).Single(i => i.AgentId == 103).SimplifiedState.Value);
         }
 
