@@ -180,6 +180,7 @@ namespace AgentClient.Tests.Calls
             {
                 var session = this.Agent("bob", "bob2", tapi: tapi);
                 var controller = session.StateController;
+                var log = this.standIn.CaptureConsole();
                 // The offered call rings on his line (tapi.txt's 1002), where he answers it.
                 this.Answer(session, "bob", "030444");
                 StandInSession.PumpUntil(() => controller.AbleToPutOnHold, "cannot hold the answered call");
@@ -187,6 +188,8 @@ namespace AgentClient.Tests.Calls
                 State(controller, ExtendedStateValues.OnHold);
                 controller.HangUp(false);
                 State(controller, ExtendedStateValues.WrapUp);
+                // He dials once his line has told the ACD it has no call left; told later, that would end the new call.
+                StandInSession.PumpUntil(() => log.ToString().Contains("<- AcdTransitTapiCallsCount 102|0"), "his line's call not ended");
 
                 StandInSession.PumpUntil(() => controller.AbleToMakeOutboundCall, "outbound calls not permitted");
                 controller.MakeCall(new CallSetupInformation(new PhoneNumber("0301234567"), string.Empty), false);
