@@ -77,7 +77,7 @@ namespace AgentClient.Tests.App
         /// <summary>From now until disposed, what the stand-in tells on the console (what it got), for the tests to read.</summary>
         public StringWriter CaptureConsole()
         {
-            var log = new StringWriter();
+            var log = new ConsoleLog();
             this.consoleBefore = Console.Out;
             Console.SetOut(TextWriter.Synchronized(log));
             return log;
@@ -146,7 +146,22 @@ namespace AgentClient.Tests.App
         /// <summary>The session AgentClientContext makes for the agent (closed with this).</summary>
         public Session OpenSession(Agent agent, LicenseType licenseType)
         {
-            var session = AgentClient.Core.Session.Session.CreateSession(agent, licenseType);
+            // Made as the program makes it on its UI thread: an answer the agent got meanwhile (the
+            // customer config) reaches the session's handlers only once they are all in place.
+            var making = new SessionMaking();
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(making);
+            Session session;
+            try
+            {
+                session = AgentClient.Core.Session.Session.CreateSession(agent, licenseType);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+                making.Made();
+            }
+
             this.opened.Add(session);
             return session;
         }
