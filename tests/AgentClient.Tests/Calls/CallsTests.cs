@@ -54,6 +54,8 @@ namespace AgentClient.Tests.Calls
             session.TapiInstance = tapi;
             session.StateController.LoginAcd(false);
             State(session.StateController, ExtendedStateValues.Pause);
+            // As the user does: Bereit once the client offers it.
+            StandInSession.PumpUntil(() => session.StateController.AbleToSetReady, "Bereit not offered");
             return session;
         }
 
