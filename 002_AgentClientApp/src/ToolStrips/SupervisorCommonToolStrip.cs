@@ -41,9 +41,9 @@ namespace AgentClient.App.ToolStrips
          toolStripTextBoxAgentNumber.KeyDown += HandleTextBoxSupervisorNumberKeyDown;
          toolStripButtonHangUp.ToolTipText = Captions.Auflegen;
          toolStripButtonAnswerCall.ToolTipText = Captions.AnswerCall;
-         toolStripButtonAnswerCall.Text = Captions.Auflegen;
+         toolStripButtonAnswerCall.Text = Captions.AnswerCall;
          toolStripButtonChangeNumber.Text = Captions.Wechseln;
-         toolStripButtonHangUp.Text = Captions.AnswerCall;
+         toolStripButtonHangUp.Text = Captions.Auflegen;
          toolStripButtonLogout.Text = Captions.Abmelden;
          toolStripButtonMakeOutDialNow.Text = Captions.Einbuchen;
          buttonChat.Text = Captions.Chat;
@@ -51,7 +51,7 @@ namespace AgentClient.App.ToolStrips
          buttonStartChannelAgent.Text = Captions.User;
          buttonStartChannelCustomer.Text = Captions.Kunde;
          buttonStartMonitoring.Text = Captions.StartMonitoring;
-         buttonStartShareScreen.Text = Captions.StartMonitoring;
+         buttonStartShareScreen.Text = Captions.StartShareScreen;
          buttonStopAgentTalk.Text = Captions.StopAgentTalk;
          buttonStopChannelAgent.Text = Captions.User;
          buttonStopChannelCustomer.Text = Captions.Kunde;
