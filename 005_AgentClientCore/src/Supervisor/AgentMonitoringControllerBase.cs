@@ -15,7 +15,8 @@ namespace AgentClient.Core.Supervisor
     /// <summary>
     /// The agent's side of supervisor monitoring: answers a supervisor who wants to connect (one at
     /// a time, only as far as the customer's monitoring setting permits), asks the agent where the
-    /// supervisor's mode says so, answers requests for the screen picture and passes on chats.
+    /// supervisor's mode says so, tells the connected supervisor the agent's state and call,
+    /// answers requests for the screen picture and passes on chats.
     /// </summary>
     public abstract class AgentMonitoringControllerBase : ControllerBase, IChatHost, IDisposable
     {
@@ -69,6 +70,7 @@ namespace AgentClient.Core.Supervisor
                 }
                 connectedSupervisorId = connect.SendAgentId;
                 agent.Send(new C2CAcceptSupervisor(agent.AgentId, connect.SendAgentId, C2CConnectResponse.Positive, SendingChannelType));
+                SyncSupervisor();
                 if (connect.MonitoringMode == MonitoringMode.AskForAudio)
                     InvokeEventHandler(MonitoringRequest, new BoolEventArgs(false));
                 else if (connect.MonitoringMode == MonitoringMode.AskForVideo || connect.MonitoringMode == MonitoringMode.AskForVideoAudio)
@@ -78,6 +80,20 @@ namespace AgentClient.Core.Supervisor
             {
                 Logger.ErrorException(exception);
             }
+        }
+
+        /// <summary>
+        /// Tells a newly connected supervisor the agent's current state and call.
+        /// </summary>
+        protected abstract void SyncSupervisor();
+
+        /// <summary>
+        /// Sends the message made for the connected supervisor's id; nothing while none is connected.
+        /// </summary>
+        protected void SendToSupervisor(Func<int, OutgoingMessage> message)
+        {
+            var supervisorId = connectedSupervisorId;
+            if (supervisorId != 0) agent.Send(message(supervisorId));
         }
 
         private void HandleDisconnectAgent(object sender, PowerMessage message)
