@@ -496,12 +496,12 @@ namespace AgentClient.App.Forms
         }
 
         /// <summary>
-        /// SMS and letter send no electronic address, so whatever is in the address box is dropped
-        /// for them.
+        /// A letter sends no electronic address, so whatever is in the address box is dropped
+        /// for it.
         /// </summary>
         private string GetAddress(UmsChannelKind channel)
         {
-            if (channel == UmsChannelKind.Sms || channel == UmsChannelKind.Letter)
+            if (channel == UmsChannelKind.Letter)
             {
                 return string.Empty;
             }
@@ -617,9 +617,9 @@ namespace AgentClient.App.Forms
                         umsJobs.Count() > 15 ? 15 : umsJobs.Count();
                 }
 
-                // Unchecking all buttons first means that checking the first enabled one always
-                // raises CheckedChanged. That event sets Channel and reads templates even if the
-                // same button was checked before.
+                // Unchecking all buttons first means that checking the fixed channel's button, or
+                // without one the first enabled one, always raises CheckedChanged. That event sets
+                // Channel and reads templates even if the same button was checked before.
                 this.DeselectAllUmsChannelRadioButtons();
                 this.CheckRadioButtonEnableValues();
                 this.SelectFirstEnabledUmsChannel();
@@ -721,7 +721,7 @@ namespace AgentClient.App.Forms
             if (this.channelRadioButtons == null) return;
             foreach (RadioButton radioButton in this.channelRadioButtons)
             {
-                if (!radioButton.Enabled)
+                if (!radioButton.Enabled || this.umsChannelKind.HasValue && DecreeUmsChannel(radioButton) != this.umsChannelKind.Value)
                 { continue; }
                 else
                 {

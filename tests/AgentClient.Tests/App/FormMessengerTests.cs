@@ -34,14 +34,14 @@ namespace AgentClient.Tests.App
         }
 
         /// <summary>Alice logged in through the login form, as FormLoginTests does, and the messenger the form manager opens for her session.</summary>
-        private FormMessenger OpenMessenger(out AcdFormManager manager)
+        private FormMessenger OpenMessenger(out AcdFormManager manager, UmsChannelKind? channel = null)
         {
             var acdSession = (AcdSession)this.standIn.OpenSession(this.standIn.LogInWithForm("alice", "alice1", LicenseType.Normal), LicenseType.Normal);
             StandInSession.PumpUntil(() => acdSession.ReadyForService, "session not ready");
             var roster = this.standIn.Roster;
             var group = roster.Groups.First(g => roster.Find("alice").GroupIds.Contains(g.Id));
-            // The group's config, field 6: messages during a call (1) and without one by e-mail or letter (1 + 16).
-            var fields = new[] { "0", group.Id.ToString(), DateTime.Now.ToString(GlobalConstantValues.CommonDataTimeFormat), string.Empty, string.Empty, group.Name, "1" + AgentServer.S2 + "17" };
+            // The group's config, field 6: messages during a call (1) and without one by e-mail, SMS or letter (1 + 4 + 16).
+            var fields = new[] { "0", group.Id.ToString(), DateTime.Now.ToString(GlobalConstantValues.CommonDataTimeFormat), string.Empty, string.Empty, group.Name, "1" + AgentServer.S2 + "21" };
             roster.Find("alice").Connection.Send(PowerMessageId.AcdGroupConfigDataResponse, string.Join(AgentServer.S1.ToString(), fields));
             StandInSession.PumpUntil(() => acdSession.StateController.AbleToUseMessenger, "messenger not allowed");
 
@@ -50,7 +50,7 @@ namespace AgentClient.Tests.App
             manager.AcdSession = acdSession;
             Assert.True(manager.MessengerFormPermitted);
             this.owner.Show();
-            manager.TryShowMessenger();
+            manager.TryShowMessenger(channel);
 
             StandInSession.PumpUntil(() => Application.OpenForms.OfType<FormMessenger>().Any(f => f.Visible), "messenger not shown");
             return Application.OpenForms.OfType<FormMessenger>().Single();
@@ -98,6 +98,22 @@ namespace AgentClient.Tests.App
             StandInSession.PumpUntil(() => log.ToString().Contains("messenger alice: job 1 by Email to \"max.meier@example.org\""), "message not sent");
             Assert.Contains("appointment. Monday, 10:00.\"", log.ToString());
             Assert.True(log.ToString().Split('\n').Count(l => l.StartsWith("<- UmsJobTemplatesRequest")) <= 2, "templates asked for again and again");
+        }
+
+        [Fact]
+        public void SmsAskedForFromAnOpenItemIsSentToItsNumber()
+        {
+            var log = this.standIn.CaptureConsole();
+            // As the SMS button of an open e-mail asks the form manager for it.
+            var messenger = this.OpenMessenger(out _, UmsChannelKind.Sms);
+            Control Find(string name) => messenger.Controls.Find(name, true).Single();
+
+            ((DevExpress.XtraEditors.LookUpEdit)Find("comboBoxJobs")).EditValue = 1;
+            StandInSession.PumpUntil(() => Find("textBoxMessage").Text == "Reminder: your appointment is tomorrow.", "SMS template not read");
+            Find("textBoxElectronicAddress").Text = "01701234567";
+            StandInSession.Field<ToolStripButton>(messenger, "toolStripButtonSend").PerformClick();
+
+            StandInSession.PumpUntil(() => log.ToString().Contains("messenger alice: job 1 by Sms to \"01701234567\""), "SMS not sent");
         }
     }
 }
