@@ -170,8 +170,9 @@ namespace AgentClient.App.Forms
         private void DataGridViewChanged(object sender, AgentMessageReceivedEventArgs  e)
         {
             // Marking the event handled tells the controller this open form has taken the new
-            // message.
+            // message; the grid rereads the plain list to show it.
             e.Handled = true;
+            gridView.RefreshData();
             FillTextboxWithMessages();
         }
 
