@@ -9,11 +9,11 @@ namespace AgentClient.Core.Common.AuditTrail
         CynonexApi,
         Textmodule,
         LogfileWritten,
+        UseUrl,
 
         /// <summary>
         /// MAX stays last so its value counts the real members; insert new types above it.
         /// </summary>
-        MAX,
-        UseUrl
+        MAX
     }
 }
