@@ -42,7 +42,7 @@ namespace AgentClient.Core.Supervisor
             SendToSupervisor(id => new C2CSyncAcdAgentState(agent.AgentId, id, state.Value, state.StatusTime, SendingChannelType));
 
         private void SendGroup(AcdGroup group) =>
-            SendToSupervisor(id => new C2CSyncCall(agent.AgentId, id, Service.ACD, group.Name, SendingChannelType));
+            SendToSupervisor(id => new C2CSyncCall(agent.AgentId, id, Service.ACD, group?.Name, SendingChannelType));
 
         public override void Dispose()
         {
