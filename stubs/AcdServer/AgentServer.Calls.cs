@@ -149,6 +149,12 @@ namespace AcdServer
                     else if ((lineState == LINECALLSTATE.IDLE || lineState == LINECALLSTATE.DISCONNECTED) && InCall(agent.State))
                         this.SetState(agent, ExtendedStateValues.WrapUp);
                     return true;
+                case PowerMessageId.AcdTransitMuteStart:
+                case PowerMessageId.AcdTransitMuteStop:
+                    // The switch mutes the agent in the call he talks in, or no longer: AcdTransitMuteState on (MuteOn 1) or off (MuteOff 0) and the call's id.
+                    var muted = id == PowerMessageId.AcdTransitMuteStart && Talking.Contains(agent.State);
+                    connection.Send(PowerMessageId.AcdTransitMuteState, Items(1, muted ? 1 : 0, this.CurrentCall(agent)?.Told.Split(S1)[1].Split(S2)[0] ?? "0"));
+                    return true;
                 case PowerMessageId.AcdNewCallRequest:
                     // A client in a call without its call object asks for it again: the agent's current call, told as it was.
                     var told = this.CurrentCall(agent);
