@@ -30,6 +30,8 @@ namespace AcdServer
             { PowerMessageId.AcdLoginAndSetNumber, ExtendedStateValues.Pause },
             { PowerMessageId.AcdSetBreakCode, ExtendedStateValues.Pause },
             { PowerMessageId.AcdReady, ExtendedStateValues.Free },
+            // Bereit in a break with an e-mail or chat in processing: the agent is back at that item, which stays open.
+            { PowerMessageId.AcdTransitUmsPauseReady, ExtendedStateValues.Free },
             { PowerMessageId.AcdLogout, ExtendedStateValues.IdleOffline },
             { PowerMessageId.AcdTransitAnswerCall, ExtendedStateValues.Connected },
             { PowerMessageId.AcdReconnect, ExtendedStateValues.Connected },
