@@ -498,9 +498,11 @@ namespace AcdServer
                 var callers = agents.Where(a => this.roster.GroupOf(a, (int)AcdChannel.Telephony) == g).ToList();
                 var alerting = callers.Where(a => a.State == ExtendedStateValues.Alerting).ToList();
                 var busy = callers.Count(a => Talking.Contains(a.State));
+                // Calls waiting in the group's queue (`queue`) wait as the ringing ones do, since they came.
+                var waiting = alerting.Select(a => this.Record(a).Since).Concat(this.waitingCalls.Where(w => w.Group == g).Select(w => w.Since)).ToList();
                 var calls = this.GroupCalls(g);
-                return Items(3, g.Id, Items(4, alerting.Count + busy, Items(5, alerting.Count, 0), 0, busy,
-                    alerting.Select(a => (int)(DateTime.Now - this.Record(a).Since).TotalSeconds).DefaultIfEmpty(0).Max(),
+                return Items(3, g.Id, Items(4, waiting.Count + busy, Items(5, waiting.Count, 0), 0, busy,
+                    waiting.Select(since => (int)(DateTime.Now - since).TotalSeconds).DefaultIfEmpty(0).Max(),
                     Items(5, 0, 0), Items(5, loggedIn == 0 ? 0 : free * 100 / loggedIn, 0), Items(5, free, 0),
                     count(a => a.State == ExtendedStateValues.WrapUp), count(a => a.State == ExtendedStateValues.Pause), alerting.Count, busy, loggedIn,
                     0, 0, Items(5, 0, 0), Items(5, 0, 0), calls[0], calls[1]), 0);
