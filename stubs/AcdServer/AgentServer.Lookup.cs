@@ -495,6 +495,8 @@ namespace AcdServer
                         return "usage: queue <group id or name> [caller number]; groups: " + string.Join(", ", this.roster.Groups.Select(g => g.Id + " " + g.Name));
                     var call = new QueuedCall { Id = ++this.lastQueuedId, Group = group, Number = words.Length > 2 ? words[2] : "0301234567", Since = DateTime.Now };
                     this.waitingCalls.Add(call);
+                    // A call put in a queue changes the group monitors' figures.
+                    this.groupMonitors.ForEach(c => c.Send(PowerMessageId.AcdGroupMonitorData, this.GroupMonitorData()));
                     return string.Format("call {0} from {1} waits in {2} ({3} waiting)", call.Id, call.Number, group.Name, this.waitingCalls.Count(w => w.Group == group));
                 case "info":
                 case "script":

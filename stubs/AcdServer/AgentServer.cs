@@ -264,12 +264,7 @@ namespace AcdServer
             {
                 var done = this.CommandCalls(words) ?? this.CommandLookup(words) ?? this.CommandUms(words) ?? this.CommandDialer(words);
                 if (done != null)
-                {
-                    // A call put in a queue changes the group monitors' figures.
-                    if (words[0] == "queue")
-                        this.groupMonitors.ForEach(c => c.Send(PowerMessageId.AcdGroupMonitorData, this.GroupMonitorData()));
                     return done;
-                }
                 if (!new[] { "agents", "call", "mail", "chat" }.Contains(words[0]))
                     return "commands: agents | call <login> [number] | mail <login> [sender] [subject] [| text] | chat <login> [text] | notice <login> <text>"
                         + " | queue <group> [number] | info <login> <text> | script <login> <name or id> | browser <login> <address> | dialer | datasets [campaign id] | quit";
