@@ -457,7 +457,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private PropertyDescriptor PropertyOf(string fieldName)
         {
-            return string.IsNullOrEmpty(fieldName) ? null : this.properties?.Find(fieldName, false);
+            return string.IsNullOrEmpty(fieldName) ? null : PathProperty.Find(this.properties, fieldName);
         }
 
         private object GetValue(int rowHandle, GridColumn column) => this.GetValue(rowHandle, column, column.FieldName);
@@ -763,6 +763,55 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void HandleDoubleClick(object sender, EventArgs e)
         {
             this.DoubleClick?.Invoke(this, e);
+        }
+
+        /// <summary>A FieldName with dots ("QueueSlotsCount.DisplayValue") is a property path from the row through its nested objects.</summary>
+        private sealed class PathProperty : PropertyDescriptor
+        {
+            private readonly PropertyDescriptor outer;
+            private readonly PropertyDescriptor inner;
+
+            private PathProperty(string path, PropertyDescriptor outer, PropertyDescriptor inner) : base(path, null)
+            {
+                this.outer = outer;
+                this.inner = inner;
+            }
+
+            public override Type ComponentType => this.outer.ComponentType;
+
+            public override bool IsReadOnly => this.inner.IsReadOnly;
+
+            public override Type PropertyType => this.inner.PropertyType;
+
+            public static PropertyDescriptor Find(PropertyDescriptorCollection properties, string path)
+            {
+                PropertyDescriptor property = properties?.Find(path, false);
+                int dot = path.IndexOf('.');
+                if (property != null || dot < 0) return property;
+                PropertyDescriptor outer = properties?.Find(path.Substring(0, dot), false);
+                PropertyDescriptor inner = outer == null ? null : Find(TypeDescriptor.GetProperties(outer.PropertyType), path.Substring(dot + 1));
+                return inner == null ? null : new PathProperty(path, outer, inner);
+            }
+
+            public override object GetValue(object component)
+            {
+                object owner = this.outer.GetValue(component);
+                return owner == null ? null : this.inner.GetValue(owner);
+            }
+
+            public override void SetValue(object component, object value)
+            {
+                object owner = this.outer.GetValue(component);
+                if (owner != null) this.inner.SetValue(owner, value);
+            }
+
+            public override bool CanResetValue(object component) => false;
+
+            public override void ResetValue(object component)
+            {
+            }
+
+            public override bool ShouldSerializeValue(object component) => false;
         }
 
         private sealed class ColumnItem
