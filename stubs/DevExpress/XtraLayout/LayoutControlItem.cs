@@ -91,6 +91,8 @@ public class LayoutControlItem : BaseLayoutItem
         {
             Adopt(host, this.control);
             this.control.Bounds = this.FillControlToClientArea ? inner : new Rectangle(inner.Location, new Size(Math.Min(inner.Width, this.control.Width), Math.Min(inner.Height, this.control.Height)));
+            // Above the group frames, which DevExpress draws beneath its items; Mono keeps a child created before them below them.
+            this.control.BringToFront();
         }
     }
 
