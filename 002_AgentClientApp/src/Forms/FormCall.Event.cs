@@ -214,12 +214,12 @@ namespace AgentClient.App.Forms
                 wrapUpTimeController.Interrup += HandleWrapUpTimeController_Interrup;
 
                 // The hard bar counts down from the full configured total. It is visible only when
-                // interrupt is active and the usage tag is Profesional.
-                percentBarWrapUpHard.Visible = (wrapUpTimeController.InterruptActive && context.UsageTag == UsageTag.Profesional);
+                // interrupt is active and the usage tag is Dialer.
+                percentBarWrapUpHard.Visible = (wrapUpTimeController.InterruptActive && context.UsageTag == UsageTag.Dialer);
                 percentBarWrapUpHard.Properties.Maximum = wrapUpTimeController.ConfiguredTotalDuration;
                 percentBarWrapUpHard.Position = percentBarWrapUpHard.Properties.Maximum;
 
-                percentBarWrapUpSoft.Visible = (wrapUpTimeController.WarningEnabled && context.UsageTag == UsageTag.Profesional);
+                percentBarWrapUpSoft.Visible = (wrapUpTimeController.WarningEnabled && context.UsageTag == UsageTag.Dialer);
                 percentBarWrapUpSoft.Properties.Maximum = wrapUpTimeController.ConfiguredDuration;
                 // The soft bar starts at the hard bar's maximum, not its own. Later ticks then
                 // reset both its maximum and its position.
@@ -600,7 +600,7 @@ namespace AgentClient.App.Forms
 
                 // Call times are shown only for these two usage tags. The wrap-up controller below
                 // is checked for every tag.
-                if (context.UsageTag == UsageTag.Profesional || context.UsageTag == UsageTag.HomeAgent)
+                if (context.UsageTag == UsageTag.Dialer || context.UsageTag == UsageTag.HomeAgent)
                 {
                     var statusCallTimes = context.CreateStatusCallTimes();
                     int connected = statusCallTimes.ConnectedTime;

@@ -39,6 +39,19 @@ namespace AgentClient.Tests.Dialer
         }
 
         [Fact]
+        public void CallFormShowsTheStateAndItsRunningTimes()
+        {
+            using (var form = ShowCallForm(this.Offer()))
+            {
+                Control Label(string name) => form.Controls.Find(name, true).Single();
+                StandInSession.PumpUntil(() => Label("labelContextState").Text == AgentClient.Core.Resources.Captions.Bereit_zur_Anwahl, "state not shown");
+                // The times come on the form's 500 ms timer, for the dialer's own data sets too.
+                StandInSession.PumpUntil(() => Label("labelWrapUpDuration").Text == "00:00:00" && Label("labelPreWorkTime").Text.Length == 8, "times not shown");
+                WaitForTheOptionalDataTimer();
+            }
+        }
+
+        [Fact]
         public void NewDataSetIsFilledInOnTheCallFormAndKept()
         {
             NewCallContext added = null;
