@@ -26,7 +26,7 @@ namespace AgentClient.Tests.Calls
     /// </summary>
     [Collection(nameof(CallsTests))]
     [CollectionDefinition(nameof(CallsTests), DisableParallelization = true)]
-    public class CallsTests : IDisposable
+    public partial class CallsTests : IDisposable
     {
         private readonly StandInSession standIn = new StandInSession();
 
