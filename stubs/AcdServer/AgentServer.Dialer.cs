@@ -29,6 +29,15 @@ namespace AcdServer
 
     public partial class AgentServer
     {
+        /// <summary>The fixed fields of a campaign's config after the phone numbers, in the client's order.</summary>
+        private static readonly FixFieldDataBaseId[] AddressFields =
+        {
+            FixFieldDataBaseId.Anrede, FixFieldDataBaseId.Titel, FixFieldDataBaseId.Nachname, FixFieldDataBaseId.Vorname, FixFieldDataBaseId.Firma, FixFieldDataBaseId.Strasse,
+            FixFieldDataBaseId.Nummer, FixFieldDataBaseId.Ort, FixFieldDataBaseId.Plz, FixFieldDataBaseId.LAnrede, FixFieldDataBaseId.LTitel, FixFieldDataBaseId.LNachname,
+            FixFieldDataBaseId.LVorname, FixFieldDataBaseId.LFirma, FixFieldDataBaseId.LStrasse, FixFieldDataBaseId.LNummer, FixFieldDataBaseId.LOrt, FixFieldDataBaseId.LPlz,
+            FixFieldDataBaseId.AltInhaber, FixFieldDataBaseId.Bank, FixFieldDataBaseId.Blz, FixFieldDataBaseId.Kto,
+        };
+
         private readonly Dictionary<Agent, DialerDesk> desks = new Dictionary<Agent, DialerDesk>();
         private readonly DateTime dialerStamp = DateTime.Now;
         private DialerData dialer;
@@ -135,6 +144,22 @@ namespace AcdServer
                     desk.Call = new DialerCall { AgentId = agent.Id, DataSet = desk.DataSet, Start = DateTime.Now, Connected = DateTime.Now, Phone = fields.Length > 1 ? fields[1] : string.Empty };
                     this.Dialer.Calls.Add(desk.Call);
                     this.SetDialerState(desk, AgentStateValue.Connected);
+                    this.PushPreviews();
+                    return true;
+                case PowerMessageId.TapiChangeState when desk.DataSet?.Id.ToString() == fields[1]:
+                    // A TAPI or desk-phone agent dials on his own line and reports its states: dialling starts the call, then connected and ended.
+                    var reported = (AgentStateValue)int.Parse(fields[4]);
+                    if (desk.Call == null && reported != AgentStateValue.Rework)
+                        this.Dialer.Calls.Add(desk.Call = new DialerCall { AgentId = agent.Id, DataSet = desk.DataSet, Start = DateTime.Now });
+                    if (reported == AgentStateValue.Connected && desk.Call.Connected == DateTime.MinValue)
+                        desk.Call.Connected = DateTime.Now;
+                    if (reported == AgentStateValue.Rework && desk.Call != null && desk.Call.End == DateTime.MinValue)
+                        desk.Call.End = DateTime.Now;
+                    if (desk.State != reported)
+                    {
+                        desk.State = reported;
+                        desk.Since = DateTime.Now;
+                    }
                     this.PushPreviews();
                     return true;
                 case PowerMessageId.HangUp:
@@ -296,6 +321,9 @@ namespace AcdServer
                 {
                     done.Result = toGo.Result;
                     done.Comment = toGo.Comment;
+                    // A call on the agent's own line: the number dialled is the one the wrap-up names.
+                    if (done.Phone.Length == 0)
+                        done.Phone = toGo.Phones[int.Parse(phones[0]) - 1];
                     done.Appointment = appointment != DateTime.MinValue;
                     done.WrappedUp = DateTime.Now;
                     if (done.End == DateTime.MinValue)
@@ -358,13 +386,14 @@ namespace AcdServer
             var times = campaign.WorkingTimes.Any() ? campaign.WorkingTimes
                 : Enumerable.Range(1, 7).Select(day => new[] { day.ToString(), campaign.From, campaign.To == "24:00" ? "23:59" : campaign.To });
             sections[4] = List(S3, times.Select(t => string.Join(S4.ToString(), t)));
-            // A field's mandatory flag, control type and permission.
-            var permission = string.Join(S5.ToString(), 0, 0, (int)(this.Dialer.DataEditable ? EditPermission.Editable : EditPermission.Protected));
-            sections[14] = string.Join(S3.ToString(), string.Join(S4.ToString(), 1, 0, 0), 0, permission, string.Join(S4.ToString(), Enumerable.Repeat(permission, 3)),
-                string.Join(S4.ToString(), Enumerable.Repeat(permission, 22)));
-            // Each optional field: position, caption, settings (left-aligned, not mandatory, a text box, its permission, free text, its length), import column, region, id.
+            // A field's mandatory flag (required where the campaign's required line names it), control type and permission.
+            string Permission(FixFieldDataBaseId field) => string.Join(S5.ToString(), campaign.Required.Contains(field) ? 1 : 0, 0, (int)(this.Dialer.DataEditable ? EditPermission.Editable : EditPermission.Protected));
+            sections[14] = string.Join(S3.ToString(), string.Join(S4.ToString(), 1, 0, 0), 0, Permission(FixFieldDataBaseId.Kundennummer),
+                string.Join(S4.ToString(), new[] { FixFieldDataBaseId.Telefonnummer1, FixFieldDataBaseId.Telefonnummer2, FixFieldDataBaseId.Telefonnummer3 }.Select(Permission)),
+                string.Join(S4.ToString(), AddressFields.Select(Permission)));
+            // Each optional field: position, caption, settings (left-aligned, required or not, a text box, its permission, free text, its length), import column, region, id.
             sections[15] = List(S3, campaign.Fields.Select(f => string.Join(S4.ToString(), f.Number, f.Caption,
-                string.Join(S5.ToString(), (int)FieldAligment.Left, 0, (int)ControlType.Textbox, (int)(f.Editable ? EditPermission.Editable : EditPermission.Protected), (int)TextStringFormat.FreeText, f.MaxLength),
+                string.Join(S5.ToString(), (int)FieldAligment.Left, f.Required ? 1 : 0, (int)ControlType.Textbox, (int)(f.Editable ? EditPermission.Editable : EditPermission.Protected), (int)TextStringFormat.FreeText, f.MaxLength),
                 f.Caption, 0, f.Number)));
             sections[22] = "1";
             return string.Join(S2.ToString(), sections);

@@ -33,6 +33,8 @@ namespace AcdServer
         /// <summary>When appointments may be set: day (1 Monday .. 7 Sunday), from and to (HH:mm).</summary>
         public readonly List<string[]> WorkingTimes = new List<string[]>();
         public readonly List<OptionalField> Fields = new List<OptionalField>();
+        /// <summary>The fixed fields (by the client's names) a data set of this campaign may not leave empty.</summary>
+        public readonly HashSet<FixFieldDataBaseId> Required = new HashSet<FixFieldDataBaseId>();
     }
 
     /// <summary>An optional data field of a campaign; its number is both its place on the call form and its id.</summary>
@@ -42,6 +44,7 @@ namespace AcdServer
         public string Caption;
         public bool Editable;
         public int MaxLength;
+        public bool Required;
     }
 
     /// <summary>A data set (to-go record): one customer to call in a campaign.</summary>
@@ -108,7 +111,7 @@ namespace AcdServer
         public readonly List<DataSet> DataSets = new List<DataSet>();
         public readonly List<DialerCall> Calls = new List<DialerCall>();
 
-        /// <summary>Reads the file's "dialer", "campaign", "worktime", "field", "result", "togo" and "value" lines; no file, no campaigns.</summary>
+        /// <summary>Reads the file's "dialer", "campaign", "worktime", "field", "required", "result", "togo" and "value" lines; no file, no campaigns.</summary>
         public static DialerData Load(string path)
         {
             var campaigns = new DialerData();
@@ -136,7 +139,10 @@ namespace AcdServer
                         campaigns.Find(int.Parse(f[1])).WorkingTimes.AddRange(f[2].Split(',').Select(day => new[] { day, f[3], f[4] }));
                         break;
                     case "field":
-                        campaigns.Find(int.Parse(f[1])).Fields.Add(new OptionalField { Number = int.Parse(f[2]), Caption = f[3], Editable = f[4] == "1", MaxLength = int.Parse(f[5]) });
+                        campaigns.Find(int.Parse(f[1])).Fields.Add(new OptionalField { Number = int.Parse(f[2]), Caption = f[3], Editable = f[4] == "1", MaxLength = int.Parse(f[5]), Required = f[6] == "1" });
+                        break;
+                    case "required":
+                        campaigns.Find(int.Parse(f[1])).Required.UnionWith(f[2].Split(',').Select(name => (FixFieldDataBaseId)Enum.Parse(typeof(FixFieldDataBaseId), name.Trim())));
                         break;
                     case "value":
                         campaigns.FindDataSet(int.Parse(f[1])).Optional[int.Parse(f[2])] = f[3];

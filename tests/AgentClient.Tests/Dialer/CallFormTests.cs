@@ -53,10 +53,34 @@ namespace AgentClient.Tests.Dialer
                     .Single(c => (c.Tag as FixDataFieldConfig)?.FixFieldDataBaseId == FixFieldDataBaseId.Nachname);
                 Assert.False(lastName.ReadOnly);
                 lastName.Text = "Neumann";
+                // Spring Sale's required optional field, filled as the form asks before Beenden.
+                All(form).OfType<TextBoxBase>().Single(c => (c.Tag as OptDataFieldConfig)?.Caption == "Product interest").Text = "Lounge set";
                 added.ResultCode = added.CampaignConfig.ResultCodes["OK"];
                 added.WrapUp(false);
                 StandInSession.PumpUntil(() => this.log.ToString().Contains("-> WrapUpResponse " + added.ToGoId), "no wrap-up answer");
                 Assert.Contains("Neumann: OK", this.standIn.Command("datasets 501"));
+                WaitForTheOptionalDataTimer();
+            }
+        }
+
+        [Fact]
+        public void EmptyRequiredFieldsLeaveTheCallFormIncomplete()
+        {
+            var offered = this.Offer();
+            using (var form = ShowCallForm(offered))
+            {
+                // Spring Sale requires the last name (its required line) and Product interest (its field line); data set 1001 has both.
+                var boxes = All(form).OfType<TextBoxBase>().ToList();
+                var lastName = boxes.Single(c => (c.Tag as FixDataFieldConfig)?.FixFieldDataBaseId == FixFieldDataBaseId.Nachname);
+                var interest = boxes.Single(c => (c.Tag as OptDataFieldConfig)?.Caption == "Product interest");
+                form.CurrentResultCode = offered.CampaignConfig.ResultCodes["NI"];
+                StandInSession.PumpUntil(() => form.IsCompleted, "the filled data set is refused");
+                lastName.Text = string.Empty;
+                StandInSession.PumpUntil(() => !form.IsCompleted, "an empty last name is taken");
+                lastName.Text = "Meier";
+                StandInSession.PumpUntil(() => form.IsCompleted, "the last name is refused");
+                interest.Text = string.Empty;
+                StandInSession.PumpUntil(() => !form.IsCompleted, "an empty Product interest is taken");
                 WaitForTheOptionalDataTimer();
             }
         }
