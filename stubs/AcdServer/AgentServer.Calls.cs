@@ -46,6 +46,8 @@ namespace AcdServer
             public bool Outbound;
             public string Number = string.Empty;
             public string BreakReason = string.Empty;
+            /// <summary>The agent's phone has calls (AcdTransitTapiCallsCount above 0): he is busy on it.</summary>
+            public bool BusyOnPhone;
             public readonly int[] Statistic = new int[17];
         }
 
@@ -162,8 +164,18 @@ namespace AcdServer
                         connection.Send(told.Inbound ? PowerMessageId.AcdInboundCall : PowerMessageId.AcdOutboundCall, told.Told);
                     return true;
                 case PowerMessageId.AcdTransitTapiCallsCount:
-                    // No call left on the agent's own line ends the call it was in.
-                    if (parameters[0] == "0" && InCall(agent.State))
+                    // Calls on the agent's phone (his line, desk phone or Lync): a free agent is busy on it and offered no call; a call
+                    // ringing on his own line that no linked line answers was answered at his phone. At 0 he is free again, and the
+                    // call he was in ends only where it was on his own line.
+                    var busy = this.Record(agent).BusyOnPhone = parameters[0] != "0";
+                    var ownLine = this.TapiLine(agent) == "0";
+                    if (busy && agent.State == ExtendedStateValues.Free)
+                        this.SetState(agent, ExtendedStateValues.ExternBusy);
+                    else if (busy && agent.State == ExtendedStateValues.Alerting && ownLine && !this.lineLinks.ContainsKey(agent.Number))
+                        this.SetState(agent, ExtendedStateValues.Connected);
+                    else if (!busy && agent.State == ExtendedStateValues.ExternBusy)
+                        this.SetState(agent, ExtendedStateValues.Free);
+                    else if (!busy && ownLine && InCall(agent.State))
                         this.SetState(agent, ExtendedStateValues.WrapUp);
                     return true;
                 case PowerMessageId.ConnectedClientsRequest:
@@ -279,6 +291,11 @@ namespace AcdServer
             this.groupMonitors.RemoveAll(c => !this.connections.Contains(c));
             this.agentMonitors.ForEach(c => c.Send(PowerMessageId.AcdAgentMonitorDataUpdate, this.AgentMonitorData(c.Agent ?? agent, new[] { agent })));
             this.groupMonitors.ForEach(c => c.Send(PowerMessageId.AcdGroupMonitorData, this.GroupMonitorData()));
+            // An agent set ready while busy on his phone stays busy; logged out, his phone's count is no longer known.
+            if (state == ExtendedStateValues.IdleOffline)
+                record.BusyOnPhone = false;
+            else if (state == ExtendedStateValues.Free && record.BusyOnPhone)
+                this.SetState(agent, ExtendedStateValues.ExternBusy);
         }
 
         /// <summary>A typed command of this area, and what it did; null where it is not one.</summary>

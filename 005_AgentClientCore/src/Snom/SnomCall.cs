@@ -33,8 +33,8 @@ namespace AgentClient.Core.Snom
         {
             this.snomPhone = snomPhone;
             this.snomLine = snomLine;
-            // Every call object subscribes to the shared phone, so each one created reports every
-            // later state change of that phone.
+            // Each call object follows the shared phone until it is disposed, at the latest once
+            // the phone is idle again.
             snomPhone.StateChange += snomPhone_StateChange;
         }
 
@@ -57,10 +57,13 @@ namespace AgentClient.Core.Snom
                 }
 
             disconnectMode = e.LastState == SnomPhoneState.Connected ? LINEDISCONNECTMODE.NORMAL : LINEDISCONNECTMODE.NONE;
+            if (e.NewState == SnomPhoneState.Idle)
+                Dispose();
         }
 
         /// <summary>
-        /// Edit and Calling both map to DIALING. Alerting and any other state map to UNKNOWN.
+        /// Edit and Calling both map to DIALING, Alerting to OFFERING. Any other state maps to
+        /// UNKNOWN.
         /// </summary>
         private static LINECALLSTATE ConvertSnomStateToTapiState(SnomPhoneState snomState)
         {
@@ -73,6 +76,8 @@ namespace AgentClient.Core.Snom
                     return LINECALLSTATE.DIALING;
                 case SnomPhoneState.Connected:
                     return LINECALLSTATE.CONNECTED;
+                case SnomPhoneState.Alerting:
+                    return LINECALLSTATE.OFFERING;
                 default:
                     return LINECALLSTATE.UNKNOWN;
             }
@@ -86,6 +91,7 @@ namespace AgentClient.Core.Snom
 
         public void Dispose()
         {
+            snomPhone.StateChange -= snomPhone_StateChange;
             if (Disposed != null)
                 Disposed(this, new TapiCallEventArgs(this));
         }
@@ -159,6 +165,8 @@ namespace AgentClient.Core.Snom
                         return LINECALLSTATE.CONNECTED;
                     case SnomPhoneState.Idle:
                         return LINECALLSTATE.IDLE;
+                    case SnomPhoneState.Alerting:
+                        return LINECALLSTATE.OFFERING;
                     default:
                         return LINECALLSTATE.UNKNOWN;
                 }

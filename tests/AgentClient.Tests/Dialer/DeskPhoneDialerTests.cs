@@ -3,14 +3,13 @@ namespace AgentClient.Tests.Dialer
     using System;
     using System.IO;
     using System.Linq;
-    using System.Net;
-    using System.Net.Sockets;
     using AgentClient.Core.Dialer.ToGo;
     using AgentClient.Core.Enums;
     using AgentClient.Core.Session;
     using AgentClient.Core.Snom;
     using AgentClient.Core.TapiCore;
     using AgentClient.Tests.App;
+    using AgentClient.Tests.Core.Telephony;
     using SnomPhone;
     using Xunit;
 
@@ -21,21 +20,12 @@ namespace AgentClient.Tests.Dialer
     [Collection(nameof(App.FormLoginTests))]
     public class DeskPhoneDialerTests
     {
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         [Fact]
         public void DeskPhoneCallIsShownConnectedAndListedInTheCallOverview()
         {
             var data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
             var phone = new DeskPhone(Path.Combine(Path.GetDirectoryName(typeof(DeskPhone).Assembly.Location), "phone.txt"));
-            var port = FreePort();
+            var port = TapiLineTests.FreePort();
             phone.Start(port);
             var tapi = new Tapi("Test", -1, null);
             try
@@ -53,7 +43,7 @@ namespace AgentClient.Tests.Dialer
                     StandInSession.PumpUntil(() => session.ReadyForService && state.CurrentStateValue == AgentStateValue.Pause, "dialer session not ready in pause");
 
                     // As the main window hands on the machine's lines with the phone of the Snom settings.
-                    tapi.SnomInfo = new SnomInfo { SnomIp = "127.0.0.1", SnomPort = (ushort)port, WebUser = "admin", WebPwd = "secret", OwnPort = (ushort)FreePort(), IsValid = true };
+                    tapi.SnomInfo = new SnomInfo { SnomIp = "127.0.0.1", SnomPort = (ushort)port, WebUser = "admin", WebPwd = "secret", OwnPort = (ushort)TapiLineTests.FreePort(), IsValid = true };
                     session.TapiInstance = tapi;
                     session.SetSnomLine();
                     StandInSession.PumpUntil(() => session.AgentsTapiLine is SnomLine, "the desk phone is not his line");

@@ -70,19 +70,23 @@ namespace AgentClient.Core.Acd.CallControl
 
         /// <summary>
         /// Restarting the timer after a report pushes the next periodic report a full 60 seconds
-        /// out. After Dispose the timer is null and only the report is sent.
+        /// out. After Dispose the timer is null and only the report is sent; a report on the
+        /// call's thread and Dispose do not interleave.
         /// </summary>
         private void InformTapiOutboundState()
         {
-            if (this.refreshTimer != null)
+            lock (this)
             {
-                this.refreshTimer.Stop();
-                this.ChangeTapiOutboundState(this.call.CallId, this.CallState, this.DisconnectMode, DateTime.Now);
-                this.refreshTimer.Start();
-            }
-            else
-            {
-                this.ChangeTapiOutboundState(this.call.CallId, this.CallState, this.DisconnectMode, DateTime.Now);
+                if (this.refreshTimer != null)
+                {
+                    this.refreshTimer.Stop();
+                    this.ChangeTapiOutboundState(this.call.CallId, this.CallState, this.DisconnectMode, DateTime.Now);
+                    this.refreshTimer.Start();
+                }
+                else
+                {
+                    this.ChangeTapiOutboundState(this.call.CallId, this.CallState, this.DisconnectMode, DateTime.Now);
+                }
             }
         }
 
@@ -551,10 +555,13 @@ namespace AgentClient.Core.Acd.CallControl
             this.isDisposed = true;
 
             // The timer is nulled so that later state reports skip the timer restart.
-            this.refreshTimer.Elapsed -= this.OnRefreshTimerElapsed;
-            this.refreshTimer.Stop();
-            this.refreshTimer.Dispose();
-            this.refreshTimer = null;
+            lock (this)
+            {
+                this.refreshTimer.Elapsed -= this.OnRefreshTimerElapsed;
+                this.refreshTimer.Stop();
+                this.refreshTimer.Dispose();
+                this.refreshTimer = null;
+            }
 
             this.tapiCall.Dispose();
             if (this.tapiInquiry != null)

@@ -150,11 +150,12 @@ namespace AgentClient.Core.Acd.CallControl
             offeringTapiCall.Disposed += OnOfferingTapiCall_Disposed;
             offeringTapiCall.CallState += OnOfferingTapiCall_CallState;
              
-            // A call already past that state on arrival is dropped at once, yet AbleToAnswerCall
-            // is still set to true afterwards.
+            // A call already past that state on arrival is dropped at once; only one still
+            // offered can be answered.
             if (offeringTapiCall.LineCallState > ((LINECALLSTATE) 4))
                 RemoveOfferingTapiCall();
-            AbleToAnswerCall = true;
+            else
+                AbleToAnswerCall = true;
         }
 
         /// <summary>

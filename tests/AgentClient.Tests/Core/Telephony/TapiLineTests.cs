@@ -26,7 +26,7 @@ namespace AgentClient.Tests.Core.Telephony
             return false;
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
