@@ -65,8 +65,10 @@ namespace AgentClient.Tests.Ums
         [Fact]
         public void MailGivenBackAfterANewLoginIsClosedAfterBereit()
         {
-            this.session.Dispose();
+            // Closed as the main window closes it: the client exits at the ACD, which logs the agent off.
+            this.session.StartClientExitProcedure();
             StandInSession.PumpUntil(() => this.standIn.Roster.Find("alice").Connection == null, "still connected");
+            this.session.Dispose();
             this.LogIn();
             StandInSession.PumpUntil(() => this.session.EmsController.CurrentTransaction?.Subject == "Pause test", "open e-mail not given back");
             this.BereitAndClose();
