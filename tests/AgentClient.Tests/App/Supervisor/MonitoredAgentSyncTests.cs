@@ -34,6 +34,10 @@ namespace AgentClient.Tests.App.Supervisor
             StandInSession.PumpUntil(() => alice.StateController.AbleToSetReady, "Bereit not offered");
             var bob = (SupervisorSession)this.standIn.OpenSession(this.standIn.LogIn("bob", "bob2", new SupervisorLoginRule("supervisor"), LicenseType.Normal), LicenseType.Normal);
             StandInSession.PumpUntil(() => bob.ReadyForService, "bob's session not ready");
+            var controller = bob.SupervisorController;
+            StandInSession.PumpUntil(() => controller.AbleToLoginService, "no service login");
+            controller.LoginService();
+            StandInSession.PumpUntil(() => controller.AbleToMonitorAgent, "cannot monitor");
             using (var form = new FormSupervisor(bob, StandInSession.Info))
             {
                 form.Show();
@@ -44,10 +48,6 @@ namespace AgentClient.Tests.App.Supervisor
                     new[] { caption("toolStripButtonAnswerCall"), caption("toolStripButtonHangUp"), caption("buttonStartMonitoring"), caption("buttonStartShareScreen") });
                 var shown = StandInSession.Field<SupervisorMonitoredAgentToolStripItem>(strip, "supervisorMonitoredAgentToolStripItem").AgentStatusInformationForMonitoring;
                 Func<string, string> label = name => StandInSession.Field<Control>(shown, name).Text;
-                var controller = bob.SupervisorController;
-                StandInSession.PumpUntil(() => controller.AbleToLoginService, "no service login");
-                controller.LoginService();
-                StandInSession.PumpUntil(() => controller.AbleToMonitorAgent, "cannot monitor");
 
                 // Connected, alice's client tells her state (Pause after her ACD login) and group; then each change.
                 controller.StartNewMonitoring(new BasicAgentInformation(101, "Alice Example", Service.ACD, UserType.Agent));
