@@ -74,7 +74,7 @@ namespace AgentClient.Tests.Calls
             return call;
         }
 
-        private static void State(StateController controller, ExtendedStateValues state)
+        internal static void State(StateController controller, ExtendedStateValues state)
         {
             StandInSession.PumpUntil(() => controller.GetCurrentState().Value == state, "state not " + state + " but " + controller.GetCurrentState().Value);
         }

@@ -15,11 +15,6 @@ namespace AgentClient.Tests.Calls
     [Collection(nameof(CallsTests))]
     public class TapiCallsCountTests
     {
-        private static void State(StateController controller, ExtendedStateValues state)
-        {
-            StandInSession.PumpUntil(() => controller.GetCurrentState().Value == state, "state not " + state + " but " + controller.GetCurrentState().Value);
-        }
-
         [Fact]
         public void AgentBusyOnLyncIsOfferedNoCallAndLyncFreeLeavesHerRingingCallAlone()
         {
@@ -39,13 +34,13 @@ namespace AgentClient.Tests.Calls
                     StandInSession.PumpUntil(() => session.ReadyForService && log.ToString().Contains("<- AcdTransitTapiCallsCount 101|0"), "Lync availability not reported");
                     var controller = session.StateController;
                     controller.LoginAcd(false);
-                    State(controller, ExtendedStateValues.Pause);
+                    CallsTests.State(controller, ExtendedStateValues.Pause);
                     StandInSession.PumpUntil(() => controller.AbleToSetReady, "Bereit not offered");
                     controller.SetReady(false);
-                    State(controller, ExtendedStateValues.Free);
+                    CallsTests.State(controller, ExtendedStateValues.Free);
 
                     File.WriteAllText(lync, "availability Busy\n");
-                    State(controller, ExtendedStateValues.ExternBusy);
+                    CallsTests.State(controller, ExtendedStateValues.ExternBusy);
                     Assert.Equal("alice is not free but ExternBusy", standIn.Command("call alice 030333"));
                     // Set ready while busy on Lync, she stays busy.
                     StandInSession.PumpUntil(() => controller.AbleToSetReady, "Bereit not offered");
@@ -55,7 +50,7 @@ namespace AgentClient.Tests.Calls
                     Assert.Equal("alice is not free but ExternBusy", standIn.Command("call alice 030333"));
                     File.WriteAllText(lync, "availability Free\n");
                     StandInSession.PumpUntil(() => standIn.Command("call alice 030333") == "call offered to alice", "no call offered once Lync is free");
-                    State(controller, ExtendedStateValues.Alerting);
+                    CallsTests.State(controller, ExtendedStateValues.Alerting);
                     var offered = log.ToString().Length;
                     File.WriteAllText(lync, "availability Busy\n");
                     StandInSession.PumpUntil(() => log.ToString().Substring(offered).Contains("<- AcdTransitTapiCallsCount 101|1"), "busy Lync user not reported");
@@ -64,7 +59,7 @@ namespace AgentClient.Tests.Calls
                     // The ringing call was not on her line: it still rings, and she answers it.
                     StandInSession.PumpUntil(() => controller.AbleToAnswerCall, "the call cannot be answered");
                     controller.AnswerCall();
-                    State(controller, ExtendedStateValues.Connected);
+                    CallsTests.State(controller, ExtendedStateValues.Connected);
                 }
             }
             finally

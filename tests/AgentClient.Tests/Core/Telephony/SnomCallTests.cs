@@ -18,11 +18,6 @@ namespace AgentClient.Tests.Core.Telephony
     [Collection(nameof(Calls.CallsTests))]
     public class SnomCallTests
     {
-        private static void State(StateController controller, ExtendedStateValues state)
-        {
-            StandInSession.PumpUntil(() => controller.GetCurrentState().Value == state, "state not " + state + " but " + controller.GetCurrentState().Value);
-        }
-
         [Fact]
         public void CallsThroughTheDeskPhoneFollowOneAnotherAndAnOfferedOneIsAnsweredThere()
         {
@@ -41,22 +36,22 @@ namespace AgentClient.Tests.Core.Telephony
                     session.TapiInstance = tapi;
                     var controller = session.StateController;
                     controller.LoginAcd(false);
-                    State(controller, ExtendedStateValues.Pause);
+                    Calls.CallsTests.State(controller, ExtendedStateValues.Pause);
 
                     // A call offered by the ACD rings at the phone; AnswerCall answers it there.
                     StandInSession.PumpUntil(() => controller.AbleToSetReady, "Bereit not offered");
                     controller.SetReady(false);
-                    State(controller, ExtendedStateValues.Free);
+                    Calls.CallsTests.State(controller, ExtendedStateValues.Free);
                     Assert.Equal("call offered to bob", standIn.Command("call bob 030555"));
-                    State(controller, ExtendedStateValues.Alerting);
+                    Calls.CallsTests.State(controller, ExtendedStateValues.Alerting);
                     phone.Command("ring 030555");
                     StandInSession.PumpUntil(() => controller.AbleToAnswerCall, "the call ringing at the phone cannot be answered");
                     controller.AnswerCall();
-                    State(controller, ExtendedStateValues.Connected);
+                    Calls.CallsTests.State(controller, ExtendedStateValues.Connected);
                     Assert.Equal("connected", phone.State);
                     StandInSession.PumpUntil(() => !controller.AbleToAnswerCall, "the answered call can still be answered");
                     phone.Command("hangup");
-                    State(controller, ExtendedStateValues.WrapUp);
+                    Calls.CallsTests.State(controller, ExtendedStateValues.WrapUp);
 
                     var followed = 0;
                     foreach (var number in new[] { "0301234567", "0409876543" })
@@ -65,7 +60,7 @@ namespace AgentClient.Tests.Core.Telephony
                         controller.MakeCall(new CallSetupInformation(new PhoneNumber(number), string.Empty), false);
                         StandInSession.PumpUntil(() => phone.State == "calling" && phone.Remote == "0" + number, "the phone does not dial " + number);
                         phone.Command("answer");
-                        State(controller, ExtendedStateValues.OutboundConnected);
+                        Calls.CallsTests.State(controller, ExtendedStateValues.OutboundConnected);
                         var call = StandInSession.Field<ITapiCall>(session.CallController.CurrentCallSteering, "tapiCall");
                         var ended = false;
                         var told = DateTime.Now;
@@ -76,7 +71,7 @@ namespace AgentClient.Tests.Core.Telephony
                             followed += ended && args.NewState != LINECALLSTATE.IDLE ? 1 : 0;
                         };
                         phone.Command("hangup");
-                        State(controller, ExtendedStateValues.WrapUp);
+                        Calls.CallsTests.State(controller, ExtendedStateValues.WrapUp);
                         // The call ends once the phone is idle (its state check may tell that twice; the next call is
                         // dialled after the last of it, as a user does), and no longer follows the phone.
                         StandInSession.PumpUntil(() => ended && DateTime.Now - told > TimeSpan.FromSeconds(1), "the call did not end with the hang-up");
