@@ -15,7 +15,8 @@ namespace AgentClient.App.Forms
     /// <summary>
     /// Writes the answer, forward or interim reply to the current work item and sends it: an
     /// interim reply goes out at once, a forward to a selected target is handed over to it, every
-    /// other message finishes the work item with the written text.
+    /// other message (a forward without a target to the address typed in) finishes the work item
+    /// with the written text.
     /// </summary>
     public partial class FormSendEMSMessage : DockingDockContent
     {
@@ -23,6 +24,7 @@ namespace AgentClient.App.Forms
         private readonly ViewEmsSendType sendType;
         private readonly object editValue;
         private readonly FormWorkitem workitemForm;
+        private bool ForwardWithoutTarget => sendType == ViewEmsSendType.ExternForward || sendType == ViewEmsSendType.Forward && editValue == null;
 
         internal FormSendEMSMessage(AcdSession acdSession, ViewEmsSendType sendType, object editValue, FormWorkitem workitemForm, bool alwaysOnTop)
         {
@@ -52,12 +54,14 @@ namespace AgentClient.App.Forms
                 textEditSubject.Text = transaction.Subject;
                 richEditControlMessage.HtmlText = transaction.HtmlText;
             }
+            textEditTo.Properties.ReadOnly = !ForwardWithoutTarget;
             acdSession.EmsController.ModifiedTransactionNeeded += HandleModifiedTransactionNeeded;
         }
 
         /// <summary>
         /// The work item being finished takes the written text; the addresses are the work
-        /// item's own, and an invalid one stops the sending.
+        /// item's own or, for a forward without a target, the typed one, and an invalid one
+        /// (or none typed) stops the sending.
         /// </summary>
         private void HandleModifiedTransactionNeeded(object sender, TransactionEventArgs args)
         {
@@ -66,17 +70,23 @@ namespace AgentClient.App.Forms
                 Invoke(new Action(() => HandleModifiedTransactionNeeded(sender, args)));
                 return;
             }
-            args.EMailAdressInvalid = !EmsController.IsMailAddress(textEditTo.Text.Trim(), allowEmpty: true)
+            args.EMailAdressInvalid = !EmsController.IsMailAddress(textEditTo.Text.Trim(), allowEmpty: !ForwardWithoutTarget)
                 || !EmsController.IsMailAddress(textEditCc.Text.Trim(), allowEmpty: true);
             if (!args.EMailAdressInvalid && args.Transaction != null)
                 args.Transaction.HtmlText = richEditControlMessage.HtmlText;
             if (args.EMailAdressInvalid || args.Transaction == null || args.Cancel)
                 return;
+            args.Workitem = NewWorkitem();
+        }
 
-            // The message goes out as a work item of its own, built as the work items read in are.
+        /// <summary>
+        /// The message goes out as a work item of its own, built as the work items read in are.
+        /// </summary>
+        private DynamicXml NewWorkitem()
+        {
             Func<string, string, XElement[]> addresses = (type, text) => text.Split(';').Where(a => a.Trim().Length > 0)
                 .Select(a => new XElement("address", new XAttribute("type", type), new XElement("mailaddress", a.Trim()))).ToArray();
-            args.Workitem = DynamicXml.Parse(new XElement("workitem", new XAttribute("uuid", Guid.NewGuid()), new XAttribute("version", EmsTransaction.TransactionVersion),
+            return DynamicXml.Parse(new XElement("workitem", new XAttribute("uuid", Guid.NewGuid()), new XAttribute("version", EmsTransaction.TransactionVersion),
                 new XAttribute("channel", "mail"), new XAttribute("direction", "to_extern"),
                 new XElement("addressInformation", addresses("from", acdSession.EmsController.GetCurrentFromAddress()), addresses("to", textEditTo.Text), addresses("cc", textEditCc.Text)),
                 new XElement("content",
@@ -93,9 +103,7 @@ namespace AgentClient.App.Forms
                 switch (sendType)
                 {
                     case ViewEmsSendType.Intermittent:
-                        var interim = emsController.CurrentTransaction.Clone();
-                        interim.HtmlText = richEditControlMessage.HtmlText;
-                        emsController.SendInterimReply(interim.GetFirstWorkItem(), attachmentControl.GetTransactionExternalObjects());
+                        emsController.SendInterimReply(NewWorkitem(), attachmentControl.GetTransactionExternalObjects());
                         break;
 
                     case ViewEmsSendType.Forward when editValue != null:
