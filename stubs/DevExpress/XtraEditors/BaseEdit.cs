@@ -111,7 +111,7 @@ public class BaseEdit : BaseControl
     {
         this.Inner = control;
         control.Dock = DockStyle.Fill;
-        control.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyCode == Keys.Return && this.TakesReturn;
+        control.PreviewKeyDown += (s, e) => { e.IsInputKey |= e.KeyCode == Keys.Return && this.TakesReturn; this.OnPreviewKeyDown(e); };
         control.KeyDown += (s, e) => { this.OnKeyDown(e); this.properties.RaiseKeyDown(this, e); };
         control.KeyUp += (s, e) => { this.OnKeyUp(e); this.properties.RaiseKeyUp(this, e); };
         control.KeyPress += (s, e) => this.OnKeyPress(e);

@@ -1,0 +1,62 @@
+namespace AgentClient.Tests.App
+{
+    using System;
+    using System.Reflection;
+    using System.Windows.Forms;
+    using AgentClient.App.Forms;
+    using AgentClient.Core.Enums;
+    using AgentClient.Core.Session;
+    using AgentClient.Tests.Calls;
+    using Xunit;
+
+    /// <summary>
+    /// The call control (Kontaktsteuerung) of an agent logged in at the agent server stand-in: a
+    /// number typed into its target field (Ziel) and Enter dial that number.
+    /// </summary>
+    [Collection(nameof(FormLoginTests))]
+    public class ZielEnterTests
+    {
+        [Fact]
+        public void EnterInZielDialsTheTypedNumber()
+        {
+            using (var standIn = new StandInSession())
+            {
+                var session = (AcdSession)standIn.OpenSession(standIn.LogInWithForm("alice", "alice1", LicenseType.Normal), LicenseType.Normal);
+                StandInSession.PumpUntil(() => session.ReadyForService, "session not ready");
+                var controller = session.StateController;
+                controller.LoginAcd(false);
+                CallsTests.State(controller, ExtendedStateValues.Pause);
+                StandInSession.PumpUntil(() => controller.AbleToMakeOutboundCall, "outbound calls not permitted");
+                var log = standIn.CaptureConsole();
+                using (var form = new FormCallControl(session, null))
+                {
+                    form.Size = new System.Drawing.Size(900, 500);
+                    form.Show();
+                    var target = form.Controls.Find("comboBoxTarget", true)[0];
+                    StandInSession.PumpUntil(() => target.Visible && target.Width > 100, $"target field {target.Bounds}");
+                    target.Focus();
+                    StandInSession.PumpUntil(() => target.ContainsFocus, "target field not focused");
+
+                    foreach (var digit in "0301234567")
+                        Key(form.ActiveControl, 0x102, digit);
+                    StandInSession.PumpUntil(() => target.Text == "0301234567", "typed " + target.Text);
+                    Key(form.ActiveControl, 0x100, (char)Keys.Return);
+
+                    StandInSession.PumpUntil(() => log.ToString().Contains("<- AcdMakeOutCall 101|0301234567|"), "no call to the number typed: " + log);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A key message (WM_KEYDOWN 0x100, WM_CHAR 0x102) for the focused control as the message
+        /// loop hands it on: pre-processed (PreviewKeyDown, dialog keys), then to the control's
+        /// window procedure. Under Xvfb the window has no keyboard focus for SendKeys to reach it.
+        /// </summary>
+        private static void Key(Control control, int message, char key)
+        {
+            var m = Message.Create(control.Handle, message, (IntPtr)key, IntPtr.Zero);
+            if (control.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { m });
+        }
+    }
+}
