@@ -88,6 +88,9 @@ public class BaseEdit : BaseControl
     /// <summary>The WinForms control that shows and edits the value.</summary>
     protected Control Inner { get; private set; }
 
+    /// <summary>The height the editor shows: a single-line box keeps its own height in a taller place.</summary>
+    internal int ShownHeight => this.Inner?.Height ?? this.Height;
+
     /// <summary>Whether Return is a key of the editor rather than of its container (set for an editor in a bar or menu).</summary>
     internal bool TakesReturn { get; set; }
 

@@ -93,6 +93,11 @@ public class LayoutControlItem : BaseLayoutItem
             this.control.Bounds = this.FillControlToClientArea ? inner : new Rectangle(inner.Location, new Size(Math.Min(inner.Width, this.control.Width), Math.Min(inner.Height, this.control.Height)));
             // Above the group frames, which DevExpress draws beneath its items; Mono keeps a child created before them below them.
             this.control.BringToFront();
+            if (this.caption != null && this.TextLocation != Locations.Top)
+            {
+                // Beside its control and in line with the box it shows, not centred over a taller item.
+                this.caption.Bounds = new Rectangle(this.caption.Left, this.control.Top, this.caption.Width, this.control is XtraEditors.BaseEdit edit ? edit.ShownHeight : this.control.Height);
+            }
         }
     }
 
