@@ -25,6 +25,9 @@ public abstract class BaseLayoutItem : Component, ISupportInitialize
 
     public Size MaxSize { get; set; }
 
+    /// <summary>The size the layout keeps the item at least.</summary>
+    internal virtual Size LeastSize => this.MinSize;
+
     public SizeConstraintsType SizeConstraintsType { get; set; }
 
     public Padding Padding { get; set; } = new Padding(2);

@@ -167,7 +167,7 @@ public class LayoutControlGroup : BaseLayoutItem
         this.ArrangeItems(inner, host);
     }
 
-    /// <summary>Places the shown items where they were put; those at the right or bottom edge take up a change of size, a smaller area shrinks all.</summary>
+    /// <summary>Places the shown items where they were put; those at the right or bottom edge take up a change of size, a smaller area shrinks all but what their MinSize keeps.</summary>
     internal void ArrangeItems(Rectangle area, Control host)
     {
         foreach (var item in this.Items.Where(item => !item.IsVisible))
@@ -177,10 +177,12 @@ public class LayoutControlGroup : BaseLayoutItem
         var shown = this.ShownBounds();
         var width = shown.Select(item => item.Bounds.Right).DefaultIfEmpty(0).Max();
         var height = shown.Select(item => item.Bounds.Bottom).DefaultIfEmpty(0).Max();
+        var across = Shrink(shown.Select(s => (s.Bounds.X, s.Bounds.Width, s.Item.LeastSize.Width)), width, area.Width);
+        var down = Shrink(shown.Select(s => (s.Bounds.Y, s.Bounds.Height, s.Item.LeastSize.Height)), height, area.Height);
         foreach (var (item, design) in shown)
         {
-            Fit(design.X, design.Width, width, area.Width, out var x, out var w);
-            Fit(design.Y, design.Height, height, area.Height, out var y, out var h);
+            Fit(design.X, design.Width, width, area.Width, across, out var x, out var w);
+            Fit(design.Y, design.Height, height, area.Height, down, out var y, out var h);
             item.Arrange(new Rectangle(area.X + x, area.Y + y, w, h), host);
         }
     }
@@ -223,7 +225,7 @@ public class LayoutControlGroup : BaseLayoutItem
         }
     }
 
-    private static void Fit(int position, int length, int design, int actual, out int newPosition, out int newLength)
+    private static void Fit(int position, int length, int design, int actual, Func<int, int> shrink, out int newPosition, out int newLength)
     {
         if (actual >= design)
         {
@@ -232,8 +234,28 @@ public class LayoutControlGroup : BaseLayoutItem
         }
         else
         {
-            newPosition = position * actual / Math.Max(1, design);
-            newLength = (position + length) * actual / Math.Max(1, design) - newPosition;
+            newPosition = shrink(position);
+            newLength = shrink(position + length) - newPosition;
         }
+    }
+
+    /// <summary>Maps a design place along one axis into a smaller area: the stretches an item's MinSize keeps stay whole, the rest shrinks; mins that don't fit count for nothing.</summary>
+    private static Func<int, int> Shrink(IEnumerable<(int Start, int Length, int Min)> items, int design, int actual)
+    {
+        var kept = items.Where(i => i.Min > 0 && i.Min <= actual).Select(i => (i.Start, End: i.Start + Math.Min(i.Min, i.Length))).OrderBy(i => i.Start).ToList();
+        int Kept(int position)
+        {
+            int sum = 0, reach = 0;
+            foreach (var (start, end) in kept)
+            {
+                sum += Math.Max(0, Math.Min(end, position) - Math.Max(start, reach));
+                reach = Math.Max(reach, end);
+            }
+            return sum;
+        }
+        var total = Kept(design);
+        return total >= actual
+            ? position => position * actual / Math.Max(1, design)
+            : position => Kept(position) + (position - Kept(position)) * (actual - total) / Math.Max(1, design - total);
     }
 }
