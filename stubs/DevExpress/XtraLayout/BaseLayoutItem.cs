@@ -77,8 +77,10 @@ public abstract class BaseLayoutItem : Component, ISupportInitialize
         set
         {
             var old = this.DesignBounds;
+            var given = !this.size.IsEmpty;
             this.size = new Size(value.Width > 0 ? value.Width : this.size.Width, value.Height > 0 ? value.Height : this.size.Height);
-            if (!old.Size.IsEmpty)
+            // The designer's first size places the item; only a later one moves the items under it.
+            if (given)
             {
                 (this.Holder as LayoutControlGroup)?.Resized(this, old);
             }

@@ -121,6 +121,11 @@ public class LayoutControlItem : BaseLayoutItem
         }
     }
 
+    /// <summary>A label keeps the height of its text, as DevExpress's default size constraints keep a label's item.</summary>
+    internal override Size LeastSize => this.control is Label && this.SizeConstraintsType == SizeConstraintsType.Default
+        ? new Size(this.MinSize.Width, this.control.PreferredSize.Height + 100 - this.Inner(new Rectangle(0, 0, 100, 100)).Height)
+        : this.MinSize;
+
     internal override Size ContentSize()
     {
         if (this.control == null)
