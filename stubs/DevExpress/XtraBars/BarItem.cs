@@ -140,7 +140,13 @@ public class BarItem : Component
     {
         strip.ToolTipText = this.hint;
         strip.Enabled = this.enabled;
-        strip.Available = this.visibility == BarItemVisibility.Always || this.visibility == BarItemVisibility.OnlyInRuntime;
+        var available = this.visibility == BarItemVisibility.Always || this.visibility == BarItemVisibility.OnlyInRuntime;
+        if (strip.Available != available)
+        {
+            strip.Available = available;
+            // Mono lays out again only for an item it placed, so an item shown later would wait for the next layout.
+            strip.Owner?.PerformLayout();
+        }
         strip.Alignment = this.Alignment == BarItemLinkAlignment.Right && !inMenu ? ToolStripItemAlignment.Right : ToolStripItemAlignment.Left;
         if (strip is ToolStripControlHost)
         {
