@@ -88,6 +88,9 @@ public class BaseEdit : BaseControl
     /// <summary>The WinForms control that shows and edits the value.</summary>
     protected Control Inner { get; private set; }
 
+    /// <summary>The height the editor shows: a single-line box keeps its own height in a taller place.</summary>
+    internal int ShownHeight => this.Inner?.Height ?? this.Height;
+
     /// <summary>Whether Return is a key of the editor rather than of its container (set for an editor in a bar or menu).</summary>
     internal bool TakesReturn { get; set; }
 
@@ -111,7 +114,7 @@ public class BaseEdit : BaseControl
     {
         this.Inner = control;
         control.Dock = DockStyle.Fill;
-        control.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyCode == Keys.Return && this.TakesReturn;
+        control.PreviewKeyDown += (s, e) => { e.IsInputKey |= e.KeyCode == Keys.Return && this.TakesReturn; this.OnPreviewKeyDown(e); };
         control.KeyDown += (s, e) => { this.OnKeyDown(e); this.properties.RaiseKeyDown(this, e); };
         control.KeyUp += (s, e) => { this.OnKeyUp(e); this.properties.RaiseKeyUp(this, e); };
         control.KeyPress += (s, e) => this.OnKeyPress(e);
