@@ -165,6 +165,10 @@ namespace AcdServer
                     if (item != null)
                         connection.Send(PowerMessageId.AcdNewUmsInboundMessage, item.Offer);
                     return true;
+                case PowerMessageId.AcdFollowUpRequest:
+                case PowerMessageId.AcdClientCommUmsSetSleepingResubmissionRequest:
+                    this.SetAside(connection, item, id, parameter, fields);
+                    return true;
                 case PowerMessageId.StartWorkitemRequest:
                     this.SetUmsState(item, parameter, UmsStateValues.ProcessingUms);
                     return true;
@@ -261,6 +265,8 @@ namespace AcdServer
                 Put(group, 6, ums[2] + S2 + ums[3]);
                 Put(group, 15, ums[4]);
             }
+
+            this.ConfigureGroupFollowUp(group, data);
 
             var reasons = this.umsData["reason"].Where(r => r[1] == data.Id.ToString()).ToList();
             if (reasons.Any())

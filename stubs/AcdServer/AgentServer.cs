@@ -71,6 +71,7 @@ namespace AcdServer
         {
             this.listener.Stop();
             this.StopUms();
+            this.StopFollowUps();
             this.StopLines();
             lock (this)
                 this.connections.ToList().ForEach(c => c.Close());

@@ -1,0 +1,105 @@
+namespace AgentClient.Tests.Ums
+{
+    using System;
+    using System.Diagnostics;
+    using System.IO;
+    using System.Linq;
+    using AgentClient.App.Forms;
+    using AgentClient.Core.Acd;
+    using AgentClient.Core.Enums;
+    using AgentClient.Core.Session;
+    using AgentClient.Tests.App;
+    using global::DevExpress.XtraBars;
+    using Xunit;
+
+    /// <summary>
+    /// Wiedervorlage (follow-up) of an e-mail, Zurückstellen of a chat and LiveSupport > Chat in a call, with the
+    /// group settings the agent server stand-in serves from ums.txt (followup, chatdefer, chatentrance), as the
+    /// call control's handlers drive the client's own classes; alice logged in through the login form.
+    /// </summary>
+    [Collection(nameof(App.FormLoginTests))]
+    public class FollowUpAndDeferTests : IDisposable
+    {
+        private readonly StandInSession standIn = new StandInSession();
+        private readonly AcdSession session;
+        private readonly StringWriter console;
+
+        public FollowUpAndDeferTests()
+        {
+            this.console = this.standIn.CaptureConsole();
+            this.session = (AcdSession)this.standIn.OpenSession(this.standIn.LogInWithForm("alice", "alice1", LicenseType.Normal), LicenseType.Normal);
+            StandInSession.PumpUntil(() => this.session.ReadyForService && this.session.EmsController.GetChatUrl() != null, "session not ready");
+            // Logged in to the ACD and Bereit, as AgentClientContext and the user do.
+            this.session.StateController.LoginAcd(false);
+            StandInSession.PumpUntil(() => this.session.StateController.AbleToSetReady, "Bereit not offered");
+            this.session.StateController.SetReady(false);
+            StandInSession.PumpUntil(() => this.standIn.Command("agents").Contains("alice (Alice Example): Free"), "alice not ready");
+        }
+
+        public void Dispose()
+        {
+            this.standIn.Dispose();
+        }
+
+        /// <summary>Offers an item by the typed command; returns its message id once the client holds it.</summary>
+        private int Offer(string command)
+        {
+            this.standIn.Command(command);
+            StandInSession.PumpUntil(() => this.session.EmsController.CurrentMessage != null && this.session.EmsController.UmsStateValue == UmsStateValues.WaitingForUms, "nothing offered for " + command);
+            return this.session.EmsController.CurrentMessage.UmsMessageId;
+        }
+
+        [Fact]
+        public void FollowUpSavedLeavesTheAgentAndComesBackAtItsTime()
+        {
+            var mail = this.Offer("mail alice lisa@example.org Delivery status | Where is my order 9876?");
+            using (var planner = new FormFollowUpPlanner(this.session))
+            {
+                // The group's longest follow-up (one day) refuses a time two days ahead.
+                planner.DateTimeValue = DateTime.Now.AddDays(2);
+                Assert.False(StandInSession.Field<BarButtonItem>(planner, "buttonSave").Enabled);
+                planner.DateTimeValue = DateTime.Now.AddSeconds(5);
+                Assert.True(StandInSession.Field<BarButtonItem>(planner, "buttonSave").Enabled);
+
+                // As the call control's Wiedervorlage does once the planner is saved.
+                var saved = Stopwatch.StartNew();
+                this.session.StateController.SendFollowUp(new FollowUpData { Until = planner.GetSelectedDate(), DestinationGroup = planner.GetSelectedGroup(), PrefAgent = planner.GetSelectedAgent() });
+                StandInSession.PumpUntil(() => this.session.EmsController.CurrentMessage == null && this.session.EmsController.UmsStateValue == UmsStateValues.Idle, "the e-mail stayed");
+                StandInSession.PumpUntil(() => this.session.EmsController.CurrentMessage?.UmsMessageId == mail, "the e-mail did not come back");
+                Assert.True(saved.Elapsed.TotalSeconds > 3, "back after " + saved.Elapsed);
+                Assert.Contains($"alice's e-mail {mail} follows up in ", this.console.ToString());
+            }
+        }
+
+        [Fact]
+        public void RunningChatIsDeferred()
+        {
+            var chat = this.Offer("chat alice Hello, I need help with my order 555");
+            Assert.False(this.session.StateController.AbleToDeferChat);
+            this.session.StateController.StartDataSetAgentProcessing();
+            StandInSession.PumpUntil(() => this.session.StateController.AbleToDeferChat, "Zurückstellen not offered");
+
+            // As the call control's Zurückstellen does.
+            this.session.EmsController.SendDeferChatRequest(null);
+            StandInSession.PumpUntil(() => this.session.EmsController.CurrentMessage == null && this.session.EmsController.UmsStateValue == UmsStateValues.Idle, "the chat stayed");
+            Assert.Contains($"-> AcdClientCommUmsSetSleepingResubmissionResponse {chat}|1", this.console.ToString());
+        }
+
+        [Fact]
+        public void LiveSupportOffersChatInACall()
+        {
+            using (var form = new FormCallControl(this.session, null))
+            {
+                form.Show();
+                var controller = this.session.StateController;
+                this.standIn.Command("call alice 030111");
+                StandInSession.PumpUntil(() => controller.AbleToAnswerCall, "the call cannot be answered");
+                controller.AnswerCall();
+                StandInSession.PumpUntil(() => controller.GetCurrentState().Value == ExtendedStateValues.Connected && controller.AbleToStartMeetMe, "no LiveSupport in the call");
+
+                var chat = StandInSession.Field<PopupMenu>(form, "popupMenuMeetMe").ItemLinks.Select(l => l.Item).Single(i => i.Caption == "Chat");
+                Assert.Equal("3f6c2a1e-7b4d-4c1a-9e2f-5d8b0a6c4e71", chat.Tag);
+            }
+        }
+    }
+}
