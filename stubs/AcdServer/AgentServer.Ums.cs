@@ -1,6 +1,6 @@
 // Stand-in for the agent server: e-mail, chat, text modules, messenger and the mail server (the rest of the partial class AgentServer in AgentServer.cs).
-// E-mails and chats are offered as work items (channel Transaction) whose transaction the mail
-// server (MailServer.cs) holds; settings, text modules and messenger jobs come from ums.txt.
+// E-mails and chats are offered as work items (channel Transaction), `umsmail` e-mails on the Mail channel, each with the
+// transaction the mail server (MailServer.cs) holds; settings, text modules and messenger jobs come from ums.txt.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -39,6 +39,7 @@ namespace AcdServer
             public Agent Agent;
             public string Uuid;
             public bool Chat;
+            public UmsInboundChannels Channel;
             public string Sender;
             public string Subject;
             public Group Group;
@@ -171,6 +172,26 @@ namespace AcdServer
                 case PowerMessageId.SendWorkitemRequest:
                     Console.WriteLine("{0}'s answer sent (transaction {1})", agent.Login, parameter);
                     return true;
+                case PowerMessageId.AcdUmsTakeover:
+                    // Agent and group, item, customer: the item leaves the agent for a free agent of that group; with none it is shown to the agent again.
+                    var moving = item?.Id.ToString() == fields.ElementAtOrDefault(1) ? item : null;
+                    var target = this.roster.Groups.FirstOrDefault(g => g.Id.ToString() == parameter);
+                    var taker = this.roster.Agents.FirstOrDefault(a => a != agent && a.Connection != null && a.State == ExtendedStateValues.Free && target != null
+                        && a.GroupIds.Contains(target.Id) && !this.umsItems.Any(i => i.Agent == a && i.State != UmsStateValues.Idle));
+                    if (moving == null)
+                        return true;
+                    if (taker == null)
+                    {
+                        Console.WriteLine("no free agent in group {0}: item {1} stays with {2}", parameter, moving.Id, agent.Login);
+                        connection.Send(PowerMessageId.AcdNewUmsInboundMessage, moving.Offer);
+                        return true;
+                    }
+                    this.SetUmsState(moving, moving.Id.ToString(), UmsStateValues.Idle);
+                    moving.Agent = taker;
+                    moving.Group = target;
+                    this.OfferUms(moving);
+                    Console.WriteLine("{0} moved item {1} to group {2}: offered to {3}", agent.Login, moving.Id, target.Name, taker.Login);
+                    return true;
                 case PowerMessageId.FinishWorkitemRequest:
                 case PowerMessageId.AcdClientCommUmsCancelWorkitem:
                 case PowerMessageId.AcdTransitUmsUnsuccessful:
@@ -269,11 +290,11 @@ namespace AcdServer
 
         /// <summary>
         /// A typed command of this area, and what it did; null where it is not one:
-        /// "mail login [sender] [subject] [| text]", "chat login [text]".
+        /// "mail login [sender] [subject] [| text]", "umsmail" the same on the Mail channel, "chat login [text]".
         /// </summary>
         private string CommandUms(string[] words)
         {
-            if (words[0] != "mail" && words[0] != "chat")
+            if (words[0] != "mail" && words[0] != "umsmail" && words[0] != "chat")
                 return null;
             var agent = words.Length > 1 ? this.roster.Find(words[1]) : null;
             if (agent?.Connection == null)
@@ -288,21 +309,28 @@ namespace AcdServer
             var item = new UmsItem
             {
                 Id = ++this.offers, Agent = agent, Uuid = Guid.NewGuid().ToString(), Chat = chat, Received = DateTime.Now,
-                Group = this.roster.GroupOf(agent, (int)AcdChannel.Ums), State = UmsStateValues.WaitingForUms,
+                Group = this.roster.GroupOf(agent, (int)AcdChannel.Ums), Channel = words[0] == "umsmail" ? UmsInboundChannels.Mail : UmsInboundChannels.Transaction,
                 Sender = chat ? string.Empty : words.Length > 2 ? words[2] : "customer@example.org",
                 Subject = chat ? "Chat" : (bar < 0 ? text : text.Substring(0, bar)).Trim(),
             };
             var body = chat ? text : bar < 0 ? string.Empty : text.Substring(bar + 1).Trim();
             this.mailServer.Add(this.Transaction(item, body));
+            this.umsItems.Add(item);
+            this.OfferUms(item);
+            return string.Format("{0} {1} offered to {2} (transaction {3})", chat ? "chat" : "e-mail", item.Id, agent.Login, item.Uuid);
+        }
+
+        /// <summary>Offers the item to its agent in its group: a work item waits for Starten, a Mail-channel e-mail the ACD gives in processing.</summary>
+        private void OfferUms(UmsItem item)
+        {
+            item.State = item.Channel == UmsInboundChannels.Mail ? UmsStateValues.ProcessingUms : UmsStateValues.WaitingForUms;
             item.Offer = string.Join(S1.ToString(),
-                string.Join(S2.ToString(), item.Id, (int)UmsInboundChannels.Transaction, item.Id, string.Empty),
+                string.Join(S2.ToString(), item.Id, (int)item.Channel, item.Id, string.Empty),
                 string.Join(S2.ToString(), item.Sender, this.UmsLine("mailbox", item.Group.Id)?[2] ?? string.Empty, item.Subject, 0),
                 string.Join(S2.ToString(), item.Group.Id, Time(item.Received)),
-                string.Join(S2.ToString(), 0, 0, 0, item.Uuid, 0, chat ? "chat" : string.Empty, 0));
-            this.umsItems.Add(item);
-            agent.Connection.Send(PowerMessageId.AcdTransitUmsState, ((int)UmsStateValues.WaitingForUms).ToString());
-            agent.Connection.Send(PowerMessageId.AcdNewUmsInboundMessage, item.Offer);
-            return string.Format("{0} {1} offered to {2} (transaction {3})", chat ? "chat" : "e-mail", item.Id, agent.Login, item.Uuid);
+                string.Join(S2.ToString(), 0, 0, 0, item.Uuid, 0, item.Chat ? "chat" : string.Empty, 0));
+            item.Agent.Connection.Send(PowerMessageId.AcdTransitUmsState, ((int)item.State).ToString());
+            item.Agent.Connection.Send(PowerMessageId.AcdNewUmsInboundMessage, item.Offer);
         }
 
         /// <summary>The transaction document of an offered item, as EmsTransaction reads it: one work item from outside, not classified.</summary>

@@ -252,8 +252,8 @@ namespace AcdServer
         }
 
         /// <summary>
-        /// Typed commands: "agents", "call login [caller number]", "mail login [sender] [subject]",
-        /// "chat login", "notice login text". Returns what happened.
+        /// Typed commands: "agents", "call login [caller number]" here, the others in each area's file ("mail", "umsmail",
+        /// "chat" in AgentServer.Ums.cs). Returns what happened.
         /// </summary>
         public string Command(string line)
         {
@@ -265,42 +265,19 @@ namespace AcdServer
                 var done = this.CommandCalls(words) ?? this.CommandLookup(words) ?? this.CommandUms(words) ?? this.CommandDialer(words);
                 if (done != null)
                     return done;
-                if (!new[] { "agents", "call", "mail", "chat" }.Contains(words[0]))
-                    return "commands: agents | call <login> [number] | mail <login> [sender] [subject] [| text] | chat <login> [text] | notice <login> <text>"
+                if (!new[] { "agents", "call" }.Contains(words[0]))
+                    return "commands: agents | call <login> [number] | mail <login> [sender] [subject] [| text] | umsmail <login> [sender] [subject] [| text] | chat <login> [text] | notice <login> <text>"
                         + " | queue <group> [number] | info <login> <text> | script <login> <name or id> | browser <login> <address> | dialer | datasets [campaign id] | quit";
                 if (words[0] == "agents")
                     return string.Join(Environment.NewLine, this.roster.Agents.Select(a => string.Format("{0} ({1}): {2}{3}", a.Login, a.Name, a.State, a.Connection == null ? ", not connected" : string.Empty)));
                 var agent = words.Length > 1 ? this.roster.Find(words[1]) : null;
                 if (agent?.Connection == null)
                     return "no logged-in agent " + (words.Length > 1 ? words[1] : string.Empty);
-                var offer = ++this.offers;
-                switch (words[0])
-                {
-                    case "call":
-                        if (agent.State != ExtendedStateValues.Free)
-                            return agent.Login + " is not free but " + agent.State;
-                        this.OfferCall(agent, offer, words.Length > 2 ? words[2] : "0301234567");
-                        return "call offered to " + agent.Login;
-                    case "mail":
-                        this.OfferMessage(agent, offer, UmsInboundChannels.Mail, words.Length > 2 ? words[2] : "customer@example.org",
-                            words.Length > 3 ? string.Join(" ", words.Skip(3)) : "Question", string.Empty);
-                        return "e-mail offered to " + agent.Login;
-                    case "chat":
-                    default:
-                        this.OfferMessage(agent, offer, UmsInboundChannels.Transaction, string.Empty, "Chat", "chat");
-                        return "chat offered to " + agent.Login;
-                }
+                if (agent.State != ExtendedStateValues.Free)
+                    return agent.Login + " is not free but " + agent.State;
+                this.OfferCall(agent, ++this.offers, words.Length > 2 ? words[2] : "0301234567");
+                return "call offered to " + agent.Login;
             }
-        }
-
-        private void OfferMessage(Agent agent, int offer, UmsInboundChannels channel, string sender, string subject, string entrance)
-        {
-            var group = this.roster.GroupOf(agent, (int)AcdChannel.Ums);
-            agent.Connection.Send(PowerMessageId.AcdNewUmsInboundMessage, string.Join(S1.ToString(),
-                string.Join(S2.ToString(), offer, (int)channel, offer, string.Empty),
-                string.Join(S2.ToString(), sender, string.Empty, subject, 0),
-                string.Join(S2.ToString(), group.Id, Now()),
-                string.Join(S2.ToString(), 0, 0, 0, Guid.NewGuid().ToString(), 0, entrance, 0)));
         }
 
         private static string Decode(string base64)

@@ -111,7 +111,7 @@ namespace AgentClient.Tests.Calls
         {
             var session = this.Alice();
             var controller = session.StateController;
-            StandInSession.PumpUntil(() => session.ConfigController.SelectAbleRegisterQuickDials.Count == 2, "no quick dials");
+            StandInSession.PumpUntil(() => session.ConfigController.SelectAbleRegisterQuickDials.Any(q => q.Description == "Zentrale"), "no quick dials");
             var quickDial = session.ConfigController.SelectAbleRegisterQuickDials.Single(q => q.Description == "Zentrale");
             StandInSession.PumpUntil(() => controller.AbleToMakeOutboundCall, "outbound calls not permitted");
 

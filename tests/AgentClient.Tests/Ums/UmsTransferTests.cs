@@ -1,0 +1,97 @@
+namespace AgentClient.Tests.Ums
+{
+    using System;
+    using System.IO;
+    using System.Linq;
+    using AgentClient.App.Forms;
+    using AgentClient.Core.Acd;
+    using AgentClient.Core.Acd.CallControl;
+    using AgentClient.Core.Common;
+    using AgentClient.Core.Enums;
+    using AgentClient.Core.Session;
+    using AgentClient.Tests.App;
+    using global::DevExpress.XtraBars;
+    using Xunit;
+
+    /// <summary>
+    /// E-mails and chats handed on to the Mail group (AcdUmsTakeover) and e-mails of the ACD's Mail channel, through the
+    /// sessions of alice and bob logged in at the agent server stand-in with the data it ships with, as UmsTests do.
+    /// </summary>
+    [Collection(nameof(App.FormLoginTests))]
+    public class UmsTransferTests : IDisposable
+    {
+        private readonly StandInSession standIn = new StandInSession();
+        private readonly StringWriter console;
+
+        public UmsTransferTests()
+        {
+            this.console = this.standIn.CaptureConsole();
+        }
+
+        public void Dispose()
+        {
+            this.standIn.Dispose();
+        }
+
+        /// <summary>The agent logged in to the ACD and ready, as the user does it.</summary>
+        private AcdSession Ready(string login, string password)
+        {
+            var session = (AcdSession)this.standIn.OpenSession(this.standIn.LogIn(login, password, new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
+            StandInSession.PumpUntil(() => session.ReadyForService && session.EmsController.GetChatUrl() != null, "session not ready");
+            session.StateController.LoginAcd(false);
+            StandInSession.PumpUntil(() => session.StateController.AbleToSetReady, "Bereit not offered");
+            session.StateController.SetReady(false);
+            StandInSession.PumpUntil(() => session.StateController.GetCurrentState().Value == ExtendedStateValues.Free, "not ready");
+            return session;
+        }
+
+        /// <summary>Offers alice an item by the typed command, starts it and hands it on to the Mail group as the dock bar's quick dial does.</summary>
+        private void OfferAndTransfer(AcdSession alice, string command)
+        {
+            this.standIn.Command(command);
+            StandInSession.PumpUntil(() => alice.EmsController.CurrentTransaction != null && alice.EmsController.UmsStateValue == UmsStateValues.WaitingForUms, "no item for " + command);
+            alice.StateController.StartDataSetAgentProcessing();
+            StandInSession.PumpUntil(() => alice.EmsController.UmsStateValue == UmsStateValues.ProcessingUms && alice.StateController.AbleToTransferUms, "no transfer offered");
+            var mailGroup = alice.ConfigController.SelectAbleComboBoxQuickDials.Single(q => q.Description == "Mail-Gruppe");
+            alice.StateController.TransferEmail(new CallSetupInformation(mailGroup, string.Empty), false);
+        }
+
+        [Fact]
+        public void MailTransferredToTheMailGroupIsOfferedToBobAndAChatWithNoFreeAgentStaysWithAlice()
+        {
+            var alice = this.Ready("alice", "alice1");
+            var bob = this.Ready("bob", "bob2");
+
+            this.OfferAndTransfer(alice, "mail alice max@example.org Invoice dispute | Please forward this to the billing team.");
+            StandInSession.PumpUntil(() => bob.EmsController.CurrentTransaction?.Subject == "Invoice dispute" && bob.EmsController.UmsStateValue == UmsStateValues.WaitingForUms, "bob is not offered the e-mail");
+            StandInSession.PumpUntil(() => alice.EmsController.UmsStateValue == UmsStateValues.Idle && alice.EmsController.CurrentMessage == null, "alice still has the e-mail");
+            Assert.Equal(11, bob.EmsController.CurrentMessage.GroupId);
+
+            // Bob, the group's only other agent, has that e-mail: alice's chat has no taker and comes back to her.
+            this.OfferAndTransfer(alice, "chat alice Hello, I need help with my order 555");
+            StandInSession.PumpUntil(() => this.console.ToString().Contains("no free agent in group 11"), "chat not refused");
+            StandInSession.PumpUntil(() => alice.EmsController.CurrentTransaction != null && alice.EmsController.UmsStateValue == UmsStateValues.ProcessingUms, "chat not back at alice");
+            Assert.True(alice.EmsController.IsCurrentEmsTransactionTypeKindofChat);
+            Assert.Equal("Invoice dispute", bob.EmsController.CurrentTransaction.Subject);
+        }
+
+        [Fact]
+        public void MailChannelMailIsWorkedAtOnceWithWiedervorlageAndEndsWithBereit()
+        {
+            var alice = this.Ready("alice", "alice1");
+            using (var form = new FormCallControl(alice, null))
+            {
+                form.Show();
+                Assert.StartsWith("e-mail", this.standIn.Command("umsmail alice lisa@example.org Delivery status | Where is my order 9876?"));
+                var followUp = StandInSession.Field<BarButtonItem>(form, "toolStripButtonFollowUp");
+                StandInSession.PumpUntil(() => alice.StateController.CurrentMessage?.UmsChannel == UmsInboundChannels.Mail && alice.EmsController.UmsStateValue == UmsStateValues.ProcessingUms
+                    && followUp.Visibility == BarItemVisibility.Always && followUp.Enabled, "no Wiedervorlage for the Mail-channel e-mail");
+                Assert.Equal("Delivery status", alice.StateController.CurrentMessage.Subject);
+                Assert.True(alice.StateController.AbleToMarkUmsSuccessful);
+
+                alice.StateController.SetUmsInboundReady(false);
+                StandInSession.PumpUntil(() => alice.EmsController.UmsStateValue == UmsStateValues.Idle && alice.StateController.CurrentMessage == null, "not ended");
+            }
+        }
+    }
+}
