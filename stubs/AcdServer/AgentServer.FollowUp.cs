@@ -71,13 +71,8 @@ namespace AcdServer
                     return;
                 timer.Dispose();
                 this.followUps.Remove(item);
-                var offer = item.Offer.Split(S1);
-                offer[2] = item.Group.Id.ToString() + S2 + Time(item.Received);
-                item.Offer = string.Join(S1.ToString(), offer);
                 item.Agent = agent;
-                item.State = UmsStateValues.WaitingForUms;
-                agent.Connection.Send(PowerMessageId.AcdTransitUmsState, ((int)UmsStateValues.WaitingForUms).ToString());
-                agent.Connection.Send(PowerMessageId.AcdNewUmsInboundMessage, item.Offer);
+                this.OfferUms(item);
                 Console.WriteLine("{0} {1} offered again to {2} (follow-up)", item.Chat ? "chat" : "e-mail", item.Id, agent.Login);
             }
         }
