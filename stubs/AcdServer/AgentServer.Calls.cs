@@ -267,6 +267,7 @@ namespace AcdServer
                 return;
             var group = this.GroupCalls(this.roster.GroupOf(agent, (int)AcdChannel.Telephony));
             Count(record.Statistic, record, DateTime.Now);
+            var stateSeconds = (DateTime.Now - record.Since).TotalSeconds;
             record.Since = DateTime.Now;
             if (state == ExtendedStateValues.Alerting)
             {
@@ -277,6 +278,7 @@ namespace AcdServer
             {
                 record.Statistic[ConnectedIn]++;
                 group[1]++;
+                group[2] += stateSeconds <= this.ServiceLevelSeconds() ? 1 : 0;
             }
             if (record.State == ExtendedStateValues.Alerting && state != ExtendedStateValues.Connected)
                 record.Statistic[LostIn]++;
@@ -320,7 +322,7 @@ namespace AcdServer
             var group = this.roster.GroupOf(agent, (int)AcdChannel.Telephony);
             this.NewCall(agent, number);
             agent.Connection.Send(PowerMessageId.AcdInboundCall, Items(1, Items(2, group.Id, offer, string.Empty),
-                Items(2, offer, number, string.Empty, string.Empty), this.CallFeatures(group.Id),
+                Items(2, offer, number, string.Empty, string.Empty), this.CallFeatures(group.Id, number),
                 transit.Length == 0 && this.IsPhase2(number) ? Items(2, 0, 1) : transit));
             if (this.TapiLine(agent) == "0" && this.lineLinks.TryGetValue(agent.Number, out var line))
                 line.WriteLine("offer " + number);
@@ -502,7 +504,11 @@ namespace AcdServer
                 .Concat(new[] { string.Empty }).ToArray()), Now(), string.Empty);
         }
 
-        /// <summary>AcdGroupMonitorData: each group's counters, counted from its agents' states and the calls offered since the start.</summary>
+        /// <summary>
+        /// AcdGroupMonitorData: each group's counters, counted from its agents' states and the calls offered since the start: the service
+        /// level now (of the calls waiting now, those waiting no longer than the service level time; none waiting: 100) and since the
+        /// start (of the calls offered and no longer ringing, those answered within that time), the availability since the start (of those calls, the answered ones).
+        /// </summary>
         private string GroupMonitorData()
         {
             return Items(1, Items(2, this.roster.Groups.Select(g =>
@@ -517,12 +523,15 @@ namespace AcdServer
                 var busy = callers.Count(a => Talking.Contains(a.State));
                 // Calls waiting in the group's queue (`queue`) wait as the ringing ones do, since they came.
                 var waiting = alerting.Select(a => this.Record(a).Since).Concat(this.waitingCalls.Where(w => w.Group == g).Select(w => w.Since)).ToList();
+                var waited = waiting.Select(since => (int)(DateTime.Now - since).TotalSeconds).ToList();
                 var calls = this.GroupCalls(g);
-                return Items(3, g.Id, Items(4, waiting.Count + busy, Items(5, waiting.Count, 0), 0, busy,
-                    waiting.Select(since => (int)(DateTime.Now - since).TotalSeconds).DefaultIfEmpty(0).Max(),
-                    Items(5, 0, 0), Items(5, loggedIn == 0 ? 0 : free * 100 / loggedIn, 0), Items(5, free, 0),
+                // A call still ringing is neither answered nor lost yet.
+                var decided = calls[0] - alerting.Count;
+                return Items(3, g.Id, Items(4, waiting.Count + busy, Items(5, waiting.Count, 0), 0, busy, waited.DefaultIfEmpty(0).Max(),
+                    Items(5, waited.Count == 0 ? 100 : waited.Count(w => w <= this.ServiceLevelSeconds()) * 100 / waited.Count, 0),
+                    Items(5, loggedIn == 0 ? 0 : free * 100 / loggedIn, 0), Items(5, free, 0),
                     count(a => a.State == ExtendedStateValues.WrapUp), count(a => a.State == ExtendedStateValues.Pause), alerting.Count, busy, loggedIn,
-                    0, 0, Items(5, 0, 0), Items(5, 0, 0), calls[0], calls[1]), 0);
+                    0, 0, Items(5, decided <= 0 ? 0 : calls[2] * 100 / decided, 0), Items(5, decided <= 0 ? 0 : calls[1] * 100 / decided, 0), calls[0], calls[1]), 0);
             }).Concat(new[] { string.Empty }).ToArray()), string.Empty, string.Empty);
         }
 
@@ -533,13 +542,19 @@ namespace AcdServer
             return record;
         }
 
-        /// <summary>Calls offered to a group and answered there since the start.</summary>
+        /// <summary>Calls offered to a group, answered there and answered within the service level time since the start.</summary>
         private int[] GroupCalls(Group group)
         {
             var id = group?.Id ?? 0;
             if (!this.groupCalls.TryGetValue(id, out var calls))
-                this.groupCalls[id] = calls = new int[2];
+                this.groupCalls[id] = calls = new int[3];
             return calls;
+        }
+
+        /// <summary>The seconds of ringing within which an answered call counts for the service level (calls.txt "servicelevel", else 20).</summary>
+        private int ServiceLevelSeconds()
+        {
+            return this.CallsData("servicelevel").Select(s => int.Parse(s[1])).DefaultIfEmpty(20).First();
         }
 
         /// <summary>The call reasons, their fields joined at separator level.</summary>

@@ -256,7 +256,7 @@ namespace AcdServer
                 if (id == PowerMessageId.AcdInboundCall)
                 {
                     var found = this.ContactsOf(number);
-                    var clipboard = string.Join(", ", found.Select(c => c.Address[3] + " " + c.Address[4] + " " + c.Address[10]));
+                    var clipboard = this.ClipboardText(number) ?? string.Join(", ", found.Select(c => c.Address[3] + " " + c.Address[4] + " " + c.Address[10]));
                     connection.Send(PowerMessageId.NewCallContactResponse, Joined(1, Joined(2, found.Select(c => (object)EntryOf(c, 3))) + Sep(2), clipboard));
                     // With the caller's contact, the caller's earlier calls of this run, for the contact history during the call.
                     var numbers = found.SelectMany(c => c.Numbers).Concat(new[] { number }).Select(DigitsOf).Where(n => n.Length > 0).ToList();
@@ -266,16 +266,22 @@ namespace AcdServer
         }
 
         /// <summary>
-        /// The features section (field 2) of an offered call in that group: recording, junk marking and
-        /// mute allowed (a recording starts only where mute could), the group's guidelines (the first starts by itself).
+        /// The features section (field 2) of an offered call from number in that group: recording, junk marking and
+        /// mute allowed (a recording starts only where mute could), the caller's clipboard text, the group's guidelines (the first starts by itself).
         /// </summary>
-        private string CallFeatures(int groupId)
+        private string CallFeatures(int groupId, string number)
         {
             this.LoadLookup();
             var named = this.guidelineData.Where(g => g.GroupIds.Contains(groupId)).ToList();
             var list = Joined(4, named.Select(g => (object)Joined(5, g.Id, this.lookupLoaded.ToString(GlobalConstantValues.CommonDataTimeFormat), g.Name))) + Sep(4);
             // topicality, recording S3 junk S3 UMS, clipboard, guidelines, wrap-up, line features, mute
-            return Joined(2, string.Empty, Joined(3, 1, 1, 0), string.Empty, Joined(3, named.Select(g => g.Id).FirstOrDefault(), list), string.Empty, this.LineFeatures(), 1);
+            return Joined(2, string.Empty, Joined(3, 1, 1, 0), this.ClipboardText(number) ?? string.Empty, Joined(3, named.Select(g => g.Id).FirstOrDefault(), list), string.Empty, this.LineFeatures(), 1);
+        }
+
+        /// <summary>The clipboard text calls.txt gives the caller ("clipboard <number> <text>"), or null.</summary>
+        private string ClipboardText(string number)
+        {
+            return this.CallsData("clipboard").Where(c => c.Length > 2 && DigitsOf(c[1]) == DigitsOf(number)).Select(c => Text(c, 2)).FirstOrDefault();
         }
 
         /// <summary>Offers a waiting or picked call to an agent, as the `call` command does.</summary>
@@ -284,7 +290,7 @@ namespace AcdServer
             var offer = ++this.offers;
             this.NewCall(agent, number);
             agent.Connection.Send(PowerMessageId.AcdInboundCall, Joined(1,
-                Joined(2, groupId, offer, string.Empty, 0, 0, 0, 0, 0, 0, 0, 0, 1), Joined(2, offer, number, string.Empty, string.Empty), this.CallFeatures(groupId), string.Empty));
+                Joined(2, groupId, offer, string.Empty, 0, 0, 0, 0, 0, 0, 0, 0, 1), Joined(2, offer, number, string.Empty, string.Empty), this.CallFeatures(groupId, number), string.Empty));
             this.SetState(agent, ExtendedStateValues.Alerting);
         }
 
@@ -502,14 +508,17 @@ namespace AcdServer
                 case "script":
                 case "browser":
                     var agent = words.Length > 2 ? this.roster.Find(words[1]) : null;
-                    if (agent?.Connection == null)
-                        return words.Length > 2 ? "no logged-in agent " + words[1] : "usage: info <login> <text> | script <login> <script name or id> | browser <login> <address>";
+                    // browser: no direct delegation and feature type (1 1: a manual URL call, Webseitenaufruf) and the name it is listed by, or none of them
+                    int delegation = 0, feature = (int)ShellExecuteAcdFeatureType.Undefined;
+                    if (agent?.Connection == null || words[0] == "browser" && words.Length != 3 && (words.Length < 5 || !int.TryParse(words[3], out delegation) || !int.TryParse(words[4], out feature)))
+                        return words.Length > 2 && agent?.Connection == null ? "no logged-in agent " + words[1]
+                            : "usage: info <login> <text> | script <login> <script name or id> | browser <login> <address> [<no direct delegation 0|1> <feature type 0|1> [name]]";
                     if (words[0] == "browser")
                     {
                         // operation, file (the address), directory, arguments, show command, initiator, no direct delegation, feature type
                         agent.Connection.Send(PowerMessageId.AcdTransitShellExecute, Joined(1, (int)ShellExecuteOperation.OpenAgentClientBrowser, words[2], string.Empty, string.Empty,
-                            (int)ShellExecuterShowCmd.Show, "AcdServer@" + Environment.MachineName, 0, (int)ShellExecuteAcdFeatureType.Undefined));
-                        return "browser of " + agent.Login + " sent to " + words[2];
+                            (int)ShellExecuterShowCmd.Show, words.Length > 5 ? string.Join(" ", words.Skip(5)) : "AcdServer@" + Environment.MachineName, delegation, feature));
+                        return "browser of " + agent.Login + " sent to " + words[2] + (delegation == 0 ? string.Empty : " (no direct delegation, feature type " + feature + ")");
                     }
                     if (words[0] == "info")
                     {

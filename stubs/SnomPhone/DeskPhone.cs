@@ -2,14 +2,19 @@
 // file beside it, state_of_gui.htm with the phone's state, command.htm taking keys and numbers,
 // action.htm taking the action URLs a client registers), and the phone's events sent to those
 // URLs. Nobody lifts a handset here: typed commands stand for the person at the phone and the
-// party on the line.
+// party on the line. Where the settings file names the switch ("switch <file>": the agent server
+// stand-in, at the port it leaves in that file of the temp folder), the phone registers there as the
+// line of its user at its start and when a client sets it up: a call offered there rings, the switch
+// hears when it is picked up, and it ends the phone's inbound call when the agent's call ends.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Web;
 
 namespace SnomPhone
@@ -17,8 +22,10 @@ namespace SnomPhone
     public class DeskPhone
     {
         private readonly List<string[]> settings;
+        private readonly string switchFile;
         private readonly Dictionary<string, string> actionUrls = new Dictionary<string, string>();
         private HttpListener listener;
+        private TcpClient switchLink;
 
         /// <summary>idle, edit_number, calling, ringing or connected, as state_of_gui.htm names them.</summary>
         public string State { get; private set; } = "idle";
@@ -29,11 +36,13 @@ namespace SnomPhone
 
         public bool Holding { get; private set; }
 
-        /// <summary>Settings: one "name index value" a line; '#' starts a comment.</summary>
+        /// <summary>Settings: one "name index value" a line, and the switch ("switch file"); '#' starts a comment.</summary>
         public DeskPhone(string settingsFile)
         {
             this.settings = File.ReadAllLines(settingsFile).Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#"))
                 .Select(l => l.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries)).ToList();
+            this.switchFile = this.settings.Where(s => s.Length == 2 && s[0] == "switch").Select(s => Path.Combine(Path.GetTempPath(), s[1])).FirstOrDefault();
+            this.settings.RemoveAll(s => s[0] == "switch");
         }
 
         private string UserName => this.settings.FirstOrDefault(s => s[0] == "user_name" && s[1] == "1")?[2] ?? string.Empty;
@@ -44,11 +53,80 @@ namespace SnomPhone
             this.listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
             this.listener.Start();
             this.listener.BeginGetContext(this.Serve, null);
+            lock (this)
+                this.Register();
         }
 
         public void Stop()
         {
             this.listener.Close();
+            this.switchLink?.Close();
+        }
+
+        /// <summary>Registers at the switch, if the settings name one and it runs (linking to it where no link is open), and takes its calls.</summary>
+        private void Register()
+        {
+            if (this.switchLink == null)
+            {
+                try
+                {
+                    if (this.switchFile == null || !int.TryParse(File.Exists(this.switchFile) ? File.ReadAllText(this.switchFile) : string.Empty, out var port))
+                        return;
+                    this.switchLink = new TcpClient("127.0.0.1", port);
+                }
+                catch (SocketException)
+                {
+                    return;
+                }
+                var link = this.switchLink;
+                new Thread(() => this.TakeCalls(link)) { IsBackground = true, Name = "SnomPhone switch link" }.Start();
+            }
+            this.Tell("line " + this.UserName);
+            Console.WriteLine("registered at the switch as {0}", this.UserName);
+        }
+
+        private void TakeCalls(TcpClient link)
+        {
+            try
+            {
+                var reader = new StreamReader(link.GetStream());
+                string text;
+                while ((text = reader.ReadLine()) != null)
+                {
+                    Console.WriteLine("<- switch: {0}", text);
+                    lock (this)
+                    {
+                        if (text.StartsWith("offer ") && this.State == "idle")
+                            this.Ring(text.Substring(6));
+                        else if (text == "drop" && this.Inbound)
+                            this.HangUp();
+                    }
+                }
+            }
+            catch (IOException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            lock (this)
+                if (this.switchLink == link)
+                    this.switchLink = null;
+        }
+
+        private void Tell(string text)
+        {
+            try
+            {
+                var bytes = Encoding.UTF8.GetBytes(text + "\n");
+                this.switchLink?.GetStream().Write(bytes, 0, bytes.Length);
+            }
+            catch (IOException)
+            {
+            }
+            catch (InvalidOperationException)
+            {
+            }
         }
 
         private void Serve(IAsyncResult result)
@@ -108,6 +186,8 @@ namespace SnomPhone
                     }
                     Console.WriteLine("<- action URLs: {0}", this.actionUrls.Count == 0 ? "none" : this.actionUrls.Count + " to "
                         + string.Join(", ", this.actionUrls.Values.Select(u => new Uri(u).GetLeftPart(UriPartial.Path)).Distinct()));
+                    // Set up for a client's login, the phone registers at its switch again.
+                    this.Register();
                     return "OK";
                 default:
                     return null;
@@ -151,6 +231,7 @@ namespace SnomPhone
                 this.State = "connected";
                 this.Send("offhook");
                 this.Send("connected");
+                this.Tell("answered");
             }
             else if (this.State == "idle")
             {
@@ -188,10 +269,7 @@ namespace SnomPhone
                     case "ring":
                         if (this.State != "idle" || words.Length < 2)
                             return "the phone is " + this.State + (words.Length < 2 ? "; usage: ring <number>" : string.Empty);
-                        this.Remote = words[1];
-                        this.Inbound = true;
-                        this.State = "ringing";
-                        this.Send("incoming");
+                        this.Ring(words[1]);
                         break;
                     case "answer":
                         if (this.State == "calling")
@@ -217,6 +295,14 @@ namespace SnomPhone
                 return string.Format("{0}{1}{2}", this.State, this.Remote.Length > 0 && this.State != "idle" ? " " + this.Remote : string.Empty,
                     this.Holding ? " (on hold)" : string.Empty);
             }
+        }
+
+        private void Ring(string number)
+        {
+            this.Remote = number;
+            this.Inbound = true;
+            this.State = "ringing";
+            this.Send("incoming");
         }
 
         /// <summary>Calls the URL registered for the action, its $ variables filled from the call.</summary>
