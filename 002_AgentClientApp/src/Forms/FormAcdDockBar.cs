@@ -47,6 +47,7 @@ namespace AgentClient.App.Forms
             this.acdSession = acdSession;
             Owner = ownerForm;
             acdDockToolbarTelephony.Initialize(acdSession, acdFormManager);
+            acdDockToolbarTelephony.AgentInfo = acdSession.AgentInfo;
             acdDockToolbarFeatures.Initialize(acdSession, acdFormManager);
             acdCallDisplayDock.InitCallDispatcher(acdSession.CallDispatcher, () => DateTime.Now);
             callDataDisplayDock.Initialize(acdSession.GetAgentStatisticController());

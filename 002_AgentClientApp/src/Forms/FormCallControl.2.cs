@@ -263,13 +263,13 @@ namespace AgentClient.App.Forms
 		}
 
 		/// <summary>
-		/// Clears EmsStoppClicked once the UMS state returns to PTR_UMS_STATE_NULL. Events whose
+		/// Clears EmsStoppClicked once the UMS state returns to Idle (nothing in work). Events whose
 		/// sender is not a StateController are ignored.
 		/// </summary>
 		private void OnExtendedAgentStateChanged(object sender, ExtendedStateEventArgs extendedStateEventArgs)
 		{
 			var acdSession = sender as StateController;
-			if (acdSession != null && acdSession.UmsStateValue == UmsStateValues.None)
+			if (acdSession != null && acdSession.UmsStateValue == UmsStateValues.Idle)
 			{
 				EmsStoppClicked = false;
 			}

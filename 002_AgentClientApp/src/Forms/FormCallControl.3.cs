@@ -49,6 +49,12 @@ namespace AgentClient.App.Forms
         private void HandleButtonFollowUpClick(object sender, ItemClickEventArgs e)
         {
             Logger.TraceUserPressed(this, e.Item as BarButtonItem);
+            ShowFollowUpPlanner();
+        }
+
+        /// <summary>Opens the planner for the current item and sends the follow-up saved there (also for the dock bar).</summary>
+        internal void ShowFollowUpPlanner()
+        {
             var followUpData = new FollowUpData();
             followUpPlanner = new FormFollowUpPlanner(acdSession);
             followUpPlanner.ShowDialog();

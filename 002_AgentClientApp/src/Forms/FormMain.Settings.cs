@@ -43,7 +43,12 @@ namespace AgentClient.App.Forms
         public bool OpenAttachmentsInClientWindow
         {
             get { return openAttachmentsInClientWindow; }
-            set { openAttachmentsInClientWindow = value; openAttachmentsInClientWindowToolStripMenuItem.Checked = value; }
+            set
+            {
+                openAttachmentsInClientWindow = value;
+                openAttachmentsInClientWindowToolStripMenuItem.Checked = value;
+                if (AcdSession != null) AcdSession.OpenAttachmentsInClientWindow = value;
+            }
         }
 
         public bool SendFormAlwaysOnTop
@@ -60,7 +65,11 @@ namespace AgentClient.App.Forms
         public bool DisableClipBoard
         {
             get { return menuItemAutoClipBoard.Checked; }
-            set { menuItemAutoClipBoard.Checked = value; }
+            set
+            {
+                menuItemAutoClipBoard.Checked = value;
+                if (AcdSession != null) AcdSession.DisableClipBoard = value;
+            }
         }
     }
 }

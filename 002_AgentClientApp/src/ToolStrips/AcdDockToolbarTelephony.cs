@@ -1145,6 +1145,7 @@ namespace AgentClient.App.ToolStrips
             try
             {
                 Logger.TraceUserPressed(this, sender as ToolStripItem);
+                AcdFormManager.GetCallControlForm().ShowFollowUpPlanner();
             }
             catch (Exception exception)
             {
@@ -1188,19 +1189,18 @@ namespace AgentClient.App.ToolStrips
 
         private void HandleMeetMeChatClicked(object sender, EventArgs e)
         {
-            // The URL starts empty rather than null. If there is no EMS controller, the browser is
-            // started with an empty URL instead of the error box appearing.
+            // The URL starts empty rather than null, as in the call-control window.
             var chatUrl = string.Empty;
-            var chatEntranceUuid = "";
             ToolStripMenuItem tsmi = sender as ToolStripMenuItem;
+            var chatEntranceUuid = (string)tsmi?.Tag;
 
-            // An empty entrance id is passed here, the same as in the co-browsing handler, so both
-            // menu entries ask the EMS controller for the same URL.
+            // The entrance id kept in the item's Tag by PrepareMeetmeButton selects the chat; the
+            // chat opens as the call-control window opens it.
             if (emsController != null)
                 chatUrl = emsController.GetMeetMeUrl(chatEntranceUuid);
 
             if (chatUrl != null)
-                clientBrowserController.StartMeetMe(chatUrl);
+                emsController.StartMeetMeChat(chatUrl);
             else
                 showChatUrlError();
         }
@@ -1221,7 +1221,7 @@ namespace AgentClient.App.ToolStrips
 
             bool isMeetmeCobrowsingActive = group.MeetMeCoBrowsing;
             // A null or empty entrance id hides the Chat entry. The id is also kept in the item's
-            // Tag, though the chat handler passes an empty id to GetMeetMeUrl.
+            // Tag, from which the chat handler takes it.
             bool isEntranceActive = !string.IsNullOrEmpty(group.ChatEntranceUuid);
 
             ToolStripMenuItem chatMenuItem = new ToolStripMenuItem();

@@ -1,0 +1,144 @@
+namespace AgentClient.Tests.App
+{
+    using System;
+    using System.IO;
+    using System.Linq;
+    using System.Reflection;
+    using System.Windows.Forms;
+    using AgentClient.App.Forms;
+    using AgentClient.Core.Common;
+    using AgentClient.Core.Enums;
+    using AgentClient.Core.Session;
+    using AgentClient.Core.TapiCore;
+    using DevExpress.XtraBars;
+    using Xunit;
+
+    /// <summary>
+    /// Alice's main window on her session at the stand-in, made as MainWindowTests make it: the docked
+    /// bar's Einbuchen and Wiedervorlage, the call control's EMS Stopp on a second e-mail, and the Extras
+    /// settings as the session's parts read them.
+    /// </summary>
+    [Collection(nameof(FormLoginTests))]
+    public class DockBarAndSettingsTests : IDisposable
+    {
+        private readonly StandInSession login = new StandInSession("alice", "alice1", new AgentLoginRule(UserType.Agent.ToString()), LicenseType.Normal);
+        private readonly StringWriter console;
+        private readonly FormMain form;
+
+        public DockBarAndSettingsTests()
+        {
+            this.console = this.login.CaptureConsole();
+            var configuration = new AgentServerConfiguration("0;1;0|StandIn;1;127.0.0.1;1;127.0.0.1;1;;0;0;0;1;0;;;0;");
+            this.form = new FormMain(this.Session, new Tapi("Test", -1, null), configuration, StandInSession.Info, false, new AcdFormManager());
+            this.form.ShowForm(mini: false, dockBar: false);
+            // The program makes the session on its window's thread, whose context brings the e-mail's
+            // events there; the windows that show an e-mail take them on that thread only.
+            this.Session.EmsController.SynchronizingObject = this.form;
+            this.Session.StateController.SynchronizingObject = this.form;
+        }
+
+        private AcdSession Session => (AcdSession)this.login.Session;
+
+        public void Dispose()
+        {
+            StandInSession.Field<Form>(this.form, "acdDockBarForm")?.Dispose();
+            this.form.Dispose();
+            this.login.Dispose();
+        }
+
+        /// <summary>Ansicht > Professional Client andocken > Unten; the bar's telephony strip.</summary>
+        private object DockBar()
+        {
+            StandInSession.Field<ToolStripMenuItem>(this.form, "dockBottomToolStripMenuItem").PerformClick();
+            return StandInSession.Field<object>(StandInSession.Field<FormAcdDockBar>(this.form, "acdDockBarForm"), "acdDockToolbarTelephony");
+        }
+
+        /// <summary>Logged in to the service and Bereit, alice gets the e-mail and starts it.</summary>
+        private void StartMail(string command)
+        {
+            var controller = this.Session.StateController;
+            if (controller.AbleToAcdLogin)
+                controller.LoginAcd();
+            StandInSession.PumpUntil(() => controller.AbleToSetReady, "Bereit not offered");
+            controller.SetReady();
+            StandInSession.PumpUntil(() => controller.GetCurrentState().Value == ExtendedStateValues.Free, "not ready");
+            this.login.Command(command);
+            StandInSession.PumpUntil(() => controller.AbleToStartEmsWorkitem, "no e-mail");
+            controller.StartDataSetAgentProcessing(false);
+            StandInSession.PumpUntil(() => controller.AbleToStopEms, "e-mail not started");
+        }
+
+        [Fact]
+        public void DockedBarsEinbuchenLogsInToTheService()
+        {
+            var einbuchen = StandInSession.Field<ToolStripButton>(this.DockBar(), "toolStripButtonAcdLogin");
+            StandInSession.PumpUntil(() => this.Session.StateController.AbleToAcdLogin && einbuchen.Enabled, "Einbuchen not offered");
+
+            einbuchen.PerformClick();
+
+            StandInSession.PumpUntil(() => !this.Session.StateController.AbleToAcdLogin, "not logged in");
+            Assert.Contains("<- AcdLoginAndSetNumber 101|1001", this.console.ToString());
+        }
+
+        [Fact]
+        public void DockedBarsWiedervorlageOpensThePlanner()
+        {
+            var bar = this.DockBar();
+            this.StartMail("mail alice anna@example.org Follow-up test | Please call me back next week.");
+            Form planner = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, args) =>
+            {
+                planner = Application.OpenForms.OfType<FormFollowUpPlanner>().FirstOrDefault();
+                planner?.Close();
+            };
+            timer.Start();
+
+            // The planner opens as a dialog, which the timer closes again: nothing is planned.
+            StandInSession.Field<ToolStripButton>(bar, "toolStripButtonFollowUp").PerformClick();
+            timer.Dispose();
+
+            Assert.NotNull(planner);
+            Assert.DoesNotContain("AcdFollowUpRequest", this.console.ToString());
+        }
+
+        /// <summary>EMS Stopp with the lunch break on one e-mail; once it has taken effect, the next e-mail's EMS Stopp offers the breaks again.</summary>
+        [Fact]
+        public void EmsStoppIsOfferedAgainAfterTheStoppedItemEnded()
+        {
+            var callControl = StandInSession.Field<AcdFormManager>(this.form, "acdFormManager").GetCallControlForm();
+            var emsStopp = StandInSession.Field<BarSubItem>(callControl, "buttonEmsStopp");
+            BarItem[] Offered()
+            {
+                // The button the bar shows for it (the DevExpress stand-in keeps it internal).
+                var menu = (ToolStripDropDownItem)typeof(BarItemLink).GetProperty("StripItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(emsStopp.Links[0]);
+                menu.ShowDropDown();
+                menu.HideDropDown();
+                return emsStopp.ItemLinks.Select(link => link.Item).ToArray();
+            }
+
+            this.StartMail("mail alice anna@example.org Invoice missing | Where is my invoice?");
+            Offered().Single(item => (item.Tag as BreakReason)?.Code == "LUNCH").PerformClick();
+            StandInSession.PumpUntil(() => this.console.ToString().Contains("<- AcdClientUmsLastProcessingRequest 101|1|1|1_LUNCH"), "EMS stop not sent");
+            Assert.Equal(new[] { "reset" }, Offered().Select(item => item.Tag));
+            this.Session.StateController.MarkUmsMessageUnsuccessfull();
+            StandInSession.PumpUntil(() => this.Session.StateController.GetCurrentState().Value == ExtendedStateValues.Pause, "no break after the e-mail");
+            Assert.Contains("alice's EMS stop: AcdSetBreakCode 1_LUNCH", this.console.ToString());
+
+            this.StartMail("mail alice ben@example.org Delivery delay | My parcel is late.");
+            Assert.Contains(Offered(), item => (item.Tag as BreakReason)?.Code == "LUNCH");
+            Assert.Contains(Offered(), item => "logout".Equals(item.Tag));
+        }
+
+        [Fact]
+        public void ExtrasSettingsReachWhatTheSessionReads()
+        {
+            StandInSession.Field<ToolStripMenuItem>(this.form, "openAttachmentsInClientWindowToolStripMenuItem").PerformClick();
+            StandInSession.Field<ToolStripMenuItem>(this.form, "menuItemAutoClipBoard").PerformClick();
+
+            // Read where FormWorkitemBase and AcdClipboardManager read them.
+            Assert.True(this.Session.EmsController.OpenAttachmentsInClientWindow);
+            Assert.True(this.Session.CallDispatcher.DisableClipBoard);
+        }
+    }
+}
