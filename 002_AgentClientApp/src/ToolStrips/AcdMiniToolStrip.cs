@@ -620,20 +620,19 @@ namespace AgentClient.App.ToolStrips {
 
     private void HandleMeetMeChatClicked(object sender, EventArgs e) {
       var chatUrlString = string.Empty;
-      var entraceUuid = "";
-
       ToolStripMenuItem button = sender as ToolStripMenuItem;
+      var entraceUuid = (string)button?.Tag;
 
 
 
-      // The entrance UUID passed here is always the empty string set above. The Tag stored on the
-      // menu item is not read.
+      // The entrance UUID kept in the menu item's Tag selects the chat, which opens as in the
+      // call-control window.
       if(emsController != null) {
         chatUrlString = emsController.GetMeetMeUrl(entraceUuid);
       }
       if(chatUrlString != null)
       {
-        clientBrowserController.StartMeetMe(chatUrlString);
+        emsController.StartMeetMeChat(chatUrlString);
       } else { showChatUrlError(); }
     }
 

@@ -83,8 +83,8 @@ namespace AgentClient.Core.Acd
         }
 
         /// <summary>
-        /// A new inbound or outbound call drops the manual requests of the last call and closes the
-        /// page; with none queued nothing happens.
+        /// A new inbound or outbound call drops the manual requests of the last call, tells the list,
+        /// and closes the page; with none queued nothing happens.
         /// </summary>
         private void HandleCall(object sender, CallHandlerEventArgs e)
         {
@@ -92,6 +92,7 @@ namespace AgentClient.Core.Acd
                 return;
             InvokeEventHandler(CloseWebPage, EventArgs.Empty);
             ManuellUrlCalls.Clear();
+            InvokeEventHandler(Changed, EventArgs.Empty);
         }
 
         /// <summary>

@@ -80,6 +80,8 @@ namespace AgentClient.Tests.Calls
                 var browser = session.ClientBrowserController;
                 var opened = new List<string>();
                 browser.OpenWebPage += (sender, args) => opened.Add(args.Address);
+                var listed = new List<int>();
+                browser.Changed += (sender, args) => listed.Add(browser.ManuellUrlCallsCount);
                 standIn.Command("browser alice http://127.0.0.1/crm?kunde=K-1001 1 1 Kundenseite");
                 // Feature type 0 is no manual URL call: the client leaves it out.
                 standIn.Command("browser alice http://127.0.0.1/ignored 1 0 Ignoriert");
@@ -90,6 +92,10 @@ namespace AgentClient.Tests.Calls
                 browser.CallUrl("Wiki");
                 StandInSession.PumpUntil(() => opened.Count == 1, "the manual URL call opened nothing");
                 Assert.Equal("http://127.0.0.1/wiki/Reklamation", opened.Single());
+
+                // A new call drops the last call's list and tells the Webseitenaufruf button.
+                standIn.Command("call alice 0301234567");
+                StandInSession.PumpUntil(() => listed.Count > 2 && listed.Last() == 0, "the list was not told of the new call");
             }
         }
 
