@@ -64,7 +64,7 @@ namespace AcdServer
             if ((uint)id >= (uint)PowerMessageId.C2CConnectAgent && data.Count(c => c == Separator(9)) >= 2)
             {
                 // Client-to-client messages: sender S9 receiver S9 payload, handed on unchanged.
-                this.roster.Agents.FirstOrDefault(a => a.Id.ToString() == data.Split(Separator(9))[1])?.Connection?.Send(id, data);
+                this.HandOn(connection, id, data);
                 return true;
             }
             if (agent == null)

@@ -42,6 +42,8 @@ namespace AcdServer
         private readonly DateTime dialerStamp = DateTime.Now;
         private DialerData dialer;
         private int wrapUps;
+        /// <summary>Pushes the previews again every few seconds while a previewing agent's call runs, so its seconds move.</summary>
+        private System.Threading.Timer previewClock;
 
         /// <summary>The campaigns and data sets, read from campaigns.txt in the data folder on first use.</summary>
         internal DialerData Dialer
@@ -102,6 +104,7 @@ namespace AcdServer
                 case PowerMessageId.CallPreviewStart:
                 case PowerMessageId.CallPreviewStop:
                     desk.Preview = id == PowerMessageId.CallPreviewStart;
+                    this.previewClock = this.previewClock ?? new System.Threading.Timer(_ => this.TickPreviews(), null, 5000, 5000);
                     this.PushPreviews();
                     return true;
                 case PowerMessageId.MakeOutDialNow:
@@ -166,6 +169,7 @@ namespace AcdServer
                     if (desk.Call != null && desk.Call.End == DateTime.MinValue)
                         desk.Call.End = DateTime.Now;
                     this.SetDialerState(desk, AgentStateValue.Rework);
+                    this.PushPreviews();
                     return true;
                 case PowerMessageId.WrapUp:
                 case PowerMessageId.WrapUpToGo:
@@ -262,10 +266,10 @@ namespace AcdServer
                 && this.CampaignsOf(agent).Any(c => c.Id == t.CampaignId)).OrderBy(t => t.NextCall == DateTime.MinValue).ThenBy(t => t.NextCall);
         }
 
-        /// <summary>Offers the next data set to an agent waiting for one (not the one skipped).</summary>
+        /// <summary>Offers the next data set to an agent waiting for one (not the one skipped); a supervisor waits to monitor, offered none.</summary>
         private void Offer(DialerDesk desk, Agent agent, DataSet skipped = null)
         {
-            if (desk.State != AgentStateValue.Online || desk.DataSet != null || desk.Connection == null)
+            if (desk.State != AgentStateValue.Online || desk.DataSet != null || desk.Connection == null || (agent.UserType & UserType.Supervisor) != 0)
                 return;
             var next = this.Queue(agent, desk).FirstOrDefault(t => t != skipped);
             if (next == null)
@@ -352,6 +356,8 @@ namespace AcdServer
             config[1] = Now();
             config[6] = this.Dialer.DataEditable ? "1" : "0";
             config[8] = this.Dialer.StatisticsShown ? "1" : "0";
+            // Supervisor monitoring (screenshot mode) as the ACD's customer config gives it (calls.txt, permission 31).
+            config[13] = this.CallsData("permission").Where(p => p[1] == "31").Select(p => p[2]).LastOrDefault() ?? string.Empty;
             config[15] = "127.0.0.1";
             config[16] = this.Dialer.ReminderShown ? "1" : "0";
             config[17] = this.Dialer.ReminderMinutes.ToString();
@@ -428,12 +434,23 @@ namespace AcdServer
                 var pending = this.Dialer.DataSets.Where(t => t.InUseBy == 0 && !t.Finished && this.Joined(desk, t.CampaignId) && (t.PersonalAgentId == 0 || t.PersonalAgentId == agent.Id)
                     && this.CampaignsOf(agent).Any(c => c.Id == t.CampaignId)).ToList();
                 var counts = new[] { 1, 5, 15, 30, 60 }.Select(m => pending.Count(t => t.NextCall <= now.AddMinutes(m)).ToString());
-                var entries = (desk.DataSet != null ? new[] { desk.DataSet } : new DataSet[0]).Concat(queue).Select(t => string.Join(S3.ToString(), t.Id, t.FirstName, t.LastName, t.CampaignId,
-                    t == desk.DataSet ? (int)(desk.State == AgentStateValue.Connected ? CallState.Connected : CallState.Calling) : (int)CallState.Offline,
-                    t == desk.DataSet ? (int)(now - desk.Since).TotalSeconds : 0, t.Fields[0], t.Fields[1]));
+                // The agent's data set: prepared until dialled, then its call dialling or connected since the call's start or
+                // answer; once that call has ended (wrap-up) it is no longer previewed.
+                var call = desk.Call != null && desk.Call.DataSet == desk.DataSet && desk.Call.End == DateTime.MinValue ? desk.Call : null;
+                var since = call == null ? now : call.Connected != DateTime.MinValue ? call.Connected : call.Start;
+                var entries = (desk.DataSet != null && (desk.Call == null || call != null) ? new[] { desk.DataSet } : new DataSet[0]).Concat(queue).Select(t => string.Join(S3.ToString(),
+                    t.Id, t.FirstName, t.LastName, t.CampaignId, t == desk.DataSet && call != null ? (int)(call.Connected == DateTime.MinValue ? CallState.Calling : CallState.Connected) : (int)CallState.Offline,
+                    t == desk.DataSet ? (int)(now - since).TotalSeconds : 0, t.Fields[0], t.Fields[1]));
                 desk.Connection.Send(PowerMessageId.CallPreviewData, string.Join(S1.ToString(), agent.Id,
                     string.Join(S2.ToString(), new[] { (waiting.IndexOf(agent) + 1).ToString() }.Concat(counts).Concat(new[] { pending.Count.ToString() })), List(S2, entries)));
             }
+        }
+
+        private void TickPreviews()
+        {
+            lock (this)
+                if (this.desks.Values.Any(d => d.Preview && d.Connection != null && d.Call != null && d.Call.End == DateTime.MinValue))
+                    this.PushPreviews();
         }
 
         private string Appointment(DataSet t)

@@ -70,6 +70,7 @@ namespace AcdServer
         public void Stop()
         {
             this.listener.Stop();
+            this.previewClock?.Dispose();
             this.StopUms();
             this.StopLines();
             lock (this)
@@ -95,6 +96,7 @@ namespace AcdServer
             lock (this)
             {
                 this.connections.Remove(connection);
+                this.SessionEnded(connection);
                 if (connection.Agent != null && connection.Agent.Connection == connection)
                     connection.Agent.Connection = null;
             }
@@ -137,8 +139,13 @@ namespace AcdServer
                 switch (id)
                 {
                     case PowerMessageId.ClientExit:
-                        this.SetState(agent, ExtendedStateValues.IdleOffline);
-                        agent.Connection = null;
+                        this.SessionEnded(connection);
+                        // A blending partner's session ends alone; the agent's own session logs him off.
+                        if (agent.Connection == connection)
+                        {
+                            this.SetState(agent, ExtendedStateValues.IdleOffline);
+                            agent.Connection = null;
+                        }
                         connection.Agent = null;
                         return;
                     case PowerMessageId.AgentStateQuery:
@@ -166,6 +173,8 @@ namespace AcdServer
             var credentials = fields[1].Split(S2);
             var mode = fields[2].Split(S2)[0];
             var agent = this.roster.Find(Decode(credentials[1]));
+            // A blending partner's login (started blended) is the agent's second session beside the one he is logged in with.
+            var partner = fields[2].Split(S2)[1] == "1" && agent?.Connection != null && agent.Connection != connection;
             LoginResult result;
             if (fields[0] != this.roster.CustomerId.ToString())
                 result = LoginResult.UnknownCustomerSession;
@@ -177,7 +186,7 @@ namespace AcdServer
                 result = LoginResult.AgentHaveNoGroup;
             else if (((UserType)int.Parse(credentials[0]) & UserType.Supervisor) != 0 && !this.IsSupervisor(agent))
                 result = LoginResult.NoSupervisorPrivileges;
-            else if (agent.Connection != null && agent.Connection != connection && mode == LoginMode.Human.ToString())
+            else if (agent.Connection != null && agent.Connection != connection && mode == LoginMode.Human.ToString() && !partner)
                 result = LoginResult.AlreadyLoggedIn;
             else
                 result = LoginResult.Success;
@@ -186,15 +195,22 @@ namespace AcdServer
                 connection.Send(PowerMessageId.LoginConfirm, ((int)result).ToString());
                 return;
             }
-            if (agent.Connection != null && agent.Connection != connection)
+            if (agent.Connection != null && agent.Connection != connection && !partner)
                 agent.Connection.Agent = null;
-            agent.Connection = connection;
-            agent.SessionKey = Guid.NewGuid().ToString("N");
-            agent.UserType = (UserType)int.Parse(credentials[0]);
+            // Both sessions share the session key; the ACD session stays the agent's connection (a dialer session's is its desk's).
+            if (!partner || this.Desk(agent).Connection == agent.Connection)
+                agent.Connection = connection;
+            if (!partner)
+            {
+                agent.SessionKey = Guid.NewGuid().ToString("N");
+                agent.UserType = (UserType)int.Parse(credentials[0]);
+            }
             connection.Agent = agent;
+            // The blending partner campaigns.txt names: the customer id and name of the client's entry for the other service (0: none).
+            var blending = this.Dialer.Partners.TryGetValue(agent.Login, out var named) ? named : new[] { "0", string.Empty };
             connection.Send(PowerMessageId.LoginConfirm, string.Join(S1.ToString(),
                 (int)LoginResult.Success,
-                string.Join(S2.ToString(), agent.Id, agent.Name, 0, string.Empty, string.Empty, string.Empty),
+                string.Join(S2.ToString(), agent.Id, agent.Name, blending[0], blending[1], string.Empty, string.Empty),
                 string.Join(S2.ToString(), 1, agent.Number, agent.Number, 0, 0, 0, 0, 0, 0, 0, string.Empty, 0, 1, this.IsSnomAgent(agent) ? 1 : 0, 0),
                 string.Join(S2.ToString(), agent.SessionKey, 0, this.TapiLine(agent))));
         }

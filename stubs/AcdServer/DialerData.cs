@@ -110,8 +110,10 @@ namespace AcdServer
         public readonly List<DialerCampaign> All = new List<DialerCampaign>();
         public readonly List<DataSet> DataSets = new List<DataSet>();
         public readonly List<DialerCall> Calls = new List<DialerCall>();
+        /// <summary>Each agent's (login's) blending partner: the customer id and name of the client's server entry for the other service.</summary>
+        public readonly Dictionary<string, string[]> Partners = new Dictionary<string, string[]>(StringComparer.OrdinalIgnoreCase);
 
-        /// <summary>Reads the file's "dialer", "campaign", "worktime", "field", "required", "result", "togo" and "value" lines; no file, no campaigns.</summary>
+        /// <summary>Reads the file's "dialer", "campaign", "worktime", "field", "required", "result", "togo", "value" and "blending" lines; no file, no campaigns.</summary>
         public static DialerData Load(string path)
         {
             var campaigns = new DialerData();
@@ -161,6 +163,9 @@ namespace AcdServer
                             toGo.PersonalLogin = f.Length > 18 ? f[18] : string.Empty;
                         }
                         campaigns.DataSets.Add(toGo);
+                        break;
+                    case "blending":
+                        campaigns.Partners[f[1]] = new[] { f[2], f[3] };
                         break;
                 }
             }

@@ -770,7 +770,7 @@ namespace AgentClient.App.Forms
         void HandleSwitchToOMClick(object sender, ItemClickEventArgs e)
         {
             Logger.TraceUserPressed(this, e.Item as BarButtonItem);
-            ChangeServiceMethod?.Invoke(Service.OmniChannel);
+            ChangeServiceMethod?.Invoke(Service.OM);
         }
 
         public DateTime CallStateTime { get { return combinedDisplay.CallStateTime; } }

@@ -625,6 +625,7 @@ namespace AgentClient.App.Forms
             toolStripMenuItemBrowserCall.Visible = formManager.DialerBrowserCallFormPermitted;
 
             SetForUpdate();
+            EnsureToolStripVisibility();
         }
 
         private void AssumeAcdFormManagerPermissions(AcdFormManager formManager)

@@ -211,7 +211,7 @@ namespace AgentClient.App.ToolStrips
         private void HandleStateControllerChanged(object sender, EventArgs args)
         {
             // Before the handle exists InvokeRequired cannot marshal reliably, so changes arriving
-            // before creation are dropped; the Initialize path refreshes the bar itself.
+            // before creation are dropped; the Initialize path and OnHandleCreated refresh the bar.
             if (Created)
             {
                 if (InvokeRequired)
@@ -223,6 +223,16 @@ namespace AgentClient.App.ToolStrips
             }
         }
 
+        /// <summary>
+        /// The bar of a blended dialer session gets its handle only when first shown (it is hidden
+        /// while the ACD is the service), after the changes it dropped meanwhile.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            AssumeStatePermissions(stateController);
+        }
+
         private void AssumeStatePermissions(StateController stateController)
         {
             if (stateController == null)
@@ -231,9 +241,9 @@ namespace AgentClient.App.ToolStrips
             buttonPause.Visibility = stateController.AbleToStartPause ? BarItemVisibility.Always : BarItemVisibility.Never;
             buttonPause.Enabled = stateController.AbleToStartPause;
 
-            // The ACD button shows only while the agent is Available and a blending partner
-            // exists.
-            toolStripButtonSwtichToACD.Visibility = stateController.CurrentStateValue == Core.Enums.AgentStateValue.WaitForCall && agentInfo.BlendingPartnerAvailable ? BarItemVisibility.Always : BarItemVisibility.Never;
+            // The ACD button shows only in Pause (where Einbuchen is offered too, see
+            // ValidateOutDialButton) and while a blending partner exists.
+            toolStripButtonSwtichToACD.Visibility = stateController.CurrentStateValue == Core.Enums.AgentStateValue.Pause && agentInfo.BlendingPartnerAvailable ? BarItemVisibility.Always : BarItemVisibility.Never;
 
             SetupAgentNumberInputControls(agentInfo);
             ValidateOutDialButton(agentInfo, stateController);
@@ -392,7 +402,7 @@ namespace AgentClient.App.ToolStrips
 
             if (controller.AbleToMakeOutDial)
             {
-                toolStripButtonSwtichToACD.Visibility = stateController.CurrentStateValue == Core.Enums.AgentStateValue.WaitForCall && agentInfo.BlendingPartnerAvailable ? BarItemVisibility.Always : BarItemVisibility.Never;
+                toolStripButtonSwtichToACD.Visibility = stateController.CurrentStateValue == Core.Enums.AgentStateValue.Pause && agentInfo.BlendingPartnerAvailable ? BarItemVisibility.Always : BarItemVisibility.Never;
                 // Shown buttons stay disabled until the partner login is confirmed; that
                 // confirmation re-runs AssumeStatePermissions.
                 toolStripButtonSwtichToACD.Enabled = agentInfo.BlendingPartnerLoggedIn;
@@ -609,7 +619,7 @@ namespace AgentClient.App.ToolStrips
         {
             Logger.TraceUserPressed(this, sender as ToolStripButton);
             // Does nothing if Initialize has not set the delegate.
-            ChangeServiceMethod?.Invoke(Core.Enums.Service.Blending);
+            ChangeServiceMethod?.Invoke(Core.Enums.Service.ACD);
         }
 
         protected override void Dispose(bool disposing)

@@ -30,7 +30,9 @@ namespace AgentClient.Tests.App.Forms
             var info = StandInSession.Info;
             this.login.Session.InjectSoftphone(new InternalSoftphone(info.Version));
             ((AcdSession)this.login.Session).InjectRingtonePlayer(new AudioPlayer());
-            var configuration = new AgentServerConfiguration("0;1;0|StandIn;1;127.0.0.1;1;127.0.0.1;1;;0;0;0;1;0;;;0;");
+            // Alice's blending partner (campaigns.txt) is the stand-in's dialer entry, logged in with her.
+            var port = this.login.InitData.ServerPort1;
+            var configuration = new AgentServerConfiguration($"0;1;0|StandIn;1;127.0.0.1;1;127.0.0.1;1;;0;0;0;1;0;;;0;|StandIn;1;127.0.0.1;{port};127.0.0.1;{port};;0;0;0;2;0;;;0;");
             this.form = new FormMain((TelephonySession)this.login.Session, new Tapi("Test", -1, null), configuration, info, false, new AcdFormManager());
             this.form.ShowForm(mini: false, dockBar: false);
         }

@@ -1,0 +1,138 @@
+namespace AgentClient.Tests.Dialer
+{
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Windows.Forms;
+    using AgentClient.App.Forms;
+    using AgentClient.Core.Common;
+    using AgentClient.Core.Dialer.CallPreview;
+    using AgentClient.Core.Dialer.ToGo;
+    using AgentClient.Core.Enums;
+    using AgentClient.Core.Session;
+    using AgentClient.Core.Supervisor;
+    using AgentClient.Core.TapiCore;
+    using AgentClient.Tests.App;
+    using DevExpress.XtraBars;
+    using Xunit;
+
+    /// <summary>
+    /// Alice with the blending partner the stand-in names for her (campaigns.txt), a supervisor (bob) monitoring her,
+    /// and the dialer preview of her data set, each through the client's own sessions, controllers and windows.
+    /// </summary>
+    [Collection(nameof(App.FormLoginTests))]
+    public class BlendingAndDialerMonitoringTests
+    {
+        [Fact]
+        public void AcdLoginBringsTheDialerPartnerAndTheOmButtonSwitchesToItAndBack()
+        {
+            using (var standIn = new StandInSession("alice", "alice1", new AgentLoginRule(UserType.Agent.ToString()), LicenseType.Normal))
+            {
+                var session = (AcdSession)standIn.Session;
+                var port = standIn.InitData.ServerPort1;
+                var configuration = new AgentServerConfiguration($"0;1;0|StandIn;1;127.0.0.1;{port};127.0.0.1;{port};;0;0;0;1;0;;;0;|StandIn;1;127.0.0.1;{port};127.0.0.1;{port};;0;0;0;2;0;;;0;");
+                using (var form = new FormMain(session, new Tapi("Test", -1, null), configuration, StandInSession.Info, false, new AcdFormManager()))
+                {
+                    // As AgentClientContext shows it: with its tool bar (the dialer's, while the dialer is the service).
+                    form.ToolbarVisible = true;
+                    form.ShowForm(mini: false, dockBar: false);
+                    StandInSession.PumpUntil(() => session.AgentInfo.BlendingPartnerLoggedIn, "no dialer partner logged in");
+                    session.StateController.LoginAcd(false);
+                    StandInSession.Field<ToolStripMenuItem>(form, "toolStripMenuItemShowAcdCallControl").PerformClick();
+                    var callControl = StandInSession.Field<FormCallControl>(StandInSession.Field<AcdFormManager>(form, "acdFormManager"), "callControlForm");
+                    var om = StandInSession.Field<BarButtonItem>(callControl, "buttonOM");
+                    StandInSession.PumpUntil(() => om.Visibility == BarItemVisibility.Always && om.Enabled, "no OM button in Pause");
+                    Service Current() => StandInSession.Field<Service>(form, "currentService");
+
+                    var strip = StandInSession.Field<Control>(form, "dialerCommonToolStrip");
+                    om.PerformClick();
+                    StandInSession.PumpUntil(() => Current() == Service.OM && strip.Visible, "not switched to the dialer");
+                    var acd = StandInSession.Field<BarButtonItem>(strip, "toolStripButtonSwtichToACD");
+                    StandInSession.PumpUntil(() => acd.Visibility == BarItemVisibility.Always && acd.Enabled, "no ACD button in the dialer's Pause");
+                    acd.PerformClick();
+                    StandInSession.PumpUntil(() => Current() == Service.ACD && !strip.Visible, "not switched back to the ACD");
+                }
+            }
+        }
+
+        [Fact]
+        public void SupervisorMonitoringTheAgentsDialerSessionSeesHerStateAndCampaign()
+        {
+            using (var standIn = new StandInSession(Service.OM))
+            {
+                var alice = (DialerSession)standIn.OpenSession(standIn.LogIn("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
+                alice.CurrentService = Service.OM;
+                StandInSession.PumpUntil(() => alice.ReadyForService && alice.StateController.CurrentStateValue == AgentStateValue.Pause, "alice's dialer session not ready in pause");
+                var bob = OpenSupervisorSession(standIn);
+                var controller = bob.SupervisorController;
+                var states = new List<AgentStateValue>();
+                string campaign = null;
+                controller.AgentStateChanged += (sender, args) => states.Add(args.AgentDialerStateValue);
+                controller.CallCampaignOrGroupChangedEvent += (sender, args) => campaign = args.CampaignOrGroupName;
+                StandInSession.PumpUntil(() => controller.AbleToLoginService, "no service login");
+                controller.LoginService();
+                StandInSession.PumpUntil(() => controller.AbleToMonitorAgent, "cannot monitor");
+
+                controller.StartNewMonitoring(new BasicAgentInformation(101, "Alice Example", Service.OM, UserType.Agent));
+                StandInSession.PumpUntil(() => states.Contains(AgentStateValue.Pause), "alice's pause not shown");
+                alice.StateController.MakeOutDial();
+                StandInSession.PumpUntil(() => states.Contains(AgentStateValue.Preparation) && campaign == "Spring Sale", "alice's data set not shown");
+            }
+        }
+
+        [Fact]
+        public void SupervisorIsDisconnectedWhenTheMonitoredAgentLogsOff()
+        {
+            using (var standIn = new StandInSession())
+            {
+                var agent = standIn.LogIn("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal);
+                var alice = standIn.OpenSession(agent, LicenseType.Normal);
+                StandInSession.PumpUntil(() => alice.ReadyForService, "alice's session not ready");
+                var bob = OpenSupervisorSession(standIn);
+                var controller = bob.SupervisorController;
+                StandInSession.PumpUntil(() => controller.AbleToLoginService, "no service login");
+                controller.LoginService();
+                StandInSession.PumpUntil(() => controller.AbleToMonitorAgent, "cannot monitor");
+                controller.StartNewMonitoring(new BasicAgentInformation(101, "Alice Example", Service.ACD, UserType.Agent));
+                StandInSession.PumpUntil(() => controller.AbleToStopMonitoring, "not connected to alice");
+
+                agent.StartClientExitProcedure();
+
+                StandInSession.PumpUntil(() => controller.CurrentConnectedAgent == null && controller.AbleToStartMonitoring, "bob still connected to alice");
+            }
+        }
+
+        /// <summary>Bob logged in as supervisor, online before his session is made (its controller takes his online state then), the session ready.</summary>
+        private static SupervisorSession OpenSupervisorSession(StandInSession standIn)
+        {
+            var supervisor = standIn.LogIn("bob", "bob2", new SupervisorLoginRule("supervisor"), LicenseType.Normal);
+            StandInSession.PumpUntil(() => supervisor.AgentOnlineState == AgentOnlineStates.OnlineReady, "bob not online");
+            var bob = (SupervisorSession)standIn.OpenSession(supervisor, LicenseType.Normal);
+            StandInSession.PumpUntil(() => bob.ReadyForService, "bob's session not ready");
+            return bob;
+        }
+
+        [Fact]
+        public void PreviewShowsTheDataSetPreparedThenConnectedForMovingSecondsAndDropsItOnceHungUp()
+        {
+            using (var standIn = new StandInSession(Service.OM))
+            {
+                var session = (DialerSession)standIn.OpenSession(standIn.LogIn("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
+                session.CurrentService = Service.OM;
+                StandInSession.PumpUntil(() => session.ReadyForService && session.StateController.CurrentStateValue == AgentStateValue.Pause, "dialer session not ready in pause");
+                var preview = session.CallPreviewController;
+                preview.Changed += (sender, args) => { };
+                NewCallContext offered = null;
+                session.NewCallController.NewCallAnnounced += (sender, args) => offered = offered ?? args.NewCallContext;
+                session.StateController.MakeOutDial();
+                StandInSession.PumpUntil(() => offered?.CampaignConfig != null, "no data set offered");
+                CallPreviewDetail Row() => preview.Info.Details?.FirstOrDefault(d => d.ToGoId == offered.ToGoId);
+                StandInSession.PumpUntil(() => Row()?.DisplayTime == AgentClient.Core.Resources.Captions.vorbereitet, "the offered data set not prepared");
+
+                offered.DialNow();
+                StandInSession.PumpUntil(() => Row()?.State == CallState.Connected && Row().StateTimeDialing > 0, "the call's seconds do not move");
+                session.NewCallController.HangUp();
+                StandInSession.PumpUntil(() => session.StateController.CurrentStateValue == AgentStateValue.Rework && Row() == null, "the ended call still previewed");
+            }
+        }
+    }
+}
