@@ -28,7 +28,9 @@ namespace AgentClient.Tests.App
         public DockBarAndSettingsTests()
         {
             this.console = this.login.CaptureConsole();
-            var configuration = new AgentServerConfiguration("0;1;0|StandIn;1;127.0.0.1;1;127.0.0.1;1;;0;0;0;1;0;;;0;");
+            // Alice's blending partner (campaigns.txt) is the stand-in's dialer entry, logged in with her.
+            var port = this.login.InitData.ServerPort1;
+            var configuration = new AgentServerConfiguration($"0;1;0|StandIn;1;127.0.0.1;1;127.0.0.1;1;;0;0;0;1;0;;;0;|StandIn;1;127.0.0.1;{port};127.0.0.1;{port};;0;0;0;2;0;;;0;");
             this.form = new FormMain(this.Session, new Tapi("Test", -1, null), configuration, StandInSession.Info, false, new AcdFormManager());
             this.form.ShowForm(mini: false, dockBar: false);
             // The program makes the session on its window's thread, whose context brings the e-mail's
