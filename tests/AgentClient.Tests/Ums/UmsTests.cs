@@ -119,8 +119,10 @@ namespace AgentClient.Tests.Ums
             this.Offer("mail alice ben@example.org Delivery delay | My parcel is late.");
             StandInSession.PumpUntil(() => this.session.EmsController.CurrentTransaction.Subject == "Delivery delay", "second e-mail not read");
             this.Accept();
-            this.session.Dispose();
+            // Closed as the main window closes it: the client exits at the ACD, which logs the agent off.
+            this.session.StartClientExitProcedure();
             StandInSession.PumpUntil(() => this.standIn.Roster.Find("alice").Connection == null, "still connected");
+            this.session.Dispose();
             this.session = (AcdSession)this.standIn.OpenSession(this.standIn.LogInWithForm("alice", "alice1", LicenseType.Normal), LicenseType.Normal);
             // Logged in to the ACD as AgentClientContext does once the session is ready.
             StandInSession.PumpUntil(() => this.session.ReadyForService, "session not ready");
