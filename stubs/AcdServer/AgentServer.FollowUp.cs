@@ -65,8 +65,7 @@ namespace AcdServer
         {
             lock (this)
             {
-                var agent = this.roster.Agents.FirstOrDefault(a => (to == null ? a.GroupIds.Contains(item.Group.Id) : a == to) && a.Connection != null
-                    && a.State == ExtendedStateValues.Free && !this.umsItems.Any(i => i.Agent == a && i.State != UmsStateValues.Idle));
+                var agent = this.roster.Agents.FirstOrDefault(a => (to == null ? a.GroupIds.Contains(item.Group.Id) : a == to) && this.FreeForUms(a));
                 if (agent == null || !this.followUps.TryGetValue(item, out var timer))
                     return;
                 timer.Dispose();

@@ -180,8 +180,7 @@ namespace AcdServer
                     // Agent and group, item, customer: the item leaves the agent for a free agent of that group; with none it is shown to the agent again.
                     var moving = item?.Id.ToString() == fields.ElementAtOrDefault(1) ? item : null;
                     var target = this.roster.Groups.FirstOrDefault(g => g.Id.ToString() == parameter);
-                    var taker = this.roster.Agents.FirstOrDefault(a => a != agent && a.Connection != null && a.State == ExtendedStateValues.Free && target != null
-                        && a.GroupIds.Contains(target.Id) && !this.umsItems.Any(i => i.Agent == a && i.State != UmsStateValues.Idle));
+                    var taker = this.roster.Agents.FirstOrDefault(a => a != agent && target != null && a.GroupIds.Contains(target.Id) && this.FreeForUms(a));
                     if (moving == null)
                         return true;
                     if (taker == null)
@@ -324,6 +323,12 @@ namespace AcdServer
             this.umsItems.Add(item);
             this.OfferUms(item);
             return string.Format("{0} {1} offered to {2} (transaction {3})", chat ? "chat" : "e-mail", item.Id, agent.Login, item.Uuid);
+        }
+
+        /// <summary>A logged-in agent who is Frei with no item open, who may be offered one.</summary>
+        private bool FreeForUms(Agent agent)
+        {
+            return agent.Connection != null && agent.State == ExtendedStateValues.Free && !this.umsItems.Any(i => i.Agent == agent && i.State != UmsStateValues.Idle);
         }
 
         /// <summary>Offers the item to its agent in its group: a work item waits for Starten, a Mail-channel e-mail the ACD gives in processing.</summary>
