@@ -306,7 +306,8 @@ namespace AgentClient.Tests.Calls
             Assert.Equal(C2CConnectResponse.Positive, accepted.C2CConnectResponse);
 
             Assert.Equal("notice sent to alice", this.standIn.Command("notice alice Bitte melden"));
-            StandInSession.PumpUntil(() => alice.MessagesForAgent.Any(m => m.Message == "Bitte melden"), "no notice");
+            // The client adds to the list on its message thread: read a copy of it.
+            StandInSession.PumpUntil(() => alice.MessagesForAgent.ToArray().Any(m => m.Message == "Bitte melden"), "no notice");
         }
 
         [Fact]
