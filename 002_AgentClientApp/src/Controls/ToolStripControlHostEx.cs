@@ -16,5 +16,15 @@ namespace AgentClient.App.Controls
         protected ToolStripControlHostEx([NotNull] Control c) : base(c)
         {
         }
+
+        /// <summary>
+        /// Mono's host also disposes its control when it is finalized, on the finalizer thread, laying out the menu it
+        /// stood in, whose images may be gone by then; .NET does so only when the host is disposed.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                base.Dispose(disposing);
+        }
     }
 }
