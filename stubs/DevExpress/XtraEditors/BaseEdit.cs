@@ -48,6 +48,7 @@ public class BaseEdit : BaseControl
     private RepositoryItem properties;
     private object editValue;
     private bool updating;
+    private bool popupTakesKey;
 
     public BaseEdit()
     {
@@ -114,8 +115,9 @@ public class BaseEdit : BaseControl
     {
         this.Inner = control;
         control.Dock = DockStyle.Fill;
-        control.PreviewKeyDown += (s, e) => { e.IsInputKey |= e.KeyCode == Keys.Return && this.TakesReturn; this.OnPreviewKeyDown(e); };
-        control.KeyDown += (s, e) => { this.OnKeyDown(e); this.properties.RaiseKeyDown(this, e); };
+        // Return that picks from the open popup is the popup's own: the editor's KeyDown does not see it.
+        control.PreviewKeyDown += (s, e) => { e.IsInputKey |= e.KeyCode == Keys.Return && this.TakesReturn; this.popupTakesKey = e.KeyCode == Keys.Return && this is PopupBaseEdit { IsPopupOpen: true }; this.OnPreviewKeyDown(e); };
+        control.KeyDown += (s, e) => { if (!this.popupTakesKey) { this.OnKeyDown(e); this.properties.RaiseKeyDown(this, e); } };
         control.KeyUp += (s, e) => { this.OnKeyUp(e); this.properties.RaiseKeyUp(this, e); };
         control.KeyPress += (s, e) => this.OnKeyPress(e);
         control.Click += (s, e) => { this.OnClick(e); this.properties.RaiseClick(this, false); };

@@ -4,9 +4,11 @@ namespace AgentClient.Tests.App
     using System.Reflection;
     using System.Windows.Forms;
     using AgentClient.App.Forms;
+    using AgentClient.Core.Common;
     using AgentClient.Core.Enums;
     using AgentClient.Core.Session;
     using AgentClient.Tests.Calls;
+    using DevExpress.XtraEditors;
     using Xunit;
 
     /// <summary>
@@ -43,6 +45,48 @@ namespace AgentClient.Tests.App
                     Key(form.ActiveControl, 0x100, (char)Keys.Return);
 
                     StandInSession.PumpUntil(() => log.ToString().Contains("<- AcdMakeOutCall 101|0301234567|"), "no call to the number typed: " + log);
+                }
+            }
+        }
+
+        [Fact]
+        public void EnterOnAnEntryOfZielsOpenListPicksItAndTheNextEnterDialsIt()
+        {
+            using (var standIn = new StandInSession())
+            {
+                var session = (AcdSession)standIn.OpenSession(standIn.LogInWithForm("alice", "alice1", LicenseType.Normal), LicenseType.Normal);
+                StandInSession.PumpUntil(() => session.ReadyForService, "session not ready");
+                var controller = session.StateController;
+                controller.LoginAcd(false);
+                CallsTests.State(controller, ExtendedStateValues.Pause);
+                StandInSession.PumpUntil(() => controller.AbleToMakeOutboundCall, "outbound calls not permitted");
+                var dialled = 0;
+                controller.MakeOutboundCallInvoked += (sender, args) => dialled++;
+                var log = standIn.CaptureConsole();
+                using (var form = new FormCallControl(session, null))
+                {
+                    form.Size = new System.Drawing.Size(900, 500);
+                    form.Show();
+                    var target = (LookUpEdit)form.Controls.Find("comboBoxTarget", true)[0];
+                    StandInSession.PumpUntil(() => target.Visible && target.Width > 100, $"target field {target.Bounds}");
+                    target.Focus();
+                    StandInSession.PumpUntil(() => target.ContainsFocus, "target field not focused");
+
+                    // The drop-down lists the quick dials (calls.txt): Down marks one and Enter picks it; Enter on
+                    // the entry Ziel holds only closes the list again.
+                    target.ShowPopup();
+                    Key(form.ActiveControl, 0x100, (char)Keys.Down);
+                    Key(form.ActiveControl, 0x100, (char)Keys.Return);
+                    var picked = (QuickDial)target.GetSelectedDataRow();
+                    Assert.Equal(picked.DescriptionLong, target.Text);
+                    target.ShowPopup();
+                    Key(form.ActiveControl, 0x100, (char)Keys.Return);
+                    Assert.False(target.IsPopupOpen);
+                    Assert.Equal(0, dialled);
+
+                    Key(form.ActiveControl, 0x100, (char)Keys.Return);
+                    Assert.Equal(1, dialled);
+                    StandInSession.PumpUntil(() => log.ToString().Contains($"<- AcdMakeOutCall 101|{picked.Number}|"), "no call to the picked entry: " + log);
                 }
             }
         }
