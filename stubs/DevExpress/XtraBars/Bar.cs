@@ -70,18 +70,25 @@ public class Bar : Component
 
     internal bool HasStrip => this.strip != null;
 
-    /// <summary>The strip: a menu strip for the manager's main menu, a status strip for its status bar, else a tool strip.</summary>
+    /// <summary>
+    /// The strip: a menu strip for the manager's main menu, a status strip for its status bar, else a tool strip;
+    /// a multi-line bar's strip wraps its items onto further rows (a tool strip for the status bar: Mono's status strip keeps one row).
+    /// </summary>
     internal ToolStrip Strip
     {
         get
         {
             if (this.strip == null)
             {
-                this.strip = this.Manager?.MainMenu == this ? new MenuStrip() : this.Manager?.StatusBar == this ? new StatusStrip() : new ToolStrip();
+                this.strip = this.Manager?.MainMenu == this ? new MenuStrip() : this.Manager?.StatusBar == this && !this.OptionsBar.MultiLine ? new StatusStrip() : new ToolStrip();
+                if (this.OptionsBar.MultiLine)
+                {
+                    this.strip.LayoutStyle = ToolStripLayoutStyle.Flow;
+                }
                 this.strip.Text = this.text;
                 this.strip.Visible = this.visible;
                 this.strip.GripStyle = ToolStripGripStyle.Hidden;
-                this.ItemLinks.Fill(this.strip.Items, false);
+                this.ItemLinks.Fill(this.strip.Items, false, this.OptionsBar.MultiLine);
             }
             return this.strip;
         }
@@ -93,7 +100,7 @@ public class Bar : Component
     {
         if (this.strip != null)
         {
-            this.ItemLinks.Fill(this.strip.Items, false);
+            this.ItemLinks.Fill(this.strip.Items, false, this.OptionsBar.MultiLine);
         }
     }
 }

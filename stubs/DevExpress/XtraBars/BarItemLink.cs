@@ -151,15 +151,16 @@ public class BarItemLinkCollection : Collection<BarItemLink>
     internal void OnChanged() => this.changed();
 
     /// <summary>Puts a strip item for each link into the given items, in order.</summary>
-    internal void Fill(ToolStripItemCollection items, bool inMenu)
+    internal void Fill(ToolStripItemCollection items, bool inMenu, bool wraps = false)
     {
         items.Clear();
         var right = 0;
         foreach (var link in this)
         {
-            // Right-aligned strip items line up from the right edge, so they are kept at the end in reverse.
+            // Right-aligned strip items line up from the right edge, so they are kept at the end in reverse;
+            // a strip that wraps its items into rows lines them all up in order.
             var strip = link.CreateStripItem(inMenu);
-            var isRight = strip.Alignment == ToolStripItemAlignment.Right;
+            var isRight = strip.Alignment == ToolStripItemAlignment.Right && !wraps;
             var index = items.Count - right;
             items.Insert(index, strip);
             if (isRight)

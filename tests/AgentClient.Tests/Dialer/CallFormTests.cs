@@ -9,6 +9,7 @@ namespace AgentClient.Tests.Dialer
     using AgentClient.Core.Dialer;
     using AgentClient.Core.Dialer.ToGo;
     using AgentClient.Core.Enums;
+    using DevExpress.XtraBars;
     using Xunit;
 
     /// <summary>The dialer's call form for an offered data set, opened as the main window opens it.</summary>
@@ -94,6 +95,25 @@ namespace AgentClient.Tests.Dialer
                 StandInSession.PumpUntil(() => form.IsCompleted, "the last name is refused");
                 interest.Text = string.Empty;
                 StandInSession.PumpUntil(() => !form.IsCompleted, "an empty Product interest is taken");
+                WaitForTheOptionalDataTimer();
+            }
+        }
+
+        [Fact]
+        public void CallFormAtItsOpeningSizeShowsAuflegenInACallAndEndsTheCallWithIt()
+        {
+            var offered = this.Offer();
+            using (var form = ShowCallForm(offered))
+            {
+                offered.DialNow();
+                StandInSession.PumpUntil(() => this.State == AgentStateValue.Connected, "not connected");
+                // The in-call bar wraps what does not fit beside the others at the form's width (922 px).
+                var caption = StandInSession.Field<BarButtonItem>(form, "buttonHangUp").Caption;
+                var hangUp = All(form).OfType<ToolStrip>().SelectMany(strip => strip.Items.Cast<ToolStripItem>()).Single(item => item.Text == caption);
+                StandInSession.PumpUntil(() => hangUp.Placement == ToolStripItemPlacement.Main && hangUp.Owner.ClientRectangle.Contains(hangUp.Bounds)
+                    && hangUp.Owner.Parent.ClientRectangle.Contains(hangUp.Owner.Bounds), $"Auflegen at {hangUp.Bounds} ({hangUp.Placement}) in {hangUp.Owner.Bounds} of a {form.Size} form");
+                hangUp.PerformClick();
+                StandInSession.PumpUntil(() => this.log.ToString().Contains("<- HangUp 101|") && this.State == AgentStateValue.Rework, "call not ended");
                 WaitForTheOptionalDataTimer();
             }
         }
