@@ -54,7 +54,9 @@ public class TabbedControlGroup : BaseLayoutItem
         {
             if (i == this.tabs.TabPages.Count)
             {
+                // A new page keeps its 200x100 until the tab control sizes it: its items are placed again then.
                 this.tabs.TabPages.Add(new TabPage());
+                this.tabs.TabPages[i].SizeChanged += (sender, e) => this.Relayout();
             }
             var page = this.tabs.TabPages[i];
             page.Text = groups[i].Text;

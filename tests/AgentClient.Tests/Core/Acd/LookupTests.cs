@@ -149,6 +149,30 @@ namespace AgentClient.Tests.Core.Acd
             }
         }
 
+        /// <summary>Neuer Eintrag opens the Visitenkarte with each tab's boxes laid out across the whole tab, not in a new page's 200x100.</summary>
+        [Fact]
+        public void NewEntryOpensTheVisitenkarteWithItsBoxesFillingEachTab()
+        {
+            using (var form = new Form { Size = new Size(1000, 400) })
+            {
+                var control = new PhoneBookControl { Dock = DockStyle.Fill };
+                form.Controls.Add(control);
+                control.Init(this.Session.PhoneBookController, this.Session.StateController);
+                form.Show();
+                Member<BarButtonItem>(control, "newToolStripButton").PerformClick();
+                using (var card = Member<Form>(control, "formStandingDataDetails"))
+                {
+                    var tabs = All(card).OfType<TabControl>().Single();
+                    Func<TabPage, int> reach = page => page.Controls.Cast<Control>().Select(c => c.Right).DefaultIfEmpty(0).Max();
+                    StandInSession.PumpUntil(() => card.Visible && tabs.TabPages.Cast<TabPage>().All(page => page.Width > 400 && reach(page) > page.Width - 20),
+                        string.Join(", ", tabs.TabPages.Cast<TabPage>().Select(page => $"{page.Text} {page.Size} reached to {reach(page)}")));
+                }
+                control.Dispose();
+            }
+        }
+
+        private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
         /// <summary>How far the dark pixels of the area reach from left to right.</summary>
         private static int InkWidth(Bitmap bitmap, Rectangle area)
         {
