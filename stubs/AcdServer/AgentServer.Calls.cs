@@ -108,7 +108,13 @@ namespace AcdServer
                     return false;
                 case PowerMessageId.AcdSetBreakCode:
                     // "id_code" of one of the break reasons, or empty; the agent monitor shows its description.
-                    this.Record(agent).BreakReason = this.CallsData("break").Where(b => b[1] + "_" + b[2] == parameters[0]).Select(b => Text(b, 3)).FirstOrDefault() ?? string.Empty;
+                    var reason = this.CallsData("break").Where(b => b[1] + "_" + b[2] == parameters[0]).Select(b => Text(b, 3)).FirstOrDefault();
+                    this.Record(agent).BreakReason = reason ?? string.Empty;
+                    // A new reason in a pause comes as AcdTransitChangeBreakReason (id, code, description; an own reason's is its code):
+                    // the client ignores the same state told again.
+                    var code = parameters[0].Split(new[] { '_' }, 2);
+                    if (agent.State == ExtendedStateValues.Pause)
+                        connection.Send(PowerMessageId.AcdTransitChangeBreakReason, Items(1, code[0], code.ElementAtOrDefault(1), reason ?? code.ElementAtOrDefault(1)));
                     return false;
                 case PowerMessageId.AcdColdTakeover:
                 case PowerMessageId.AcdWarmTakeover:
@@ -179,12 +185,16 @@ namespace AcdServer
                         this.SetState(agent, ExtendedStateValues.WrapUp);
                     return true;
                 case PowerMessageId.ConnectedClientsRequest:
+                    // Asked on a dialer session, an agent at the dialer comes as a dialer (OM) entry with his dialer state.
+                    var atDialer = this.Desk(agent).Connection == connection;
                     connection.Send(PowerMessageId.ConnectedClientsResponse, Items(1, Now(), Items(2, this.roster.Agents
                         // Every agent of the roster: one not logged in comes in state IdleOffline, without connections.
                         .Where(a => !int.TryParse(fields.ElementAtOrDefault(1), out var g) || g == 0 || a.GroupIds.Contains(g))
-                        .Select(a => Items(3, Items(4, 0, a.Id, a.Name, (int)Service.ACD, 0, (int)(a.Connection == null ? ExtendedStateValues.IdleOffline : a.State), (int)a.UserType, 0,
-                            this.Record(a).Since.ToString(GlobalConstantValues.CommonDataTimeFormat), 0, string.Empty, 0),
-                            a.Connection == null ? string.Empty : Items(4, Items(5, "127.0.0.1", 1, 0), string.Empty)))
+                        .Select(a => (a, desk: atDialer && this.desks.TryGetValue(a, out var d) && d.Connection != null ? d : null))
+                        .Select(x => Items(3, Items(4, 0, x.a.Id, x.a.Name, (int)(x.desk == null ? Service.ACD : Service.OM), 0,
+                            x.desk != null ? (int)x.desk.State : (int)(x.a.Connection == null ? ExtendedStateValues.IdleOffline : x.a.State), (int)x.a.UserType, 0,
+                            (x.desk?.Since ?? this.Record(x.a).Since).ToString(GlobalConstantValues.CommonDataTimeFormat), 0, string.Empty, 0),
+                            x.a.Connection == null ? string.Empty : Items(4, Items(5, "127.0.0.1", 1, 0), string.Empty)))
                         .Concat(new[] { string.Empty }).ToArray())));
                     return true;
                 case PowerMessageId.AcdAgentMonitorConfigRequest:
@@ -282,6 +292,9 @@ namespace AcdServer
             }
             if (record.State == ExtendedStateValues.Alerting && state != ExtendedStateValues.Connected)
                 record.Statistic[LostIn]++;
+            // The seconds of the group's inbound calls in talk and in wrap-up, for its average handling time and wrap-up duration.
+            if (!record.Outbound && (Talking.Contains(record.State) || record.State == ExtendedStateValues.WrapUp))
+                group[record.State == ExtendedStateValues.WrapUp ? 4 : 3] += (int)stateSeconds;
             if (state == ExtendedStateValues.OutboundConnected)
                 record.Statistic[ConnectedOut]++;
             if ((record.State == ExtendedStateValues.OutboundAgentAlerting || record.State == ExtendedStateValues.OutboundAgentConnected) && state == ExtendedStateValues.WrapUp)
@@ -507,7 +520,8 @@ namespace AcdServer
         /// <summary>
         /// AcdGroupMonitorData: each group's counters, counted from its agents' states and the calls offered since the start: the service
         /// level now (of the calls waiting now, those waiting no longer than the service level time; none waiting: 100) and since the
-        /// start (of the calls offered and no longer ringing, those answered within that time), the availability since the start (of those calls, the answered ones).
+        /// start (of the calls offered and no longer ringing, those answered within that time), the availability since the start (of those calls, the answered ones),
+        /// and per answered call the average seconds of handling (talk and wrap-up, as the client's AHT) and of wrap-up.
         /// </summary>
         private string GroupMonitorData()
         {
@@ -531,7 +545,7 @@ namespace AcdServer
                     Items(5, waited.Count == 0 ? 100 : waited.Count(w => w <= this.ServiceLevelSeconds()) * 100 / waited.Count, 0),
                     Items(5, loggedIn == 0 ? 0 : free * 100 / loggedIn, 0), Items(5, free, 0),
                     count(a => a.State == ExtendedStateValues.WrapUp), count(a => a.State == ExtendedStateValues.Pause), alerting.Count, busy, loggedIn,
-                    0, 0, Items(5, decided <= 0 ? 0 : calls[2] * 100 / decided, 0), Items(5, decided <= 0 ? 0 : calls[1] * 100 / decided, 0), calls[0], calls[1]), 0);
+                    calls[1] == 0 ? 0 : (calls[3] + calls[4]) / calls[1], calls[1] == 0 ? 0 : calls[4] / calls[1], Items(5, decided <= 0 ? 0 : calls[2] * 100 / decided, 0), Items(5, decided <= 0 ? 0 : calls[1] * 100 / decided, 0), calls[0], calls[1]), 0);
             }).Concat(new[] { string.Empty }).ToArray()), string.Empty, string.Empty);
         }
 
@@ -542,12 +556,12 @@ namespace AcdServer
             return record;
         }
 
-        /// <summary>Calls offered to a group, answered there and answered within the service level time since the start.</summary>
+        /// <summary>Calls offered to a group, answered there and answered within the service level time since the start; seconds of their talk and wrap-up.</summary>
         private int[] GroupCalls(Group group)
         {
             var id = group?.Id ?? 0;
             if (!this.groupCalls.TryGetValue(id, out var calls))
-                this.groupCalls[id] = calls = new int[3];
+                this.groupCalls[id] = calls = new int[5];
             return calls;
         }
 

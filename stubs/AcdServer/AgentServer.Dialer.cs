@@ -425,7 +425,8 @@ namespace AcdServer
         private void PushPreviews()
         {
             var now = DateTime.Now;
-            var waiting = this.desks.Where(d => d.Value.State == AgentStateValue.Online && d.Value.Connection != null).OrderBy(d => d.Value.Since).Select(d => d.Key).ToList();
+            // The agents waiting for a data set, in their order (a supervisor waits to monitor, offered none).
+            var waiting = this.desks.Where(d => d.Value.State == AgentStateValue.Online && d.Value.Connection != null && (d.Key.UserType & UserType.Supervisor) == 0).OrderBy(d => d.Value.Since).Select(d => d.Key).ToList();
             foreach (var pair in this.desks.Where(d => d.Value.Preview && d.Value.Connection != null).ToList())
             {
                 var agent = pair.Key;
