@@ -112,6 +112,9 @@ namespace AcdServer
                     // A TAPI or desk-phone agent leaves its pause with TapiPauseStop and takes it with TapiPauseStart.
                     this.SetDialerState(desk, AgentStateValue.Online);
                     this.Offer(desk, agent);
+                    // Offered none, he waits: the previews tell the waiting agents' positions.
+                    if (desk.DataSet == null)
+                        this.PushPreviews();
                     return true;
                 case PowerMessageId.HangUpAgent:
                 case PowerMessageId.TapiPauseStart:

@@ -159,5 +159,34 @@ namespace AgentClient.Tests.Calls
                 Directory.Delete(data, true);
             }
         }
+
+        [Fact]
+        public void GroupMonitorAverageHandlingAndWrapUpSecondsFollowTheAnsweredCalls()
+        {
+            using (var standIn = new StandInSession())
+            {
+                var session = Ready(standIn, "alice", "alice1");
+                var monitor = session.GroupMonitorController;
+                monitor.Paused = false;
+                var controller = session.StateController;
+                // A call talked and wrapped up for more than a second each.
+                standIn.Command("call alice 030111");
+                StandInSession.PumpUntil(() => controller.AbleToAnswerCall, "the call cannot be answered");
+                controller.AnswerCall();
+                CallsTests.State(controller, ExtendedStateValues.Connected);
+                var answered = DateTime.Now;
+                StandInSession.PumpUntil(() => DateTime.Now - answered > TimeSpan.FromSeconds(1.5), "no time passed");
+                controller.HangUp();
+                CallsTests.State(controller, ExtendedStateValues.WrapUp);
+                var hungUp = DateTime.Now;
+                StandInSession.PumpUntil(() => controller.AbleToSetReady && DateTime.Now - hungUp > TimeSpan.FromSeconds(1.5), "Bereit not offered");
+                controller.SetReady(false);
+                CallsTests.State(controller, ExtendedStateValues.Free);
+
+                // Zeit Bearbeitung s (talk and wrap-up) and Dauer Nachbearb s of the Hotline row.
+                StandInSession.PumpUntil(() => monitor.Items.Any(i => i.GroupName == "Hotline" && int.Parse(i.DisplayAverageWrapUpDuration) >= 1
+                    && int.Parse(i.DisplayAverageHandlingTime) > int.Parse(i.DisplayAverageWrapUpDuration)), "handling and wrap-up seconds not counted");
+            }
+        }
     }
 }

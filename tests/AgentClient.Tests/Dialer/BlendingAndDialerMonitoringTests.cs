@@ -1,6 +1,7 @@
 namespace AgentClient.Tests.Dialer
 {
     using System.Collections.Generic;
+    using System.IO;
     using System.Linq;
     using System.Windows.Forms;
     using AgentClient.App.Forms;
@@ -8,6 +9,7 @@ namespace AgentClient.Tests.Dialer
     using AgentClient.Core.Dialer.CallPreview;
     using AgentClient.Core.Dialer.ToGo;
     using AgentClient.Core.Enums;
+    using AgentClient.Core.RemoteAgent;
     using AgentClient.Core.Session;
     using AgentClient.Core.Supervisor;
     using AgentClient.Core.TapiCore;
@@ -76,6 +78,58 @@ namespace AgentClient.Tests.Dialer
                 StandInSession.PumpUntil(() => states.Contains(AgentStateValue.Pause), "alice's pause not shown");
                 alice.StateController.MakeOutDial();
                 StandInSession.PumpUntil(() => states.Contains(AgentStateValue.Preparation) && campaign == "Spring Sale", "alice's data set not shown");
+            }
+        }
+
+        [Fact]
+        public void DialerSupervisorsTileOfAnAgentAtTheDialerReadsHerDialerState()
+        {
+            using (var standIn = new StandInSession(Service.OM))
+            {
+                var alice = (DialerSession)standIn.OpenSession(standIn.LogIn("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
+                alice.CurrentService = Service.OM;
+                StandInSession.PumpUntil(() => alice.ReadyForService && alice.StateController.CurrentStateValue == AgentStateValue.Pause, "alice's dialer session not ready in pause");
+                var controller = OpenSupervisorSession(standIn).SupervisorController;
+                alice.StateController.MakeOutDial();
+                StandInSession.PumpUntil(() => alice.StateController.CurrentStateValue == AgentStateValue.Preparation, "no data set offered");
+
+                // As the agent monitor asks every few seconds.
+                controller.GetConnectedClients();
+                StandInSession.PumpUntil(() => controller.ConnectedClientItems?.OfType<DialerClientItem>().Any(c => c.AgentId == 101 && c.AgentStatus == AgentStateValue.Preparation) == true,
+                    "alice's tile does not read her dialer state");
+            }
+        }
+
+        [Fact]
+        public void PreviewPositionLeavesOutASupervisorWaitingAtTheDialer()
+        {
+            var data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            try
+            {
+                using (var standIn = new StandInSession(Service.OM))
+                {
+                    // No data sets: an agent booked in waits for one.
+                    foreach (var file in Directory.GetFiles(standIn.Server.DataFolder, "*.txt"))
+                        File.WriteAllLines(Path.Combine(data, Path.GetFileName(file)), File.ReadAllLines(file).Where(l => !l.StartsWith("togo;") && !l.StartsWith("value;")));
+                    standIn.Server.DataFolder = data;
+                    var controller = OpenSupervisorSession(standIn).SupervisorController;
+                    StandInSession.PumpUntil(() => controller.AbleToLoginService, "no service login");
+                    controller.LoginService();
+                    StandInSession.PumpUntil(() => controller.AbleToMonitorAgent, "bob not waiting at the dialer");
+                    var alice = (DialerSession)standIn.OpenSession(standIn.LogIn("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
+                    alice.CurrentService = Service.OM;
+                    StandInSession.PumpUntil(() => alice.ReadyForService && alice.StateController.CurrentStateValue == AgentStateValue.Pause, "alice's dialer session not ready in pause");
+                    var preview = alice.CallPreviewController;
+                    preview.Changed += (sender, args) => { };
+
+                    alice.StateController.MakeOutDial();
+                    StandInSession.PumpUntil(() => alice.StateController.CurrentStateValue == AgentStateValue.Online && preview.Info.QueuePosition != 0, "alice not waiting");
+                    Assert.Equal(1, preview.Info.QueuePosition);
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
             }
         }
 
