@@ -148,9 +148,10 @@ namespace AgentClient.App.Controls
         {
             // Two null states count as equal. A null last state with a non-null state gives false
             // through the null-conditional, and a non-null last state defers to CompareTo, which
-            // receives the current state even when it is null.
+            // receives the current state even when it is null. A pause with a new break reason is
+            // a new state.
             if (lastState == null && state == null) return true;
-            else if (lastState?.CompareTo(state) == 0) return true;
+            else if (lastState?.CompareTo(state) == 0 && Equals(lastState.BreakReason, state.BreakReason)) return true;
             else return false;
         }
 

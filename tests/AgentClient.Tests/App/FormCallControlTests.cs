@@ -1,14 +1,16 @@
 namespace AgentClient.Tests.App
 {
+    using System.Linq;
     using AgentClient.App.Forms;
     using AgentClient.Core.Acd.ConfigData;
+    using AgentClient.Core.Common;
     using AgentClient.Core.Enums;
     using AgentClient.Core.Session;
     using Xunit;
 
     /// <summary>
     /// The call control (Kontaktsteuerung) of an agent logged in at the agent server stand-in: the
-    /// number typed into its target field is the one Anrufen hands the session to dial.
+    /// number typed into its target field is the one Anrufen hands the session to dial; its band shows the pause reason.
     /// </summary>
     [Collection(nameof(FormLoginTests))]
     public class FormCallControlTests
@@ -37,6 +39,29 @@ namespace AgentClient.Tests.App
 
                 Assert.True(string.IsNullOrEmpty(form.GetCallSetupInformation().Target.DialableAddress));
             });
+        }
+
+        [Fact]
+        public void NewPauseReasonChosenInAPauseShowsAtOnce()
+        {
+            using (var standIn = new StandInSession("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal))
+            using (var form = new FormCallControl((AcdSession)standIn.Session, null))
+            {
+                form.Show();
+                var session = (AcdSession)standIn.Session;
+                var controller = session.StateController;
+                var reasons = session.ConfigController.SelectAbleBreakReasons.ToList();
+                controller.LoginAcd(false);
+                StandInSession.PumpUntil(() => controller.AbleToSetReady, "Bereit not offered");
+                controller.SetReady(false);
+                StandInSession.PumpUntil(() => controller.AbleToSetCodedPause && controller.GetCurrentState().Value == ExtendedStateValues.Free, "not Frei");
+                var band = form.Controls.Find("labelExtState", true)[0];
+                controller.SetCodedPause(reasons[1], false);
+                StandInSession.PumpUntil(() => band.Text.StartsWith("Pause: Schulung"), "band " + band.Text);
+
+                controller.SetCodedPause(reasons[0], false);
+                StandInSession.PumpUntil(() => band.Text.StartsWith("Pause: Mittagspause"), "band " + band.Text);
+            }
         }
 
         private static void ShowCallControl(System.Action<FormCallControl, System.Windows.Forms.Control> test)

@@ -9,7 +9,6 @@ namespace AgentClient.Tests.Calls
     using AgentClient.Core.Acd.CallControl;
     using AgentClient.Core.Acd.ConfigData;
     using AgentClient.Core.Acd.ContactPicking;
-    using AgentClient.Core.Acd.ExtendedStates;
     using AgentClient.Core;
     using AgentClient.Core.Common;
     using AgentClient.Core.Communication;
@@ -279,21 +278,6 @@ namespace AgentClient.Tests.Calls
             Assert.Equal(new[] { "LUNCH", "TRAIN" }, reasons.Select(r => r.Code));
             controller.SetCodedPause(reasons[1], false);
             State(controller, ExtendedStateValues.Pause);
-        }
-
-        [Fact]
-        public void NewPauseReasonInAPauseIsTakenAtOnce()
-        {
-            var session = this.Alice();
-            var controller = session.StateController;
-            var reasons = session.ConfigController.SelectAbleBreakReasons.ToList();
-            controller.SetReady(false);
-            State(controller, ExtendedStateValues.Free);
-            controller.SetCodedPause(reasons[1], false);
-            StandInSession.PumpUntil(() => (controller.GetCurrentState() as Pause)?.BreakReason?.Code == "TRAIN", "not in the Schulung pause");
-
-            controller.SetCodedPause(reasons[0], false);
-            StandInSession.PumpUntil(() => (controller.GetCurrentState() as Pause)?.BreakReason?.Description == "Mittagspause", "the pause keeps its old reason");
         }
 
         [Fact]
