@@ -18,8 +18,9 @@ namespace AgentClient.Tests.Dialer
     using Xunit;
 
     /// <summary>
-    /// Alice with the blending partner the stand-in names for her (campaigns.txt), a supervisor (bob) monitoring her,
-    /// and the dialer preview of her data set, each through the client's own sessions, controllers and windows.
+    /// Alice with the blending partner the stand-in names for her (campaigns.txt), a supervisor (bob) monitoring her and
+    /// seeing her dialer state, and the dialer preview of her data set and position, each through the client's own sessions,
+    /// controllers and windows.
     /// </summary>
     [Collection(nameof(App.FormLoginTests))]
     public class BlendingAndDialerMonitoringTests
