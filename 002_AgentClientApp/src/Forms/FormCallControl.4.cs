@@ -139,7 +139,7 @@ namespace AgentClient.App.Forms
 				toolStripButtonEmailTransfer.Enabled = stateController.AbleToTransferUms && stateController.EmsController.CurrentMessage != null && stateController.EmsController.CurrentMessage.IsNewMessage == false;
 				toolStripButtonMultiEmailTransfer.Enabled = stateController.AbleToTransferUms && stateController.EmsController.CurrentMessage != null && stateController.EmsController.CurrentMessage.IsNewMessage == false;
 
-				toolStripButtonMultiEmailTransfer.Visibility = configController.ExternalForwardPossible && acdSession.EmsController.CurrentEmsTransactionType == EmsChannelSimpleType.mail && stateController.EmsController.CurrentMessage != null && stateController.EmsController.CurrentMessage.UmsChannel == UmsInboundChannels.Mail ? BarItemVisibility.Always : BarItemVisibility.Never;
+				toolStripButtonMultiEmailTransfer.Visibility = configController.ExternalForwardPossible && acdSession.EmsController.CurrentEmsTransactionType == EmsChannelSimpleType.mail && stateController.EmsController.CurrentMessage != null && stateController.EmsController.CurrentMessage.UmsChannel == UmsInboundChannels.Transaction ? BarItemVisibility.Always : BarItemVisibility.Never;
 				// E-mail transfer and multi e-mail transfer are mutually exclusive. The single
 				// transfer is shown whenever the multi variant is hidden.
 				toolStripButtonEmailTransfer.Visibility = toolStripButtonMultiEmailTransfer.Visibility == BarItemVisibility.Always ? BarItemVisibility.Never : BarItemVisibility.Always;
@@ -150,7 +150,7 @@ namespace AgentClient.App.Forms
 				// With no current message, follow-up visibility keeps its previous value.
 				if (stateController.CurrentMessage != null)
 				{
-					toolStripButtonFollowUp.Visibility = stateController.CurrentMessage.UmsChannel == UmsInboundChannels.Mail ? BarItemVisibility.Always : BarItemVisibility.Never;
+					toolStripButtonFollowUp.Visibility = stateController.CurrentMessage.UmsChannel == UmsInboundChannels.Transaction ? BarItemVisibility.Always : BarItemVisibility.Never;
 				}
 
 				// This must run before startRecordingVisible and stopRecordingVisible are read
