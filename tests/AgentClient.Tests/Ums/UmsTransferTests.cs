@@ -76,7 +76,7 @@ namespace AgentClient.Tests.Ums
         }
 
         [Fact]
-        public void MailChannelMailIsWorkedAtOnceWithWiedervorlageAndEndsWithBereit()
+        public void MailChannelMailIsWorkedAtOnceWithoutWiedervorlageAndEndsWithBereit()
         {
             var alice = this.Ready("alice", "alice1");
             using (var form = new FormCallControl(alice, null))
@@ -85,7 +85,8 @@ namespace AgentClient.Tests.Ums
                 Assert.StartsWith("e-mail", this.standIn.Command("umsmail alice lisa@example.org Delivery status | Where is my order 9876?"));
                 var followUp = StandInSession.Field<BarButtonItem>(form, "toolStripButtonFollowUp");
                 StandInSession.PumpUntil(() => alice.StateController.CurrentMessage?.UmsChannel == UmsInboundChannels.Mail && alice.EmsController.UmsStateValue == UmsStateValues.ProcessingUms
-                    && followUp.Visibility == BarItemVisibility.Always && followUp.Enabled, "no Wiedervorlage for the Mail-channel e-mail");
+                    && followUp.Enabled, "the Mail-channel e-mail is not worked");
+                Assert.Equal(BarItemVisibility.Never, followUp.Visibility);
                 Assert.Equal("Delivery status", alice.StateController.CurrentMessage.Subject);
                 Assert.True(alice.StateController.AbleToMarkUmsSuccessful);
 
