@@ -51,6 +51,7 @@ namespace AgentClient.Tests.Ums
         public void ExternSendsTheStartedEmailToTheTypedAddress()
         {
             var controller = this.Session.StateController;
+            StandInSession.PumpUntil(() => controller.AbleToAcdLogin, "Einbuchen not offered");
             controller.LoginAcd();
             StandInSession.PumpUntil(() => controller.AbleToSetReady, "Bereit not offered");
             controller.SetReady();
@@ -61,7 +62,7 @@ namespace AgentClient.Tests.Ums
 
             var callControl = StandInSession.Field<AcdFormManager>(this.form, "acdFormManager").GetCallControlForm();
             var forward = StandInSession.Field<BarLargeButtonItem>(callControl, "toolStripButtonMultiEmailTransfer");
-            StandInSession.PumpUntil(() => forward.Visibility == BarItemVisibility.Always && forward.Enabled, "no Intern/Extern for the e-mail");
+            StandInSession.PumpUntil(() => forward.Visibility == BarItemVisibility.Always && forward.Enabled && controller.AbleToSendEmsWorkitem, "no Intern/Extern for the e-mail");
             StandInSession.Field<PopupMenu>(callControl, "emailTransferPopup").ItemLinks.Select(l => l.Item).Single(i => i.Caption == Captions.Extern).PerformClick();
 
             var send = Application.OpenForms.OfType<FormSendEMSMessage>().Single();
