@@ -76,6 +76,8 @@ namespace AgentClient.Tests.Ums
         {
             var chat = this.Offer("chat alice Hello, I need help with my order 555");
             Assert.False(this.session.StateController.AbleToDeferChat);
+            // Starten once the call control offers it: the client holds the chat a moment before it offers Starten.
+            StandInSession.PumpUntil(() => this.session.StateController.AbleToStartEmsWorkitem, "Starten not offered");
             this.session.StateController.StartDataSetAgentProcessing();
             StandInSession.PumpUntil(() => this.session.StateController.AbleToDeferChat, "Zurückstellen not offered");
 

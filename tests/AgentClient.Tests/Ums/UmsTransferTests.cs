@@ -49,7 +49,9 @@ namespace AgentClient.Tests.Ums
         private void OfferAndTransfer(AcdSession alice, string command)
         {
             this.standIn.Command(command);
-            StandInSession.PumpUntil(() => alice.EmsController.CurrentTransaction != null && alice.EmsController.UmsStateValue == UmsStateValues.WaitingForUms, "no item for " + command);
+            // Starten once the call control offers it: CurrentTransaction still holds the earlier item's transaction while the next one comes.
+            StandInSession.PumpUntil(() => alice.EmsController.CurrentTransaction != null && alice.EmsController.UmsStateValue == UmsStateValues.WaitingForUms
+                && alice.StateController.AbleToStartEmsWorkitem, "no item for " + command);
             alice.StateController.StartDataSetAgentProcessing();
             StandInSession.PumpUntil(() => alice.EmsController.UmsStateValue == UmsStateValues.ProcessingUms && alice.StateController.AbleToTransferUms, "no transfer offered");
             var mailGroup = alice.ConfigController.SelectAbleComboBoxQuickDials.Single(q => q.Description == "Mail-Gruppe");
