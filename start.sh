@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts the agent server stand-in (stubs/AcdServer) on 127.0.0.1 and then the client pointed at
 # it, under Xvfb where no display is set. The stand-in reads its commands from this terminal:
-# agents | call <login> [number] | mail <login> [sender] [subject] [| text] | umsmail <login> [sender] [subject] [| text] | chat <login> [text]
+# agents | call <login> [number] | mail <login> [sender] [subject] [| text [| file]] | umsmail <login> [sender] [subject] [| text] | chat <login> [text]
 # | notice <login> <text> | queue <group> [number] | info <login> <text> | script <login> <script name or id>
 # | browser <login> <address> [<no direct delegation> <feature type> [name]] | dialer | datasets [campaign id] | quit
 # (e-mails and chats come through a small mail server on the next port, ACD_PORT + 1)

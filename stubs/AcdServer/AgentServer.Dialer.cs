@@ -79,7 +79,7 @@ namespace AcdServer
                     }
                     return true;
                 case PowerMessageId.DialerAgentConfigRequest:
-                    connection.Send(PowerMessageId.DialerAgentConfigResponse, string.Join(S1.ToString(), string.Empty, Now(), 1, string.Empty));
+                    connection.Send(PowerMessageId.DialerAgentConfigResponse, string.Join(S1.ToString(), this.ViewsField(agent, true), Now(), 1, string.Empty));
                     return true;
                 case PowerMessageId.AgentStateQuery when own:
                     this.SendDialerState(desk);

@@ -360,7 +360,10 @@ namespace AcdServer
                 case PowerMessageId.AcdAgentConfigDataRequest:
                     var config = new List<string>();
                     Put(config, 6, Joined(2, Joined(3, "AcpFlag_PermQueryContactHistoryWithoutCurrentContact", 1)));
-                    this.ConfigureViews(config, agent);
+                    Put(config, 1, this.ViewsField(agent, false));
+                    // Personal follow-ups (Wiedervorlage) for oneself and for others, from the agent's personalfollowup line of calls.txt.
+                    var personal = this.CallsData("personalfollowup").FirstOrDefault(p => string.Equals(p[1], agent.Login, StringComparison.OrdinalIgnoreCase));
+                    Put(config, 12, Items(2, personal?[2] ?? "0", personal?[3] ?? "0"));
                     connection.Send(PowerMessageId.AcdAgentConfigDataResponse, string.Join(S1.ToString(), config));
                     return true;
                 case PowerMessageId.PhonebookRequest:

@@ -7,6 +7,7 @@ using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Web;
 using System.Xml.Linq;
 using AgentClient.Core.Communication;
 using AgentClient.Core.Enums;
@@ -295,7 +296,7 @@ namespace AcdServer
 
         /// <summary>
         /// A typed command of this area, and what it did; null where it is not one:
-        /// "mail login [sender] [subject] [| text]", "umsmail" the same on the Mail channel, "chat login [text]".
+        /// "mail login [sender] [subject] [| text [| file]]" (the file attached), "umsmail" the same on the Mail channel, "chat login [text]".
         /// </summary>
         private string CommandUms(string[] words)
         {
@@ -310,16 +311,24 @@ namespace AcdServer
 
             var chat = words[0] == "chat";
             var text = string.Join(" ", words.Skip(chat ? 2 : 3));
-            var bar = text.IndexOf('|');
+            var parts = text.Split(new[] { '|' }, 3).Select(p => p.Trim()).ToArray();
+            var file = chat ? null : parts.ElementAtOrDefault(2);
+            if (file != null && !File.Exists(file))
+                return "no file " + file;
             var item = new UmsItem
             {
                 Id = ++this.offers, Agent = agent, Uuid = Guid.NewGuid().ToString(), Chat = chat, Received = DateTime.Now,
                 Group = this.roster.GroupOf(agent, (int)AcdChannel.Ums), Channel = words[0] == "umsmail" ? UmsInboundChannels.Mail : UmsInboundChannels.Transaction,
                 Sender = chat ? string.Empty : words.Length > 2 ? words[2] : "customer@example.org",
-                Subject = chat ? "Chat" : (bar < 0 ? text : text.Substring(0, bar)).Trim(),
+                Subject = chat ? "Chat" : parts[0],
             };
-            var body = chat ? text : bar < 0 ? string.Empty : text.Substring(bar + 1).Trim();
-            this.mailServer.Add(this.Transaction(item, body));
+            var body = chat ? text : parts.ElementAtOrDefault(1) ?? string.Empty;
+            // The attached file, which the client fetches from the mail server under the external object's uuid.
+            var attachment = file == null ? null : new XElement("external_object", new XAttribute("uuid", Guid.NewGuid()), new XAttribute("content-type", MimeMapping.GetMimeMapping(file)),
+                new XAttribute("external-type", "attachment"), new XAttribute("content-name", Path.GetFileName(file)));
+            if (attachment != null)
+                this.mailServer.AddObject((string)attachment.Attribute("uuid"), (string)attachment.Attribute("content-type"), File.ReadAllBytes(file));
+            this.mailServer.Add(this.Transaction(item, body, attachment));
             this.umsItems.Add(item);
             this.OfferUms(item);
             return string.Format("{0} {1} offered to {2} (transaction {3})", chat ? "chat" : "e-mail", item.Id, agent.Login, item.Uuid);
@@ -344,8 +353,8 @@ namespace AcdServer
             item.Agent.Connection.Send(PowerMessageId.AcdNewUmsInboundMessage, item.Offer);
         }
 
-        /// <summary>The transaction document of an offered item, as EmsTransaction reads it: one work item from outside, not classified.</summary>
-        private XElement Transaction(UmsItem item, string text)
+        /// <summary>The transaction document of an offered item, as EmsTransaction reads it: one work item from outside (with its attachment, if any), not classified.</summary>
+        private XElement Transaction(UmsItem item, string text, XElement attachment)
         {
             var stamp = ((DateTimeOffset)item.Received).ToUnixTimeSeconds();
             var content = item.Chat
@@ -370,7 +379,7 @@ namespace AcdServer
                         new XElement("addressInformation",
                             new XElement("address", new XAttribute("type", "from"), new XElement("mailaddress", item.Sender)),
                             new XElement("address", new XAttribute("type", "to"), new XElement("mailaddress", this.UmsLine("mailbox", item.Group.Id)?[2] ?? string.Empty))),
-                        content)),
+                        content, attachment == null ? null : new XElement("external_content", attachment))),
                 new XElement("classificationResult"));
         }
     }

@@ -1,6 +1,7 @@
 // Stand-in for the agent server: the client's views (the rest of the partial class AgentServer in AgentServer.cs).
 // The customer's hot keys come from the hotkey lines of calls.txt; each agent's view profiles are the ones its
-// clients saved in this run (ViewProfileUpdate), listed in the agent's config and served on ViewProfileRequest.
+// clients saved in this run (ViewProfileUpdate), kept apart for its ACD and its dialer session, listed in that
+// service's agent config and served on ViewProfileRequest.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,8 +20,9 @@ namespace AcdServer
             { HotKeyModifiers.Alt, 4 }, { HotKeyModifiers.Control, 2 }, { HotKeyModifiers.Shift, 1 },
         };
 
-        private readonly Dictionary<Agent, Dictionary<string, string>> viewProfiles = new Dictionary<Agent, Dictionary<string, string>>();
-        private readonly Dictionary<Agent, string> currentViewProfiles = new Dictionary<Agent, string>();
+        /// <summary>Each agent's profiles and current profile name, for his ACD session (false) and his dialer session (true).</summary>
+        private readonly Dictionary<(Agent, bool), Dictionary<string, string>> viewProfiles = new Dictionary<(Agent, bool), Dictionary<string, string>>();
+        private readonly Dictionary<(Agent, bool), string> currentViewProfiles = new Dictionary<(Agent, bool), string>();
 
         /// <summary>Answers a message of this area; false where it is not one (agent is null before login).</summary>
         private bool HandleViews(Connection connection, Agent agent, PowerMessageId id, string[] fields)
@@ -29,7 +31,8 @@ namespace AcdServer
                 return false;
             // After the agent id: deleted names, updated profiles (name S3 layout), the current profile's name;
             // a request names the profiles wanted (name S3 type).
-            var profiles = this.ViewProfilesOf(agent);
+            var dialer = this.Desk(agent).Connection == connection;
+            var profiles = this.ViewProfilesOf(agent, dialer);
             if (id == PowerMessageId.ViewProfileRequest)
             {
                 connection.Send(PowerMessageId.ViewProfileResponse, Items(2, fields[1].Split(S2).Select(p => p.Split(S3)[0]).Where(profiles.ContainsKey)
@@ -39,22 +42,25 @@ namespace AcdServer
             fields[1].Split(S2).ToList().ForEach(name => profiles.Remove(name));
             foreach (var profile in fields[2].Split(S2).Where(p => p.Contains(S3)))
                 profiles[profile.Substring(0, profile.IndexOf(S3))] = profile.Substring(profile.IndexOf(S3) + 1);
-            this.currentViewProfiles[agent] = fields.ElementAtOrDefault(3) ?? string.Empty;
+            this.currentViewProfiles[(agent, dialer)] = fields.ElementAtOrDefault(3) ?? string.Empty;
             return true;
         }
 
-        /// <summary>This area's field of the agent config answer (AcdAgentConfigDataResponse): the names of the agent's saved profiles, the current one first.</summary>
-        private void ConfigureViews(List<string> config, Agent agent)
+        /// <summary>
+        /// The view field of an agent config answer (AcdAgentConfigDataResponse field 1, DialerAgentConfigResponse field 0):
+        /// the names of the profiles the agent saved at that service, the current one first.
+        /// </summary>
+        private string ViewsField(Agent agent, bool dialer)
         {
-            this.currentViewProfiles.TryGetValue(agent, out var current);
-            Put(config, 1, Items(2, Items(3, string.Empty, string.Empty, current), Items(3, this.ViewProfilesOf(agent).Keys
-                .Select(name => Items(4, name, (int)ProfileTypes.Agent)).Concat(new[] { string.Empty }).ToArray()), string.Empty));
+            this.currentViewProfiles.TryGetValue((agent, dialer), out var current);
+            return Items(2, Items(3, string.Empty, string.Empty, current), Items(3, this.ViewProfilesOf(agent, dialer).Keys
+                .Select(name => Items(4, name, (int)ProfileTypes.Agent)).Concat(new[] { string.Empty }).ToArray()), string.Empty);
         }
 
-        private Dictionary<string, string> ViewProfilesOf(Agent agent)
+        private Dictionary<string, string> ViewProfilesOf(Agent agent, bool dialer)
         {
-            if (!this.viewProfiles.TryGetValue(agent, out var profiles))
-                this.viewProfiles[agent] = profiles = new Dictionary<string, string>();
+            if (!this.viewProfiles.TryGetValue((agent, dialer), out var profiles))
+                this.viewProfiles[(agent, dialer)] = profiles = new Dictionary<string, string>();
             return profiles;
         }
 

@@ -283,7 +283,7 @@ namespace AcdServer
                 if (done != null)
                     return done;
                 if (!new[] { "agents", "call" }.Contains(words[0]))
-                    return "commands: agents | call <login> [number] | mail <login> [sender] [subject] [| text] | umsmail <login> [sender] [subject] [| text] | chat <login> [text] | notice <login> <text>"
+                    return "commands: agents | call <login> [number] | mail <login> [sender] [subject] [| text [| file]] | umsmail <login> [sender] [subject] [| text] | chat <login> [text] | notice <login> <text>"
                         + " | queue <group> [number] | info <login> <text> | script <login> <name or id> | browser <login> <address> [<no direct delegation> <feature type> [name]] | dialer | datasets [campaign id] | quit";
                 if (words[0] == "agents")
                     return string.Join(Environment.NewLine, this.roster.Agents.Select(a => string.Format("{0} ({1}): {2}{3}", a.Login, a.Name, a.State, a.Connection == null ? ", not connected" : string.Empty)));

@@ -1,7 +1,8 @@
 // Stand-in for the mail server (the REST "transaction manager") whose address the agent server
 // gives the client in RestServiceResponse. It listens on 127.0.0.1 and serves the e-mail and chat
-// transactions the stand-in's typed commands created in this run, keeps the work items, history,
-// attachments and whole transactions the client posts, and prints each reply the client sends;
+// transactions the stand-in's typed commands created in this run and the files attached to them,
+// keeps the work items, history, attachments and whole transactions the client posts, and prints
+// each reply the client sends;
 // a contact's history lists the work items of this run sent from or to its addresses.
 using System;
 using System.Collections.Generic;
@@ -52,6 +53,13 @@ namespace AcdServer
                 this.transactions[(string)transaction.Attribute("uuid")] = transaction;
                 WorkItems(transaction).ToList().ForEach(this.Received);
             }
+        }
+
+        /// <summary>Keeps an external object (an offered e-mail's attachment) under its uuid.</summary>
+        public void AddObject(string uuid, string type, byte[] content)
+        {
+            lock (this.transactions)
+                this.objects[uuid] = new KeyValuePair<string, byte[]>(type, content);
         }
 
         private void Serve()
