@@ -22,6 +22,19 @@ namespace AgentClient.App
         /// <returns>icon of the file or null</returns>
         public static Icon GetIcon(string fullpath, bool use16)
         {
+            try
+            {
+                return GetShellIcon(fullpath, use16);
+            }
+            catch (TypeLoadException)
+            {
+                // Where there is no shell32 (Mono), the system's application icon stands for the file's.
+                return new Icon(SystemIcons.Application, use16 ? 16 : 32, use16 ? 16 : 32);
+            }
+        }
+
+        private static Icon GetShellIcon(string fullpath, bool use16)
+        {
             // Stays null when the path is null or the shell returns no icon handle.
             Icon ico = null;
 
