@@ -14,7 +14,8 @@ namespace DevExpress.XtraPdfViewer
 
     public class PdfViewer : UserControl
     {
-        private readonly LinkLabel link = new LinkLabel { Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleCenter };
+        // At the top left: Mono draws no link text aligned otherwise.
+        private readonly LinkLabel link = new LinkLabel { Dock = DockStyle.Fill };
         private string documentPath;
 
         public PdfViewer()
