@@ -83,12 +83,13 @@ namespace AgentClient.Tests.App
             return log;
         }
 
-        /// <summary>An agent of the type given, made for the stand-in's service and connected, waiting for its login.</summary>
-        public Agent Connect(UserType userType)
+        /// <summary>An agent of the type given, made for the stand-in's service (or the server entry given) and connected, waiting for its login.</summary>
+        public Agent Connect(UserType userType, ClientInitData initData = null)
         {
-            var agent = Agent.CreateAgent(this.InitData.Service, userType);
+            initData = initData ?? this.InitData;
+            var agent = Agent.CreateAgent(initData.Service, userType);
             this.opened.Add(agent);
-            agent.Init(this.InitData);
+            agent.Init(initData);
             PumpUntil(() => agent.AgentOnlineState == AgentOnlineStates.ServerAuthentication, "not connected");
             return agent;
         }
@@ -97,9 +98,9 @@ namespace AgentClient.Tests.App
             new LoginData(this.InitData.CustomerId, string.Empty, user, password, rule, licenseType, false);
 
         /// <summary>Connects and logs in as the login form does; returns the agent once confirmed.</summary>
-        public Agent LogIn(string user, string password, LoginRule rule, LicenseType licenseType)
+        public Agent LogIn(string user, string password, LoginRule rule, LicenseType licenseType, ClientInitData initData = null)
         {
-            var agent = this.Connect(rule.UserType);
+            var agent = this.Connect(rule.UserType, initData);
             var confirmed = false;
             agent.LoginConfirmed += (sender, args) => confirmed = true;
             agent.Login(this.LoginData(user, password, rule, licenseType));

@@ -4,6 +4,7 @@ namespace AgentClient.Tests.Ums
     using System.Diagnostics;
     using System.IO;
     using System.Linq;
+    using System.Windows.Forms;
     using AgentClient.App.Forms;
     using AgentClient.Core.Acd;
     using AgentClient.Core.Enums;
@@ -68,6 +69,33 @@ namespace AgentClient.Tests.Ums
                 StandInSession.PumpUntil(() => this.session.EmsController.CurrentMessage?.UmsMessageId == mail, "the e-mail did not come back");
                 Assert.True(saved.Elapsed.TotalSeconds > 3, "back after " + saved.Elapsed);
                 Assert.Contains($"alice's e-mail {mail} follows up in ", this.console.ToString());
+            }
+        }
+
+        [Fact]
+        public void PersonalFollowUpForHerselfComesBackToHer()
+        {
+            // The agent monitor runs, as the main window starts it: the planner offers the agents it knows.
+            this.session.AgentMonitorController.Paused = false;
+            StandInSession.PumpUntil(() => this.session.AgentMonitorController.AllAgentMonitorItems.Count > 0, "no agents known");
+            var mail = this.Offer("mail alice lisa@example.org Delivery status | Where is my order 9876?");
+            using (var planner = new FormFollowUpPlanner(this.session))
+            {
+                // Her personalfollowup line of calls.txt lets alice set a follow-up for herself and for others of the item's group.
+                var personally = StandInSession.Field<RadioButton>(planner, "radioButtonPersonally");
+                Assert.True(personally.Enabled);
+                personally.Checked = true;
+                var users = StandInSession.Field<ComboBox>(planner, "comboBoxUsers");
+                Assert.Equal(new[] { "Alice Example", "Bob Example" }, users.Items.Cast<object>().Select(u => u.ToString()));
+                users.SelectedIndex = 0;
+                planner.DateTimeValue = DateTime.Now.AddSeconds(5);
+
+                // As the call control's Wiedervorlage does once the planner is saved.
+                this.session.StateController.SendFollowUp(new FollowUpData { Until = planner.GetSelectedDate(), DestinationGroup = planner.GetSelectedGroup(), PrefAgent = planner.GetSelectedAgent() });
+                StandInSession.PumpUntil(() => this.session.EmsController.CurrentMessage == null && this.session.EmsController.UmsStateValue == UmsStateValues.Idle, "the e-mail stayed");
+                StandInSession.PumpUntil(() => this.session.EmsController.CurrentMessage?.UmsMessageId == mail, "the e-mail did not come back");
+                Assert.Contains($"alice's e-mail {mail} follows up in ", this.console.ToString());
+                Assert.Contains(" s at alice", this.console.ToString());
             }
         }
 

@@ -1,10 +1,14 @@
 namespace AgentClient.Tests.Ums
 {
     using System;
+    using System.Drawing;
+    using System.Drawing.Imaging;
     using System.IO;
     using System.Linq;
+    using System.Reflection;
     using System.Windows.Forms;
     using AgentClient.App;
+    using AgentClient.App.Controls;
     using AgentClient.App.Forms;
     using AgentClient.Core.Acd;
     using AgentClient.Core.Acd.Commands;
@@ -13,9 +17,11 @@ namespace AgentClient.Tests.Ums
     using AgentClient.Core.Session;
     using AgentClient.Core.Ums;
     using AgentClient.Tests.App;
+    using global::DevExpress.XtraEditors;
     using global::DevExpress.XtraGrid;
     using global::DevExpress.XtraGrid.Columns;
     using global::DevExpress.XtraGrid.Views.Grid;
+    using global::DevExpress.XtraPdfViewer;
     using Xunit;
 
     /// <summary>
@@ -97,6 +103,51 @@ namespace AgentClient.Tests.Ums
             File.Delete(file);
             this.session.StateController.FinishNonVoiceItem(null);
             StandInSession.PumpUntil(() => this.session.EmsController.UmsStateValue == UmsStateValues.Idle, "not closed");
+        }
+
+        [Fact]
+        public void AttachedPictureAndPdfOpenInTheEmailWindow()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            var picture = Path.Combine(folder, "schaden.png");
+            using (var bitmap = new Bitmap(40, 30))
+                bitmap.Save(picture, ImageFormat.Png);
+            var pdf = Path.Combine(folder, "rechnung.pdf");
+            File.WriteAllText(pdf, "%PDF-1.4\n1 0 obj << /Type /Page >> endobj\n%%EOF\n");
+            // Extras > Non Voice > Anhänge im Fenster 'Non Voice Bearbeitung' öffnen, with the e-mail window open.
+            this.session.OpenAttachmentsInClientWindow = true;
+            using (var form = new FormWorkitem(this.session.EmsController, this.session.StateController, new AcdFormManager()))
+            {
+                form.Show();
+                var links = StandInSession.Field<FlowLayoutPanel>(StandInSession.Field<AttachmentControl>(form, "attachmentControl"), "flowLayoutPanel1").Controls;
+                foreach (var file in new[] { picture, pdf })
+                {
+                    this.Offer($"mail alice anna@example.org Schaden | Anbei | {file}");
+                    bool Fetched(string location)
+                    {
+                        try
+                        {
+                            return File.ReadAllBytes(location).SequenceEqual(File.ReadAllBytes(file));
+                        }
+                        catch (IOException)
+                        {
+                            return false;
+                        }
+                    }
+
+                    StandInSession.PumpUntil(() => links.Count == 1 && Fetched(((TransactionExternalObject)links[0].Tag).Location), "attachment not fetched");
+                    Assert.Equal(Path.GetFileName(file), ((TransactionExternalObject)links[0].Tag).ContentName);
+                    // As a click on the attachment's link does.
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(links[0], new object[] { EventArgs.Empty });
+                    Assert.True(file == picture ? StandInSession.Field<PictureEdit>(form, "pictureEdit").Visible : StandInSession.Field<PdfViewer>(form, "pdfViewer").Visible, "not opened in the window");
+                    this.Accept();
+                    this.session.StateController.FinishNonVoiceItem(null);
+                    StandInSession.PumpUntil(() => this.session.EmsController.UmsStateValue == UmsStateValues.Idle && links.Count == 0, "not closed");
+                }
+            }
+
+            Directory.Delete(folder, true);
         }
 
         [Fact]

@@ -1,7 +1,9 @@
 namespace AgentClient.Tests.Core.ViewProfiles
 {
+    using System;
     using System.Linq;
     using AgentClient.Core.Common;
+    using AgentClient.Core.Communication;
     using AgentClient.Core.Enums;
     using AgentClient.Core.Session;
     using AgentClient.Core.ViewProfiles;
@@ -46,6 +48,48 @@ namespace AgentClient.Tests.Core.ViewProfiles
                 var again = (AcdSession)standIn.OpenSession(standIn.LogIn("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
                 StandInSession.PumpUntil(() => again.ReadyForService && again.ViewProfileController.DefaultViewProfile?.Name == "Kompakt", "saved profile not restored");
                 Assert.Equal(saved.Data, again.ViewProfileController.DefaultViewProfile.Data);
+            }
+        }
+
+        [Fact]
+        public void DialerLayoutOfTheSameNameLeavesTheAcdLayoutAsItWas()
+        {
+            using (var standIn = new StandInSession())
+            {
+                var log = standIn.CaptureConsole();
+                var port = standIn.InitData.ServerPort1;
+                var dialer = ClientInitData.Deserialize($"StandIn;1;127.0.0.1;{port};127.0.0.1;{port};;0;0;0;2;0;;;0;");
+                var acdLayout = DefaultProfile.CreateDefaultAcdProfile("Alice Example", ProfileTypes.Agent);
+                var dialerLayout = ViewProfile.CreateTabView("Alice Example", new[] { DefaultProfile.CreateDefaultDialerProfile("Vorschau") });
+
+                // A login at the ACD (null) or at the dialer, as the login form makes it, once its session is ready.
+                TelephonySession LogIn(ClientInitData initData)
+                {
+                    var session = (TelephonySession)standIn.OpenSession(standIn.LogIn("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal, initData), LicenseType.Normal);
+                    StandInSession.PumpUntil(() => session.ReadyForService && session.ViewProfileController.Initialized, "session not ready");
+                    return session;
+                }
+
+                void Close(TelephonySession session)
+                {
+                    session.Dispose();
+                    session.Agent.Dispose();
+                    StandInSession.PumpUntil(() => standIn.Roster.Find("alice").Connection == null, "still connected");
+                }
+
+                // Each session saves its layout under the agent's name, as the main window does when it closes.
+                foreach (var (initData, layout, saves) in new[] { ((ClientInitData)null, acdLayout, 1), (dialer, dialerLayout, 2) })
+                {
+                    var session = LogIn(initData);
+                    session.ViewProfileController.UpdateViewProfiles(layout, null);
+                    StandInSession.PumpUntil(() => log.ToString().Split(new[] { "<- ViewProfileUpdate" }, StringSplitOptions.None).Length > saves, "not saved");
+                    Close(session);
+                }
+
+                var again = LogIn(dialer);
+                Assert.Equal(dialerLayout.Data, again.ViewProfileController.DefaultViewProfile.Data);
+                Close(again);
+                Assert.Equal(acdLayout.Data, LogIn(null).ViewProfileController.DefaultViewProfile.Data);
             }
         }
     }
