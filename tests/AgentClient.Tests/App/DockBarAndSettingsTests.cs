@@ -8,15 +8,17 @@ namespace AgentClient.Tests.App
     using AgentClient.App.Forms;
     using AgentClient.Core.Common;
     using AgentClient.Core.Enums;
+    using AgentClient.Core.Resources;
     using AgentClient.Core.Session;
     using AgentClient.Core.TapiCore;
     using DevExpress.XtraBars;
+    using DevExpress.XtraEditors;
     using Xunit;
 
     /// <summary>
     /// Alice's main window on her session at the stand-in, made as MainWindowTests make it: the docked
-    /// bar's Einbuchen and Wiedervorlage, the call control's EMS Stopp on a second e-mail, and the Extras
-    /// settings as the session's parts read them.
+    /// bar's Einbuchen and Wiedervorlage, the call control's EMS Stopp on a second e-mail and its Extern on
+    /// a started e-mail, and the Extras settings as the session's parts read them.
     /// </summary>
     [Collection(nameof(FormLoginTests))]
     public class DockBarAndSettingsTests : IDisposable
@@ -43,6 +45,8 @@ namespace AgentClient.Tests.App
 
         public void Dispose()
         {
+            foreach (var open in Application.OpenForms.OfType<FormSendEMSMessage>().ToArray())
+                open.Close();
             StandInSession.Field<Form>(this.form, "acdDockBarForm")?.Dispose();
             this.form.Dispose();
             this.login.Dispose();
@@ -130,6 +134,22 @@ namespace AgentClient.Tests.App
             this.StartMail("mail alice ben@example.org Delivery delay | My parcel is late.");
             Assert.Contains(Offered(), item => (item.Tag as BreakReason)?.Code == "LUNCH");
             Assert.Contains(Offered(), item => "logout".Equals(item.Tag));
+        }
+
+        [Fact]
+        public void CallControlsExternSendsTheStartedEmailToTheTypedAddress()
+        {
+            this.StartMail("mail alice max@example.org Invoice dispute | Please forward this to the billing team.");
+            var callControl = StandInSession.Field<AcdFormManager>(this.form, "acdFormManager").GetCallControlForm();
+            var forward = StandInSession.Field<BarLargeButtonItem>(callControl, "toolStripButtonMultiEmailTransfer");
+            StandInSession.PumpUntil(() => forward.Visibility == BarItemVisibility.Always && forward.Enabled && this.Session.StateController.AbleToSendEmsWorkitem, "no Intern/Extern for the e-mail");
+            StandInSession.Field<PopupMenu>(callControl, "emailTransferPopup").ItemLinks.Select(l => l.Item).Single(i => i.Caption == Captions.Extern).PerformClick();
+
+            var send = Application.OpenForms.OfType<FormSendEMSMessage>().Single();
+            StandInSession.Field<TextEdit>(send, "textEditTo").Text = "billing@example.org";
+            ((Button)send.Controls.Find("buttonSend", true)[0]).PerformClick();
+            StandInSession.PumpUntil(() => this.console.ToString().Contains("alice's answer sent"), "Extern not sent");
+            Assert.Contains("mail to_extern in " + this.Session.EmsController.CurrentMessage.Uuid + ": to billing@example.org; subject \"Invoice dispute\"; text \"Please forward this to the billing team.", this.console.ToString());
         }
 
         [Fact]
