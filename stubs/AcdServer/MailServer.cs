@@ -72,6 +72,11 @@ namespace AcdServer
                 {
                     this.Answer(context.Request, context.Response);
                 }
+                catch (ObjectDisposedException)
+                {
+                    // Stopped while answering: closing the listener closed this request's connection and response.
+                    continue;
+                }
                 catch (Exception e)
                 {
                     Console.WriteLine("mail server: {0} {1}: {2}", context.Request.HttpMethod, context.Request.Url.AbsolutePath, e.Message);
