@@ -92,19 +92,26 @@ namespace AgentClient.Core.Snom.SnomPhone
 
         #region Events
 
+        /// <summary>
+        /// One check at a time: a phone event restarts the timer while its last check may still run,
+        /// and two checks would both report the same change.
+        /// </summary>
         private void StateChecker(object state)
         {
-            Enums.SnomPhoneState newState = GetState();
-            if (!(state is Enums.SnomPhoneState) && state != null)
-                return;
-            if (lastState != null && (Enums.SnomPhoneState)lastState == newState) return;
+            lock (this)
+            {
+                Enums.SnomPhoneState newState = GetState();
+                if (!(state is Enums.SnomPhoneState) && state != null)
+                    return;
+                if (lastState != null && (Enums.SnomPhoneState)lastState == newState) return;
 
-            if (lastState == null)
-                InvokeStateChangeEvent(newState, Enums.SnomPhoneState.Unknown);
-            else
-                InvokeStateChangeEvent(newState, (Enums.SnomPhoneState)lastState);
+                if (lastState == null)
+                    InvokeStateChangeEvent(newState, Enums.SnomPhoneState.Unknown);
+                else
+                    InvokeStateChangeEvent(newState, (Enums.SnomPhoneState)lastState);
 
-            lastState = newState;
+                lastState = newState;
+            }
         }
 
         private void InvokeStateChangeEvent(Enums.SnomPhoneState newstate, Enums.SnomPhoneState laststate)

@@ -72,8 +72,8 @@ namespace AgentClient.Tests.Core.Telephony
                         };
                         phone.Command("hangup");
                         Calls.CallsTests.State(controller, ExtendedStateValues.WrapUp);
-                        // The call ends once the phone is idle (its state check may tell that twice; the next call is
-                        // dialled after the last of it, as a user does), and no longer follows the phone.
+                        // The call ends once the phone is idle (the next call is dialled after its last state, as a user
+                        // does), and no longer follows the phone.
                         StandInSession.PumpUntil(() => ended && DateTime.Now - told > TimeSpan.FromSeconds(1), "the call did not end with the hang-up");
                     }
 
