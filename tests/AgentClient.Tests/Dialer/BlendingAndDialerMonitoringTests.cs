@@ -91,6 +91,8 @@ namespace AgentClient.Tests.Dialer
                 alice.CurrentService = Service.OM;
                 StandInSession.PumpUntil(() => alice.ReadyForService && alice.StateController.CurrentStateValue == AgentStateValue.Pause, "alice's dialer session not ready in pause");
                 var controller = OpenSupervisorSession(standIn).SupervisorController;
+                // Einbuchen as the agent presses it, once offered.
+                StandInSession.PumpUntil(() => alice.StateController.AbleToMakeOutDial, "Einbuchen not offered");
                 alice.StateController.MakeOutDial();
                 StandInSession.PumpUntil(() => alice.StateController.CurrentStateValue == AgentStateValue.Preparation, "no data set offered");
 
@@ -123,6 +125,7 @@ namespace AgentClient.Tests.Dialer
                     var preview = alice.CallPreviewController;
                     preview.Changed += (sender, args) => { };
 
+                    StandInSession.PumpUntil(() => alice.StateController.AbleToMakeOutDial, "Einbuchen not offered");
                     alice.StateController.MakeOutDial();
                     StandInSession.PumpUntil(() => alice.StateController.CurrentStateValue == AgentStateValue.Online && preview.Info.QueuePosition != 0, "alice not waiting");
                     Assert.Equal(1, preview.Info.QueuePosition);
