@@ -53,10 +53,12 @@ namespace AgentClient.App.ToolStrips
     }
 
     /// <summary>
-    /// Disposes the hosted control before detaching the drop-down handlers, like the other buttons.
+    /// Closes the drop-down the button opened (it would stay open without its bar) and disposes the
+    /// hosted control before detaching the drop-down handlers, like the other buttons.
     /// </summary>
     internal void Clear()
     {
+      DropDown.Close();
       if (toolStripGuidelineControl != null)
       {
         toolStripGuidelineControl.DeregisterEventHandler();

@@ -86,6 +86,20 @@ namespace AgentClient.Tests.App
             Assert.Contains("<- AcdLoginAndSetNumber 101|1001", this.console.ToString());
         }
 
+        /// <summary>The guideline drop-down the docked bar opens closes with the bar, so no open one is left without it.</summary>
+        [Fact]
+        public void DockedBarsGuidelineDropDownClosesWithTheBar()
+        {
+            this.DockBar();
+            var bar = StandInSession.Field<Form>(this.form, "acdDockBarForm");
+            var guideline = StandInSession.Field<ToolStripDropDownItem>(StandInSession.Field<object>(bar, "acdDockToolbarFeatures"), "guidelineToolStripButton");
+            Assert.True(guideline.DropDown.Visible);
+
+            bar.Dispose();
+
+            Assert.False(guideline.DropDown.Visible);
+        }
+
         [Fact]
         public void DockedBarsWiedervorlageOpensThePlanner()
         {
