@@ -84,7 +84,7 @@ public class BarEditItem : BarItem
             editLink.PostEditor();
             this.HiddenEditor?.Invoke(this, new ItemClickEventArgs(this, link));
         };
-        var host = new ToolStripControlHost(editor) { AutoSize = false };
+        var host = new EditorHost(editor) { AutoSize = false };
         // Return belongs to the editor, as with DevExpress: Mono hands keys first to the tool strip
         // that holds the keyboard (an open menu) and then to the editor's parents, and each takes
         // Return for its items unless it is an input key.
@@ -112,6 +112,23 @@ public class BarEditItem : BarItem
             {
                 editor.EditValue = this.editValue;
             }
+        }
+    }
+
+    /// <summary>
+    /// Disposes its editor only when disposed: Mono's host also does so when it is finalized, on the finalizer thread, laying
+    /// out the menu it stood in (a form's closed menus are not disposed with it), whose images may be gone by then.
+    /// </summary>
+    private sealed class EditorHost : ToolStripControlHost
+    {
+        public EditorHost(Control editor) : base(editor)
+        {
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                base.Dispose(disposing);
         }
     }
 }
