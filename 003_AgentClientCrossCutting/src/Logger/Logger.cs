@@ -859,15 +859,17 @@ namespace AgentClient.CrossCutting.Logger
             // Any previous debug file is closed first, so only one debug file is ever written at a
             // time.
             CloseDebugWriter();
-            debugWriter = new StreamWriter(fileName);
-            // AutoFlush keeps the file current if the process ends without closing the writer.
-            debugWriter.AutoFlush = true;
-
-            //Write old data
-            debugWriter.WriteLine("Encryption id:{0}:key:{1}", EncryptionId, EncryptAesKey());
+            // The file is set up under the monitor Store writes under, so its key line and the old
+            // data come before any new entry.
             Monitor.Enter(logReports);
             try
             {
+                debugWriter = new StreamWriter(fileName);
+                // AutoFlush keeps the file current if the process ends without closing the writer.
+                debugWriter.AutoFlush = true;
+
+                //Write old data
+                debugWriter.WriteLine("Encryption id:{0}:key:{1}", EncryptionId, EncryptAesKey());
                 foreach (LogReport logReport in logReports)
                 { debugWriter.WriteLine(logReport.ToString()); }
             }
