@@ -21,6 +21,50 @@ namespace AgentClient.Tests.App
         [Fact]
         public void EnterInZielDialsTheTypedNumber()
         {
+            WithZielFocused((controller, form, target, log) =>
+            {
+                foreach (var digit in "0301234567")
+                    Key(form.ActiveControl, 0x102, digit);
+                StandInSession.PumpUntil(() => target.Text == "0301234567", "typed " + target.Text);
+                Key(form.ActiveControl, 0x100, (char)Keys.Return);
+
+                StandInSession.PumpUntil(() => log.ToString().Contains("<- AcdMakeOutCall 101|0301234567|"), "no call to the number typed: " + log);
+            });
+        }
+
+        [Fact]
+        public void EnterOnAnEntryOfZielsOpenListPicksItAndTheNextEnterDialsIt()
+        {
+            WithZielFocused((controller, form, control, log) =>
+            {
+                var target = (LookUpEdit)control;
+                var dialled = 0;
+                controller.MakeOutboundCallInvoked += (sender, args) => dialled++;
+
+                // The drop-down lists the quick dials (calls.txt): Down marks one and Enter picks it; Enter on
+                // the entry Ziel holds only closes the list again.
+                target.ShowPopup();
+                Key(form.ActiveControl, 0x100, (char)Keys.Down);
+                Key(form.ActiveControl, 0x100, (char)Keys.Return);
+                var picked = (QuickDial)target.GetSelectedDataRow();
+                Assert.Equal(picked.DescriptionLong, target.Text);
+                target.ShowPopup();
+                Key(form.ActiveControl, 0x100, (char)Keys.Return);
+                Assert.False(target.IsPopupOpen);
+                Assert.Equal(0, dialled);
+
+                Key(form.ActiveControl, 0x100, (char)Keys.Return);
+                Assert.Equal(1, dialled);
+                StandInSession.PumpUntil(() => log.ToString().Contains($"<- AcdMakeOutCall 101|{picked.Number}|"), "no call to the picked entry: " + log);
+            });
+        }
+
+        /// <summary>
+        /// Alice logged in through the login form and in Pause, her call control shown with Ziel focused;
+        /// the stand-in's console is captured from the form's opening on.
+        /// </summary>
+        private static void WithZielFocused(Action<AgentClient.Core.Acd.StateController, FormCallControl, Control, System.IO.StringWriter> test)
+        {
             using (var standIn = new StandInSession())
             {
                 var session = (AcdSession)standIn.OpenSession(standIn.LogInWithForm("alice", "alice1", LicenseType.Normal), LicenseType.Normal);
@@ -38,55 +82,7 @@ namespace AgentClient.Tests.App
                     StandInSession.PumpUntil(() => target.Visible && target.Width > 100, $"target field {target.Bounds}");
                     target.Focus();
                     StandInSession.PumpUntil(() => target.ContainsFocus, "target field not focused");
-
-                    foreach (var digit in "0301234567")
-                        Key(form.ActiveControl, 0x102, digit);
-                    StandInSession.PumpUntil(() => target.Text == "0301234567", "typed " + target.Text);
-                    Key(form.ActiveControl, 0x100, (char)Keys.Return);
-
-                    StandInSession.PumpUntil(() => log.ToString().Contains("<- AcdMakeOutCall 101|0301234567|"), "no call to the number typed: " + log);
-                }
-            }
-        }
-
-        [Fact]
-        public void EnterOnAnEntryOfZielsOpenListPicksItAndTheNextEnterDialsIt()
-        {
-            using (var standIn = new StandInSession())
-            {
-                var session = (AcdSession)standIn.OpenSession(standIn.LogInWithForm("alice", "alice1", LicenseType.Normal), LicenseType.Normal);
-                StandInSession.PumpUntil(() => session.ReadyForService, "session not ready");
-                var controller = session.StateController;
-                controller.LoginAcd(false);
-                CallsTests.State(controller, ExtendedStateValues.Pause);
-                StandInSession.PumpUntil(() => controller.AbleToMakeOutboundCall, "outbound calls not permitted");
-                var dialled = 0;
-                controller.MakeOutboundCallInvoked += (sender, args) => dialled++;
-                var log = standIn.CaptureConsole();
-                using (var form = new FormCallControl(session, null))
-                {
-                    form.Size = new System.Drawing.Size(900, 500);
-                    form.Show();
-                    var target = (LookUpEdit)form.Controls.Find("comboBoxTarget", true)[0];
-                    StandInSession.PumpUntil(() => target.Visible && target.Width > 100, $"target field {target.Bounds}");
-                    target.Focus();
-                    StandInSession.PumpUntil(() => target.ContainsFocus, "target field not focused");
-
-                    // The drop-down lists the quick dials (calls.txt): Down marks one and Enter picks it; Enter on
-                    // the entry Ziel holds only closes the list again.
-                    target.ShowPopup();
-                    Key(form.ActiveControl, 0x100, (char)Keys.Down);
-                    Key(form.ActiveControl, 0x100, (char)Keys.Return);
-                    var picked = (QuickDial)target.GetSelectedDataRow();
-                    Assert.Equal(picked.DescriptionLong, target.Text);
-                    target.ShowPopup();
-                    Key(form.ActiveControl, 0x100, (char)Keys.Return);
-                    Assert.False(target.IsPopupOpen);
-                    Assert.Equal(0, dialled);
-
-                    Key(form.ActiveControl, 0x100, (char)Keys.Return);
-                    Assert.Equal(1, dialled);
-                    StandInSession.PumpUntil(() => log.ToString().Contains($"<- AcdMakeOutCall 101|{picked.Number}|"), "no call to the picked entry: " + log);
+                    test(controller, form, target, log);
                 }
             }
         }
