@@ -21,7 +21,7 @@ namespace AgentClient.Tests.Calls
     [Collection(nameof(CallsTests))]
     public class PhoneAndBrowserTests
     {
-        private static AcdSession Ready(StandInSession standIn, string login, string password, Tapi tapi = null)
+        internal static AcdSession Ready(StandInSession standIn, string login, string password, Tapi tapi = null)
         {
             var session = (AcdSession)standIn.OpenSession(standIn.LogIn(login, password, new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
             StandInSession.PumpUntil(() => session.ReadyForService, "session not ready");

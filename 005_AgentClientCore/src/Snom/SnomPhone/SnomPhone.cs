@@ -324,7 +324,7 @@ namespace AgentClient.Core.Snom.SnomPhone
             {
                 statechecker.Change(-1, -1);
                 statechecker.Dispose();
-                statechecker = new Timer(StateChecker);
+                statechecker = new Timer(StateChecker, null, -1, -1);
 
             }
             
