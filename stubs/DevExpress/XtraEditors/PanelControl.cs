@@ -6,7 +6,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors;
 
-public class PanelControl : Panel
+public class PanelControl : Panel, System.ComponentModel.ISupportInitialize
 {
     private BorderStyles borderStyle;
 
@@ -18,6 +18,14 @@ public class PanelControl : Panel
     public AppearanceObject Appearance { get; } = new AppearanceObject();
 
     public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+    public void BeginInit()
+    {
+    }
+
+    public void EndInit()
+    {
+    }
 
     public new BorderStyles BorderStyle
     {

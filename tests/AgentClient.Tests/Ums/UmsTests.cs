@@ -231,6 +231,28 @@ namespace AgentClient.Tests.Ums
             Assert.Equal(new[] { "MailInbound", "NoConnectInbound" }, history.HistoryEntries.Select(e => e.CallStatus.ToString()).OrderBy(s => s));
         }
 
+        /// <summary>Kontakthistorie > Anzeigen on a closed e-mail opens the read-only window built whole, with the e-mail's text and note.</summary>
+        [Fact]
+        public void ContactHistoryShowsAClosedMailWithItsTextAndNote()
+        {
+            this.Offer("mail alice max@example.org Invoice dispute | The amount is wrong.");
+            this.Accept();
+            this.session.EmsController.AddNoteToTransaction("Rueckruf Freitag");
+            this.session.StateController.FinishNonVoiceItem(null);
+            StandInSession.PumpUntil(() => this.session.EmsController.UmsStateValue == UmsStateValues.Idle, "not closed");
+            var history = this.session.ContactHistoryController;
+            history.CreateHistoryFromAddresses(new[] { "max@example.org" });
+            new AcdFormManager().AcdSession = this.session;
+
+            history.ShowWorkitemFromHistoryEntry(Assert.Single(history.HistoryEntries));
+            FormWorkitemReadonly form = null;
+            StandInSession.PumpUntil(() => (form = Application.OpenForms.OfType<FormWorkitemReadonly>().SingleOrDefault()) != null && StandInSession.Field<GridView>(form, "gridViewNotice").RowCount == 1, "no note shown");
+            var text = StandInSession.Field<Control>(form, "richEditControlInbox");
+            Assert.Same(form, text.FindForm());
+            Assert.Contains("The amount is wrong.", text.Text);
+            form.Close();
+        }
+
         [Fact]
         public void AcceptedChatOpensItsAddressInTheClientsBrowser()
         {

@@ -2,8 +2,10 @@
 namespace DevExpress.XtraGrid.EditForm.Helpers.Controls
 {
     using System.Drawing;
+    using System.Linq;
     using System.Windows.Forms;
     using DevExpress.XtraEditors;
+    using DevExpress.XtraLayout;
 
     public class EditFormContainer : Panel
     {
@@ -18,7 +20,10 @@ namespace DevExpress.XtraGrid.EditForm.Helpers.Controls
             panel.Controls.Add(cancel);
             layout.Dock = DockStyle.Fill;
             this.Dock = DockStyle.Fill;
-            this.Size = new Size(layout.Width, layout.Height + (showUpdateCancelPanel ? panel.Height : 0));
+            // The layout is shown at least as large as it is designed at: a layout control in it gets its root group's designed size.
+            layout.PerformLayout();
+            var sizes = layout.Controls.OfType<LayoutControl>().Select(inner => layout.Size - inner.Size + inner.Root.DesignBounds.Size).Append(layout.Size).ToList();
+            this.Size = new Size(sizes.Max(s => s.Width), sizes.Max(s => s.Height) + (showUpdateCancelPanel ? panel.Height : 0));
             this.Controls.Add(layout);
             this.Controls.Add(panel);
         }

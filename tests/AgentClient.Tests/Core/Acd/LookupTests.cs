@@ -171,6 +171,33 @@ namespace AgentClient.Tests.Core.Acd
             }
         }
 
+        /// <summary>A double click on a found entry opens its Visitenkarte at the size its layout is designed at, every box readable.</summary>
+        [Fact]
+        public void DoubleClickedEntryOpensItsVisitenkarteWithReadableBoxes()
+        {
+            using (var form = new Form { Size = new Size(1000, 400) })
+            {
+                var control = new PhoneBookControl { Dock = DockStyle.Fill };
+                form.Controls.Add(control);
+                control.Init(this.Session.PhoneBookController, this.Session.StateController);
+                form.Show();
+                var sent = Member<List<string>>(control, "phoneBookRequests");
+                Member<BarEditItem>(control, "textBoxSurName").EditValue = "muster";
+                Member<BarButtonItem>(control, "searchToolStripButton").PerformClick();
+                StandInSession.PumpUntil(() => sent.Count == 0, "no phone book answer");
+                var grid = (DataGridView)Member<global::DevExpress.XtraGrid.GridControl>(control, "hoverDataGridView").Controls[0];
+                typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, 0) });
+
+                var details = Member<StandingDataDetailsControl>(control, "standingDataDetailsControl");
+                var boxes = All(details).OfType<global::DevExpress.XtraEditors.TextEdit>().ToList();
+                StandInSession.PumpUntil(() => details.FindForm()?.Visible == true && boxes.All(box => box.Width > 60),
+                    string.Join(", ", boxes.Select(box => $"{box.Name} {box.Width}")));
+                Assert.Equal("Mustermann", StandInSession.Field<Control>(details, "textBoxLastName").Text);
+                details.FindForm().Close();
+                control.Dispose();
+            }
+        }
+
         private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
 
         /// <summary>How far the dark pixels of the area reach from left to right.</summary>
