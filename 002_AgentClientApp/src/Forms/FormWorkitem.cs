@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using AgentClient.App.Controls;
 using AgentClient.Core.Acd;
 using AgentClient.Core.CustomEventArgs;
+using AgentClient.Core.Enums;
 using AgentClient.Core.Resources;
 using AgentClient.Core.Ums;
 using AgentClient.Core.Ums.UmsChannels;
@@ -61,7 +64,12 @@ namespace AgentClient.App.Forms
                 Init(workitemInfoMail, workitemInfoDataSet);
                 IsPreLoaded = false;
                 RegisterEventHandler();
-                SetupAndFillInboxControls(true, EmsController.CurrentTransaction);
+                // A window opened while an item is worked shows its notes and attachments too, as
+                // one that was open when they came; with no item it stays empty, as the end of one leaves it.
+                var transaction = EmsController.UmsStateValue == UmsStateValues.Idle ? null : EmsController.CurrentTransaction;
+                HandleTransactionReceived(this, new EmsTransactionEventArgs(transaction));
+                foreach (var attachedFile in transaction?.AttachedFiles?.ToList() ?? new List<TransactionExternalObject>())
+                    HandleTransactionExternalObjectReceived(this, new TransactionExternalObjectEventArgs(attachedFile));
             }
             catch (Exception ex)
             {
@@ -98,6 +106,7 @@ namespace AgentClient.App.Forms
                 return;
             }
             attachmentControl.RemoveFiles();
+            ResetPreView(pdfViewer, pictureEdit, splitContainerControl);
             EmsTransactionWithExternalObjects = args.EmsTransaction;
             SetTransaction(args.EmsTransaction);
             SetupAndFillInboxControls(true, args.EmsTransaction);
@@ -117,7 +126,7 @@ namespace AgentClient.App.Forms
         }
 
         /// <summary>
-        /// The finished item leaves the window empty, its note cleared.
+        /// The finished item leaves the window empty, its note cleared and its preview closed.
         /// </summary>
         private void HandleReleaseEmsTransaction(object sender, EventArgs args)
         {
@@ -127,6 +136,7 @@ namespace AgentClient.App.Forms
                 return;
             }
             attachmentControl.RemoveFiles();
+            ResetPreView(pdfViewer, pictureEdit, splitContainerControl);
             EmsTransactionWithExternalObjects = null;
             ResetNote();
             SetupAndFillInboxControls(true);

@@ -151,6 +151,35 @@ namespace AgentClient.Tests.Ums
         }
 
         [Fact]
+        public void EmailWindowOpenedDuringTheEmailListsItsAttachmentWhosePictureGoesWithTheEmail()
+        {
+            var picture = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
+            using (var bitmap = new Bitmap(40, 30))
+                bitmap.Save(picture, ImageFormat.Png);
+            this.session.OpenAttachmentsInClientWindow = true;
+            this.Offer($"mail alice ina@example.org Transportschaden | Foto anbei | {picture}");
+            this.Accept();
+            StandInSession.PumpUntil(() => this.session.EmsController.CurrentTransaction.AttachedFiles?.Any() == true, "attachment not fetched");
+
+            // ACD > Non Voice Bearbeitung while the e-mail is worked.
+            using (var form = new FormWorkitem(this.session.EmsController, this.session.StateController, new AcdFormManager()))
+            {
+                form.Show();
+                var links = StandInSession.Field<FlowLayoutPanel>(StandInSession.Field<AttachmentControl>(form, "attachmentControl"), "flowLayoutPanel1").Controls;
+                Assert.Equal(Path.GetFileName(picture), ((TransactionExternalObject)Assert.Single(links.Cast<Control>()).Tag).ContentName);
+                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(links[0], new object[] { EventArgs.Empty });
+                var pictureEdit = StandInSession.Field<PictureEdit>(form, "pictureEdit");
+                Assert.NotNull(pictureEdit.Image);
+
+                this.session.StateController.FinishNonVoiceItem(null);
+                StandInSession.PumpUntil(() => this.session.EmsController.UmsStateValue == UmsStateValues.Idle && links.Count == 0, "not closed");
+                Assert.Null(pictureEdit.Image);
+            }
+
+            File.Delete(picture);
+        }
+
+        [Fact]
         public void EmsStopPausesOnceTheMailIsClosedAndANewLoginGetsItsOpenMailBack()
         {
             this.SetReady();
