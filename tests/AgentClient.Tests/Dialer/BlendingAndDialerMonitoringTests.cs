@@ -77,6 +77,8 @@ namespace AgentClient.Tests.Dialer
 
                 controller.StartNewMonitoring(new BasicAgentInformation(101, "Alice Example", Service.OM, UserType.Agent));
                 StandInSession.PumpUntil(() => states.Contains(AgentStateValue.Pause), "alice's pause not shown");
+                // Einbuchen as the agent presses it, once offered.
+                StandInSession.PumpUntil(() => alice.StateController.AbleToMakeOutDial, "Einbuchen not offered");
                 alice.StateController.MakeOutDial();
                 StandInSession.PumpUntil(() => states.Contains(AgentStateValue.Preparation) && campaign == "Spring Sale", "alice's data set not shown");
             }
