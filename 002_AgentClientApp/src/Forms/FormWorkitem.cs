@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using AgentClient.App.Controls;
 using AgentClient.Core.Acd;
 using AgentClient.Core.CustomEventArgs;
-using AgentClient.Core.Enums;
 using AgentClient.Core.Resources;
 using AgentClient.Core.Ums;
 using AgentClient.Core.Ums.UmsChannels;
@@ -65,8 +64,8 @@ namespace AgentClient.App.Forms
                 IsPreLoaded = false;
                 RegisterEventHandler();
                 // A window opened while an item is worked shows its notes and attachments too, as
-                // one that was open when they came; with no item it stays empty, as the end of one leaves it.
-                var transaction = EmsController.UmsStateValue == UmsStateValues.Idle ? null : EmsController.CurrentTransaction;
+                // one that was open when they came.
+                var transaction = EmsController.CurrentTransaction;
                 HandleTransactionReceived(this, new EmsTransactionEventArgs(transaction));
                 foreach (var attachedFile in transaction?.AttachedFiles?.ToList() ?? new List<TransactionExternalObject>())
                     HandleTransactionExternalObjectReceived(this, new TransactionExternalObjectEventArgs(attachedFile));
