@@ -269,18 +269,21 @@ namespace AcdServer
                 && this.CampaignsOf(agent).Any(c => c.Id == t.CampaignId)).OrderBy(t => t.NextCall == DateTime.MinValue).ThenBy(t => t.NextCall);
         }
 
-        /// <summary>Offers the next data set to an agent waiting for one (not the one skipped); a supervisor waits to monitor, offered none.</summary>
-        private void Offer(DialerDesk desk, Agent agent, DataSet skipped = null)
+        /// <summary>
+        /// Offers the next data set (not the one skipped), or the one he asked to be dialled under its call-again handle,
+        /// to an agent waiting for one; a supervisor waits to monitor, offered none.
+        /// </summary>
+        private void Offer(DialerDesk desk, Agent agent, DataSet skipped = null, DataSet wanted = null, string handle = "")
         {
             if (desk.State != AgentStateValue.Online || desk.DataSet != null || desk.Connection == null || (agent.UserType & UserType.Supervisor) != 0)
                 return;
-            var next = this.Queue(agent, desk).FirstOrDefault(t => t != skipped);
+            var next = wanted ?? this.Queue(agent, desk).FirstOrDefault(t => t != skipped);
             if (next == null)
                 return;
             next.InUseBy = agent.Id;
             desk.DataSet = next;
             desk.Call = null;
-            desk.Connection.Send(PowerMessageId.DialerNewCall, this.NewCall(agent, next, this.Dialer.DataEditable));
+            desk.Connection.Send(PowerMessageId.DialerNewCall, this.NewCall(agent, next, this.Dialer.DataEditable, handle));
             this.SetDialerState(desk, AgentStateValue.Preparation);
             this.PushPreviews();
         }
@@ -295,7 +298,7 @@ namespace AcdServer
 
         /// <summary>
         /// WrapUp (the offered call) or WrapUpToGo (an edited data set): result, comment, appointment,
-        /// numbers and changed fields go into the data set; the call is counted; the agent waits for the next.
+        /// numbers and changed fields go into the data set; the call is counted; the agent waits for the next, or for the edited one he asked to dial.
         /// </summary>
         private void WrapUp(Connection connection, Agent agent, DialerDesk desk, string[] fields, bool call)
         {
@@ -346,6 +349,9 @@ namespace AcdServer
                 desk.PauseAfterWrapUp = false;
                 this.Offer(desk, agent);
             }
+            // An edited data set asked to be dialled (Anrufen: WrapUpToGo with a call-again handle) is offered at once to its agent if he waits.
+            else if (fields.ElementAtOrDefault(11)?.Split(S2).ElementAtOrDefault(1)?.Length > 0)
+                this.Offer(desk, agent, wanted: toGo, handle: fields[11].Split(S2)[1]);
             this.PushPreviews();
             foreach (var pair in this.desks.Where(d => d.Value.Reminders).ToList())
                 this.PushReminders(pair.Key, pair.Value);
@@ -408,8 +414,8 @@ namespace AcdServer
             return string.Join(S2.ToString(), sections);
         }
 
-        /// <summary>A data set as DialerNewCall and EditToGoResponseDialer carry it.</summary>
-        private string NewCall(Agent agent, DataSet toGo, bool editable)
+        /// <summary>A data set as DialerNewCall (with the call-again handle of the agent's request to dial it, if any) and EditToGoResponseDialer carry it.</summary>
+        private string NewCall(Agent agent, DataSet toGo, bool editable, string handle = "")
         {
             var campaign = this.Dialer.Find(toGo.CampaignId);
             var stamp = Stamp(this.dialerStamp);
@@ -421,7 +427,7 @@ namespace AcdServer
             var data = string.Join(S2.ToString(), toGo.Id, toGo.CustomerNumber, lastFollowUp, phones, string.Join(S3.ToString(), toGo.Fields),
                 optional, string.Empty, string.Empty, string.Empty, editable ? 1 : 0);
             return string.Join(S1.ToString(), agent.Id, toGo.CampaignId, string.Join(S2.ToString(), stamp, stamp, stamp, string.Empty, stamp, string.Empty),
-                data, campaign?.DialingMode ?? 1, 30, string.Empty);
+                data, campaign?.DialingMode ?? 1, 30, handle);
         }
 
         /// <summary>Each desk that shows the preview gets its queue: counts due within 1, 5, 15, 30, 60 minutes and in all, and the data sets.</summary>

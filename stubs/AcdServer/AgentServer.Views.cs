@@ -1,7 +1,7 @@
 // Stand-in for the agent server: the client's views (the rest of the partial class AgentServer in AgentServer.cs).
 // The customer's hot keys come from the hotkey lines of calls.txt; each agent's view profiles are the ones its
-// clients saved in this run (ViewProfileUpdate), kept apart for its ACD and its dialer session, listed in that
-// service's agent config and served on ViewProfileRequest.
+// clients saved in this run (ViewProfileUpdate), kept apart for its ACD and its dialer session and for its sessions
+// as agent and as supervisor, listed in that service's agent config and served on ViewProfileRequest.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,9 +20,12 @@ namespace AcdServer
             { HotKeyModifiers.Alt, 4 }, { HotKeyModifiers.Control, 2 }, { HotKeyModifiers.Shift, 1 },
         };
 
-        /// <summary>Each agent's profiles and current profile name, for his ACD session (false) and his dialer session (true).</summary>
-        private readonly Dictionary<(Agent, bool), Dictionary<string, string>> viewProfiles = new Dictionary<(Agent, bool), Dictionary<string, string>>();
-        private readonly Dictionary<(Agent, bool), string> currentViewProfiles = new Dictionary<(Agent, bool), string>();
+        /// <summary>
+        /// Each agent's profiles and current profile name, for his ACD session (false) and his dialer session (true), each as
+        /// agent and as supervisor (both name their default profile after him).
+        /// </summary>
+        private readonly Dictionary<(Agent, bool, bool), Dictionary<string, string>> viewProfiles = new Dictionary<(Agent, bool, bool), Dictionary<string, string>>();
+        private readonly Dictionary<(Agent, bool, bool), string> currentViewProfiles = new Dictionary<(Agent, bool, bool), string>();
 
         /// <summary>Answers a message of this area; false where it is not one (agent is null before login).</summary>
         private bool HandleViews(Connection connection, Agent agent, PowerMessageId id, string[] fields)
@@ -42,7 +45,7 @@ namespace AcdServer
             fields[1].Split(S2).ToList().ForEach(name => profiles.Remove(name));
             foreach (var profile in fields[2].Split(S2).Where(p => p.Contains(S3)))
                 profiles[profile.Substring(0, profile.IndexOf(S3))] = profile.Substring(profile.IndexOf(S3) + 1);
-            this.currentViewProfiles[(agent, dialer)] = fields.ElementAtOrDefault(3) ?? string.Empty;
+            this.currentViewProfiles[ViewKey(agent, dialer)] = fields.ElementAtOrDefault(3) ?? string.Empty;
             return true;
         }
 
@@ -52,17 +55,20 @@ namespace AcdServer
         /// </summary>
         private string ViewsField(Agent agent, bool dialer)
         {
-            this.currentViewProfiles.TryGetValue((agent, dialer), out var current);
+            this.currentViewProfiles.TryGetValue(ViewKey(agent, dialer), out var current);
             return Items(2, Items(3, string.Empty, string.Empty, current), Items(3, this.ViewProfilesOf(agent, dialer).Keys
                 .Select(name => Items(4, name, (int)ProfileTypes.Agent)).Concat(new[] { string.Empty }).ToArray()), string.Empty);
         }
 
         private Dictionary<string, string> ViewProfilesOf(Agent agent, bool dialer)
         {
-            if (!this.viewProfiles.TryGetValue((agent, dialer), out var profiles))
-                this.viewProfiles[(agent, dialer)] = profiles = new Dictionary<string, string>();
+            if (!this.viewProfiles.TryGetValue(ViewKey(agent, dialer), out var profiles))
+                this.viewProfiles[ViewKey(agent, dialer)] = profiles = new Dictionary<string, string>();
             return profiles;
         }
+
+        /// <summary>The key of the agent's profiles at the service given, as he is logged in now (as supervisor or not).</summary>
+        private static (Agent, bool, bool) ViewKey(Agent agent, bool dialer) => (agent, dialer, (agent.UserType & UserType.Supervisor) != 0);
 
         /// <summary>
         /// This area's field of the customer config answer: the hot keys of calls.txt, each

@@ -197,6 +197,26 @@ namespace AgentClient.Tests.Dialer
         }
 
         [Fact]
+        public void NewDataSetCalledWhileTheAgentWaitsIsOfferedAtOnce()
+        {
+            // Every campaign left: booked in, alice waits with no data set.
+            StandInSession.PumpUntil(() => this.session.CampaignBlockingController.Initialized, "no campaigns");
+            this.session.CampaignBlockingController.SelectCampaigns(new int[0]);
+            this.session.StateController.MakeOutDial();
+            StandInSession.PumpUntil(() => this.State == AgentStateValue.Online, "alice not waiting");
+            NewCallContext added = null;
+            this.session.NewCallController.NewCallAnnounced += (sender, args) => added = added ?? args.NewCallContext;
+            this.session.NewCallController.AddNewDataSet(501, "0305550123", Service.OM);
+            StandInSession.PumpUntil(() => added?.CampaignConfig != null, "added data set not opened");
+
+            // Anrufen on the call form.
+            added.DialNow();
+
+            StandInSession.PumpUntil(() => this.State == AgentStateValue.Preparation && this.session.NewCallController.AbleToDialNowEditToGo, "the data set is not offered");
+            Assert.Contains("alice: Preparation, data set " + added.ToGoId, this.standIn.Command("dialer"));
+        }
+
+        [Fact]
         public void StatisticsAndCallOverviewCountTheCallsOfThisRun()
         {
             this.CallAndWrapUp("OK");

@@ -92,5 +92,38 @@ namespace AgentClient.Tests.Core.ViewProfiles
                 Assert.Equal(acdLayout.Data, LogIn(null).ViewProfileController.DefaultViewProfile.Data);
             }
         }
+
+        [Fact]
+        public void SupervisorLayoutOfTheSameLoginAndNameLeavesTheAgentLayoutAsItWas()
+        {
+            using (var standIn = new StandInSession(Service.OM))
+            {
+                var log = standIn.CaptureConsole();
+                var agentLayout = ViewProfile.CreateTabView("Bob Example", new[] { DefaultProfile.CreateDefaultDialerProfile("Vorschau") });
+                var supervisorLayout = DefaultProfile.CreateDefaultSupervisorProfile("Bob Example");
+
+                // Bob at the dialer as agent or as supervisor, once ready, saves the layout given (as the window does when it closes) and
+                // closes; returns the layout he was served.
+                ViewProfile SaveAndClose(LoginRule rule, ViewProfile layout, int saves)
+                {
+                    var agent = standIn.LogIn("bob", "bob2", rule, LicenseType.Normal);
+                    StandInSession.PumpUntil(() => agent.AgentOnlineState == AgentOnlineStates.OnlineReady, "bob not online");
+                    var session = standIn.OpenSession(agent, LicenseType.Normal);
+                    var views = (session as TelephonySession)?.ViewProfileController ?? ((SupervisorSession)session).ViewProfileController;
+                    StandInSession.PumpUntil(() => session.ReadyForService && views.Initialized, "session not ready");
+                    var served = views.DefaultViewProfile;
+                    views.UpdateViewProfiles(layout, null);
+                    StandInSession.PumpUntil(() => log.ToString().Split(new[] { "<- ViewProfileUpdate" }, StringSplitOptions.None).Length > saves, "not saved");
+                    session.Dispose();
+                    agent.Dispose();
+                    StandInSession.PumpUntil(() => standIn.Roster.Find("bob").Connection == null, "still connected");
+                    return served;
+                }
+
+                SaveAndClose(new AgentLoginRule("agent"), agentLayout, 1);
+                Assert.Equal(supervisorLayout.Data, SaveAndClose(new SupervisorLoginRule("supervisor"), supervisorLayout, 2).Data);
+                Assert.Equal(agentLayout.Data, SaveAndClose(new AgentLoginRule("agent"), agentLayout, 3).Data);
+            }
+        }
     }
 }
