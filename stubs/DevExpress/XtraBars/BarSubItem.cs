@@ -37,6 +37,7 @@ public class BarSubItem : BarItem
         item.Click += (sender, e) => this.OnClick(link);
         item.DropDownOpening += (sender, e) => this.OnPopup();
         item.DropDownClosed += (sender, e) => this.CloseUp?.Invoke(this, EventArgs.Empty);
+        PopupStrips.GiveFocusBack(item.DropDown);
         this.ItemLinks.Fill(item.DropDownItems, true);
         return item;
     }

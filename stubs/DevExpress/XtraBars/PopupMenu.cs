@@ -2,6 +2,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 
@@ -14,6 +15,7 @@ public class PopupMenuBase : Component, ISupportInitialize
         this.ItemLinks = new BarItemLinkCollection(() => this.ItemLinks.Fill(this.Strip.Items, true));
         this.LinksPersistInfo = new LinksInfo(this.ItemLinks);
         this.Strip.Opening += (sender, e) => this.BeforePopup?.Invoke(this, e);
+        PopupStrips.GiveFocusBack(this.Strip);
     }
 
     public string Name { get; set; }
@@ -134,4 +136,23 @@ internal static class PopupStrips
     internal static bool Opened(Component popup) => DropDown(popup)?.Visible == true;
 
     internal static void Show(Component popup, Point screenPoint) => DropDown(popup)?.Show(screenPoint);
+
+    /// <summary>
+    /// When the drop down closes, the keyboard goes back to where it was when it opened, as DevExpress hides a menu's editor with
+    /// its menu: Mono's stays in the hidden editor, whose KeyDown then takes the keys meant for the window.
+    /// </summary>
+    internal static void GiveFocusBack(ToolStripDropDown dropDown)
+    {
+        Control focused = null;
+        dropDown.Opened += (sender, e) => focused = Application.OpenForms.Cast<Form>().Select(Innermost).FirstOrDefault(control => control.Focused);
+        dropDown.Closed += (sender, e) =>
+        {
+            if (dropDown.ContainsFocus)
+            {
+                focused?.Focus();
+            }
+        };
+    }
+
+    private static Control Innermost(Control control) => control is ContainerControl { ActiveControl: { } active } ? Innermost(active) : control;
 }

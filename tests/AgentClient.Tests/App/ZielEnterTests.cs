@@ -1,6 +1,7 @@
 namespace AgentClient.Tests.App
 {
     using System;
+    using System.Linq;
     using System.Reflection;
     using System.Windows.Forms;
     using AgentClient.App.Forms;
@@ -8,6 +9,7 @@ namespace AgentClient.Tests.App
     using AgentClient.Core.Enums;
     using AgentClient.Core.Session;
     using AgentClient.Tests.Calls;
+    using DevExpress.XtraBars;
     using DevExpress.XtraEditors;
     using Xunit;
 
@@ -56,6 +58,27 @@ namespace AgentClient.Tests.App
                 Key(form.ActiveControl, 0x100, (char)Keys.Return);
                 Assert.Equal(1, dialled);
                 StandInSession.PumpUntil(() => log.ToString().Contains($"<- AcdMakeOutCall 101|{picked.Number}|"), "no call to the picked entry: " + log);
+            });
+        }
+
+        /// <summary>An own pause reason typed in the Pause menu: once the menu closes, the keyboard is Ziel's again.</summary>
+        [Fact]
+        public void ZielHasTheKeyboardAgainWhenThePauseMenuClosesAfterAnOwnReason()
+        {
+            WithZielFocused((controller, form, target, log) =>
+            {
+                ((BarButtonItemLink)StandInSession.Field<BarButtonItem>(form, "buttonPause").Links[0]).ShowPopup();
+                var reason = ((BarEditItemLink)StandInSession.Field<BarEditItem>(form, "barEditItemIndividuelInput").Links.Last()).ActiveEditor;
+                reason.Focus();
+                var box = reason.Controls.OfType<TextBox>().Single();
+                StandInSession.PumpUntil(() => box.Focused, "own reason box not focused");
+                foreach (var letter in "Arzt")
+                    Key(box, 0x102, letter);
+                Key(box, 0x100, (char)Keys.Return);
+                StandInSession.PumpUntil(() => log.ToString().Contains("<- AcdSetBreakCode 101|0_Arzt"), "own reason not sent: " + log);
+
+                StandInSession.Field<PopupMenu>(form, "popupMenu1").HidePopup();
+                StandInSession.PumpUntil(() => target.ContainsFocus, "keyboard left in the closed menu");
             });
         }
 
