@@ -573,7 +573,10 @@ namespace AgentClient.Core.Ums
           if (!(args.Message.UmsChannel == UmsInboundChannels.Transaction))
           {
             Logger.Info("{0}, UmsInboundMessage is not a workitem", 404, Logger.GetMyFullName());
-            CurrentTransactionUuid = string.Empty;
+            // It has no transaction: what is kept of the previous one goes with its uuid.
+            CurrentTransactionUuid = lastTransactionUuid = string.Empty;
+            emsTransaction = null;
+            CurrentEmsTransactionType = EmsChannelSimpleType.none;
             return;
           }
           if (CurrentTransactionUuid.Equals(args.Message.Uuid))

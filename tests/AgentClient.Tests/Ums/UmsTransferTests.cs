@@ -77,6 +77,31 @@ namespace AgentClient.Tests.Ums
             Assert.Equal("Invoice dispute", bob.EmsController.CurrentTransaction.Subject);
         }
 
+        /// <summary>After a closed e-mail, EmailWeiterleiten on a Mail-channel e-mail moves that e-mail itself to the Ziel, the Mail group: to bob.</summary>
+        [Fact]
+        public void MailChannelMailAfterAClosedEmailIsMovedToBobByEmailWeiterleiten()
+        {
+            var alice = this.Ready("alice", "alice1");
+            var bob = this.Ready("bob", "bob2");
+            this.standIn.Command("mail alice max@example.org Invoice dispute | My invoice 4711 is wrong.");
+            StandInSession.PumpUntil(() => alice.StateController.AbleToStartEmsWorkitem, "no e-mail");
+            alice.StateController.StartDataSetAgentProcessing();
+            StandInSession.PumpUntil(() => alice.StateController.AbleToFinishEmsWorkitem, "e-mail not started");
+            alice.StateController.FinishNonVoiceItem(null);
+            StandInSession.PumpUntil(() => alice.EmsController.UmsStateValue == UmsStateValues.Idle && alice.StateController.CurrentMessage == null, "e-mail not closed");
+            // No form manager: the forward form, for the closed e-mail's transaction, is not to be opened.
+            using (var form = new FormCallControl(alice, null))
+            {
+                form.Show();
+                this.standIn.Command("umsmail alice lisa@example.org Delivery status | Where is my order 9876?");
+                var forward = StandInSession.Field<BarLargeButtonItem>(form, "toolStripButtonEmailTransfer");
+                StandInSession.PumpUntil(() => alice.StateController.CurrentMessage?.UmsChannel == UmsInboundChannels.Mail && forward.Enabled, "no EmailWeiterleiten");
+                ((global::DevExpress.XtraEditors.LookUpEdit)form.Controls.Find("comboBoxTarget", true)[0]).EditValue = alice.ConfigController.SelectAbleComboBoxQuickDials.Single(q => q.Description == "Mail-Gruppe").ItemId;
+                forward.PerformClick();
+                StandInSession.PumpUntil(() => bob.StateController.CurrentMessage?.Subject == "Delivery status", "bob is not offered the Mail-channel e-mail");
+            }
+        }
+
         [Fact]
         public void MailChannelMailIsWorkedAtOnceWithoutWiedervorlageAndEndsWithBereit()
         {
