@@ -139,12 +139,13 @@ internal static class PopupStrips
 
     /// <summary>
     /// When the drop down closes, the keyboard goes back to where it was when it opened, as DevExpress hides a menu's editor with
-    /// its menu: Mono's stays in the hidden editor, whose KeyDown then takes the keys meant for the window.
+    /// its menu: Mono's stays in the hidden editor, whose KeyDown then takes the keys meant for the window. Where it was is asked
+    /// of ContainsFocus, which Mono answers from the window that has the keyboard; Focused stays true in other open forms.
     /// </summary>
     internal static void GiveFocusBack(ToolStripDropDown dropDown)
     {
         Control focused = null;
-        dropDown.Opened += (sender, e) => focused = Application.OpenForms.Cast<Form>().Select(Innermost).FirstOrDefault(control => control.Focused);
+        dropDown.Opened += (sender, e) => focused = Application.OpenForms.Cast<Form>().Select(Innermost).FirstOrDefault(control => control.ContainsFocus);
         dropDown.Closed += (sender, e) =>
         {
             if (dropDown.ContainsFocus)

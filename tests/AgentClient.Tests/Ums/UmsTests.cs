@@ -279,7 +279,7 @@ namespace AgentClient.Tests.Ums
             var text = StandInSession.Field<Control>(form, "richEditControlInbox");
             Assert.Same(form, text.FindForm());
             Assert.Contains("The amount is wrong.", text.Text);
-            form.Close();
+            form.Dispose();
         }
 
         [Fact]
