@@ -77,8 +77,8 @@ namespace AgentClient.Tests.App
         /// <summary>From now until disposed, what the stand-in tells on the console (what it got), for the tests to read.</summary>
         public StringWriter CaptureConsole()
         {
-            var log = new ConsoleLog();
             this.consoleBefore = Console.Out;
+            var log = new ConsoleLog(this.consoleBefore);
             Console.SetOut(TextWriter.Synchronized(log));
             return log;
         }
