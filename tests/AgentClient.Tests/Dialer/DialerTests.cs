@@ -135,6 +135,8 @@ namespace AgentClient.Tests.Dialer
                 monday = monday.AddDays(1);
             using (var planner = new FormAppointmentPlanner(this.Offer()))
             {
+                // As the main window does: the dialer's answers (the blocked spans the plan is drawn with) come on the window's thread.
+                this.session.NewCallController.SynchronizingObject = planner;
                 planner.Show();
                 var save = StandInSession.Field<DevExpress.XtraBars.BarButtonItem>(planner, "buttonSave");
 
