@@ -78,8 +78,8 @@ namespace AgentClient.Core.Dialer
         #region .ctor, register to messages
 
         /// <summary>
-        /// The initial state and connection are applied before any handler is registered, so the
-        /// flags are valid before the first event arrives.
+        /// The handlers are registered before the initial state and connection are read, so a change
+        /// while the partner's login is being confirmed is not lost between the read and the registration.
         /// </summary>
         internal StateController(DialerAgent agent, ConfigController configController)
         {
@@ -99,9 +99,9 @@ namespace AgentClient.Core.Dialer
             lastAgentStateEventArgs = new DialerAgentStateEventArgs(currentState, lastState, currentBreakReason);
             voiceRecordingState = new VoiceRecordingState(VoiceRecordingStateValues.Ready);
 
+            RegisterEventHandler();
             HandleChangeState(agent.CurrentState);
             HandleConnectionStateChanged(agent.ConnectionState);
-            RegisterEventHandler();
             RegisterMessageHandler();
         }
 
