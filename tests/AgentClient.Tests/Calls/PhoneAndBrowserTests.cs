@@ -21,7 +21,7 @@ namespace AgentClient.Tests.Calls
     [Collection(nameof(CallsTests))]
     public class PhoneAndBrowserTests
     {
-        internal static AcdSession Ready(StandInSession standIn, string login, string password, Tapi tapi = null)
+        private static AcdSession Ready(StandInSession standIn, string login, string password, Tapi tapi = null)
         {
             var session = (AcdSession)standIn.OpenSession(standIn.LogIn(login, password, new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
             StandInSession.PumpUntil(() => session.ReadyForService, "session not ready");
@@ -34,8 +34,8 @@ namespace AgentClient.Tests.Calls
             return session;
         }
 
-        [Fact]
-        public void HangingUpACallAnsweredAtTheDeskPhoneEndsItAtThePhone()
+        /// <summary>Bob ready, his line the desk phone (the phone stand-in on the port handed on), as the Snom settings give it at his login.</summary>
+        internal static void WithBobOnTheDeskPhone(Action<StandInSession, DeskPhone, int, AcdSession> test)
         {
             var port = TapiLineTests.FreePort();
             var phone = new DeskPhone(Path.Combine(Path.GetDirectoryName(typeof(DeskPhone).Assembly.Location), "phone.txt"));
@@ -47,20 +47,7 @@ namespace AgentClient.Tests.Calls
                     // Started after the stand-in, the phone registers at its switch as bob's line.
                     phone.Start(port);
                     tapi.SnomInfo = new SnomInfo { SnomIp = "127.0.0.1", SnomPort = (ushort)port, WebUser = "admin", WebPwd = "secret", OwnPort = (ushort)TapiLineTests.FreePort(), IsValid = true };
-                    var controller = Ready(standIn, "bob", "bob2", tapi).StateController;
-                    Assert.Equal("call offered to bob", standIn.Command("call bob 031111"));
-                    StandInSession.PumpUntil(() => phone.State == "ringing", "the offered call does not ring at the phone");
-                    phone.Command("answer");
-                    CallsTests.State(controller, ExtendedStateValues.Connected);
-
-                    // Auflegen in the client ends the call at the ACD, and the switch ends the phone's side of it.
-                    StandInSession.PumpUntil(() => controller.AbleToHangUp, "Auflegen not offered");
-                    controller.HangUp();
-                    CallsTests.State(controller, ExtendedStateValues.WrapUp);
-                    StandInSession.PumpUntil(() => phone.State == "idle", "the phone stays " + phone.State);
-                    StandInSession.PumpUntil(() => controller.AbleToSetReady, "Bereit not offered");
-                    controller.SetReady(false);
-                    CallsTests.State(controller, ExtendedStateValues.Free);
+                    test(standIn, phone, port, Ready(standIn, "bob", "bob2", tapi));
                 }
             }
             finally
@@ -69,6 +56,28 @@ namespace AgentClient.Tests.Calls
                 tapi.Dispose();
                 phone.Stop();
             }
+        }
+
+        [Fact]
+        public void HangingUpACallAnsweredAtTheDeskPhoneEndsItAtThePhone()
+        {
+            WithBobOnTheDeskPhone((standIn, phone, port, session) =>
+            {
+                var controller = session.StateController;
+                Assert.Equal("call offered to bob", standIn.Command("call bob 031111"));
+                StandInSession.PumpUntil(() => phone.State == "ringing", "the offered call does not ring at the phone");
+                phone.Command("answer");
+                CallsTests.State(controller, ExtendedStateValues.Connected);
+
+                // Auflegen in the client ends the call at the ACD, and the switch ends the phone's side of it.
+                StandInSession.PumpUntil(() => controller.AbleToHangUp, "Auflegen not offered");
+                controller.HangUp();
+                CallsTests.State(controller, ExtendedStateValues.WrapUp);
+                StandInSession.PumpUntil(() => phone.State == "idle", "the phone stays " + phone.State);
+                StandInSession.PumpUntil(() => controller.AbleToSetReady, "Bereit not offered");
+                controller.SetReady(false);
+                CallsTests.State(controller, ExtendedStateValues.Free);
+            });
         }
 
         [Fact]

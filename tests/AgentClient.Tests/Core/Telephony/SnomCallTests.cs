@@ -92,37 +92,21 @@ namespace AgentClient.Tests.Core.Telephony
         [Fact]
         public void TheDeskPhoneIsFollowedAgainAfterItCouldNotBeReachedForAMoment()
         {
-            var port = TapiLineTests.FreePort();
-            var phone = new DeskPhone(Path.Combine(Path.GetDirectoryName(typeof(DeskPhone).Assembly.Location), "phone.txt"));
-            var tapi = new Tapi("Test", -1, null);
-            try
+            Calls.PhoneAndBrowserTests.WithBobOnTheDeskPhone((standIn, phone, port, session) =>
             {
-                using (var standIn = new StandInSession())
-                {
-                    phone.Start(port);
-                    tapi.SnomInfo = new SnomInfo { SnomIp = "127.0.0.1", SnomPort = (ushort)port, WebUser = "admin", WebPwd = "secret", OwnPort = (ushort)TapiLineTests.FreePort(), IsValid = true };
-                    var session = Calls.PhoneAndBrowserTests.Ready(standIn, "bob", "bob2", tapi);
-
-                    // The phone is restarted: a read of its calls count meanwhile fails, as a state check would.
-                    phone.Stop();
-                    Assert.Equal(0, session.AgentsTapiLine.CallsCount);
-                    phone.Start(port);
-
-                    // Its events restart the state checks: an outbound call answered and hung up there is followed.
-                    session.StateController.MakeCall(new CallSetupInformation(new PhoneNumber("0301234567"), string.Empty), false);
-                    StandInSession.PumpUntil(() => phone.State == "calling", "the phone does not dial");
-                    phone.Command("answer");
-                    Calls.CallsTests.State(session.StateController, ExtendedStateValues.OutboundConnected);
-                    phone.Command("hangup");
-                    Calls.CallsTests.State(session.StateController, ExtendedStateValues.WrapUp);
-                }
-            }
-            finally
-            {
-                tapi.Lines.OfType<SnomLine>().ToList().ForEach(line => line.Dispose());
-                tapi.Dispose();
+                // The phone is restarted: a read of its calls count meanwhile fails, as a state check would.
                 phone.Stop();
-            }
+                Assert.Equal(0, session.AgentsTapiLine.CallsCount);
+                phone.Start(port);
+
+                // Its events restart the state checks: an outbound call answered and hung up there is followed.
+                session.StateController.MakeCall(new CallSetupInformation(new PhoneNumber("0301234567"), string.Empty), false);
+                StandInSession.PumpUntil(() => phone.State == "calling", "the phone does not dial");
+                phone.Command("answer");
+                Calls.CallsTests.State(session.StateController, ExtendedStateValues.OutboundConnected);
+                phone.Command("hangup");
+                Calls.CallsTests.State(session.StateController, ExtendedStateValues.WrapUp);
+            });
         }
     }
 }
