@@ -122,14 +122,7 @@ namespace AgentClient.Tests.Core.Acd
         {
             using (var form = new Form { Size = new Size(1600, 400) })
             {
-                var control = new PhoneBookControl { Dock = DockStyle.Fill };
-                form.Controls.Add(control);
-                control.Init(this.Session.PhoneBookController, this.Session.StateController);
-                form.Show();
-                var sent = Member<List<string>>(control, "phoneBookRequests");
-                Member<BarEditItem>(control, "textBoxSurName").EditValue = "schm";
-                Member<BarButtonItem>(control, "searchToolStripButton").PerformClick();
-                StandInSession.PumpUntil(() => sent.Count == 0, "no phone book answer");
+                var control = this.PhoneBookSearchedIn(form, "schm");
                 var grid = (DataGridView)Member<global::DevExpress.XtraGrid.GridControl>(control, "hoverDataGridView").Controls[0];
                 grid.ClearSelection();
                 var cell = grid["ColumnCompanyAddress", 0];
@@ -177,14 +170,7 @@ namespace AgentClient.Tests.Core.Acd
         {
             using (var form = new Form { Size = new Size(1000, 400) })
             {
-                var control = new PhoneBookControl { Dock = DockStyle.Fill };
-                form.Controls.Add(control);
-                control.Init(this.Session.PhoneBookController, this.Session.StateController);
-                form.Show();
-                var sent = Member<List<string>>(control, "phoneBookRequests");
-                Member<BarEditItem>(control, "textBoxSurName").EditValue = "muster";
-                Member<BarButtonItem>(control, "searchToolStripButton").PerformClick();
-                StandInSession.PumpUntil(() => sent.Count == 0, "no phone book answer");
+                var control = this.PhoneBookSearchedIn(form, "muster");
                 var grid = (DataGridView)Member<global::DevExpress.XtraGrid.GridControl>(control, "hoverDataGridView").Controls[0];
                 typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(1, 0) });
 
@@ -196,6 +182,20 @@ namespace AgentClient.Tests.Core.Acd
                 details.FindForm().Close();
                 control.Dispose();
             }
+        }
+
+        /// <summary>The phone book shown in the form given, searched for the surname given, its answer in the grid.</summary>
+        private PhoneBookControl PhoneBookSearchedIn(Form form, string surname)
+        {
+            var control = new PhoneBookControl { Dock = DockStyle.Fill };
+            form.Controls.Add(control);
+            control.Init(this.Session.PhoneBookController, this.Session.StateController);
+            form.Show();
+            var sent = Member<List<string>>(control, "phoneBookRequests");
+            Member<BarEditItem>(control, "textBoxSurName").EditValue = surname;
+            Member<BarButtonItem>(control, "searchToolStripButton").PerformClick();
+            StandInSession.PumpUntil(() => sent.Count == 0, "no phone book answer");
+            return control;
         }
 
         private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
