@@ -28,6 +28,7 @@ namespace AgentClient.Tests.App
     /// </summary>
     internal sealed class StandInSession : IDisposable
     {
+        private static int nextPort = new Random().Next(20000, 28000) & ~1;
         private readonly List<IDisposable> opened = new List<IDisposable>();
         private readonly string initLine;
         private TextWriter consoleBefore;
@@ -37,10 +38,10 @@ namespace AgentClient.Tests.App
         {
             this.Roster = Roster.Load(Path.Combine(Path.GetDirectoryName(typeof(AgentServer).Assembly.Location), "agents.txt"));
             this.Server = new AgentServer(this.Roster);
-            var random = new Random();
             int port;
-            // Below 32768 (ClientInitData keeps ports as short); the mail server takes the next one.
-            while (!this.TryStart(port = random.Next(20000, 32000) & ~1))
+            // Below 32768 (ClientInitData keeps ports as short); the mail server takes the next one. No port serves twice in a
+            // run: an agent an earlier test left reconnecting would log in at a later stand-in on its port.
+            while (!this.TryStart(port = Interlocked.Add(ref nextPort, 2)))
             {
             }
 
