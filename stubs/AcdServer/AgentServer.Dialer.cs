@@ -123,8 +123,13 @@ namespace AcdServer
                         desk.PauseAfterWrapUp = true;
                     else
                     {
+                        var back = desk.DataSet;
                         this.Release(agent, desk);
                         this.SetDialerState(desk, AgentStateValue.Pause);
+                        // The data set put back is offered at once to the agents waiting, in their order.
+                        if (back != null)
+                            foreach (var pair in this.desks.OrderBy(d => d.Value.Since).ToList())
+                                this.Offer(pair.Value, pair.Key);
                         this.PushPreviews();
                     }
                     return true;

@@ -358,7 +358,7 @@ namespace AcdServer
         {
             var stamp = ((DateTimeOffset)item.Received).ToUnixTimeSeconds();
             var content = item.Chat
-                ? new XElement("content", new XElement("chatparts", text.Length == 0 ? null : new XElement("chatpart",
+                ? new XElement("content", new XElement("headers", new XElement("header", new XAttribute("name", "date"), stamp)), new XElement("chatparts", text.Length == 0 ? null : new XElement("chatpart",
                     new XElement("type", "chatmsg"),
                     new XElement("payload",
                         new XElement("message", new XElement("timestamp", stamp), new XElement("content", text)),

@@ -219,6 +219,27 @@ namespace AgentClient.Tests.Dialer
         }
 
         [Fact]
+        public void DataSetPutBackByAPauseIsOfferedAtOnceToTheAgentWaiting()
+        {
+            // Alice and bob in Renewals only, whose one data set open is 2001 (2003's appointment is alice's, and later).
+            StandInSession.PumpUntil(() => this.session.CampaignBlockingController.Initialized, "no campaigns");
+            this.session.CampaignBlockingController.SelectCampaigns(new[] { 502 });
+            var offered = this.Offer();
+            var bob = (DialerSession)this.standIn.OpenSession(this.standIn.LogIn("bob", "bob2", new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
+            bob.CurrentService = Service.OM;
+            StandInSession.PumpUntil(() => bob.ReadyForService && bob.CampaignBlockingController.Initialized && bob.StateController.AbleToMakeOutDial, "Einbuchen not offered to bob");
+            bob.CampaignBlockingController.SelectCampaigns(new[] { 502 });
+            NewCallContext given = null;
+            bob.NewCallController.NewCallAnnounced += (sender, args) => given = args.NewCallContext;
+            bob.StateController.MakeOutDial();
+            StandInSession.PumpUntil(() => bob.StateController.CurrentStateValue == AgentStateValue.Online, "bob not waiting");
+
+            this.session.StateController.StartPause();
+
+            StandInSession.PumpUntil(() => given?.ToGoId == offered.ToGoId && bob.StateController.CurrentStateValue == AgentStateValue.Preparation, "the data set put back not offered to bob");
+        }
+
+        [Fact]
         public void StatisticsAndCallOverviewCountTheCallsOfThisRun()
         {
             this.CallAndWrapUp("OK");

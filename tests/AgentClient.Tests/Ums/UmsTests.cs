@@ -3,6 +3,7 @@ namespace AgentClient.Tests.Ums
     using System;
     using System.Drawing;
     using System.Drawing.Imaging;
+    using System.Globalization;
     using System.IO;
     using System.Linq;
     using System.Reflection;
@@ -280,6 +281,26 @@ namespace AgentClient.Tests.Ums
             Assert.Same(form, text.FindForm());
             Assert.Contains("The amount is wrong.", text.Text);
             form.Dispose();
+        }
+
+        /// <summary>Anzeigen on a closed chat, found by its mailbox as a call's contact history finds it, shows the chat's own date.</summary>
+        [Fact]
+        public void ContactHistoryShowsAClosedChatWithItsDate()
+        {
+            var offered = DateTime.Now.AddSeconds(-1);
+            this.Offer("chat alice Wo bleibt meine Lieferung 4713?");
+            this.Accept();
+            this.session.StateController.FinishNonVoiceItem(null);
+            StandInSession.PumpUntil(() => this.session.EmsController.UmsStateValue == UmsStateValues.Idle, "not closed");
+            new AcdFormManager().AcdSession = this.session;
+
+            this.session.ContactHistoryController.ShowWorkitemFromHistoryEntry(Assert.Single(this.session.EmsController.GetContactHistory("service@standin.example", null)));
+            FormWorkitemReadonly form = null;
+            StandInSession.PumpUntil(() => (form = Application.OpenForms.OfType<FormWorkitemReadonly>().SingleOrDefault()) != null
+                && StandInSession.Field<Control>(form, "richEditControlInbox").Text.Contains("Lieferung 4713"), "chat not shown");
+            var sent = StandInSession.Field<Control>(form, "labelControlSentInbox").Text;
+            form.Dispose();
+            Assert.InRange(DateTime.ParseExact(sent, "F", CultureInfo.CurrentCulture), offered, DateTime.Now);
         }
 
         [Fact]
