@@ -132,9 +132,10 @@ namespace AgentClient.Core
             {
                 if (handler == null) return;
 
-                // Preference order: a synchronizing object that requires invoke, then the
-                // synchronization context, then a direct call on the current thread.
-                if (synchronizingObject != null && synchronizingObject.InvokeRequired)
+                // Preference order: a synchronizing object that requires invoke (a window only while
+                // it has its handle, as on .NET), then the synchronization context, then a direct
+                // call on the current thread.
+                if (synchronizingObject != null && synchronizingObject.InvokeRequired && (synchronizingObject as System.Windows.Forms.Control)?.IsHandleCreated != false)
                 {
                     // Invoke blocks until the UI thread runs the handler.
                     synchronizingObject.Invoke(handler, new object[] {this, args});
@@ -164,7 +165,7 @@ namespace AgentClient.Core
 
             var args = new PropertyChangedEventArgs(propertyName);
 
-            if (synchronizingObject != null && synchronizingObject.InvokeRequired)
+            if (synchronizingObject != null && synchronizingObject.InvokeRequired && (synchronizingObject as System.Windows.Forms.Control)?.IsHandleCreated != false)
                 synchronizingObject.Invoke(PropertyChanged, new object[] { this, args });
             else if (synchronizationContext != null)
                 ThreadSafe.InvokeExceptionLess(PropertyChanged, new object[] { this, args }, synchronizationContext);

@@ -106,6 +106,17 @@ namespace AgentClient.Tests.Calls
             State(controller, ExtendedStateValues.Free);
         }
 
+        /// <summary>ACD > Anruf und UMS-Informationen opened and closed: the next call still reaches the client with its caller.</summary>
+        [Fact]
+        public void CallAfterTheInfoPanelWasClosedIsOfferedWithItsCaller()
+        {
+            var session = this.Alice();
+            var panel = new FormAcdInfoText(session.CallController, session.EmsController);
+            panel.Show();
+            panel.Close();
+            Assert.Equal("0301112225", this.Answer(session, "alice", "0301112225").CallPartyInformation.Phonenumber);
+        }
+
         [Fact]
         public void QuickDialIsCalledConnectedAndCounted()
         {
