@@ -142,6 +142,9 @@ namespace AgentClient.App.ToolStrips {
       toolStripTextBoxMakeCallPhoneNumber.KeyDown += OnTextBoxPhoneNumber_KeyDown;
       toolStripTextBoxBlindTransferPhoneNumber.KeyDown += OnTextBoxPhoneNumber_KeyDown;
       toolStripTextBoxInquiryPhoneNumber.KeyDown += OnTextBoxPhoneNumber_KeyDown;
+      TakeReturn(toolStripTextBoxMakeCallPhoneNumber);
+      TakeReturn(toolStripTextBoxBlindTransferPhoneNumber);
+      TakeReturn(toolStripTextBoxInquiryPhoneNumber);
 
       toolStripButtonSearchToGo.Click += OnButtonSearchToGoClick;
 

@@ -478,6 +478,7 @@ namespace AgentClient.App.ToolStrips
         toolStripMenuItemIndividuellPauseCode.DropDownItems.AddRange(new ToolStripItem[] {
           toolStripTextBoxIndividuellPauseCode
         });
+        TakeReturn(toolStripTextBoxIndividuellPauseCode);
         toolStripMenuItemIndividuellPauseCode.Text = Core.Resources.Captions.Individuelle_Eingabe;
         toolStripMenuItemIndividuellPauseCode.Font = new Font("Microsoft Sans Serif", 8.25f);
       }
@@ -575,6 +576,17 @@ namespace AgentClient.App.ToolStrips
         return;
       toolStripButtonPause.PerformButtonClick();
       toolStripButtonPause.HideDropDown();
+    }
+
+    /// <summary>
+    /// Return belongs to a text box in a drop-down, as on Windows: Mono hands keys first to the open
+    /// drop-down and then to the box, and each takes Return for the menu unless it is an input key.
+    /// </summary>
+    protected static void TakeReturn(ToolStripTextBox textBox)
+    {
+      PreviewKeyDownEventHandler takeReturn = (sender, args) => args.IsInputKey |= args.KeyCode == Keys.Return;
+      textBox.Owner.PreviewKeyDown += takeReturn;
+      textBox.TextBox.PreviewKeyDown += takeReturn;
     }
 
     private void HandleButtonIndividualPauseClick(object sender, EventArgs args)

@@ -17,7 +17,7 @@ namespace AgentClient.Tests.App
 
     /// <summary>
     /// Alice's main window on her session at the stand-in, made as MainWindowTests make it: the docked
-    /// bar's Einbuchen and Wiedervorlage, the call control's EMS Stopp on a second e-mail and its Extern on
+    /// bar's Einbuchen and Wiedervorlage, the mini view's Rufnummer, the call control's EMS Stopp on a second e-mail and its Extern on
     /// a started e-mail, and the Extras settings as the session's parts read them.
     /// </summary>
     [Collection(nameof(FormLoginTests))]
@@ -164,6 +164,48 @@ namespace AgentClient.Tests.App
             ((Button)send.Controls.Find("buttonSend", true)[0]).PerformClick();
             StandInSession.PumpUntil(() => this.console.ToString().Contains("alice's answer sent"), "Extern not sent");
             Assert.Contains("mail to_extern in " + this.Session.EmsController.CurrentMessage.Uuid + ": to billing@example.org; subject \"Invoice dispute\"; text \"Please forward this to the billing team.", this.console.ToString());
+        }
+
+        /// <summary>
+        /// Miniansicht, Anruf > Rufnummer: a typed number and Return dial it. Return is handed on as Mono's message
+        /// loop does while a menu is open: first to the drop-down that holds the keyboard, then to the box.
+        /// </summary>
+        [Fact]
+        public void MiniViewsRufnummerDialsTheTypedNumberOnReturn()
+        {
+            this.Session.StateController.LoginAcd();
+            StandInSession.PumpUntil(() => this.Session.StateController.AbleToMakeOutboundCall, "outbound calls not permitted");
+            StandInSession.Field<ToolStripMenuItem>(this.form, "miniViewToolStripMenuItem").PerformClick();
+            var strip = StandInSession.Field<object>(StandInSession.Field<Form>(this.form, "miniAcdForm"), "acdMiniToolStrip");
+            StandInSession.Field<ToolStripSplitButton>(strip, "toolStripButtonMakeCall").ShowDropDown();
+            StandInSession.Field<ToolStripMenuItem>(strip, "toolStripMenuItemMakeCallTarget").ShowDropDown();
+            // Clicked into, the box is the drop-down's selected item.
+            var item = StandInSession.Field<ToolStripTextBox>(strip, "toolStripTextBoxMakeCallPhoneNumber");
+            item.Select();
+            var box = item.TextBox;
+            box.Text = "0301234567";
+
+            var menu = (Control)typeof(Application).GetProperty("KeyboardCapture", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var m = Message.Create(box.Handle, 0x100, (IntPtr)Keys.Return, IntPtr.Zero);
+            if (menu.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed && box.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+                typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { m });
+
+            StandInSession.PumpUntil(() => this.console.ToString().Contains("<- AcdMakeOutCall 101|0301234567|"), "no call to the number typed: " + this.console);
+            DisposeMenus(StandInSession.Field<ToolStrip>(strip, "toolStrip").Items);
+            this.form.ShowForm(mini: false, dockBar: false);
+        }
+
+        /// <summary>
+        /// Mono disposes no drop-down with its item: a box left in one is disposed by its finalizer, which lays out the
+        /// menu when its fonts or the display may be gone (the run then ends with an error).
+        /// </summary>
+        private static void DisposeMenus(ToolStripItemCollection items)
+        {
+            foreach (var item in items.OfType<ToolStripDropDownItem>().ToArray())
+            {
+                DisposeMenus(item.DropDownItems);
+                item.DropDown.Dispose();
+            }
         }
 
         [Fact]
