@@ -17,8 +17,8 @@ namespace AgentClient.Tests.App
 
     /// <summary>
     /// Alice's main window on her session at the stand-in, made as MainWindowTests make it: the docked
-    /// bar's Einbuchen and Wiedervorlage, the mini view's Rufnummer, the call control's EMS Stopp on a second e-mail and its Extern on
-    /// a started e-mail, and the Extras settings as the session's parts read them.
+    /// bar's Einbuchen and Wiedervorlage, the mini view's Rufnummer, the call control's EMS Stopp on a
+    /// second e-mail and its Extern on a started e-mail, and the Extras settings as the session's parts read them.
     /// </summary>
     [Collection(nameof(FormLoginTests))]
     public class DockBarAndSettingsTests : IDisposable
