@@ -283,7 +283,7 @@ namespace AgentClient.Tests.Calls
         [Fact]
         public void SupervisorSeesTheAgentConnectsToHerAndSendsANotice()
         {
-            var alice = (AcdAgent)this.Alice().Agent;
+            var alice = this.Alice();
             // Alice has no supervisor privileges; bob has.
             var refused = this.standIn.Connect(UserType.Supervisor);
             LoginResult? result = null;
@@ -305,9 +305,12 @@ namespace AgentClient.Tests.Calls
             StandInSession.PumpUntil(() => accepted != null, "alice's client did not answer the supervisor");
             Assert.Equal(C2CConnectResponse.Positive, accepted.C2CConnectResponse);
 
+            // As the main window does: read the notices once the client tells of one (it makes and fills their list on its message thread).
+            var told = false;
+            alice.CreateAgentMessageController().AgentMessageForNewFormReceivedEventHandler += (sender, args) => told = true;
             Assert.Equal("notice sent to alice", this.standIn.Command("notice alice Bitte melden"));
-            // The client adds to the list on its message thread: read a copy of it.
-            StandInSession.PumpUntil(() => alice.MessagesForAgent.ToArray().Any(m => m.Message == "Bitte melden"), "no notice");
+            StandInSession.PumpUntil(() => told, "no notice");
+            Assert.Equal("Bitte melden", alice.MessagesForAgent.Single().Message);
         }
 
         [Fact]
