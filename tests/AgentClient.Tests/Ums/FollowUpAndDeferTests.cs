@@ -42,12 +42,25 @@ namespace AgentClient.Tests.Ums
             this.standIn.Dispose();
         }
 
-        /// <summary>Offers an item by the typed command; returns its message id once the client holds it.</summary>
+        /// <summary>Offers an item by the typed command; returns its message id once the client holds it and its transaction.</summary>
         private int Offer(string command)
         {
             this.standIn.Command(command);
-            StandInSession.PumpUntil(() => this.session.EmsController.CurrentMessage != null && this.session.EmsController.UmsStateValue == UmsStateValues.WaitingForUms, "nothing offered for " + command);
+            StandInSession.PumpUntil(() => this.session.EmsController.CurrentMessage != null && this.session.EmsController.CurrentTransaction != null
+                && this.session.EmsController.UmsStateValue == UmsStateValues.WaitingForUms, "nothing offered for " + command);
             return this.session.EmsController.CurrentMessage.UmsMessageId;
+        }
+
+        /// <summary>
+        /// Sends the planner's follow-up; returns once the e-mail has left and is back with its transaction fetched anew: a fetch
+        /// still running when the test ends finds the stand-in stopped and leaves the client's error box open in later tests.
+        /// </summary>
+        private void FollowUpAndBack(FormFollowUpPlanner planner, int mail)
+        {
+            var left = this.session.EmsController.CurrentTransaction;
+            this.session.StateController.SendFollowUp(new FollowUpData { Until = planner.GetSelectedDate(), DestinationGroup = planner.GetSelectedGroup(), PrefAgent = planner.GetSelectedAgent() });
+            StandInSession.PumpUntil(() => this.session.EmsController.CurrentMessage == null && this.session.EmsController.UmsStateValue == UmsStateValues.Idle, "the e-mail stayed");
+            StandInSession.PumpUntil(() => this.session.EmsController.CurrentMessage?.UmsMessageId == mail && this.session.EmsController.CurrentTransaction != left, "the e-mail did not come back");
         }
 
         [Fact]
@@ -64,9 +77,7 @@ namespace AgentClient.Tests.Ums
 
                 // As the call control's Wiedervorlage does once the planner is saved.
                 var saved = Stopwatch.StartNew();
-                this.session.StateController.SendFollowUp(new FollowUpData { Until = planner.GetSelectedDate(), DestinationGroup = planner.GetSelectedGroup(), PrefAgent = planner.GetSelectedAgent() });
-                StandInSession.PumpUntil(() => this.session.EmsController.CurrentMessage == null && this.session.EmsController.UmsStateValue == UmsStateValues.Idle, "the e-mail stayed");
-                StandInSession.PumpUntil(() => this.session.EmsController.CurrentMessage?.UmsMessageId == mail, "the e-mail did not come back");
+                this.FollowUpAndBack(planner, mail);
                 Assert.True(saved.Elapsed.TotalSeconds > 3, "back after " + saved.Elapsed);
                 Assert.Contains($"alice's e-mail {mail} follows up in ", this.console.ToString());
             }
@@ -91,9 +102,7 @@ namespace AgentClient.Tests.Ums
                 planner.DateTimeValue = DateTime.Now.AddSeconds(5);
 
                 // As the call control's Wiedervorlage does once the planner is saved.
-                this.session.StateController.SendFollowUp(new FollowUpData { Until = planner.GetSelectedDate(), DestinationGroup = planner.GetSelectedGroup(), PrefAgent = planner.GetSelectedAgent() });
-                StandInSession.PumpUntil(() => this.session.EmsController.CurrentMessage == null && this.session.EmsController.UmsStateValue == UmsStateValues.Idle, "the e-mail stayed");
-                StandInSession.PumpUntil(() => this.session.EmsController.CurrentMessage?.UmsMessageId == mail, "the e-mail did not come back");
+                this.FollowUpAndBack(planner, mail);
                 Assert.Contains($"alice's e-mail {mail} follows up in ", this.console.ToString());
                 Assert.Contains(" s at alice", this.console.ToString());
             }

@@ -9,6 +9,7 @@ namespace AgentClient.Tests.Ums
     using AgentClient.Core.Common;
     using AgentClient.Core.Enums;
     using AgentClient.Core.Session;
+    using AgentClient.Core.Ums;
     using AgentClient.Tests.App;
     using global::DevExpress.XtraBars;
     using Xunit;
@@ -45,17 +46,19 @@ namespace AgentClient.Tests.Ums
             return session;
         }
 
-        /// <summary>Offers alice an item by the typed command, starts it and hands it on to the Mail group as the dock bar's quick dial does.</summary>
-        private void OfferAndTransfer(AcdSession alice, string command)
+        /// <summary>Offers alice an item by the typed command, starts it and hands it on to the Mail group as the dock bar's quick dial does; returns its transaction as fetched.</summary>
+        private EmsTransaction OfferAndTransfer(AcdSession alice, string command)
         {
             this.standIn.Command(command);
-            // Starten once the call control offers it: CurrentTransaction still holds the earlier item's transaction while the next one comes.
-            StandInSession.PumpUntil(() => alice.EmsController.CurrentTransaction != null && alice.EmsController.UmsStateValue == UmsStateValues.WaitingForUms
-                && alice.StateController.AbleToStartEmsWorkitem, "no item for " + command);
+            // Starten once the call control offers it and the item's transaction is in: CurrentTransaction still holds the earlier item's transaction while the next one comes.
+            StandInSession.PumpUntil(() => alice.EmsController.CurrentTransaction != null && alice.EmsController.CurrentTransaction.GetUuid() == alice.EmsController.CurrentMessage?.Uuid
+                && alice.EmsController.UmsStateValue == UmsStateValues.WaitingForUms && alice.StateController.AbleToStartEmsWorkitem, "no item for " + command);
+            var transaction = alice.EmsController.CurrentTransaction;
             alice.StateController.StartDataSetAgentProcessing();
             StandInSession.PumpUntil(() => alice.EmsController.UmsStateValue == UmsStateValues.ProcessingUms && alice.StateController.AbleToTransferUms, "no transfer offered");
             var mailGroup = alice.ConfigController.SelectAbleComboBoxQuickDials.Single(q => q.Description == "Mail-Gruppe");
             alice.StateController.TransferEmail(new CallSetupInformation(mailGroup, string.Empty), false);
+            return transaction;
         }
 
         [Fact]
@@ -70,9 +73,10 @@ namespace AgentClient.Tests.Ums
             Assert.Equal(11, bob.EmsController.CurrentMessage.GroupId);
 
             // Bob, the group's only other agent, has that e-mail: alice's chat has no taker and comes back to her.
-            this.OfferAndTransfer(alice, "chat alice Hello, I need help with my order 555");
+            var chat = this.OfferAndTransfer(alice, "chat alice Hello, I need help with my order 555");
             StandInSession.PumpUntil(() => this.console.ToString().Contains("no free agent in group 11"), "chat not refused");
-            StandInSession.PumpUntil(() => alice.EmsController.CurrentTransaction != null && alice.EmsController.UmsStateValue == UmsStateValues.ProcessingUms, "chat not back at alice");
+            // Back once fetched anew: a fetch still running when the test ends finds the stand-in stopped and leaves the client's error box open.
+            StandInSession.PumpUntil(() => alice.EmsController.CurrentTransaction != chat && alice.EmsController.UmsStateValue == UmsStateValues.ProcessingUms, "chat not back at alice");
             Assert.True(alice.EmsController.IsCurrentEmsTransactionTypeKindofChat);
             Assert.Equal("Invoice dispute", bob.EmsController.CurrentTransaction.Subject);
         }
@@ -95,8 +99,10 @@ namespace AgentClient.Tests.Ums
                 form.Show();
                 this.standIn.Command("umsmail alice lisa@example.org Delivery status | Where is my order 9876?");
                 var forward = StandInSession.Field<BarLargeButtonItem>(form, "toolStripButtonEmailTransfer");
-                StandInSession.PumpUntil(() => alice.StateController.CurrentMessage?.UmsChannel == UmsInboundChannels.Mail && forward.Enabled, "no EmailWeiterleiten");
-                ((global::DevExpress.XtraEditors.LookUpEdit)form.Controls.Find("comboBoxTarget", true)[0]).EditValue = alice.ConfigController.SelectAbleComboBoxQuickDials.Single(q => q.Description == "Mail-Gruppe").ItemId;
+                // EmailWeiterleiten reads the type the client clears once it has taken the e-mail; Ziel by its field: the window's mail display is redrawn meanwhile.
+                StandInSession.PumpUntil(() => alice.StateController.CurrentMessage?.UmsChannel == UmsInboundChannels.Mail && alice.EmsController.CurrentEmsTransactionType == EmsChannelSimpleType.none
+                    && forward.Enabled, "no EmailWeiterleiten");
+                StandInSession.Field<global::DevExpress.XtraEditors.LookUpEdit>(form, "comboBoxTarget").EditValue = alice.ConfigController.SelectAbleComboBoxQuickDials.Single(q => q.Description == "Mail-Gruppe").ItemId;
                 forward.PerformClick();
                 StandInSession.PumpUntil(() => bob.StateController.CurrentMessage?.Subject == "Delivery status", "bob is not offered the Mail-channel e-mail");
             }
