@@ -46,6 +46,15 @@ namespace AgentClient.Core
             set { synchronizationContext = value; }
         }
 
+        /// <summary>
+        /// The synchronizing object requires invoke: a window only while it has its handle, as on .NET
+        /// (Mono answers true for a closed one, whose Invoke then throws).
+        /// </summary>
+        private bool SynchronizingObjectInvokeRequired
+        {
+            get { return synchronizingObject != null && synchronizingObject.InvokeRequired && (synchronizingObject as System.Windows.Forms.Control)?.IsHandleCreated != false; }
+        }
+
         #endregion
 
 
@@ -132,10 +141,9 @@ namespace AgentClient.Core
             {
                 if (handler == null) return;
 
-                // Preference order: a synchronizing object that requires invoke (a window only while
-                // it has its handle, as on .NET), then the synchronization context, then a direct
-                // call on the current thread.
-                if (synchronizingObject != null && synchronizingObject.InvokeRequired && (synchronizingObject as System.Windows.Forms.Control)?.IsHandleCreated != false)
+                // Preference order: a synchronizing object that requires invoke, then the
+                // synchronization context, then a direct call on the current thread.
+                if (SynchronizingObjectInvokeRequired)
                 {
                     // Invoke blocks until the UI thread runs the handler.
                     synchronizingObject.Invoke(handler, new object[] {this, args});
@@ -165,7 +173,7 @@ namespace AgentClient.Core
 
             var args = new PropertyChangedEventArgs(propertyName);
 
-            if (synchronizingObject != null && synchronizingObject.InvokeRequired && (synchronizingObject as System.Windows.Forms.Control)?.IsHandleCreated != false)
+            if (SynchronizingObjectInvokeRequired)
                 synchronizingObject.Invoke(PropertyChanged, new object[] { this, args });
             else if (synchronizationContext != null)
                 ThreadSafe.InvokeExceptionLess(PropertyChanged, new object[] { this, args }, synchronizationContext);
