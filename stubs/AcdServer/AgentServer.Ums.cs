@@ -340,14 +340,18 @@ namespace AcdServer
             return agent.Connection != null && agent.State == ExtendedStateValues.Free && !this.umsItems.Any(i => i.Agent == agent && i.State != UmsStateValues.Idle);
         }
 
-        /// <summary>Offers the item to its agent in its group: a work item waits for Starten, a Mail-channel e-mail the ACD gives in processing.</summary>
+        /// <summary>
+        /// Offers the item to its agent in its group: a work item waits for Starten, a Mail-channel e-mail the ACD gives in processing.
+        /// Each offer, also one made again, carries its own time as config time: the client empties its text modules on every offer
+        /// and, with a config older than that, fetches the config and with it the text modules anew.
+        /// </summary>
         private void OfferUms(UmsItem item)
         {
             item.State = item.Channel == UmsInboundChannels.Mail ? UmsStateValues.ProcessingUms : UmsStateValues.WaitingForUms;
             item.Offer = string.Join(S1.ToString(),
                 string.Join(S2.ToString(), item.Id, (int)item.Channel, item.Id, string.Empty),
                 string.Join(S2.ToString(), item.Sender, this.UmsLine("mailbox", item.Group.Id)?[2] ?? string.Empty, item.Subject, 0),
-                string.Join(S2.ToString(), item.Group.Id, Time(item.Received)),
+                string.Join(S2.ToString(), item.Group.Id, Now()),
                 string.Join(S2.ToString(), 0, 0, 0, item.Uuid, 0, item.Chat ? "chat" : string.Empty, 0));
             item.Agent.Connection.Send(PowerMessageId.AcdTransitUmsState, ((int)item.State).ToString());
             item.Agent.Connection.Send(PowerMessageId.AcdNewUmsInboundMessage, item.Offer);

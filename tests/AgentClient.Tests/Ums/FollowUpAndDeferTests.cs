@@ -109,6 +109,21 @@ namespace AgentClient.Tests.Ums
         }
 
         [Fact]
+        public void FollowUpComesBackWithTheTextModules()
+        {
+            var mail = this.Offer("mail alice lisa@example.org Delivery status | Where is my order 9876?");
+            using (var planner = new FormFollowUpPlanner(this.session))
+            {
+                planner.DateTimeValue = DateTime.Now.AddSeconds(2);
+                this.FollowUpAndBack(planner, mail);
+            }
+
+            // The come-back emptied the client's text modules; those of ums.txt are listed again.
+            StandInSession.PumpUntil(() => this.session.TextModuleController.TextModuleCollections.SelectMany(c => c.TextModules).Count(m => !string.IsNullOrEmpty(m.TextModuleContent)) == 3,
+                "no text modules after the come-back");
+        }
+
+        [Fact]
         public void RunningChatIsDeferred()
         {
             var chat = this.Offer("chat alice Hello, I need help with my order 555");
