@@ -31,6 +31,8 @@ namespace AgentClient.Tests.App
         private static int nextPort = new Random().Next(20000, 28000) & ~1;
         private readonly List<IDisposable> opened = new List<IDisposable>();
         private readonly string initLine;
+        private readonly SynchronizationContext contextBefore;
+        private readonly WindowsThread windowsThread = new WindowsThread();
         private TextWriter consoleBefore;
 
         /// <summary>Starts the stand-in as the agent server of the service given (ACD 1, OM 2).</summary>
@@ -45,11 +47,12 @@ namespace AgentClient.Tests.App
             {
             }
 
-            // Mono marshals every forms synchronization context through one control, made on the
-            // first thread that showed a form; this thread is another one, so the agent's events
-            // come on its own threads and the forms marshal them themselves.
+            // As on the program's UI thread, the agents and sessions made here hand their events to this
+            // thread, which makes the windows and runs them while it pumps (PumpUntil). Mono's own forms
+            // context, which a window would install, marshals to another thread: it stays off.
             WindowsFormsSynchronizationContext.AutoInstall = false;
-            SynchronizationContext.SetSynchronizationContext(null);
+            this.contextBefore = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(this.windowsThread);
             this.initLine = $"StandIn;1;127.0.0.1;{port};127.0.0.1;{port};;0;0;0;{(int)service};0;;;0;";
             this.InitData = ClientInitData.Deserialize(this.initLine);
         }
@@ -149,21 +152,8 @@ namespace AgentClient.Tests.App
         public Session OpenSession(Agent agent, LicenseType licenseType)
         {
             // Made as the program makes it on its UI thread: an answer the agent got meanwhile (the
-            // customer config) reaches the session's handlers only once they are all in place.
-            var making = new SessionMaking();
-            var context = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(making);
-            Session session;
-            try
-            {
-                session = AgentClient.Core.Session.Session.CreateSession(agent, licenseType);
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(context);
-                making.Made();
-            }
-
+            // customer config) reaches the session's handlers only once this thread pumps, when they are all in place.
+            var session = AgentClient.Core.Session.Session.CreateSession(agent, licenseType);
             this.opened.Add(session);
             return session;
         }
@@ -196,11 +186,19 @@ namespace AgentClient.Tests.App
 
         public void Dispose()
         {
-            this.opened.AsEnumerable().Reverse().ToList().ForEach(o => o.Dispose());
-            this.Server.Stop();
-            if (this.consoleBefore != null)
-                Console.SetOut(this.consoleBefore);
-            WindowsFormsSynchronizationContext.AutoInstall = true;
+            try
+            {
+                this.opened.AsEnumerable().Reverse().ToList().ForEach(o => o.Dispose());
+            }
+            finally
+            {
+                this.windowsThread.Close();
+                this.Server.Stop();
+                if (this.consoleBefore != null)
+                    Console.SetOut(this.consoleBefore);
+                WindowsFormsSynchronizationContext.AutoInstall = true;
+                SynchronizationContext.SetSynchronizationContext(this.contextBefore);
+            }
         }
 
         private bool TryStart(int port)

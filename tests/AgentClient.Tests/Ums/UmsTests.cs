@@ -67,7 +67,7 @@ namespace AgentClient.Tests.Ums
         private void Accept()
         {
             this.session.StateController.StartDataSetAgentProcessing();
-            StandInSession.PumpUntil(() => this.session.EmsController.UmsStateValue == UmsStateValues.ProcessingUms, "not accepted");
+            StandInSession.PumpUntil(() => this.session.EmsController.UmsStateValue == UmsStateValues.ProcessingUms && this.session.StateController.AbleToFinishEmsWorkitem, "not accepted");
         }
 
         /// <summary>Offers an item, accepts it and cancels it as not successful.</summary>
@@ -192,7 +192,7 @@ namespace AgentClient.Tests.Ums
             StandInSession.PumpUntil(() => this.console.ToString().Contains("<- AcdClientUmsLastProcessingRequest"), "EMS stop not sent");
             Assert.False(((AcdAgent)this.session.Agent).InPause);
             this.session.StateController.MarkUmsMessageUnsuccessfull();
-            StandInSession.PumpUntil(() => ((AcdAgent)this.session.Agent).InPause, "no break after the e-mail");
+            StandInSession.PumpUntil(() => ((AcdAgent)this.session.Agent).InPause && this.session.StateController.AbleToSetReady, "no break after the e-mail");
             Assert.Contains("alice's EMS stop: AcdSetBreakCode 1_LUNCH", this.console.ToString());
 
             // Alice's client ends with an e-mail open and she logs in again: the new session gets it back.

@@ -6,7 +6,6 @@ namespace AgentClient.Tests.Core.Acd
     using System.IO;
     using System.Linq;
     using System.Reflection;
-    using System.Threading;
     using System.Windows.Forms;
     using AgentClient.App.Controls;
     using AgentClient.Core.Acd;
@@ -55,8 +54,6 @@ namespace AgentClient.Tests.Core.Acd
 
             public LoggedIn()
             {
-                // The agent keeps the context it is made in, which its controllers send their events through.
-                SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
                 this.Session = (AcdSession)this.StandIn.OpenSession(this.StandIn.LogIn("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
                 StandInSession.PumpUntil(() => this.Session.ReadyForService, "session not ready");
             }
