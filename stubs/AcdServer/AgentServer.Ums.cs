@@ -45,7 +45,6 @@ namespace AcdServer
             public string Subject;
             public Group Group;
             public DateTime Received;
-            public string Offer;
             public UmsStateValues State;
             public bool Qualified;
         }
@@ -165,7 +164,7 @@ namespace AcdServer
                     return true;
                 case PowerMessageId.AcdGetLastInboundMessageRequest:
                     if (item != null)
-                        connection.Send(PowerMessageId.AcdNewUmsInboundMessage, item.Offer);
+                        connection.Send(PowerMessageId.AcdNewUmsInboundMessage, this.UmsOffer(item));
                     return true;
                 case PowerMessageId.AcdFollowUpRequest:
                 case PowerMessageId.AcdClientCommUmsSetSleepingResubmissionRequest:
@@ -187,7 +186,7 @@ namespace AcdServer
                     if (taker == null)
                     {
                         Console.WriteLine("no free agent in group {0}: item {1} stays with {2}", parameter, moving.Id, agent.Login);
-                        connection.Send(PowerMessageId.AcdNewUmsInboundMessage, moving.Offer);
+                        connection.Send(PowerMessageId.AcdNewUmsInboundMessage, this.UmsOffer(moving));
                         return true;
                     }
                     this.SetUmsState(moving, moving.Id.ToString(), UmsStateValues.Idle);
@@ -340,21 +339,26 @@ namespace AcdServer
             return agent.Connection != null && agent.State == ExtendedStateValues.Free && !this.umsItems.Any(i => i.Agent == agent && i.State != UmsStateValues.Idle);
         }
 
-        /// <summary>
-        /// Offers the item to its agent in its group: a work item waits for Starten, a Mail-channel e-mail the ACD gives in processing.
-        /// Each offer, also one made again, carries its own time as config time: the client empties its text modules on every offer
-        /// and, with a config older than that, fetches the config and with it the text modules anew.
-        /// </summary>
+        /// <summary>Offers the item to its agent in its group: a work item waits for Starten, a Mail-channel e-mail the ACD gives in processing.</summary>
         private void OfferUms(UmsItem item)
         {
             item.State = item.Channel == UmsInboundChannels.Mail ? UmsStateValues.ProcessingUms : UmsStateValues.WaitingForUms;
-            item.Offer = string.Join(S1.ToString(),
+            item.Agent.Connection.Send(PowerMessageId.AcdTransitUmsState, ((int)item.State).ToString());
+            item.Agent.Connection.Send(PowerMessageId.AcdNewUmsInboundMessage, this.UmsOffer(item));
+        }
+
+        /// <summary>
+        /// The item's offer as AcdNewUmsInboundMessage carries it. Each offer, also one made again or re-sent after a refused move,
+        /// carries its own time as config time: the client empties its text modules on every offer and, with a config older than that,
+        /// fetches the config and with it the text modules anew.
+        /// </summary>
+        private string UmsOffer(UmsItem item)
+        {
+            return string.Join(S1.ToString(),
                 string.Join(S2.ToString(), item.Id, (int)item.Channel, item.Id, string.Empty),
                 string.Join(S2.ToString(), item.Sender, this.UmsLine("mailbox", item.Group.Id)?[2] ?? string.Empty, item.Subject, 0),
                 string.Join(S2.ToString(), item.Group.Id, Now()),
                 string.Join(S2.ToString(), 0, 0, 0, item.Uuid, 0, item.Chat ? "chat" : string.Empty, 0));
-            item.Agent.Connection.Send(PowerMessageId.AcdTransitUmsState, ((int)item.State).ToString());
-            item.Agent.Connection.Send(PowerMessageId.AcdNewUmsInboundMessage, item.Offer);
         }
 
         /// <summary>The transaction document of an offered item, as EmsTransaction reads it: one work item from outside (with its attachment, if any), not classified.</summary>
