@@ -22,7 +22,7 @@ namespace AgentClient.App
             RunningSystem = systemType;
             // A null startup info is replaced by an empty one, so StartInfo is never null.
             StartInfo = info ?? StartUpInfo.CreateEmpty();
-            uiCulture = Thread.CurrentThread.CurrentCulture;
+            uiCulture = Thread.CurrentThread.CurrentUICulture;
         }
 
         public Version Version { get { return version; } }

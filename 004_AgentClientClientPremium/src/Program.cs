@@ -132,7 +132,7 @@ namespace AgentClient.ClientPremium
 
         private static void GetCurrentCulture()
         {
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
 
             if (culture.TwoLetterISOLanguageName.Equals("de") || culture.TwoLetterISOLanguageName.Equals("en") || culture.TwoLetterISOLanguageName.Equals("fr"))
                 return;
