@@ -548,8 +548,9 @@ namespace AgentClient.App
             Trace("AgentClientContext.HandleCampaignListForm_Closed");
             // The session is disposed only once the agent reports it is ready to exit; the exit
             // procedure starts after the handler is attached so the event is not missed.
-            session.Agent.ClientExitReady += (a, c) => session.Dispose();
-            session.StartClientExitProcedure();
+            var closingSession = session;
+            closingSession.Agent.ClientExitReady += (a, c) => closingSession.Dispose();
+            closingSession.StartClientExitProcedure();
             campaignListForm = null;
             ShowLoginDialog(licenseType);
         }
