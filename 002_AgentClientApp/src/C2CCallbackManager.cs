@@ -109,13 +109,13 @@ namespace AgentClient.App
             NoTimeout = false;
             CallbackRequestAborted = false;
 
+            RemoveTimer(UserStatusTimerId);
             var timer = new Timer(C2CTimeout);
             timer.Elapsed += HandleTimeoutOccured;
             // Without a synchronizing object, Elapsed runs on a thread-pool thread. That is why
             // the handler marshals to parentForm before showing a message.
             timer.SynchronizingObject = null;
             timer.Start();
-            // Dictionary.Add throws if a status timer with this fixed id is still registered.
             RunningTimers.Add(UserStatusTimerId, timer);
         }
 
@@ -134,6 +134,7 @@ namespace AgentClient.App
 
             if (timer != null)
             {
+                RemoveTimer(timer);
                 // NoTimeout is set by HandleUserStateReceived. Once the answer has arrived, a late
                 // Elapsed shows nothing.
                 if (NoTimeout == false)
