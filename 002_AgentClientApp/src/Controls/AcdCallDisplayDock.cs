@@ -78,38 +78,38 @@ namespace AgentClient.App.Controls
 				switch (dockStyle)
 				{
 					case DockEdges.Bottom:
-						rect = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y),
-							new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom - 3));
+						rect = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y),
+							new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom - 3));
 
-						sPt = new PointF(e.ClipRectangle.Location.X,
-							e.ClipRectangle.Bottom - 2);
-						ePt = new PointF(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom - 2);
+						sPt = new PointF(ClientRectangle.Location.X,
+							ClientRectangle.Bottom - 2);
+						ePt = new PointF(ClientRectangle.Size.Width, ClientRectangle.Bottom - 2);
 						break;
 					case DockEdges.Top:
-						rect = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y + 3),
-							new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom));
+						rect = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y + 3),
+							new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom));
 
-						sPt = new PointF(e.ClipRectangle.Location.X,
-							e.ClipRectangle.Location.Y + 1);
-						ePt = new PointF(e.ClipRectangle.Size.Width, e.ClipRectangle.Location.Y + 1);
+						sPt = new PointF(ClientRectangle.Location.X,
+							ClientRectangle.Location.Y + 1);
+						ePt = new PointF(ClientRectangle.Size.Width, ClientRectangle.Location.Y + 1);
 						break;
 					case DockEdges.Left:
-						rect = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y),
-							new Size(e.ClipRectangle.Size.Width - 3, e.ClipRectangle.Bottom));
+						rect = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y),
+							new Size(ClientRectangle.Size.Width - 3, ClientRectangle.Bottom));
 
-						sPt = new PointF(e.ClipRectangle.Size.Width - 2,
-							e.ClipRectangle.Location.Y);
-						ePt = new PointF(e.ClipRectangle.Size.Width - 2,
-							e.ClipRectangle.Bottom);
+						sPt = new PointF(ClientRectangle.Size.Width - 2,
+							ClientRectangle.Location.Y);
+						ePt = new PointF(ClientRectangle.Size.Width - 2,
+							ClientRectangle.Bottom);
 						break;
 					case DockEdges.Right:
-						rect = new Rectangle(new Point(e.ClipRectangle.Location.X + 3, e.ClipRectangle.Location.Y),
-							new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom));
+						rect = new Rectangle(new Point(ClientRectangle.Location.X + 3, ClientRectangle.Location.Y),
+							new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom));
 
-						sPt = new PointF(e.ClipRectangle.Location.X + 1,
-							e.ClipRectangle.Location.Y);
-						ePt = new PointF(e.ClipRectangle.Location.X + 1,
-							e.ClipRectangle.Bottom);
+						sPt = new PointF(ClientRectangle.Location.X + 1,
+							ClientRectangle.Location.Y);
+						ePt = new PointF(ClientRectangle.Location.X + 1,
+							ClientRectangle.Bottom);
 						break;
 					default:
 						return;
@@ -279,6 +279,11 @@ namespace AgentClient.App.Controls
 
 		protected override void HandleInquiryReleased(object sender, CallHandlerEventArgs args)
 		{
+			if (InvokeRequired)
+			{
+				Invoke(new StandardAction<CallHandlerEventArgs>(HandleInquiryReleased), sender, args);
+				return;
+			}
 			CleanUpInquiry();
 		}
 
@@ -291,8 +296,9 @@ namespace AgentClient.App.Controls
 				// disconnect until now. Example: connected 10:00:00, disconnected 10:04:30 and
 				// released at 10:05:15 gives 270 plus 45, so 315. This must run before Call is set
 				// to null below, or the values of the last call are lost.
-				connectedTimeSeconds = (int)(Call.DisconnectedAt - Call.ConnectedAt).TotalSeconds;
-				wrapUpTimeSeconds = (int)(DateTime.Now - Call.DisconnectedAt).TotalSeconds;
+				var talkEnd = Call.IsDisconnected ? Call.DisconnectedAt : DateTime.Now;
+				connectedTimeSeconds = Call.IsConnected ? (int)(talkEnd - Call.ConnectedAt).TotalSeconds : 0;
+				wrapUpTimeSeconds = Call.IsDisconnected ? (int)(DateTime.Now - Call.DisconnectedAt).TotalSeconds : 0;
 			}
 
 			Call = null;
@@ -315,6 +321,11 @@ namespace AgentClient.App.Controls
 
 		protected override void HandleCall(object sender, CallHandlerEventArgs args)
 		{
+			if (InvokeRequired)
+			{
+				Invoke(new StandardAction<CallHandlerEventArgs>(HandleCall), sender, args);
+				return;
+			}
 			Call = args.Call;
 			group = args.Group;
 			ShowCallInformations(call, group);
