@@ -92,6 +92,8 @@ namespace AgentClient.App.Controls
             // Assigning the clock delegate also switches the display timer on. Assigning null
             // would switch it off.
             GetDateTime = () => DateTime.Now;
+            // The call fields are cleared before the dispatcher sets the current call.
+            CleanUpCall();
             this.CallDispatcher = acdCallDispatcher;
             this.stateController = stateController;
             this.softphoneController = softphoneController;
@@ -103,9 +105,6 @@ namespace AgentClient.App.Controls
             // are correct without waiting for the first change event.
             HandleExtendedAgentStateChanged(this, stateController.CreateAcdExtendedStateEventArgs());
             RegisterEventHandler();
-            // This runs after the dispatcher set the current call, and clears those call fields
-            // again.
-            CleanUpCall();
         }
 
         private void InitConfigController(ConfigController configController)
@@ -522,7 +521,7 @@ namespace AgentClient.App.Controls
                 if (InvokeRequired)
                 {
                     Logger.DebugM("InvokeRequired");
-                    Invoke(new StandardAction<CallHandlerEventArgs>(base.HandleCall), sender, args);
+                    Invoke(new StandardAction<CallHandlerEventArgs>(HandleCall), sender, args);
                     return;
                 }
 
