@@ -254,11 +254,10 @@ namespace AgentClient.App.Controls
 			// With isrelease true SetImages shows the green LED with the mail icon, regardless of
 			// the controller's current transaction type.
 			SetImages(isrelease: true);
-			if (IsMiniView)
+			if (!IsMiniView)
 			{
-				return;
+				this.xtraTabPageMail.Text = Resources.Captions.Non_Voice;
 			}
-			this.xtraTabPageMail.Text = Resources.Captions.Non_Voice;
 			// The release is forwarded with empty arguments because the transaction-released event
 			// carries no message data.
 			var emsVentargument = new UmsInboundHandlerEventArgs(null, null);
