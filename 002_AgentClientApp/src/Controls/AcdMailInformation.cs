@@ -284,7 +284,10 @@ namespace AgentClient.App.Controls
             CleanUpMessage();
             // Called without isNewMessage, so the banner falls back to the colour of the plain UMS
             // state.
-            IllustrateState(stateController.GetSimplifiedAgentState());
+            if (stateController != null)
+            {
+                IllustrateState(stateController.GetSimplifiedAgentState());
+            }
         }
 
         private void CleanUpMessage()
