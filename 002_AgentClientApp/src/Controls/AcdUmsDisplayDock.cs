@@ -90,7 +90,7 @@ namespace AgentClient.App.Controls
         // crear fondo del control con el color por defecto
         e.Graphics.Clear(SystemColors.Control);
         // The fill stops 3 px short of the side opposite the docking edge, and a 3 px line in
-        // BorderColor is drawn there. E.g. docked Top with clip Y = 0 and Bottom = 40: fill covers
+        // BorderColor is drawn there. E.g. docked Top with client area Y = 0 and Bottom = 40: fill covers
         // rows 0 to 36, and the line centred at y = 38 covers rows 37 to 39.
         Rectangle crBackground;
         PointF ppStart;
@@ -100,34 +100,34 @@ namespace AgentClient.App.Controls
         {
           case DockEdges.Top:
             {
-              crBackground = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y),
-                                         new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom - 3));
-              ppStart = new PointF(e.ClipRectangle.Location.X, e.ClipRectangle.Bottom - 2);
-              ppEnd = new PointF(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom - 2);
+              crBackground = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y),
+                                         new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom - 3));
+              ppStart = new PointF(ClientRectangle.Location.X, ClientRectangle.Bottom - 2);
+              ppEnd = new PointF(ClientRectangle.Size.Width, ClientRectangle.Bottom - 2);
               break;
             }
           case DockEdges.Bottom:
             {
-              crBackground = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y + 3),
-                                         new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom));
-              ppStart = new PointF(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y + 1);
-              ppEnd = new PointF(e.ClipRectangle.Size.Width, e.ClipRectangle.Location.Y + 1);
+              crBackground = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y + 3),
+                                         new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom));
+              ppStart = new PointF(ClientRectangle.Location.X, ClientRectangle.Location.Y + 1);
+              ppEnd = new PointF(ClientRectangle.Size.Width, ClientRectangle.Location.Y + 1);
               break;
             }
           case DockEdges.Left:
             {
-              crBackground = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y),
-                                          new Size(e.ClipRectangle.Size.Width - 3, e.ClipRectangle.Bottom));
-              ppStart = new PointF(e.ClipRectangle.Size.Width - 2, e.ClipRectangle.Location.Y);
-              ppEnd = new PointF(e.ClipRectangle.Size.Width - 2, e.ClipRectangle.Bottom);
+              crBackground = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y),
+                                          new Size(ClientRectangle.Size.Width - 3, ClientRectangle.Bottom));
+              ppStart = new PointF(ClientRectangle.Size.Width - 2, ClientRectangle.Location.Y);
+              ppEnd = new PointF(ClientRectangle.Size.Width - 2, ClientRectangle.Bottom);
               break;
             }
           case DockEdges.Right:
             {
-              crBackground = new Rectangle(new Point(e.ClipRectangle.Location.X + 3, e.ClipRectangle.Location.Y),
-                                         new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom));
-              ppStart = new PointF(e.ClipRectangle.Location.X + 1, e.ClipRectangle.Location.Y);
-              ppEnd = new PointF(e.ClipRectangle.Location.X + 1, e.ClipRectangle.Bottom);
+              crBackground = new Rectangle(new Point(ClientRectangle.Location.X + 3, ClientRectangle.Location.Y),
+                                         new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom));
+              ppStart = new PointF(ClientRectangle.Location.X + 1, ClientRectangle.Location.Y);
+              ppEnd = new PointF(ClientRectangle.Location.X + 1, ClientRectangle.Bottom);
               break;
             }
           default:
@@ -370,8 +370,11 @@ namespace AgentClient.App.Controls
         tableLayoutPanel.SetRowSpan(pictureBoxSymbol, 2);
         tableLayoutPanel.Controls.Add(labelSourceAddress, 1, 0);
         tableLayoutPanel.Controls.Add(labelGroup, 2, 0);
+        tableLayoutPanel.SetColumnSpan(labelGroup, 1);
         tableLayoutPanel.Controls.Add(labelSubject, 1, 1);
+        tableLayoutPanel.SetColumnSpan(labelSubject, 1);
         tableLayoutPanel.Controls.Add(labelDuration, 2, 1);
+        tableLayoutPanel.SetColumnSpan(labelDuration, 1);
       }
       tableLayoutPanel.ResumeLayout(true);   // anzeigen  nach Positionierung
     }

@@ -81,24 +81,24 @@ namespace AgentClient.App.Controls
             switch (dockStyle)
             {
                 case DockEdges.Top:
-                    r = new Rectangle(new Point(e.ClipRectangle.Location.X,e.ClipRectangle.Location.Y), new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom - 3));
-                    p1 = new PointF(e.ClipRectangle.Location.X, e.ClipRectangle.Bottom - 2);
-                    p2 = new PointF(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom - 2);
+                    r = new Rectangle(new Point(ClientRectangle.Location.X,ClientRectangle.Location.Y), new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom - 3));
+                    p1 = new PointF(ClientRectangle.Location.X, ClientRectangle.Bottom - 2);
+                    p2 = new PointF(ClientRectangle.Size.Width, ClientRectangle.Bottom - 2);
                     break;
                 case DockEdges.Bottom:
-                    r = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y + 3), new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom));
-                    p1 = new PointF(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y + 1);
-                    p2 = new PointF(e.ClipRectangle.Size.Width, e.ClipRectangle.Location.Y + 1);
+                    r = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y + 3), new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom));
+                    p1 = new PointF(ClientRectangle.Location.X, ClientRectangle.Location.Y + 1);
+                    p2 = new PointF(ClientRectangle.Size.Width, ClientRectangle.Location.Y + 1);
                     break;
                 case DockEdges.Left:
-                    r = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y), new Size(e.ClipRectangle.Size.Width - 3, e.ClipRectangle.Bottom));
-                    p1 = new PointF(e.ClipRectangle.Size.Width - 2, e.ClipRectangle.Location.Y);
-                    p2 = new PointF(e.ClipRectangle.Size.Width - 2, e.ClipRectangle.Bottom);
+                    r = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y), new Size(ClientRectangle.Size.Width - 3, ClientRectangle.Bottom));
+                    p1 = new PointF(ClientRectangle.Size.Width - 2, ClientRectangle.Location.Y);
+                    p2 = new PointF(ClientRectangle.Size.Width - 2, ClientRectangle.Bottom);
                     break;
                 case DockEdges.Right:
-                    r = new Rectangle(new Point(e.ClipRectangle.Location.X + 3, e.ClipRectangle.Location.Y), new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom));
-                    p1 = new PointF(e.ClipRectangle.Location.X + 1, e.ClipRectangle.Location.Y);
-                    p2 = new PointF(e.ClipRectangle.Location.X + 1, e.ClipRectangle.Bottom);
+                    r = new Rectangle(new Point(ClientRectangle.Location.X + 3, ClientRectangle.Location.Y), new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom));
+                    p1 = new PointF(ClientRectangle.Location.X + 1, ClientRectangle.Location.Y);
+                    p2 = new PointF(ClientRectangle.Location.X + 1, ClientRectangle.Bottom);
                     break;
                 default:
                     return;

@@ -89,33 +89,33 @@ namespace AgentClient.App.ToolStrips
                 {
                     case DockEdges.Bottom:
                         // Docked at the bottom, the separator line runs 1 pixel below the top of
-                        // the clip area, and the fill starts 3 pixels lower so it does not cover
+                        // the control, and the fill starts 3 pixels lower so it does not cover
                         // the line.
-                        border = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y + 3), new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom));
-                        pointAargin = new PointF(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y + 1);
-                        pointBargin = new PointF(e.ClipRectangle.Size.Width, e.ClipRectangle.Location.Y + 1);
+                        border = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y + 3), new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom));
+                        pointAargin = new PointF(ClientRectangle.Location.X, ClientRectangle.Location.Y + 1);
+                        pointBargin = new PointF(ClientRectangle.Size.Width, ClientRectangle.Location.Y + 1);
                         break;
                     case DockEdges.Left:
                         // Docked left, the line sits 2 pixels inside the right edge, and the fill
-                        // is 3 pixels narrower than the clip area.
-                        border = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y), new Size(e.ClipRectangle.Size.Width - 3, e.ClipRectangle.Bottom));
-                        pointAargin = new PointF(e.ClipRectangle.Size.Width - 2, e.ClipRectangle.Location.Y);
-                        pointBargin = new PointF(e.ClipRectangle.Size.Width - 2, e.ClipRectangle.Bottom);
+                        // is 3 pixels narrower than the control.
+                        border = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y), new Size(ClientRectangle.Size.Width - 3, ClientRectangle.Bottom));
+                        pointAargin = new PointF(ClientRectangle.Size.Width - 2, ClientRectangle.Location.Y);
+                        pointBargin = new PointF(ClientRectangle.Size.Width - 2, ClientRectangle.Bottom);
                         break;
                     case DockEdges.Right:
                         // Docked right, the line sits 1 pixel inside the left edge, and the fill
                         // starts 3 pixels to the right.
-                        border = new Rectangle(new Point(e.ClipRectangle.Location.X + 3, e.ClipRectangle.Location.Y), new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom));
-                        pointAargin = new PointF(e.ClipRectangle.Location.X + 1, e.ClipRectangle.Location.Y);
-                        pointBargin = new PointF(e.ClipRectangle.Location.X + 1, e.ClipRectangle.Bottom);
+                        border = new Rectangle(new Point(ClientRectangle.Location.X + 3, ClientRectangle.Location.Y), new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom));
+                        pointAargin = new PointF(ClientRectangle.Location.X + 1, ClientRectangle.Location.Y);
+                        pointBargin = new PointF(ClientRectangle.Location.X + 1, ClientRectangle.Bottom);
                         break;
                     default:
                         // Docked at the top (the default case), the line lies 5 pixels above the
-                        // bottom of the clip area. With a clip area from y 0 to 40, the line lies
+                        // bottom of the control. With a control from y 0 to 40, the line lies
                         // at y 35 and the fill ends at y 37.
-                        border = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y), new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom - 3));
-                        pointAargin = new PointF(e.ClipRectangle.Location.X, e.ClipRectangle.Bottom - 5);
-                        pointBargin = new PointF(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom - 5);
+                        border = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y), new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom - 3));
+                        pointAargin = new PointF(ClientRectangle.Location.X, ClientRectangle.Bottom - 5);
+                        pointBargin = new PointF(ClientRectangle.Size.Width, ClientRectangle.Bottom - 5);
                         break;
                 }
 

@@ -241,40 +241,40 @@ namespace AgentClient.App.ToolStrips
 
                 // Each dock edge draws its 3-pixel border line on the side that faces the work
                 // area, and the fill rectangle is inset by 3 pixels on that side. For example,
-                // docked at the bottom with a clip starting at Y = 0, the fill starts at Y = 3 and
+                // docked at the bottom with its top at Y = 0, the fill starts at Y = 3 and
                 // the line runs at Y = 1, along the top edge.
                 switch (dockStyle)
                 {
                     case DockEdges.Bottom:
-                        frameRectangle = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y + 3), new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom));
-                        borderStart.X = e.ClipRectangle.Location.X;
-                        borderStart.Y = e.ClipRectangle.Location.Y + 1;
-                        borderEnd.X = e.ClipRectangle.Size.Width;
-                        borderEnd.Y = e.ClipRectangle.Location.Y + 1;
+                        frameRectangle = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y + 3), new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom));
+                        borderStart.X = ClientRectangle.Location.X;
+                        borderStart.Y = ClientRectangle.Location.Y + 1;
+                        borderEnd.X = ClientRectangle.Size.Width;
+                        borderEnd.Y = ClientRectangle.Location.Y + 1;
                         break;
                     case DockEdges.Left:
-                        frameRectangle = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y), new Size(e.ClipRectangle.Size.Width - 3, e.ClipRectangle.Bottom));
-                        borderStart.X = e.ClipRectangle.Size.Width - 2;
-                        borderStart.Y = e.ClipRectangle.Location.Y;
-                        borderEnd.X = e.ClipRectangle.Size.Width - 2;
-                        borderEnd.Y = e.ClipRectangle.Bottom;
+                        frameRectangle = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y), new Size(ClientRectangle.Size.Width - 3, ClientRectangle.Bottom));
+                        borderStart.X = ClientRectangle.Size.Width - 2;
+                        borderStart.Y = ClientRectangle.Location.Y;
+                        borderEnd.X = ClientRectangle.Size.Width - 2;
+                        borderEnd.Y = ClientRectangle.Bottom;
                         break;
                     case DockEdges.Right:
-                        frameRectangle = new Rectangle(new Point(e.ClipRectangle.Location.X + 3, e.ClipRectangle.Location.Y), new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom));
-                        borderStart.X = e.ClipRectangle.Location.X + 1;
-                        borderStart.Y = e.ClipRectangle.Location.Y;
-                        borderEnd.X = e.ClipRectangle.Location.X + 1;
-                        borderEnd.Y = e.ClipRectangle.Bottom;
+                        frameRectangle = new Rectangle(new Point(ClientRectangle.Location.X + 3, ClientRectangle.Location.Y), new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom));
+                        borderStart.X = ClientRectangle.Location.X + 1;
+                        borderStart.Y = ClientRectangle.Location.Y;
+                        borderEnd.X = ClientRectangle.Location.X + 1;
+                        borderEnd.Y = ClientRectangle.Bottom;
                         break;
-                    // Top, and any value not listed, put the line 5 pixels above the clip bottom.
-                    // With a clip bottom of 40, the line is at Y = 35 and the fill ends at height
+                    // Top, and any value not listed, put the line 5 pixels above the bottom edge.
+                    // With a bottom of 40, the line is at Y = 35 and the fill ends at height
                     // 37.
                     default:
-                        frameRectangle = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y), new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom - 3));
-                        borderStart.X = e.ClipRectangle.Location.X;
-                        borderStart.Y = e.ClipRectangle.Bottom - 5;
-                        borderEnd.X = e.ClipRectangle.Size.Width;
-                        borderEnd.Y = e.ClipRectangle.Bottom - 5;
+                        frameRectangle = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y), new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom - 3));
+                        borderStart.X = ClientRectangle.Location.X;
+                        borderStart.Y = ClientRectangle.Bottom - 5;
+                        borderEnd.X = ClientRectangle.Size.Width;
+                        borderEnd.Y = ClientRectangle.Bottom - 5;
                         break;
                 }
 
