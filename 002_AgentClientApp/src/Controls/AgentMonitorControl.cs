@@ -481,6 +481,10 @@ namespace AgentClient.App.Controls
 		protected override void Dispose(bool disposing)
 		{
 			DeregisterEventHandler();
+			if (monitorController != null)
+			{
+				monitorController.Updated -= HandleMonitorControllerUpdate;
+			}
 			if (disposing && (components != null))
 			{
 				components.Dispose();
@@ -512,6 +516,7 @@ namespace AgentClient.App.Controls
                         requestToolStripMenuItem.Enabled = !itemSelf;
                         requestToolStripMenuItem.Enabled &= itemNotLoggedOrNotReady;
                         requestToolStripMenuItem.Enabled &= ableRequestCallback;
+                        requestToolStripMenuItem.Enabled &= configController.GetCustomerConfigData().IxdalinFeatureEnabled;
                         requestToolStripMenuItem.Visible = requestToolStripMenuItem.Enabled;
 
                         if (itemSelf || singleItem.HasCall)
@@ -542,10 +547,19 @@ namespace AgentClient.App.Controls
 						continue;
 
 					AgentMonitorItem item = monitorController.AllAgentMonitorItems[agentId];
-					ToolStripMenuItem menuItem = new ToolStripMenuItem(item.Name, Properties.Resources.user_25x25, HandleShowAgentClick, item.AgentId.ToString(CultureInfo.InvariantCulture)) {ImageScaling = ToolStripItemImageScaling.None};
+					ToolStripMenuItem menuItem = new ToolStripMenuItem(item.Name, Properties.Resources.user_25x25, HandleShowAgentClick, item.AgentId.ToString(CultureInfo.InvariantCulture)) {ImageScaling = ToolStripItemImageScaling.None, Tag = "ShowAgent"};
 					showAgents.Add(menuItem);
 				}
 				showAgents.Sort((x, y) => String.CompareOrdinal(x.Text, y.Text));
+				for (int i = contextMenuStripEdit.Items.Count - 1; i >= 0; i--)
+				{
+					ToolStripItem oldItem = contextMenuStripEdit.Items[i];
+					if (!Equals(oldItem.Tag, "ShowAgent"))
+						continue;
+					contextMenuStripEdit.Items.RemoveAt(i);
+					oldItem.Dispose();
+				}
+				contextMenuStripEdit.Items.AddRange(showAgents.ToArray());
 				
 				bool cancelMenu = false;
 				foreach (ToolStripItem item in contextMenuStripEdit.Items)
@@ -815,9 +829,10 @@ namespace AgentClient.App.Controls
 
 			args.Effect = DragDropEffects.Copy;
 
-			MonitorItemCellInfo monitorItemCellInfo = agentGridView.GetMonitorItemCellInfo(args.X, args.Y);
+			var gridView = sender as AgentMonitorGridView.AgentMonitorGridView ?? agentGridView;
+			MonitorItemCellInfo monitorItemCellInfo = gridView.GetMonitorItemCellInfo(args.X, args.Y);
 			if (monitorItemCellInfo != null && monitorItemCellInfo.Cell != null)
-				agentGridView.SetHoverRowCell(monitorItemCellInfo.Cell);
+				gridView.SetHoverRowCell(monitorItemCellInfo.Cell);
 		}
 
 		private void HandleDragDrop(object sender, DragEventArgs args)
@@ -835,7 +850,8 @@ namespace AgentClient.App.Controls
 				if (objectDragged == null)
 					return;
 
-				MonitorItemCellInfo monitorItemCellInfo = agentGridView.GetMonitorItemCellInfo(args.X, args.Y);
+				var gridView = sender as AgentMonitorGridView.AgentMonitorGridView ?? agentGridView;
+				MonitorItemCellInfo monitorItemCellInfo = gridView.GetMonitorItemCellInfo(args.X, args.Y);
 
 				var targetItem = monitorItemCellInfo.MonitorItem;
 				if (targetItem == null)
@@ -1139,10 +1155,18 @@ namespace AgentClient.App.Controls
 					view.DragOver -= HandleDragOver;
 					view.DragDrop -= HandleDragDrop;
 					view.DataReceived -= HandleDataReceived;
+					view.CurrentItemChanged -= HandleCurrentItemChanged;
+					view.Stop();
+					view.SetAgentMonitorController(null);
 				}
 				groupByGroupViews.Clear();
 			}
+			var oldControls = tableLayoutPanelAgents.Controls.Cast<Control>().ToList();
 			tableLayoutPanelAgents.Controls.Clear();
+			foreach (Control oldControl in oldControls)
+			{
+				oldControl.Dispose();
+			}
 		}
 
 		protected override void OnResize(EventArgs e)
