@@ -542,12 +542,12 @@ namespace AgentClient.App.Controls.AgentMonitorGridView
                 switch (viewMode)
                 {
                     case AgentMonitorGridViewMode.Small:
-                        // ColumnCount is read before the columns are cleared and then set back by
-                        // the setup, so the column count carries over across mode switches.
-                        SetupSmallViewMode(ColumnCount);
+                        // The stored column count is passed in and set back by the setup after
+                        // the columns are cleared, so the column count carries over across mode switches.
+                        SetupSmallViewMode(columnCount);
                         break;
                     case AgentMonitorGridViewMode.Tile:
-                        SetupTileViewMode(ColumnCount);
+                        SetupTileViewMode(columnCount);
                         break;
                     // Every mode other than Small and Tile, which includes Table, builds the fixed
                     // table columns.
