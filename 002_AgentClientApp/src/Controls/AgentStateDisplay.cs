@@ -68,30 +68,30 @@ namespace AgentClient.App.Controls
                 Rectangle innerPartRect;
                 PointF linePoint1, linePoint2;
                 // Each dock edge puts a 3 px border on the side facing the rest of the window and
-                // fills the remaining area. For Bottom with the clip at Y=0, the 3 px pen centred
+                // fills the remaining area. For Bottom, the 3 px pen centred
                 // on y=1 covers rows 0–2 and the fill starts at row 3. Top and any other value use
                 // the default branch.
                 switch (dockStyle)
                 {
                     case DockEdges.Bottom:
-                        innerPartRect = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y + 3), new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom));
-                        linePoint1 = new PointF(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y + 1);
-                        linePoint2 = new PointF(e.ClipRectangle.Size.Width, e.ClipRectangle.Location.Y + 1);
+                        innerPartRect = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y + 3), new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom));
+                        linePoint1 = new PointF(ClientRectangle.Location.X, ClientRectangle.Location.Y + 1);
+                        linePoint2 = new PointF(ClientRectangle.Size.Width, ClientRectangle.Location.Y + 1);
                         break;
                     case DockEdges.Left:
-                        innerPartRect = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y), new Size(e.ClipRectangle.Size.Width - 3, e.ClipRectangle.Bottom));
-                        linePoint1 = new PointF(e.ClipRectangle.Size.Width - 2, e.ClipRectangle.Location.Y);
-                        linePoint2 = new PointF(e.ClipRectangle.Size.Width - 2, e.ClipRectangle.Bottom);
+                        innerPartRect = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y), new Size(ClientRectangle.Size.Width - 3, ClientRectangle.Bottom));
+                        linePoint1 = new PointF(ClientRectangle.Size.Width - 2, ClientRectangle.Location.Y);
+                        linePoint2 = new PointF(ClientRectangle.Size.Width - 2, ClientRectangle.Bottom);
                         break;
                     case DockEdges.Right:
-                        innerPartRect = new Rectangle(new Point(e.ClipRectangle.Location.X + 3, e.ClipRectangle.Location.Y), new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom));
-                        linePoint1 = new PointF(e.ClipRectangle.Location.X + 1, e.ClipRectangle.Location.Y);
-                        linePoint2 = new PointF(e.ClipRectangle.Location.X + 1, e.ClipRectangle.Bottom);
+                        innerPartRect = new Rectangle(new Point(ClientRectangle.Location.X + 3, ClientRectangle.Location.Y), new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom));
+                        linePoint1 = new PointF(ClientRectangle.Location.X + 1, ClientRectangle.Location.Y);
+                        linePoint2 = new PointF(ClientRectangle.Location.X + 1, ClientRectangle.Bottom);
                         break;
                     default:
-                        innerPartRect = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y), new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom - 3));
-                        linePoint1 = new PointF(e.ClipRectangle.Location.X, e.ClipRectangle.Bottom - 5);
-                        linePoint2 = new PointF(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom - 5);
+                        innerPartRect = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y), new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom - 3));
+                        linePoint1 = new PointF(ClientRectangle.Location.X, ClientRectangle.Bottom - 5);
+                        linePoint2 = new PointF(ClientRectangle.Size.Width, ClientRectangle.Bottom - 5);
                         break;
                 }
 
