@@ -21,8 +21,8 @@ namespace AgentClient.App.Controls
         public event EventHandler AttachmentClick;
         public event EventHandler<AttachmentContextMenuArgs> AttachmentContextMenuClick;
         /// <summary>
-        /// Set on every left click and read by the menu handlers, so a menu action applies to the
-        /// last link clicked, which may not be the one the menu was opened over.
+        /// Set on every left click and when the menu opens, and read by the menu handlers, so a
+        /// menu action applies to the link the menu was opened over.
         /// </summary>
         object lastAttachmentClicked = null;
 
@@ -189,6 +189,7 @@ namespace AgentClient.App.Controls
         ContextMenu CreateAttachmentContext(bool allowDeleteAttachment = true)
         {
             var ctxt = new ContextMenu();
+            ctxt.Popup += (s, a) => this.lastAttachmentClicked = ctxt.SourceControl;
 
             ctxt.MenuItems.Add(Captions.Anhang_speichern_unter, HandleAttachmentContextClick_SaveAs);
             ctxt.MenuItems.Add(Captions.Anhang_öffnen, HandleAttachmentContextClick_Open);
