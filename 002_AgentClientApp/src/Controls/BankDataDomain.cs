@@ -174,9 +174,8 @@ namespace AgentClient.App.Controls
                 return;
 
             var account = textBoxAccount.Text;
-            // Spaces are stripped from the account only in the request, while
-            // CurrentDataEqualsRequest compares the raw box text with the request; an account
-            // typed with spaces therefore matches none of its stored responses.
+            // Spaces are stripped from the account in the request, and CurrentDataEqualsRequest
+            // strips them from the box text in the same way before comparing.
             account = account.Replace(" ", "");
             var info = new BankDataInformation(textBoxBank.Text, textBoxBankCode.Text, account);
             CheckButtonClicked.Invoke(this, new DataCheckInformationEventArgs(info));
@@ -314,7 +313,7 @@ namespace AgentClient.App.Controls
             if (textBoxBank.Text == request.CheckInfo.BankName && response.CheckResponseData.BankName == string.Empty ||
                 // Band wird überschrieben durch BLZ-Abfrage
                 response.CheckResponseData.BankName == textBoxBank.Text)
-                return textBoxAccount.Text == request.CheckInfo.BankAccount
+                return textBoxAccount.Text.Replace(" ", "") == request.CheckInfo.BankAccount
                        && textBoxBankCode.Text == request.CheckInfo.BankCode;
             return false;
         }
