@@ -499,7 +499,7 @@ namespace AgentClient.App.Controls
         private bool FillGroupNameList()
         {
             List<string> groupNames = pickingController.AllowedFilterGroupNames;
-            bool tmpIsAsSupported = groupNames.Count > 0;
+            bool tmpIsAsSupported = groupNames != null && groupNames.Count > 0;
             // alle üppegen Namen löschen
             if (groupNames != null)
             {
@@ -1088,13 +1088,13 @@ namespace AgentClient.App.Controls
             try
             {
                 searchFieldUuid = ((FunctionalField)comboboxFunctionalField.EditValue).Uuid;
-                searchText = TextboxSuchtext.EditValue.ToString();
+                searchText = TextboxSuchtext.EditValue?.ToString();
                 if (barManager1.ActiveEditor != null)
                 {
                     // While the text box still has focus, its bar editor holds the typed text
                     // before it is committed to TextboxSuchtext. The editor value is read so text
                     // typed just before pressing Return is used.
-                    searchText = barManager1.ActiveEditor.EditValue.ToString();
+                    searchText = barManager1.ActiveEditor.EditValue?.ToString();
                 }
             }
             catch (System.NullReferenceException)
