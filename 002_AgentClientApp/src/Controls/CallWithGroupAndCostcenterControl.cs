@@ -363,6 +363,10 @@ namespace AgentClient.App.Controls
 
                 // Enabled follows the state controller's AbleToChange flags through binding, so it
                 // is updated without any explicit handler.
+                if (comboBoxGroup.DataBindings["Enabled"] != null)
+                    comboBoxGroup.DataBindings.Remove(comboBoxGroup.DataBindings["Enabled"]);
+                if (comboBoxCostCenter.DataBindings["Enabled"] != null)
+                    comboBoxCostCenter.DataBindings.Remove(comboBoxCostCenter.DataBindings["Enabled"]);
                 comboBoxGroup.DataBindings.Add("Enabled", stateController, "AbleToChangeGroup");
                 comboBoxCostCenter.DataBindings.Add("Enabled", stateController, "AbleToChangeCostCenter");
 
