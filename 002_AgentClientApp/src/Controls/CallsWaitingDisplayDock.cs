@@ -53,36 +53,36 @@ namespace AgentClient.App.Controls
         switch (this.dockStyle)
         {
           case DockEdges.Top:
-            // The clip rectangle sets the geometry, so a partial repaint draws the border relative
-            // to the invalidated area. For each dock edge the fill is inset 3 px from that edge,
+            // The client rectangle sets the geometry, so a partial repaint draws the border at the
+            // control's own edge. For each dock edge the fill is inset 3 px from that edge,
             // and the 3 px line is centred 1 to 2 px in from it.
-            borderRectangle = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y + 3), new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom));
+            borderRectangle = new Rectangle(new Point(this.ClientRectangle.Location.X, this.ClientRectangle.Location.Y + 3), new Size(this.ClientRectangle.Size.Width, this.ClientRectangle.Bottom));
 
-            fromPoint = new PointF(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y + 1);
-            toPoint = new PointF(e.ClipRectangle.Size.Width, e.ClipRectangle.Location.Y + 1);
+            fromPoint = new PointF(this.ClientRectangle.Location.X, this.ClientRectangle.Location.Y + 1);
+            toPoint = new PointF(this.ClientRectangle.Size.Width, this.ClientRectangle.Location.Y + 1);
             break;
 
           case DockEdges.Right:
-            borderRectangle = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y), new Size(e.ClipRectangle.Size.Width - 3, e.ClipRectangle.Bottom));
+            borderRectangle = new Rectangle(new Point(this.ClientRectangle.Location.X, this.ClientRectangle.Location.Y), new Size(this.ClientRectangle.Size.Width - 3, this.ClientRectangle.Bottom));
 
-            fromPoint = new PointF(e.ClipRectangle.Size.Width - 2, e.ClipRectangle.Location.Y);
-            toPoint = new PointF(e.ClipRectangle.Size.Width - 2, e.ClipRectangle.Bottom);
+            fromPoint = new PointF(this.ClientRectangle.Size.Width - 2, this.ClientRectangle.Location.Y);
+            toPoint = new PointF(this.ClientRectangle.Size.Width - 2, this.ClientRectangle.Bottom);
             break;
 
           case DockEdges.Left:
-            borderRectangle = new Rectangle(new Point(e.ClipRectangle.Location.X + 3, e.ClipRectangle.Location.Y), new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom));
+            borderRectangle = new Rectangle(new Point(this.ClientRectangle.Location.X + 3, this.ClientRectangle.Location.Y), new Size(this.ClientRectangle.Size.Width, this.ClientRectangle.Bottom));
 
-            fromPoint = new PointF(e.ClipRectangle.Location.X + 1, e.ClipRectangle.Location.Y);
-            toPoint = new PointF(e.ClipRectangle.Location.X + 1, e.ClipRectangle.Bottom);
+            fromPoint = new PointF(this.ClientRectangle.Location.X + 1, this.ClientRectangle.Location.Y);
+            toPoint = new PointF(this.ClientRectangle.Location.X + 1, this.ClientRectangle.Bottom);
             break;
 
           default:
             // Any edge other than Top, Right or Left, including the default value, draws the
             // border along the bottom.
-            borderRectangle = new Rectangle(new Point(e.ClipRectangle.Location.X, e.ClipRectangle.Location.Y), new Size(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom - 3));
+            borderRectangle = new Rectangle(new Point(this.ClientRectangle.Location.X, this.ClientRectangle.Location.Y), new Size(this.ClientRectangle.Size.Width, this.ClientRectangle.Bottom - 3));
 
-            fromPoint = new PointF(e.ClipRectangle.Location.X, e.ClipRectangle.Bottom - 2);
-            toPoint = new PointF(e.ClipRectangle.Size.Width, e.ClipRectangle.Bottom - 2);
+            fromPoint = new PointF(this.ClientRectangle.Location.X, this.ClientRectangle.Bottom - 2);
+            toPoint = new PointF(this.ClientRectangle.Size.Width, this.ClientRectangle.Bottom - 2);
             break;
         }
 
