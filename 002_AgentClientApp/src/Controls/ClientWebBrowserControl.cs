@@ -632,7 +632,7 @@ namespace AgentClient.App.Controls
         {
             // Nothing to do if no page has been requested or the browser is still on the requested
             // host; a different host means a redirect, such as to a logon page.
-            if (this.CurrentUri == null || this.webBrowser.Url.DnsSafeHost == this.CurrentUri.DnsSafeHost)
+            if (this.CurrentUri == null || this.webBrowser.Url == null || this.webBrowser.Url.DnsSafeHost == this.CurrentUri.DnsSafeHost)
             {
                 return;
             }
@@ -652,8 +652,23 @@ namespace AgentClient.App.Controls
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            // Only designer components are disposed here; the event hooks are removed by the
-            // finalizer, not by Dispose.
+            // Designer components are disposed and the event hooks are removed here.
+            if (disposing)
+            {
+                // The setter unhooks the controller events.
+                this.BrowserController = null;
+
+                if (this.controllerUrl != null)
+                {
+                    this.controllerUrl.CallUrlBrowser -= this.CallUrlBrowser;
+                }
+
+                if (this.acdSession?.EmsController != null)
+                {
+                    this.acdSession.EmsController.ReleaseEmsTransaction -= this.HandleReleaseEmsTransaction;
+                }
+            }
+
             if (disposing && this.components != null)
             {
                 this.components.Dispose();
