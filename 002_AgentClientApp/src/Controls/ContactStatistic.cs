@@ -47,8 +47,8 @@ namespace AgentClient.App.Controls {
     }
 
     private void FillContactStatistic() {
-      // With no history the previous counts stay on screen. They are not cleared, so a new contact
-      // without history keeps showing the last contact's numbers.
+      // With no history the counts are cleared, so a new contact without history shows none of the
+      // last contact's numbers.
       if (this.context.History != null) {
         NewCallHistory history = this.context.History;
         // Invariant culture keeps the digits free of locale grouping, so 1234 shows as "1234".
@@ -59,6 +59,14 @@ namespace AgentClient.App.Controls {
         this.labelDroppedValue.Text =           history.DroppedCount.ToString(CultureInfo.InvariantCulture);
         this.labelConnectedValue.Text =         history.ConnectedCount.ToString(CultureInfo.InvariantCulture);
         this.labelOverallCallsValue.Text =      history.TotalCount.ToString(CultureInfo.InvariantCulture);
+      } else {
+        this.labelNoAnswerValue.Text =          string.Empty;
+        this.labelAnsweringMachineValue.Text =  string.Empty;
+        this.labelBusySignalValue.Text =        string.Empty;
+        this.labelOtherReasonsValue.Text =      string.Empty;
+        this.labelDroppedValue.Text =           string.Empty;
+        this.labelConnectedValue.Text =         string.Empty;
+        this.labelOverallCallsValue.Text =      string.Empty;
       }
       // Lamps are refreshed even when History is null, so NewCall must not be null here. Until the
       // first fill they show the grey image set in InitializeComponent.
