@@ -13,6 +13,8 @@ namespace AgentClient.App.Controls
     {
         private string customFormat;
         private bool clearing;
+        private bool cleared;
+        private DateTimePickerFormat savedFormat;
 
         /// <summary>
         /// A single space as the custom format makes the picker look empty, because Value itself
@@ -20,6 +22,11 @@ namespace AgentClient.App.Controls
         /// </summary>
         private void Clear()
         {
+            if (!cleared)
+            {
+                savedFormat = Format;
+                cleared = true;
+            }
             CustomFormat = @" ";
             Format = DateTimePickerFormat.Custom;
 
@@ -55,6 +62,11 @@ namespace AgentClient.App.Controls
                 // Any real value change after a clear brings the saved format back. If
                 // SetCustomFormat was never called, the saved format is null.
                 CustomFormat = customFormat;
+                if (cleared)
+                {
+                    Format = savedFormat;
+                    cleared = false;
+                }
             }
             base.OnValueChanged(args);
         }
@@ -85,7 +97,11 @@ namespace AgentClient.App.Controls
                 // settings. For example, "1201" with "MMdd" gives December 1 of the current year.
                 var invariantCulcture = CultureInfo.InvariantCulture;
                 DateTime date;
-                if (DateTime.TryParseExact(value, format, invariantCulcture, DateTimeStyles.None, out date)) Value = date;
+                if (DateTime.TryParseExact(value, format, invariantCulcture, DateTimeStyles.None, out date))
+                {
+                    if (cleared && date == base.Value) OnValueChanged(EventArgs.Empty);
+                    Value = date;
+                }
                 else Clear();
             }
             catch(Exception exception)
