@@ -139,6 +139,7 @@ namespace AgentClient.App.Controls
             LoadIcons();
             nameList.Clear();
             fileList.Clear();
+            DataSource = null;
             Items.Clear();
             // Adds the blank first entry so the box can show no selection and index 0 opens
             // nothing.
@@ -175,6 +176,7 @@ namespace AgentClient.App.Controls
                 catch (Exception ex)
                 {
                     Logger.ErrorException(ex);
+                    iconList.Add(SystemIcons.Application.ToBitmap());
                 }
             }
         }
