@@ -96,10 +96,10 @@ namespace AgentClient.App.Controls
                 if (this.isDocked)
                 {
                     var selectedValue = (AcdGroup)this.winFormsBox.SelectedItem;
-                    // Assumes an item is selected; with nothing selected the cast yields null and
-                    // this line throws. Returns the group's ItemId, the same key the lookup uses
+                    // With nothing selected the cast yields null and null is returned. Otherwise
+                    // returns the group's ItemId, the same key the lookup uses
                     // as its value member.
-                    return selectedValue.ItemId;
+                    return selectedValue?.ItemId;
                 }
                 else
                 {
