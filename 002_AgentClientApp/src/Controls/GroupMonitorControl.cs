@@ -143,7 +143,7 @@ namespace AgentClient.App.Controls
             longestWaitingColumn.FieldNameSortGroup = "LongestWaitingSortValue";
             inProcessCountColumn.FieldNameSortGroup = "DisplayInProcessCountSortValue";
             currentAvailableSinceDayBeginColumn.FieldNameSortGroup = "CurrentAvailableSinceDayBeginSortValue";
-            currentAvailablePercentColumn.FieldNameSortGroup = "CurrentServiceLevelPercentSortValue";
+            currentAvailablePercentColumn.FieldNameSortGroup = "CurrentAvailablePercentSortValue";
             agentsAvailableCountColumn.FieldNameSortGroup = "AgentsAvailableCountSortValue";
             agentsWrapUpCountColumn.FieldNameSortGroup = "DisplayAgentsWrapUpCountSortValue";
             agentsPauseCountColumn.FieldNameSortGroup = "DisplayAgentsPauseCountSortValue";
