@@ -87,7 +87,7 @@ namespace AgentClient.App.Controls.GuidelineControls
 
                 var selectedOption = SelectedElementOption;
 
-                if ( selectedOption != null )
+                if ( selectedOption != null && HasValue )
                     result.Add ( new ElementResultValue ( selectedOption ) );
 
                 return result;
