@@ -256,7 +256,7 @@ namespace AgentClient.App.Controls
 
                     // The record open in this context is left out, so only the number's other
                     // records are listed.
-                    campaignOverview.DataSource = args.SearchToGoResult.SearchToGoEntrys.Where(x => x.Id != context.ToGoId);
+                    campaignOverview.DataSource = args.SearchToGoResult.SearchToGoEntrys.Where(x => x.Id != context.ToGoId).ToList();
                     gridView1.ExpandAllGroups();
                     gridView1.BestFitColumns();
                 }
