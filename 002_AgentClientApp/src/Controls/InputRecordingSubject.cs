@@ -513,10 +513,11 @@ namespace AgentClient.App.Controls
             PopupControlContainer?.Dispose();
 
             // The controller is disposed here only when it is not owned by the ACD. Otherwise it
-            // is left alive and this control's StatesChanged handler stays attached to it.
+            // is left alive, but this control's StatesChanged handler is detached from it.
+            if (voiceRecordingController != null)
+                voiceRecordingController.StatesChanged -= HandleStatesChanged;
             if (voiceRecordingController?.IsOwnedByAcd == false)
             {
-                voiceRecordingController.StatesChanged -= HandleStatesChanged;
                 voiceRecordingController.Dispose();
             }
 
