@@ -536,7 +536,8 @@ namespace AgentClient.App.Controls
                     {
                         // The list combo holds object views that wrap option values. The entry
                         // whose wrapped value equals the stored new value becomes selected.
-                        var lb = inputControls[itemData.Position] as ComboBox;
+                        inputControls.TryGetValue(itemData.Position, out var listControl);
+                        var lb = listControl as ComboBox;
                         if (lb != null && lb.Items.Count != 0)
                         {
                             foreach (var o in lb.Items)
@@ -554,7 +555,8 @@ namespace AgentClient.App.Controls
                     // Selection combos hold OptionValue items directly, so they are matched
                     // without unwrapping.
                     if (itemData.ControlType != ControlType.Selection) continue;
-                    var cb = inputControls[itemData.Position] as ComboBox;
+                    inputControls.TryGetValue(itemData.Position, out var selectionControl);
+                    var cb = selectionControl as ComboBox;
                     if (cb == null || cb.Items.Count == 0) continue;
                     foreach (var o in cb.Items)
                     {
