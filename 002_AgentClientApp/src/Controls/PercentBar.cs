@@ -223,7 +223,6 @@ namespace AgentClient.App.Controls
     {
       Graphics graphics = e.Graphics;
       PaintPercentBar(graphics);
-      graphics.Dispose();
     }
 
     // Private Methods (3) 
