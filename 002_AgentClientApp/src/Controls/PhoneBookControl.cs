@@ -467,8 +467,11 @@ namespace AgentClient.App.Controls
         private void HandlePhoneBookResponse(object sender, PhoneBookResponseEventArgs args)
         {
             if (this.InvokeRequired)
+            {
                 this.Invoke(new StandardAction<PhoneBookResponseEventArgs>(HandlePhoneBookResponse),
                             sender, args);
+                return;
+            }
             else
             {
                 // Responses are matched by the tag returned when the search was sent, so a reply
@@ -557,8 +560,7 @@ namespace AgentClient.App.Controls
                                  args.Response.Available);
                 }
             }
-            // This runs on the UI thread for every reply, including ones dropped because their tag
-            // is unknown.
+            // This runs on the UI thread only, for every reply whose tag is known.
             hoverDataGridView.RefreshDataSource();
         }
 
