@@ -644,6 +644,7 @@ namespace AgentClient.App.Controls
         private void HandlePhoneNumberChanged(object sender, EventArgs e)
         {
             SetUserInputSettings();
+            EnableDialButtons();
         }
 
         private void SetUserInputSettings()
