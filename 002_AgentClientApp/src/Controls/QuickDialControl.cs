@@ -46,6 +46,7 @@ namespace AgentClient.App.Controls
 
             // Setting this runs the first build, which starts with an empty list.
             RowHeight = 25;
+            ColumnCount = 4;
             Controls.Add(tableLayoutPanel);
         }
 
@@ -197,6 +198,9 @@ namespace AgentClient.App.Controls
 
             tableLayoutPanel.SuspendLayout();
 
+            var oldButtons = new Control[tableLayoutPanel.Controls.Count];
+            tableLayoutPanel.Controls.CopyTo(oldButtons, 0);
+
             // Unhook Click before Clear, because Clear only removes the buttons. The cast holds
             // because this method adds nothing but SimpleButtons.
             foreach (SimpleButton simpleButton in tableLayoutPanel.Controls)
@@ -205,6 +209,11 @@ namespace AgentClient.App.Controls
             }
 
             tableLayoutPanel.Controls.Clear();
+
+            foreach (Control oldButton in oldButtons)
+            {
+                oldButton.Dispose();
+            }
 
             int columnIndex = 0;
             int rowIndex = 0;
