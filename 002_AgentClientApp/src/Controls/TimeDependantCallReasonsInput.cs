@@ -822,11 +822,15 @@ namespace AgentClient.App.Controls
                 }
                 
                 DateTime newStartTime;
-                // After disconnect, or for the first entry, the new entry is anchored to the
-                // connect time, so no part of the call is left without a reason.
-                if (currentCall.IsDisconnected || timeDependantCallReasons.Count == 0)
+                // The first entry is anchored to the connect time, so no part of the call is left
+                // without a reason. After disconnect, later entries start at the disconnect time.
+                if (timeDependantCallReasons.Count == 0)
                 {
                     newStartTime = currentCall.ConnectedAt;
+                }
+                else if (currentCall.IsDisconnected)
+                {
+                    newStartTime = currentCall.DisconnectedAt;
                 }
                 else
                 {
@@ -887,8 +891,9 @@ namespace AgentClient.App.Controls
                 {
                     // Removing a middle entry gives its time to the following entry. Example:
                     // durations 30, 60, 90; removing the middle entry leaves 30, 150. The
-                    // following entry's start is not moved.
+                    // following entry takes over the removed entry's start.
                     timeDependantCallReasons[index + 1].Duration += timeDependantCallReasons[index].Duration;
+                    timeDependantCallReasons[index + 1].StartTimeSpan = timeDependantCallReasons[index].StartTimeSpan;
                 }
                 else
                 {
