@@ -100,7 +100,7 @@ namespace AgentClient.App.Controls.TimePicker {
     /// 40 + 15 = 71.
     /// </summary>
     private void DrawTimeFields(Graphics graphics, int fieldNumber) {
-      Bitmap fieldCanvas = this.generateTimeField();
+      Bitmap fieldCanvas = this.DefineTimeFieldBitmap(fieldNumber);
 
       int fieldHeight = this.timeFieldNormal.Height / 2;
       int fieldWidth = this.timeFieldNormal.Width;
