@@ -440,10 +440,12 @@ namespace AgentClient.App.Controls.WorkingTimePicker
             // forward by one day instead of jumping a whole week.
             if (this.value.Date > lastShowedWeekDate.Date && checkWheel == 1)
             {
-                // The value becomes the old start plus one day, at the old start's time of day.
-                // The plan is then rebuilt with that date as the new first column.
+                // The plan is rebuilt with the old start plus one day as the new first column.
+                // The selected value is kept afterwards.
+                var selectedValue = this.value;
                 this.value = this.startShowedWeekDate.AddDays(1);
                 this.DrawNewWorkingPlan();
+                this.value = selectedValue;
                 // The layout has just been rebuilt, so a click position taken from the old layout
                 // is dropped. CheckPointerLocationTime returns default for (-1, -1), so no time is
                 // taken from it.
@@ -589,7 +591,7 @@ namespace AgentClient.App.Controls.WorkingTimePicker
             // Raises FirstDisplayDateTimeValueChanged only when the start actually differs.
             this.FirstDisplayDateTimeValue = this.startShowedWeekDate;
 
-            if (this.workingTimes == null)
+            if (this.workingTimes == null || this.workingTimes.Count == 0)
             {
                 privateDayTimes = SetForbiddenTime(this.startShowedWeekDate, privateDayTimes);
             }
@@ -645,8 +647,7 @@ namespace AgentClient.App.Controls.WorkingTimePicker
                         // ATTENTION: current-date and timeofday are needed!
                         var timeConverted = day;
                         // The end is 23:59 on the same date, not midnight of the next day, so the
-                        // segment keeps this day's date. An empty working-time list also reaches
-                        // this branch for every day.
+                        // segment keeps this day's date.
                         timeConverted = timeConverted.AddHours(IntervalDay - 1);
                         timeConverted = timeConverted.AddMinutes(IntervalMinute - 1);
                         privateDayTimes.Add(new DayTime(day, day, timeConverted, DayTime.Typ.Forbidden));
@@ -678,7 +679,7 @@ namespace AgentClient.App.Controls.WorkingTimePicker
         /// <returns>.</returns>
         private static List<DayTime> SetForbiddenTime(DateTime today, List<DayTime> privateDayTimes)
         {
-            // This is used only when workingTimes is null. It adds eight consecutive whole-day
+            // This is used only when workingTimes is null or empty. It adds eight consecutive whole-day
             // Forbidden segments, i from 0 through 7, each running from 00:00 to 23:59.
             var timeConverted = today.Date;
 
