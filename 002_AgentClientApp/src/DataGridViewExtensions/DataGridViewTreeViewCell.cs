@@ -73,6 +73,13 @@ namespace AgentClient.App.DataGridViewExtensions
            
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                frmTreeView.Dispose();
+            base.Dispose(disposing);
+        }
+
         private void TreeViewLostFocus(object sender, EventArgs args)
         {
 
