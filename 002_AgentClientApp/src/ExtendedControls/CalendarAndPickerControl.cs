@@ -51,7 +51,7 @@ namespace AgentClient.App.ExtendedControls
 
         /// <summary>
         /// Hides both children and then shows only the ones requested. It runs again on every
-        /// ShowCalendar or ShowTimePicker change, and each run adds the event subscriptions again.
+        /// ShowCalendar or ShowTimePicker change, and each run keeps a single event subscription per handler.
         /// </summary>
         private void NewCalendarAndPickerControl()
         {
@@ -67,47 +67,67 @@ namespace AgentClient.App.ExtendedControls
                 if (showCalendar)
                 {
                     monthCalendar.SelectionMode = McSelectionMode.One;
+                    monthCalendar.MonthChanged -= OnMonthChanged;
                     monthCalendar.MonthChanged += OnMonthChanged;
+                    monthCalendar.DaySelected -= OnDaySelected;
                     monthCalendar.DaySelected += OnDaySelected;
+                    monthCalendar.FooterDoubleClick -= OnFooterDoubleClick;
                     monthCalendar.FooterDoubleClick += OnFooterDoubleClick;
+                    monthCalendar.DayDoubleClick -= OnDayDoubleClick;
                     monthCalendar.DayDoubleClick += OnDayDoubleClick;
                     monthCalendar.Visible = true;
                 }
                 if (showTimePicker)
                 {
+                    coolTimePicker.ValueChanged -= TimePickerValueChanged;
                     coolTimePicker.ValueChanged += TimePickerValueChanged;
                     coolTimePicker.Visible = true;
                 }
                 else Width = monthCalendar.Width;
-                // This copies the ButtonClose/ButtonCancel delegates as they are at this moment.
-                // Handlers subscribed later are forwarded only after this method runs again.
-                buttonOk.Click += ButtonClose;
-                buttonAbort.Click += ButtonCancel;
+                // The ButtonClose/ButtonCancel handlers are looked up at click time, so handlers
+                // subscribed later are forwarded as well.
+                buttonOk.Click -= OnButtonOkClick;
+                buttonOk.Click += OnButtonOkClick;
+                buttonAbort.Click -= OnButtonAbortClick;
+                buttonAbort.Click += OnButtonAbortClick;
             }
+        }
+
+        private void OnButtonOkClick(object sender, EventArgs args)
+        {
+            ButtonClose?.Invoke(sender, args);
+        }
+
+        private void OnButtonAbortClick(object sender, EventArgs args)
+        {
+            ButtonCancel?.Invoke(sender, args);
         }
 
         private void TimePickerValueChanged(object sender, EventArgs args)
         {
+            DateTime previousTime = oldTimePickerDateTime;
             oldTimePickerDateTime = coolTimePicker.Value;
             // The combined value is updated first. The calendar day is adjusted afterwards only
             // when a calendar is shown.
             DateTimeValue = GetSelectedDateTime();
             if (!showCalendar) return;
             DateTime mDateTime = GetSelectedMonthCalendarDate();
-            if (oldTimePickerDateTime.Hour == 23 && coolTimePicker.Value.Hour == 0)
+            if (previousTime.Hour == 23 && coolTimePicker.Value.Hour == 0)
             {
                 // DateTime.MaxValue.AddDays(1) would throw ArgumentOutOfRangeException, so the top
                 // of the range is skipped.
                 if (mDateTime != DateTime.MaxValue)
                     monthCalendar.SelectDate(mDateTime.AddDays(1));
             }
-            else if (oldTimePickerDateTime.Hour == 0 && coolTimePicker.Value.Hour == 23)
+            else if (previousTime.Hour == 0 && coolTimePicker.Value.Hour == 23)
             {
                 // MinValue is both the lower range limit and the "nothing selected" result, so
                 // neither is stepped back.
                 if (mDateTime != DateTime.MinValue)
                     monthCalendar.SelectDate(mDateTime.AddDays(-1));
             }
+            // SelectDate raises no DaySelected, so the value takes the moved day here.
+            DateTimeValue = GetSelectedDateTime();
         }
 
         /// <summary>
@@ -152,8 +172,8 @@ namespace AgentClient.App.ExtendedControls
         }
 
         /// <summary>
-        /// Double-clicking a day selects it and confirms via the OK button, which raises whatever
-        /// ButtonClose handlers were forwarded.
+        /// Double-clicking a day selects it and confirms via the OK button, which raises the
+        /// ButtonClose handlers once.
         /// </summary>
         private void OnDayDoubleClick(object sender, DateTimeEventArgs args)
         {
@@ -244,6 +264,8 @@ namespace AgentClient.App.ExtendedControls
                 changing = true;
                 dateTimeValue = value;
                 monthCalendar.SelectDate(value);
+                // A time set here is no turn of the picker, so it moves no calendar day.
+                oldTimePickerDateTime = value;
                 coolTimePicker.Value = value;
                 // Raised while the flag is still set.
                 ValueChanged?.Invoke(this, EventArgs.Empty);
