@@ -34,8 +34,7 @@ namespace AgentClient.App.ExtendedControls.ProgressBarEx
             Width = 200;
             Height = 30;
 
-            // Readonly and set only here, so OnPaint always draws zero progress; the inherited
-            // Value is not read.
+            // Readonly and set only here; OnPaint draws the inherited Value instead.
             percentValue = 0;
 
             settings.FontProgressBar = new Font("Arial", 8);
@@ -84,7 +83,7 @@ namespace AgentClient.App.ExtendedControls.ProgressBarEx
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            PaintProgressBar(e.Graphics, ClientRectangle, percentValue, settings);
+            PaintProgressBar(e.Graphics, ClientRectangle, Value, settings);
         }
 
         internal static void PaintProgressBar(Graphics graphics, Rectangle clipBounds, float value,
