@@ -171,7 +171,7 @@ namespace AgentClient.App.ExtendedControls
                     return;
                 }
 
-                Point p = new Point(pevent.ClipRectangle.Width - img.Width - Padding.Right, (pevent.ClipRectangle.Height - img.Height) / 2);
+                Point p = new Point(ClientRectangle.Width - img.Width - Padding.Right, (ClientRectangle.Height - img.Height) / 2);
                 pevent.Graphics.DrawImage(img, p);
             }
             catch (Exception ex)
