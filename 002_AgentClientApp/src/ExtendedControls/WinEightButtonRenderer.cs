@@ -283,7 +283,7 @@ namespace AgentClient.App.ExtendedControls
             // Button不可用时，图片变成灰度
             if (eventArgs.Enabled == false)
             {
-                // A new grey bitmap is built on every paint of a disabled button.
+                // Each paint of a disabled button builds a grey bitmap, disposed once drawn.
                 image = BitmapGrayscale(image);
             }
             // 3 keeps the image clear of the outer border and the inner border drawn one pixel in.
@@ -318,6 +318,10 @@ namespace AgentClient.App.ExtendedControls
                                                                new Rectangle(pointX + offsetPointX,
                                                                              pointY + offsetPointY, imageWidth,
                                                                              imageHeight));
+            }
+            if (image != eventArgs.ButtonImage)
+            {
+                image.Dispose();
             }
         }
 
