@@ -208,10 +208,9 @@ namespace AgentClient.App.ExtendedControls
                 return;
             }
             Rectangle rectangle = new Rectangle(pointX, pointY, width, height);
-            // The brush runs from y 0 to y 1 and tiles, so the blend repeats every pixel of height
-            // instead of spanning the cell.
-            Point point = new Point(0, 0);
-            Point pointE = new Point(0, 1);
+            // The brush runs from the top of the cell to its bottom, so the blend spans the cell.
+            Point point = new Point(0, pointY);
+            Point pointE = new Point(0, pointY + height);
             System.Drawing.Drawing2D.LinearGradientBrush linearGradientBrush =
                 new System.Drawing.Drawing2D.LinearGradientBrush(point, pointE, colorOne, colorTwo);
             graphics.FillRectangle(linearGradientBrush, rectangle);
@@ -325,7 +324,7 @@ namespace AgentClient.App.ExtendedControls
             // Button不可用时，图片变成灰度
             if (eventArgs.Enabled == false)
             {
-                // A new grey bitmap is created on every paint while disabled.
+                // Each paint while disabled builds a grey bitmap, disposed once drawn.
                 image = BitmapGrayscale(image);
             }
             if (offsetPointX < 3)
@@ -353,6 +352,10 @@ namespace AgentClient.App.ExtendedControls
             {
                 eventArgs.Graphics.DrawImageUnscaledAndClipped(
                         image, new Rectangle(pointX + offsetPointX, pointY + offsetPointY, imageWidth, imageHeight));
+            }
+            if (!ReferenceEquals(image, eventArgs.ButtonImage))
+            {
+                image.Dispose();
             }
         }
 
