@@ -628,11 +628,16 @@ namespace AgentClient.App.Forms
                               if(!nonvoiceFormCreationInProgress)
                               {
                                    // Set before Show and cleared after, so re-entrant calls during
-                                   // Show are skipped. If Show throws, the flag is not cleared,
-                                   // and later messages are skipped until it is reset.
+                                   // Show are skipped. The flag is cleared even if Show throws.
                                    nonvoiceFormCreationInProgress = true;
-                                   Show(GetWorkitemForm());
-                                   nonvoiceFormCreationInProgress = false;
+                                   try
+                                   {
+                                        Show(GetWorkitemForm());
+                                   }
+                                   finally
+                                   {
+                                        nonvoiceFormCreationInProgress = false;
+                                   }
                               }
                          }
                          else
@@ -1005,12 +1010,12 @@ namespace AgentClient.App.Forms
                if(groupMonitorForm == null || groupMonitorForm.IsDisposed)
 #pragma warning restore RECS0017 // Possible compare of value type with 'null'
                {
-                    groupMonitorForm = new FormGroupMonitor();
+                    groupMonitorForm = new FormGroupMonitor { IsPreLoaded = true };
                }
 #pragma warning disable RECS0017 // Possible compare of value type with 'null'
                // After the step above the form is always non-null and not disposed, so this block
                // runs only while IsPreLoaded is set. Settings are applied once, when a preloaded
-               // form is first bound to a session.
+               // or newly created form is first bound to a session.
                if(!(groupMonitorForm != null && !groupMonitorForm.IsDisposed) || groupMonitorForm.IsPreLoaded)
 #pragma warning restore RECS0017 // Possible compare of value type with 'null'
                {
@@ -1131,8 +1136,8 @@ namespace AgentClient.App.Forms
                     if(ClientCache != null)
                     {
                          miniAcdForm.Closing += (a, c) => { ClientCache.Save("FormAcdMini", new WindowSetting(miniAcdForm)); };
-                         // The stored setting is applied without a null check, unlike the dock bar
-                         // below.
+                         // With no setting cached yet, Get gives a new, empty one, which leaves
+                         // the window's size and place as they are.
                          var setting = ClientCache.Get<WindowSetting>("FormAcdMini");
                          setting.ApplySettings(miniAcdForm);
                     }
@@ -2605,7 +2610,7 @@ namespace AgentClient.App.Forms
                          sendForm = mailMessage; break;
                }
  #pragma warning disable RECS0017 // Possible compare of value type with 'null'
-               if (sendForm == null)
+               if (sendForm == null || sendForm.IsDisposed)
 #pragma warning restore RECS0017 // Possible compare of value type with 'null'
                {
                     // The edit value is only used when the window is created. A reused window
@@ -2615,6 +2620,15 @@ namespace AgentClient.App.Forms
 
                     var cachedForm = acdSession.ViewProfileController.GetCacheForm(typeof(FormSendEMSMessage));
                     sendForm.Show(cachedForm);
+                    switch (type)
+                    {
+                         case ViewEmsSendType.Intermittent:
+                              intermittentMessage = sendForm; break;
+                         case ViewEmsSendType.Forward:
+                              forwardMessage = sendForm; break;
+                         default:
+                              mailMessage = sendForm; break;
+                    }
                }
                return sendForm;
           }
