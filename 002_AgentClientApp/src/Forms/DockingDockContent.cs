@@ -38,7 +38,7 @@ namespace AgentClient.App.Forms
             {
                 frozen = value;
                 AllowDrop = !frozen;
-                AllowDrop = !frozen;
+                AllowEndUserDocking = !frozen;
                 CloseButton = !frozen;
                 CloseButtonVisible = !frozen;
             }
