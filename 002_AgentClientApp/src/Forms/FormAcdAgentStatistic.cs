@@ -268,7 +268,7 @@ namespace AgentClient.App.Forms
         // s while the waiting row is visible and 2000 s otherwise. Hidden categories therefore
         // drop out of the base, and the visible bars add up to about 100 %.
         this.totalOverAll = this.isHoldingTimeVisible ? sum + sumIvisible : sum;
-        this.barStaticItemOnlineTime.Caption = string.Format(Resources.Captions.Anmeldedauer_0, DateTimeToString(this.totalOverAll));
+        this.barStaticItemOnlineTime.Caption = string.Format(Resources.Captions.Anmeldedauer_0, DateTimeToString(this.statisticController.LoginTimeComplete));
 
         if (this.statisticGrid.RowCount > 0)
         {
