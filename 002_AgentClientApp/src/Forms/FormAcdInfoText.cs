@@ -150,9 +150,12 @@ namespace AgentClient.App.Forms
         private void HandleDisposed(object sender, System.EventArgs e)
         {
             // acdCallController is the one set by the constructor; the setter is only called from
-            // there, so it is non-null here.
-            acdCallController.TextInformationForClient -= HandleTextInformation;
-            acdCallController.CallReleased -= HandleReleased;
+            // there, and it may be null.
+            if (acdCallController != null)
+            {
+                acdCallController.TextInformationForClient -= HandleTextInformation;
+                acdCallController.CallReleased -= HandleReleased;
+            }
             umsController.TextInformationForClient -= HandleTextInformation;
             umsController.ReleaseMessage -= HandleReleased;
         }
