@@ -303,8 +303,8 @@ namespace AgentClient.App.Forms
                 DateTime stateTimeForAcdCallInfo = DateTime.Now;
 
                 if(this.acdFormManager != null) stateTimeForAcdCallInfo = this.acdFormManager.getStateTimeForAcdCallInfo();
-                // AcdSession is dereferenced here without a null check.
-                this.acdCombinedDisplay.ReInit(this.AcdSession.CallDispatcher, stateTimeForAcdCallInfo);
+                // Without a session there is no call dispatcher, so the display is not re-initialised.
+                if (this.AcdSession != null) this.acdCombinedDisplay.ReInit(this.AcdSession.CallDispatcher, stateTimeForAcdCallInfo);
             }
         }
 
