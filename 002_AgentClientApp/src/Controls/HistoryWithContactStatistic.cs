@@ -43,6 +43,7 @@ namespace AgentClient.App.Controls
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit repositoryItemEdit;
         private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit repositoryItemShow;
+        private readonly System.Collections.Generic.Dictionary<RepositoryItem, RepositoryItem> disabledRepositoryItems = new System.Collections.Generic.Dictionary<RepositoryItem, RepositoryItem>();
 
         /// <summary>
         /// Handlers are attached to the inner history GridView, so subscribers receive that view as
@@ -236,7 +237,22 @@ namespace AgentClient.App.Controls
                 args.RepositoryItem = repositoryItemShow;
             else args.RepositoryItem = repositoryItemEdit;
 
-            args.RepositoryItem.Enabled = !context.NewCallController.CurrentlyInUse(row.Id);
+            // A row in use gets a disabled copy of the shared editor, so the other rows keep theirs.
+            if (context.NewCallController.CurrentlyInUse(row.Id))
+                args.RepositoryItem = GetDisabledRepositoryItem(args.RepositoryItem);
+        }
+
+        private RepositoryItem GetDisabledRepositoryItem(RepositoryItem item)
+        {
+            RepositoryItem disabled;
+            if (!disabledRepositoryItems.TryGetValue(item, out disabled))
+            {
+                disabled = (RepositoryItem)item.Clone();
+                disabled.Enabled = false;
+                campaignOverview.RepositoryItems.Add(disabled);
+                disabledRepositoryItems.Add(item, disabled);
+            }
+            return disabled;
         }
 
         private void HandleToGoResponseHandler(object sender, SearchToGoEventArgs args)

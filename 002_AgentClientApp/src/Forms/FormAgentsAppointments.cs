@@ -35,6 +35,7 @@ namespace AgentClient.App.Forms {
 		private AppointmentType appointmentType;
 		private BarCheckItem checkedItem;
 		private bool columnSelectionPermitted;
+		private readonly Dictionary<DevExpress.XtraEditors.Repository.RepositoryItem, DevExpress.XtraEditors.Repository.RepositoryItem> disabledRepositoryItems = new Dictionary<DevExpress.XtraEditors.Repository.RepositoryItem, DevExpress.XtraEditors.Repository.RepositoryItem>();
 
 		public FormAgentsAppointments() {
 			try {
@@ -327,10 +328,22 @@ namespace AgentClient.App.Forms {
 
 				// The edit button is disabled while the entry's record is in use in a call, so it
 				// cannot be opened twice. This is only applied to the appointments grid.
-				args.RepositoryItem.Enabled = !newCallController.CurrentlyInUse(appointment.ToGoId);
+				if (newCallController.CurrentlyInUse(appointment.ToGoId))
+					args.RepositoryItem = GetDisabledRepositoryItem(args.RepositoryItem);
 			} catch (Exception exception) {
 				Logger.ErrorException(exception, null);
 			}
+		}
+
+		private DevExpress.XtraEditors.Repository.RepositoryItem GetDisabledRepositoryItem(DevExpress.XtraEditors.Repository.RepositoryItem item) {
+			DevExpress.XtraEditors.Repository.RepositoryItem disabled;
+			if (!disabledRepositoryItems.TryGetValue(item, out disabled)) {
+				disabled = (DevExpress.XtraEditors.Repository.RepositoryItem)item.Clone();
+				disabled.Enabled = false;
+				appointmentsHoverDataGridView.RepositoryItems.Add(disabled);
+				disabledRepositoryItems.Add(item, disabled);
+			}
+			return disabled;
 		}
 
 
@@ -404,9 +417,11 @@ namespace AgentClient.App.Forms {
 
 		private void SetFeature() {
 			try {
-				// After the marshalled call returns, execution falls through and runs the body
-				// again on the calling thread.
-				if (InvokeRequired) Invoke(new System.Action(SetFeature));
+				// The body runs only on the UI thread; other threads marshal the call and return.
+				if (InvokeRequired) {
+					Invoke(new System.Action(SetFeature));
+					return;
+				}
 
 				// Tab count 1 means the follow-up tab is currently removed; it is added or removed
 				// to match HasAppointment.

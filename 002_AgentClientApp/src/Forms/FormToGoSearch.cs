@@ -32,6 +32,7 @@ namespace AgentClient.App.Forms
 		private bool waitForRequest;
 		private bool searchAllPhoneNumbers;
 		private string acdEntranceNumber = string.Empty;
+		private readonly Dictionary<RepositoryItem, RepositoryItem> disabledRepositoryItems = new Dictionary<RepositoryItem, RepositoryItem>();
 
 		private FormToGoSearch()
 		{
@@ -222,8 +223,12 @@ namespace AgentClient.App.Forms
 						args.RepositoryItem = repositoryItemButtonEdit;
 					}
 					// Runs on every cell-editor request, so the button follows the controller's
-					// in-use state after each refresh.
-					args.RepositoryItem.Enabled = !newCallController.CurrentlyInUse(entry.Id);
+					// in-use state after each refresh. A row in use gets a disabled copy of the
+					// shared editor, so the other rows keep theirs.
+					if (newCallController.CurrentlyInUse(entry.Id))
+					{
+						args.RepositoryItem = GetDisabledRepositoryItem(args.RepositoryItem);
+					}
 				}
 				
 			}
@@ -231,6 +236,19 @@ namespace AgentClient.App.Forms
 			{
 				Logger.ErrorException(exception);
 			}
+		}
+
+		private RepositoryItem GetDisabledRepositoryItem(RepositoryItem item)
+		{
+			RepositoryItem disabled;
+			if (!disabledRepositoryItems.TryGetValue(item, out disabled))
+			{
+				disabled = (RepositoryItem)item.Clone();
+				disabled.Enabled = false;
+				hoverDataGridView.RepositoryItems.Add(disabled);
+				disabledRepositoryItems.Add(item, disabled);
+			}
+			return disabled;
 		}
 
 		private NewCallController NewCallController

@@ -103,6 +103,26 @@ public class RepositoryItem : Component, ISupportInitialize
         this.OnPropertiesChanged();
     }
 
+    /// <summary>Takes over the settings that item's editors show.</summary>
+    public virtual void Assign(RepositoryItem item)
+    {
+        this.readOnly = item.readOnly;
+        this.enabled = item.enabled;
+        this.nullText = item.nullText;
+        this.AutoHeight = item.AutoHeight;
+        this.BorderStyle = item.BorderStyle;
+        this.Appearance.Assign(item.Appearance);
+        this.OnPropertiesChanged();
+    }
+
+    /// <summary>New settings of the same kind that take over these.</summary>
+    public virtual object Clone()
+    {
+        var copy = (RepositoryItem)Activator.CreateInstance(this.GetType());
+        copy.Assign(this);
+        return copy;
+    }
+
     /// <summary>A new editor that works with these very settings, as a grid or bar cell uses it.</summary>
     public BaseEdit CreateEditor()
     {

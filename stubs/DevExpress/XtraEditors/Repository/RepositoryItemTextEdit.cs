@@ -68,6 +68,21 @@ public class RepositoryItemButtonEdit : RepositoryItemTextEdit
         set { this.textEditStyle = value; this.OnPropertiesChanged(); }
     }
 
+    public override void Assign(RepositoryItem item)
+    {
+        base.Assign(item);
+        if (item is RepositoryItemButtonEdit source)
+        {
+            this.textEditStyle = source.textEditStyle;
+            this.ButtonsStyle = source.ButtonsStyle;
+            this.Buttons.Clear();
+            foreach (var button in source.Buttons)
+            {
+                this.Buttons.Add(new EditorButton { Kind = button.Kind, Caption = button.Caption, Width = button.Width, Visible = button.Visible, IsLeft = button.IsLeft, ImageLocation = button.ImageLocation, Image = button.Image, Tag = button.Tag });
+            }
+        }
+    }
+
     /// <summary>Raises ButtonPressed and ButtonClick for a press of button.</summary>
     public void PerformClick(object sender, EditorButton button)
     {
