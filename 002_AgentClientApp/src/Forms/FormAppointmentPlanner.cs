@@ -36,7 +36,7 @@ namespace AgentClient.App.Forms
 
 		private DateTime appointmentLimitTimeInFuture = DateTime.MaxValue;
 
-		private bool settingsEditable;
+		private bool settingsEditable = true;
 
 		private bool phoneEditable;
 
