@@ -242,6 +242,7 @@ namespace AgentClient.App.Forms
 				toolStripButtonUmsInboundTimeAdd.ItemClick -= OnButtonUmsInboundAddTimeClick;
 				toolStripButtonEmailTransfer.ItemClick -= barButtonSendEms_ItemClick;
 				toolStripButtonEmsSent.ItemClick -= barButtonSendEms_ItemClick;
+				barLargeButtonInterimReplies.ItemClick -= barButtonSendEms_ItemClick;
 				toolStripButtonEmergency.ItemClick -= OnButtonEmergencyClick;
 				toolStripButtonStopRecEval.ItemClick -= OnButtonStopRecEvalClick;
 				toolStripButtonJunk.ItemClick -= OnButtonJunkCallClick;
@@ -250,6 +251,7 @@ namespace AgentClient.App.Forms
 				toolStripButtonStartRecording.ItemClick -= OnButtonStartRecording_Click;
 				toolStripButtonStopRecording.ItemClick -= OnButtonStopRecording_Click;
 				toolStripButtonStartMultiRecording.ItemClick -= OnMultiRecordingThemeClick;
+				toolStripButtonMessager.ItemClick -= OnMessengerClick;
 				toolStripButtonMiniView.ItemClick -= OnMiniViewClick;
 				toolStripButtonFollowUp.ItemClick -= HandleButtonFollowUpClick;
 				toolStripButtonDeferChat.ItemClick -= HandleButtonDeferChatClick;
@@ -373,7 +375,8 @@ namespace AgentClient.App.Forms
 		private void HandleCostCenterEditValueChanged(object sender, EventArgs e)
 		{
 			// Setting EditValue to null in HandleCurrentCostCenterChanged raises this handler,
-			// where the int cast then throws on null.
+			// which then leaves the controller's cost center as it is.
+			if (comboBoxCostCenter.EditValue == null) return;
 			configController.CurrentCostCenter = configController.GetCostCenter((int)comboBoxCostCenter.EditValue);
 		}
 
