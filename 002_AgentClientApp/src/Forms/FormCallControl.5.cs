@@ -330,6 +330,12 @@ namespace AgentClient.App.Forms
         /// </summary>
         private void HandleButtonAlertingEndElapsed(object sender, System.Timers.ElapsedEventArgs elapsedEventArgs)
         {
+            endButtonAlertingTimer.Stop();
+            if (InvokeRequired)
+            {
+                Invoke(new Action(() => HandleButtonAlertingEndElapsed(sender, elapsedEventArgs)));
+                return;
+            }
             Color waitColor = Color.FromArgb(0, 0, 0, 0);
             doButtonAlertingTimer.Stop();
             toolStripButtonStartMultiRecording.Appearance.BackColor = waitColor;
@@ -407,7 +413,7 @@ namespace AgentClient.App.Forms
         //Meet Me
         void HandleMeetMeChatClicked(object sender, ItemClickEventArgs e)
         {
-            string url = string.Empty;
+            string url = null;
             // The tag holds the chat entrance id set in PrepareMeetmeButton.
             string uuid = (string)e.Item.Tag;
             if (emsController != null) url = emsController.GetMeetMeUrl(uuid);
