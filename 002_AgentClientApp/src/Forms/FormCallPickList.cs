@@ -115,11 +115,12 @@ namespace AgentClient.App.Forms
         }
 
         /// <summary>
-        /// Only detaches handlers; the components are released by the Dispose(bool) override.
+        /// Detaches handlers, then runs the base disposal; the components are released by the Dispose(bool) override.
         /// </summary>
         public void Dispose()
         {
             DeregisterEventHandler();
+            base.Dispose();
         }
 
         protected override void Dispose(bool disposing)
