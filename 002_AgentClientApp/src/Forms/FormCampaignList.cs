@@ -167,7 +167,7 @@ namespace AgentClient.App.Forms {
 
     /// <summary>
     /// The finaliser detaches from the controller's Changed event if the form was never disposed in
-    /// a way that did so. Dispose itself does not unsubscribe.
+    /// a way that did so. Dispose with disposing set to true unsubscribes as well.
     /// </summary>
     ~FormCampaignList() {
       if (blockingController == null) {
@@ -385,6 +385,19 @@ namespace AgentClient.App.Forms {
     /// </summary>
     /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
     protected override void Dispose(bool disposing) {
+      if (disposing) {
+        DataBindings.Clear();
+        if (blockingController != null) {
+          blockingController.Changed -= HandleBlockingControllerChanged;
+          blockingController.SynchronizingObject = null;
+          blockingController = null;
+        }
+        if (dialerDemoSession != null) {
+          dialerDemoSession.NewCallController.NewCallAnnounced -= HandleNewCallAnnounced;
+          dialerDemoSession.NewCallController.Changed -= HandleNewCallControllerChanged;
+          dialerDemoSession = null;
+        }
+      }
       if (disposing && (components != null)) {
         components.Dispose();
       }
