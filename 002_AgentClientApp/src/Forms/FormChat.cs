@@ -216,13 +216,14 @@ namespace AgentClient.App.Forms
                 textboxOwnMessage.ClearUndo();
                 textboxOwnMessage.Focus();
                 // The message is shown locally only after SendChatMessage returns; if it throws,
-                // the catch logs it and the text, already cleared, is not displayed.
+                // the catch logs it and puts the text back into the input box.
                 chatController.SendChatMessage(chatMessage);
                 AddChatMessage(chatMessage, true);
             }
             catch (Exception exception)
             {
                 Logger.ErrorException("FormChat", exception);
+                if (textboxOwnMessage.Text.Length == 0) textboxOwnMessage.Text = chatMessage;
             }
         }
 
