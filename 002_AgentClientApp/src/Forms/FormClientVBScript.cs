@@ -46,6 +46,7 @@ namespace AgentClient.App.Forms
             this.session = session;
 
             session.StateController.ExtendedAgentStateChanged += StateController_ExtendedAgentStateChanged;
+            Disposed += (s, e) => session.StateController.ExtendedAgentStateChanged -= StateController_ExtendedAgentStateChanged;
                         
 
             ClientVBScriptControl cvsc = new ClientVBScriptControl();
@@ -62,8 +63,8 @@ namespace AgentClient.App.Forms
         /// </summary>
         ~FormClientVBScript()
         {
-            // The session outlives this form, so the handler is removed here so the state
-            // controller no longer calls into it.
+            // The session outlives this form and its subscription keeps the form alive, so the
+            // handler is removed when the form is disposed; removing it here again does no harm.
             if (session != null)
                 session.StateController.ExtendedAgentStateChanged -= StateController_ExtendedAgentStateChanged;
         }
