@@ -263,6 +263,10 @@ namespace AgentClient.App.Forms
 			{
 				this.components.Dispose();
 			}
+			if (disposing && this.stateController != null)
+			{
+				this.stateController.CustomerConfigChanged -= this.AddUmsGroupsToBindingSource;
+			}
 			base.Dispose(disposing);
 		}
 
