@@ -131,6 +131,24 @@ namespace AgentClient.App.Forms
         private readonly DialerStatisticController statisticController;
         private NewCallController newCallController;
 
+        private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit disabledButtonEdit;
+        private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit disabledButtonShow;
+
+        private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit GetDisabledEditor(DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit source)
+        {
+            var isEdit = source == repositoryItemButtonEdit;
+            var disabled = isEdit ? disabledButtonEdit : disabledButtonShow;
+            if (disabled == null)
+            {
+                disabled = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();
+                disabled.Assign(source);
+                disabled.Enabled = false;
+                gridControl1.RepositoryItems.Add(disabled);
+                if (isEdit) disabledButtonEdit = disabled; else disabledButtonShow = disabled;
+            }
+            return disabled;
+        }
+
         private NewCallController NewCallController
         {
             set
@@ -276,9 +294,12 @@ namespace AgentClient.App.Forms
                         args.RepositoryItem = repositoryItemButtonEdit;
                         break;
                 }
-                // Both editors are shared by every row, so setting Enabled here changes all
-                // buttons using that editor, not just this row.
-                args.RepositoryItem.Enabled = !newCallController.CurrentlyInUse(selectedProfile.ToGoId);
+                // Both editors are shared by every row, so a row in use gets a separate disabled
+                // copy instead of changing the shared editor.
+                if (newCallController.CurrentlyInUse(selectedProfile.ToGoId))
+                {
+                    args.RepositoryItem = GetDisabledEditor((DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit)args.RepositoryItem);
+                }
             }
             catch (Exception ex)
             {
