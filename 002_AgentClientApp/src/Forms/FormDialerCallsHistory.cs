@@ -84,7 +84,7 @@ namespace AgentClient.App.Forms
             this.textBoxPhoneNumberValue.Text = historyItem.PhoneNumber;
 
             // An empty Result falls back to the ToGo state description. If a non-empty Result has
-            // no translation, the text box keeps whatever the previous item showed.
+            // no translation, the untranslated Result is shown.
             if (historyItem.Result == string.Empty)
             {
                 this.textBoxResultValue.Text = DialerResultView.GetToGoStateDescription(historyItem.ToGoStateValued);
@@ -94,6 +94,10 @@ namespace AgentClient.App.Forms
                 if (DialerResultView.TranslateInternResult(historyItem.Result, out var translation))
                 {
                     this.textBoxResultValue.Text = translation;
+                }
+                else
+                {
+                    this.textBoxResultValue.Text = historyItem.Result;
                 }
             }
 
