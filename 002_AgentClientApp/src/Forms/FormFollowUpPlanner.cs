@@ -368,9 +368,9 @@ namespace AgentClient.App.Forms
         {
             try
             {
-                // The new value is one minute ahead of the local clock, not the user's time, so
-                // whether it counts as past depends on how the two differ.
-                workingPlan.Value = DateTime.Now.AddMinutes(1);
+                // The new value is one minute ahead of the user's current time, the same base
+                // used for the past check.
+                workingPlan.Value = AcdSession.GetUserTimeFromLocalTime(DateTime.Now).AddMinutes(1);
             }
             catch (Exception exception)
             {
