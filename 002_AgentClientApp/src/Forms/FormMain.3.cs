@@ -249,6 +249,7 @@ namespace AgentClient.App.Forms
                     if (miniAcdForm != null)
                     {
                         miniAcdForm.Closing -= HandleFormMain_Closing;
+                        miniAcdForm.Closed -= OnMiniAcdFormOnClosed;
                         miniAcdForm.DeregisterEventHandler();
                         miniAcdForm.Close();
                     }
@@ -493,10 +494,11 @@ namespace AgentClient.App.Forms
                 KeyDown += HandleFormMain_KeyDown;
 
                 // The dock panel's ContentRemoved handler is only attached here.
-                // DeregisterEventHandler does not detach it, so the clearing at the start of this
-                // method leaves it in place.
+                // DeregisterEventHandler does not detach it, so it is removed right before being
+                // added to keep exactly one subscription.
                 if (dockPanel != null)
                 {
+                    dockPanel.ContentRemoved -= HandleDockPanel_ContentRemoved;
                     dockPanel.ContentRemoved += HandleDockPanel_ContentRemoved;
                 }
 
