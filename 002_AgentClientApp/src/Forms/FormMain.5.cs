@@ -101,7 +101,7 @@ namespace AgentClient.App.Forms
                             AcdSession.Dispose();
                             return;
                         }
-                        if (result == DialogResult.No)
+                        if (result == DialogResult.No || result == DialogResult.Cancel)
                         {
                             args.Cancel = true;
                         }
