@@ -650,7 +650,7 @@ namespace AgentClient.App.Forms
             umsIssue.SetDefaultAddress(UmsChannelKind.Email, context.GetOptionalValue(addressImportSetting.UmsEmailIndex));
             umsIssue.SetSendingTime(context.GetOptionalValue(positionForSendDate), offsetInHours);
 
-            FormMessenger formMessenger;
+            FormMessenger formMessenger = null;
             // User mode, or a manual trigger, shows the messenger for the agent to edit and send;
             // user-less mode sends without a dialog and falls back to the dialog if sending
             // throws. Jobs in any other mode are not sent here.
@@ -675,6 +675,9 @@ namespace AgentClient.App.Forms
                     formMessenger.ShowDialog();
                 }
             }
+            // A messenger shown as a dialog or never shown is not disposed by closing it, and only
+            // its Dispose detaches it from the controller.
+            formMessenger?.Dispose();
         }
 
         /// <summary>

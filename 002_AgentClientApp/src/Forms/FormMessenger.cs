@@ -1038,6 +1038,11 @@ namespace AgentClient.App.Forms
             {
                 this.components.Dispose();
             }
+            if (disposing && this.umsController != null)
+            {
+                this.umsController.UmsJobsConfigsChanged -= this.HandleUmsConfigsChanged;
+                this.umsController.UmsJobsConfigsChanged -= this.HandleComboBoxUmsJobChanged;
+            }
             base.Dispose(disposing);
         }
 
