@@ -570,6 +570,11 @@ namespace AgentClient.App.Forms
         {
             try
             {
+                if (InvokeRequired)
+                {
+                    Invoke(new System.Action<object, EventArgs>(HandleTestCallOver), sender, e);
+                    return;
+                }
                 toolStripButtonStartTestCall.Visible = softphone.AbleToStartTestCall;
                 toolStripButtonStartTestCall.Enabled = softphone.AbleToStartTestCall;
                 toolStripButtonStopTestCall.Visible = softphone.AbleToStopTestCall;
