@@ -270,9 +270,9 @@ namespace AgentClient.App.Forms
             try
             {
                 // showOfflineMenuItem has no CheckOnClick, so Checked still holds the state from
-                // before the click. Inverting it gives the new visibility. FormAgentMonitor_Load
-                // seeds Checked from the grid, and this handler relies on that.
-                this.agentGridView.OfflineAgentsVisible = !this.showOfflineMenuItem.Checked;
+                // before the click. Inverting it gives the new visibility, which is written back to
+                // Checked. FormAgentMonitor_Load seeds Checked from the grid.
+                this.agentGridView.OfflineAgentsVisible = this.showOfflineMenuItem.Checked = !this.showOfflineMenuItem.Checked;
 
             }
             catch (Exception exception)
