@@ -84,9 +84,9 @@ namespace AgentClient.App.Forms
             // Controller events may be raised off the UI thread; the call is marshalled back
             // before touching controls.
             if (InvokeRequired) {
-                // Invoke passes no argument here, so the marshalled call receives a null
+                // Invoke passes the controller on, so the marshalled call receives the same
                 // parameter.
-                Invoke(new Action<ViewProfileController>(RefreshLists));
+                Invoke(new Action<ViewProfileController>(RefreshLists), viewProfileController);
                 return;
             }
 
