@@ -193,13 +193,13 @@ namespace AgentClient.App.Forms
                     pictureEdit.Visible = true;
                     // The image is scaled by the smaller of the two fit factors so that it fits
                     // both ways. Example: box 300x200 and image 600x800 give width 0.5 and height
-                    // 0.25, so the zoom is multiplied by 0.25.
+                    // 0.25, so the zoom is set to 25 percent.
                     var heightFactor = pictureEdit.Height / (double)pictureEdit.Image.Height;
                     var widthFactor = pictureEdit.Width / (double)pictureEdit.Image.Width;
                     if (widthFactor > heightFactor)
-                        pictureEdit.Properties.ZoomPercent = (int)(pictureEdit.Properties.ZoomPercent * heightFactor);
+                        pictureEdit.Properties.ZoomPercent = (int)(100 * heightFactor);
                     else
-                        pictureEdit.Properties.ZoomPercent = (int)(pictureEdit.Properties.ZoomPercent * widthFactor);
+                        pictureEdit.Properties.ZoomPercent = (int)(100 * widthFactor);
                 }
             }
             catch (Exception ex)
@@ -285,13 +285,14 @@ namespace AgentClient.App.Forms
                     var destFile = fileDialog.FileName;
                     try
                     {
-                        // An existing destination file is overwritten. Copy failures are only
-                        // logged and are not reported to the user.
+                        // An existing destination file is overwritten. Copy failures are
+                        // logged and reported to the user.
                         File.Copy(fileName, destFile, true);
                     }
                     catch (Exception ex)
                     {
                         Logger.ErrorException(ex);
+                        XtraMessageBox.Show(this, ex.Message, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
@@ -359,9 +360,10 @@ namespace AgentClient.App.Forms
                 // Sollte Layout noch leer sein, dann muss erst der RowWidth des ersten Attachments ermittelt werden
                 layoutControl.BeginUpdate();
                 // With no previous item the layout is still empty, so the first link only starts
-                // the row width and the item is placed by the layout control itself.
+                // the row width and the item is added to the layout control's root group.
                 if (lastInsertedAttachmentItem == null)
                 {
+                    layoutControl.Root.AddItem(layoutItem);
                     rowWidthInbox += linkLabel.PreferredWidth;
                 }
                 else if (lastInsertedAttachmentItem != null && layoutControl.Width > rowWidthInbox + linkLabel.PreferredWidth)
@@ -373,6 +375,7 @@ namespace AgentClient.App.Forms
                 {
                     // A link that does not fit starts a new row, so the row width restarts at this
                     // link's width alone.
+                    layoutControl.AddItem(layoutItem, lastInsertedAttachmentItem, InsertType.Bottom);
                     rowWidthInbox = linkLabel.PreferredWidth;
                 }
                 layoutItem.Control = linkLabel;
