@@ -1,4 +1,5 @@
 using System;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using AgentClient.CrossCutting.Logger;
@@ -58,7 +59,7 @@ namespace AgentClient.App
                 // An offset of -1 is treated as absent, and the result stays empty.
                 if (startHtml != -1 && endHtml != -1)
                 {
-                    extractedHtml = fragment.Substring(startHtml, endHtml - startHtml );
+                    extractedHtml = Encoding.UTF8.GetString(Encoding.UTF8.GetBytes(fragment), startHtml, endHtml - startHtml);
                 }
             }
             catch ( Exception ex )

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using AgentClient.Core.Acd.Commands;
 using AgentClient.Core.Common;
@@ -406,8 +407,7 @@ namespace AgentClient.Core.TextModules
 		}
 
 		/// <summary>
-		/// Builds a CF_HTML payload. Offsets are character counts, which match bytes only while the
-		/// text is ASCII.
+		/// Builds a CF_HTML payload. Offsets are counted in UTF-8 bytes, as the clipboard holds it.
 		/// </summary>
 		private string ConvertToHtmlFragment(string fragment)
 		{
@@ -422,9 +422,9 @@ namespace AgentClient.Core.TextModules
 
 				// Example: header length 120 and fragment found at 96 in the body gives
 				// StartFragment 216 and EndFragment 216 plus the fragment length.
-				var startFragment = position + strFormatedString.IndexOf(fragment, StringComparison.Ordinal);
-				var endFragment = startFragment + fragment.Length;
-				return string.Format(MarkerBlock, position, position + strFormatedString.Length, startFragment, endFragment, sourceUrl, strFormatedString);
+				var startFragment = position + Encoding.UTF8.GetByteCount(strFormatedString.Substring(0, strFormatedString.IndexOf(fragment, StringComparison.Ordinal)));
+				var endFragment = startFragment + Encoding.UTF8.GetByteCount(fragment);
+				return string.Format(MarkerBlock, position, position + Encoding.UTF8.GetByteCount(strFormatedString), startFragment, endFragment, sourceUrl, strFormatedString);
 			}
 			catch (Exception exception)
 			{
