@@ -98,6 +98,7 @@ namespace AgentClient.App
                 // Blinking is just the timer running. Setting grey through LightColor turns it off
                 // again.
                 timerBlinking.Enabled = value; 
+                if ( !value ) labelBackground.Appearance.Image = currentActiveImage;
             }
         }
 
