@@ -52,12 +52,19 @@ namespace AgentClient.App.ToolStrips
 
     ~AcdToolStripBase()
     {
-      VoiceRecordingController = null;
-      StateController = null;
-      CallDispatcher = null;
-      ConfigController = null;
-      AcdFormManager = null;
-      EmsController = null;
+      // Only the handlers are detached here; the setters would refresh controls on the finalizer
+      // thread.
+      if (stateController != null)
+      {
+        stateController.Changed -= HandleStateControllerChanged;
+        stateController.PropertyChanged -= OnStateControllerPropertyChanged;
+      }
+      if (callDispatcher != null)
+        callDispatcher.CallReleased -= HandleCallReleased;
+      if (configController != null)
+        configController.CustomerConfigDataChanged -= OnCustomerConfigDataChanged;
+      if (acdFormManager != null)
+        acdFormManager.PropertyChanged -= OnAcdFormManagerPropertyChanged;
     }
 
     public event EventHandler VoiceRecordingControllerSetted;
@@ -1005,6 +1012,8 @@ namespace AgentClient.App.ToolStrips
 
     protected override void Dispose(bool disposing)
     {
+      // From the finalizer (disposing false) neither Invoke nor the setters run.
+      if (!disposing) { base.Dispose(false); return; }
       // Dispose can be reached from a non-UI thread. The call is re-issued on the control's thread
       // so that the handler removal and base disposal below run where the control was created.
       if (InvokeRequired)

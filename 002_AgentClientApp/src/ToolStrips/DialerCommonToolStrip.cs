@@ -73,9 +73,9 @@ namespace AgentClient.App.ToolStrips
         /// </summary>
         ~DialerCommonToolStrip()
         {
-            // Setters run here too; they detach from the form manager and refresh controls on the
-            // finalizer thread.
-            AgentInfo = null;
+            // Only fields are cleared here; the setters would refresh controls on the finalizer
+            // thread.
+            agentInfo = null;
 
             if (stateController != null)
             {
@@ -84,9 +84,14 @@ namespace AgentClient.App.ToolStrips
                 stateController.PropertyChanged -= HandleStateControllerPropertyChanged;
                 stateController.LicenseCheckResponseReceived -= HandleLicenseCheckResponse;
             }
-            StateController = null;
+            stateController = null;
 
-            DialerFormManager = null;
+            if (dialerFormManager != null)
+            {
+                dialerFormManager.PropertyChanged -= HandleFormManagerPropertyChanged;
+                dialerFormManager.AppointmentIsUp -= HandleAppointmentIsUp;
+            }
+            dialerFormManager = null;
         }
 
 
