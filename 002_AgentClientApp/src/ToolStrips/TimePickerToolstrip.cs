@@ -113,6 +113,7 @@ namespace AgentClient.App.ToolStrips
                 else if (sender == toolStripDateRadioButtonCurrentMonth)
                 {
                     toolStripDateRadioButtonCurrentMonth.Checked = true;
+                    toolStripRadioButtonAll.UncheckSilent();
                     toolStripDateRadioButtonTimeSpan.UncheckSilent();
                     toolStripDateRadioButtonCurrentWeek.UncheckSilent();
                     toolStripDateRadioButtonToday.UncheckSilent();
@@ -120,6 +121,7 @@ namespace AgentClient.App.ToolStrips
                 else if (sender == toolStripDateRadioButtonCurrentWeek)
                 {
                     toolStripDateRadioButtonCurrentWeek.Checked = true;
+                    toolStripRadioButtonAll.UncheckSilent();
                     toolStripDateRadioButtonTimeSpan.UncheckSilent();
                     toolStripDateRadioButtonCurrentMonth.UncheckSilent();
                     toolStripDateRadioButtonToday.UncheckSilent();
