@@ -378,10 +378,10 @@ namespace AgentClient.App.ToolStrips
 		/// </summary>
 		private void OnToolStripButtonStartMultiRecording_ButtonClick(object sender, EventArgs args)
 		{
-            // GetFirstTheme is dereferenced before the later null check, so with zero themes it
-            // must not return null here.
+            // GetFirstTheme returns null with zero themes; a missing theme counts as not
+            // requiring text input.
             if (this.voiceRecordingController != null && this.voiceRecordingController.ThemesCount <= 1 &&
-                !this.voiceRecordingController.GetFirstTheme.TextInputRequired)
+                !(this.voiceRecordingController.GetFirstTheme?.TextInputRequired ?? false))
 			{
 			    // When the first recording cannot be started through the theme controller, it
 			    // falls back to the state controller's plain start; stateController is not
