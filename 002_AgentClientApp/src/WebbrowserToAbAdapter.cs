@@ -51,8 +51,8 @@ namespace AgentClient.App
 
         public object ObjectForScripting
         {
-            // The getter returns the browser itself, not the object assigned through the setter.
-            get { return webBrowser; }
+            // The getter returns the object assigned through the setter.
+            get { return webBrowser.ObjectForScripting; }
             set { webBrowser.ObjectForScripting = value; }
         }
 
