@@ -528,8 +528,8 @@ namespace AgentClient.CrossCutting.Logger
 
                 var length = Math.Min(logReports.Count, numberOfRows);
 
-                var startIndex = logReports.Count - length - 1;
-                var endIndex = logReports.Count - 1;
+                var startIndex = logReports.Count - length;
+                var endIndex = logReports.Count;
 
                 if (startIndex < 0)
                 { startIndex = 0; }
@@ -645,10 +645,10 @@ namespace AgentClient.CrossCutting.Logger
             Monitor.Enter(logReports);
             try
             {
-                // This selects roughly the last count entries. The start index is clamped to 0
+                // This selects the last count entries. The start index is clamped to 0
                 // when count exceeds the log size.
-                var startIndex = logReports.Count - count - 1;
-                var endIndex = logReports.Count - 1;
+                var startIndex = logReports.Count - count;
+                var endIndex = logReports.Count;
 
                 if (startIndex < 0)
                 { startIndex = 0; }
