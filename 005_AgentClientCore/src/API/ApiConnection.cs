@@ -164,7 +164,7 @@ namespace AgentClient.Core.API
         // Every client Connection gets the own thread
         System.Threading.Thread t = new Thread(this.HandleClientComm);
 
-        t.Start(this.Client);
+        t.Start(newClient);
       }
     }
 
@@ -178,7 +178,7 @@ namespace AgentClient.Core.API
 
       NetworkStream networkStream = tcpClient.GetStream();
 
-      this.buffer = new byte[4096];
+      byte[] receiveBuffer = new byte[4096];
 
       while (true)
       {
@@ -187,10 +187,14 @@ namespace AgentClient.Core.API
         // Receive Data.
         try
         {
-          bytesRead = networkStream.Read(this.buffer, 0, 4096);
+          bytesRead = networkStream.Read(receiveBuffer, 0, 4096);
 
           // Handle received Data.
-          this.HandleConnectionDataReceived(bytesRead);
+          lock (this.readBuffer)
+          {
+            this.buffer = receiveBuffer;
+            this.HandleConnectionDataReceived(bytesRead);
+          }
         }
         catch
         {
@@ -344,7 +348,22 @@ namespace AgentClient.Core.API
 
       try
       {
-        byte[] headerDataSource = this.readBuffer.Read(this.readBuffer.Count);
+        byte[] bufferedData = this.readBuffer.Read(this.readBuffer.Count);
+        int endIndex = Array.IndexOf(bufferedData, (byte)0x10);
+
+        if (endIndex < 0)
+        {
+          // Message not complete yet, keep it for the next read
+          if (bufferedData.Length > 0)
+            this.readBuffer.Write(bufferedData, 0, bufferedData.Length);
+          return;
+        }
+
+        if (bufferedData.Length > endIndex + 1)
+          this.readBuffer.Write(bufferedData, endIndex + 1, bufferedData.Length - endIndex - 1);
+
+        byte[] headerDataSource = new byte[endIndex + 1];
+        Array.Copy(bufferedData, headerDataSource, endIndex + 1);
 
         string messageContent = GetMessageData(headerDataSource);
 
@@ -390,6 +409,10 @@ namespace AgentClient.Core.API
         {
           Logger.ErrorException(ex);
         }
+
+        // Parse further complete messages from the same read
+        if (Array.IndexOf(bufferedData, (byte)0x10, endIndex + 1) >= 0)
+          this.ReadDataFromBuffer();
       }
       finally
       {
