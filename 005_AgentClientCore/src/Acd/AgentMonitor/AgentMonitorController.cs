@@ -324,9 +324,11 @@ namespace AgentClient.Core.Acd.AgentMonitor
 
         public IEnumerable<MonitorItem> GetAgentMonitorItems(bool onlyLoggedOnAgents, IList<int> blockedListAgentIds)
         {
-            // The shared internal list is enumerated without the lock. Per-item exceptions are
-            // logged and that item is skipped.
-            var wantedList = onlyLoggedOnAgents ? onlineAgentsMonitorList : allAgentsMonitorList;
+            // A copy of the shared internal list is taken under the lock and then enumerated.
+            // Per-item exceptions are logged and that item is skipped.
+            List<AgentMonitorItem> wantedList;
+            lock (threadSynchronization)
+                wantedList = new List<AgentMonitorItem>(onlyLoggedOnAgents ? onlineAgentsMonitorList : allAgentsMonitorList);
             IList<MonitorItem> agentMonitorItems = new List<MonitorItem>();
             foreach (var agentMonitorItem in wantedList)
             {
@@ -346,7 +348,9 @@ namespace AgentClient.Core.Acd.AgentMonitor
 
         public IEnumerable<MonitorItem> GetAgentMonitorItemsForOneGroupWithBlackList(bool onlyLoggedOnAgents, int groupId, IList<int> blockedListAgentIds)
         {
-            var wantedList = onlyLoggedOnAgents ? onlineAgentsMonitorList : allAgentsMonitorList;
+            List<AgentMonitorItem> wantedList;
+            lock (threadSynchronization)
+                wantedList = new List<AgentMonitorItem>(onlyLoggedOnAgents ? onlineAgentsMonitorList : allAgentsMonitorList);
             IList<MonitorItem> agentMonitorItems = new List<MonitorItem>();
             foreach (var agentMonitorItem in wantedList)
             {
@@ -367,7 +371,9 @@ namespace AgentClient.Core.Acd.AgentMonitor
 
         public IEnumerable<MonitorItem> GetAgentMonitorItemsForOneGroup(bool onlyLoggedOnAgents, int groupId)
         {
-            var wantedList = onlyLoggedOnAgents ? onlineAgentsMonitorList : allAgentsMonitorList;
+            List<AgentMonitorItem> wantedList;
+            lock (threadSynchronization)
+                wantedList = new List<AgentMonitorItem>(onlyLoggedOnAgents ? onlineAgentsMonitorList : allAgentsMonitorList);
             IList<MonitorItem> monitorItems = new List<MonitorItem>();
             foreach (var agentMonitorItem in wantedList)
             {
@@ -396,7 +402,9 @@ namespace AgentClient.Core.Acd.AgentMonitor
             try
             {
                 // OfflineAgentsVisible=false selects the online-only list.
-                var wantedList = GetList(!filter.OfflineAgentsVisible);
+                List<AgentMonitorItem> wantedList;
+                lock (threadSynchronization)
+                    wantedList = new List<AgentMonitorItem>(filter.OfflineAgentsVisible ? allAgentsMonitorList : onlineAgentsMonitorList);
                 foreach (MonitorItem mi in wantedList)
                 {
                     //Erster Filter: Agent steht auf der Blacklist
@@ -548,13 +556,15 @@ namespace AgentClient.Core.Acd.AgentMonitor
                     agentMonitorItems = configData.AgentMonitorItems;
 
                     // Stored init and update data are replayed so the new items get their current
-                    // states. The init is replayed before the update because the init clears
-                    // updateData.
+                    // states. The update is taken aside first because the init clears updateData,
+                    // then replayed after the init.
+                    var storedUpdateData = updateData;
+
                     if (initData != null)
                         HandleAgentMonitorInit(initData);
 
-                    if (updateData != null)
-                        HandleAgentMonitorUpdate(updateData);
+                    if (storedUpdateData != null)
+                        HandleAgentMonitorUpdate(storedUpdateData);
 
                     InvokeAsyncEventHandler(ConfigurationChanged, EventArgs.Empty);
                 }
