@@ -269,8 +269,8 @@ namespace AgentClient.Core.Acd.CallControl
                     currentCall.WrapUpAt = DateTime.Now;
                 }
                 // Any state that is not a connected state stamps the disconnect time once,
-                // including states before the call connected.
-                if (!currentCall.IsDisconnected && !ExtendedState.IsConnectedState(newState))
+                // after the call has connected.
+                if (currentCall.IsConnected && !currentCall.IsDisconnected && !ExtendedState.IsConnectedState(newState))
                     currentCall.DisconnectedAt = DateTime.Now;
             }
         }
@@ -604,7 +604,7 @@ namespace AgentClient.Core.Acd.CallControl
             // The flag stays true when the script is unknown or outdated, so the script runs when
             // the requested copy arrives.
             callExecScript = true;
-            if (workflowExtensionScripts.ContainsKey(response.ScriptId))
+            if (workflowExtensionScripts != null && workflowExtensionScripts.ContainsKey(response.ScriptId))
             {
                 // A stored copy at least as new as the one asked for is run at once without asking
                 // the server.
@@ -613,6 +613,8 @@ namespace AgentClient.Core.Acd.CallControl
                 else
                     RequestVbScript(response.ScriptId);
             }
+            else
+                RequestVbScript(response.ScriptId);
             if (!callExecScript)
             {
                 ExecScript(this,
