@@ -16,10 +16,9 @@ namespace AgentClient.Core.Acd.CallHistory
     public class AcdCallHistory : PowerMessage
     {
         /// <summary>
-        /// The field is static, so the last parsed entry sets it for every instance of this
-        /// message.
+        /// The last parsed entry of this message sets the field.
         /// </summary>
-        private static int agentId;
+        private int agentId;
 
         private readonly List<CallHistoryEntry> callHistoryEntrys;
         private readonly DataItems dataItems;
