@@ -11,11 +11,10 @@ namespace AgentClient.Core.Acd.CallPicking
         private readonly List<int> channelIds;
 
         /// <summary>
-        /// This constructor sets no group or channel lists, so calling Data on such an instance
-        /// dereferences null fields.
+        /// This constructor sets empty group and channel lists.
         /// </summary>
         public PickAbleCallsRequest(GetId getAgent)
-            : base(PowerMessageId.AcdPickableAgentsRequest, getAgent)
+            : this(getAgent, new List<int>(), new List<int>())
         { }
 
         internal PickAbleCallsRequest(GetId agentId, List<int> groupIds, List<int> channelIds) : base(PowerMessageId.AcdPickableAgentsRequest, agentId)

@@ -13,10 +13,10 @@ namespace AgentClient.Core.Acd.EmailPicking
         private readonly List<int> channelIds;
 
         /// <summary>
-        /// With this constructor agentId and both lists stay null, so reading Data throws.
+        /// This constructor sets empty group and channel lists.
         /// </summary>
         internal PickAbleEmailsRequest(GetId agentId)
-            : base(PowerMessageId.AcdPickableEmailsRequest, agentId)
+            : this(agentId, new List<int>(), new List<int>())
         {
         }
 
