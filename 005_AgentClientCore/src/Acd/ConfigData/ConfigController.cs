@@ -378,7 +378,10 @@ namespace AgentClient.Core.Acd.ConfigData
         internal void DisregardMessage()
         {
             this.currentMessage = null;
-            this.DisregardCallOrMessage();
+            if (this.call == null || this.call.IsDisconnected)
+            {
+                this.DisregardCallOrMessage();
+            }
         }
 
         /// <summary>
@@ -433,6 +436,10 @@ namespace AgentClient.Core.Acd.ConfigData
         /// </summary>
         private void AdaptCurrentGroup()
         {
+            if (this.Groups == null)
+            {
+                return;
+            }
             if (this.currentCallOrMessageGroupId != 0)
             {
                 this.CurrentGroup = this.Groups.All[this.currentCallOrMessageGroupId];
@@ -844,9 +851,9 @@ namespace AgentClient.Core.Acd.ConfigData
 
                 foreach (AcdQuickDial item in this.selectAbleComboBoxQuickDials)
                 {
-                    // The match must start after position 0 of the description. A description that
-                    // starts with the search text is not found.
-                    if (item.Description.IndexOf(description, StringComparison.Ordinal) > 0)
+                    // The match may start at any position of the description, including position 0;
+                    // an empty text matches none.
+                    if (description.Length > 0 && item.Description.IndexOf(description, StringComparison.Ordinal) >= 0)
                     {
                         acdQuickDial = item;
                         return true;
