@@ -103,8 +103,8 @@ namespace AgentClient.Core.Acd.ConfigData
             : base(header)
         {
             try {
-                // If reading throws, the catch below only logs it, and every field not set so far
-                // keeps its default, including nulls.
+                // If reading throws, the catch below logs it, marks the response as not Ok and
+                // falls back to the empty settings.
                 DataItems dataItems = new DataItems(data, 0, false);
                 // A missing response code becomes -1, which is not Ok, so the empty settings are
                 // used.
@@ -240,6 +240,8 @@ namespace AgentClient.Core.Acd.ConfigData
             }
             catch (Exception ex) {
                 Logger.ErrorException(ex);
+                this.responseCode = (ResponseCode)(-1);
+                this.InitEmpty();
             }
         }
 
