@@ -113,7 +113,7 @@ namespace AgentClient.Core.Acd
             // released call's number.
             if (this.emsController.CurrentMessage != null)
             {
-                this.emsController.InvokeGetContactHistory(e.Call, this.emsController.CurrentMessage.SourceAddress, e.Call.CallPartyInformation.Phonenumber,
+                this.emsController.InvokeGetContactHistory(e.Call, this.emsController.CurrentMessage.SourceAddress, e.Call?.CallPartyInformation?.Phonenumber ?? "",
                     "", "");
             }
         }

@@ -658,9 +658,9 @@ namespace AgentClient.Core.Ums
         List<Acd.CallHistory.CallHistoryEntry> callHistoryEntrys = GetContactHistory(mailaddress, phonenumber, subject, direction);
         InvokeEventHandler(CallHistoryChanged, new CallHistoryEntryEventArgs(callHistoryEntrys));
 
-        // Standing data is raised again only when a call is given and the stored entry is not
-        // empty.
-        if (standingDataEntry != null && !standingDataEntry.IsEmpty && call != null)    
+        // Standing data is raised again only when a call with party information is given and the
+        // stored entry is not empty.
+        if (standingDataEntry != null && !standingDataEntry.IsEmpty && call?.CallPartyInformation != null)    
         {
           this.InvokeEventHandler(StandingDataReceived, new StandingDataEntryEventArgs(call.CallPartyInformation.StandingDataEntry));
         }
