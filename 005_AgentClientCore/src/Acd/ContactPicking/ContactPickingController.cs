@@ -440,9 +440,9 @@ namespace AgentClient.Core.Acd.ContactPicking
         {
             try
             {
-                // Guards against the timer callback running after Dispose. Dispose does not
+                // Stops the timer even after Dispose. Dispose does not
                 // dispose the timers, so a timer can still fire then.
-                if (!isDisposed && refreshTimerCall != null)
+                if (refreshTimerCall != null)
                     refreshTimerCall.Change(Timeout.Infinite, Timeout.Infinite);
             }
             catch (Exception exception)
