@@ -35,9 +35,9 @@ namespace AgentClient.Core.Acd.EmailPicking
                                                           ""));
                     continue;
                 }
-                // Reads index 13 once there are 13 items, so a 13-item row throws here and is not
-                // handled by the catch below.
-                string informationHistory = dataItem.Count >= 13 ? dataItem[13].GetString() : string.Empty;
+                // Reads index 13 only when the row has more than 13 items; otherwise the history
+                // is left empty.
+                string informationHistory = dataItem.Count >= 14 ? dataItem[13].GetString() : string.Empty;
                 try
                 {
                     // Items 10 to 12 hold Base64 names and e-mail; empty decoded values fall back
