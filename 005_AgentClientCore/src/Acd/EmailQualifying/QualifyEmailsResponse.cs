@@ -97,9 +97,8 @@ namespace AgentClient.Core.Acd.EmailQualifying
             // Count comes from field 1 as sent by the server and is not checked against the number
             // of parsed e-mails.
             count = dataItem[1].GetInt(0);
-            // Count of 2 fields also passes this check, so index 2 is read even when only fields 0
-            // and 1 exist.
-            unqualifiedEMailList = dataItem.Count >= 2 ? GetUnqualifiedEMails(dataItem[2]) : new List<UnqualifiedEMail>();
+            // Index 2 is read only when at least three fields exist; otherwise the list is empty.
+            unqualifiedEMailList = dataItem.Count > 2 ? GetUnqualifiedEMails(dataItem[2]) : new List<UnqualifiedEMail>();
 
             unqualifyEmails = new Dictionary<int, UnqualifiedEMail>();
             foreach (UnqualifiedEMail unqualifiedEMail in unqualifiedEMailList)
