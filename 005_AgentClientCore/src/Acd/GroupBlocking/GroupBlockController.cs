@@ -257,8 +257,8 @@ namespace AgentClient.Core.Acd.GroupBlocking
         /// </summary>
         private void CreateGroupLists()
         {
-            // Only this rebuild locks blockedGroups; the public getters return the live lists
-            // without locking.
+            // This rebuild locks blockedGroups; the public getters copy the lists under the same
+            // lock.
             Monitor.Enter(blockedGroups);
 
             try
@@ -305,17 +305,17 @@ namespace AgentClient.Core.Acd.GroupBlocking
 
         public IEnumerable<GroupData.AcdGroup> BlockedGroups
         {
-            get { return blockedGroups; }
+            get { lock (blockedGroups) { return new List<GroupData.AcdGroup>(blockedGroups); } }
         }
 
         public IEnumerable<GroupData.AcdGroup> SelectedGroups
         {
-            get { return selectedGroups; }
+            get { lock (blockedGroups) { return new List<GroupData.AcdGroup>(selectedGroups); } }
         }
 
         public IEnumerable<GroupData.AcdGroup> AllGroups
         {
-            get { return allGroups; }
+            get { lock (blockedGroups) { return new List<GroupData.AcdGroup>(allGroups); } }
         }
 
         /// <summary>
