@@ -34,7 +34,7 @@ namespace AgentClient.Core.Acd.GroupData
             if (ReferenceEquals(this, obj)) return true;
             // Exact type match means a subclass such as AcdGroup never equals a Group through this
             // overload, even with the same id and name.
-            return obj.GetType() == typeof(Group) && Equals((Group)obj);
+            return obj.GetType() == GetType() && Equals((Group)obj);
         }
 
         public bool Equals(Group other)
