@@ -75,6 +75,7 @@ namespace AgentClient.Core.Acd
         private readonly List<IInboundCallObserver> inboundCallObserverList;
         private bool noReasonsConfigured;
         private string isdnCode;
+        private ExtendedState isdnCodeState;
         private readonly AcdAgent acdAgent;
         private List<TimeDependantCallReason> savedTimeDependantCallReasons;
 
@@ -655,7 +656,7 @@ namespace AgentClient.Core.Acd
         /// </summary>
         public ExtendedStateEventArgs CreateAcdExtendedStateEventArgs()
         {
-            if (currentExtState.Value != lastExtState.Value)
+            if (!ReferenceEquals(currentExtState, isdnCodeState))
                 isdnCode = string.Empty;
 
             return new ExtendedStateEventArgs(GetSimplifiedAgentState(isdnCode), currentExtState, lastExtState);
@@ -668,6 +669,7 @@ namespace AgentClient.Core.Acd
         private ExtendedStateEventArgs CreateAcdExtendedStateEventArgs(string isdnState)
         {
             isdnCode = isdnState;
+            isdnCodeState = currentExtState;
             return new ExtendedStateEventArgs(GetSimplifiedAgentState(isdnState), currentExtState, lastExtState);
         }
 
@@ -3306,7 +3308,7 @@ else throw new InvalidStateOrNotPermittedException("");
                     return;
 
                 ableToTransferUms = value;
-                InvokePropertyChanged("AbleToTransfer");
+                InvokePropertyChanged("AbleToTransferUms");
             }
         }
 
