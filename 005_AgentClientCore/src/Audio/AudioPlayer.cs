@@ -201,10 +201,10 @@ namespace AgentClient.Core.Audio
                 // Setting DeviceName reinitialises the output; a missing value gives an empty
                 // name, which maps to the default device.
                 this.DeviceName = RegistryHelper.LoadRegistryValue(NonVoiceRing_Device, String.Empty, isNetworkDeployment);
-                volumePercentage = RegistryHelper.LoadRegistryValue(NonVoiceRing_Volume, 0, isNetworkDeployment);
-                // Sets the field only, so the sample provider keeps its present gain until Volume
-                // is set.
-                this.volume = volumePercentage / 1000f;
+                // Without a saved volume the ring keeps its full gain.
+                volumePercentage = RegistryHelper.LoadRegistryValue(NonVoiceRing_Volume, 1000, isNetworkDeployment);
+                // Goes through Volume so the sample provider takes the saved gain as well.
+                this.Volume = volumePercentage / 1000f;
 
                 Logger.InfoM(" Device: " + this.deviceName + " Volume: " + volumePercentage / 10 + "%");
             }
