@@ -82,9 +82,9 @@ namespace AgentClient.Core
         private static void HandleTimerCheckForUpdate(object state)
         {
             Logger.Debug(Logger.GetMyFullName());
-            // Re-checks only while UpdateIsRunning is true. It is set when a download starts and
+            // Re-checks only while UpdateIsRunning is false. It is set when a download starts and
             // cleared when it completes.
-            if (state is Agent && UpdateIsRunning)
+            if (state is Agent && !UpdateIsRunning)
                 CheckForUpdate(state as Agent, null);
         }
 
@@ -136,7 +136,7 @@ namespace AgentClient.Core
                 {
                     Logger.WarnM("Sender is of type " + sender.GetType() + " and not ApplicationDeployment");
                 }
-                // Cleared on both success and failure, which stops the timer from re-checking.
+                // Cleared on both success and failure, which lets the timer re-check again.
                 UpdateIsRunning = false;
                 if (e.Error != null)
                 {
