@@ -341,7 +341,7 @@ namespace AgentClient.Core.Common
                 throw new InvalidOperationException("Connection is null, call 'Init' first");
 
             this.loginData = loginData;
-            LiveConnection.Login(new LoginRequest(loginData, blended, clientInitData, blendingClientInitData, InitResponse.ServerInterfaceId));
+            LiveConnection.Login(new LoginRequest(loginData, blended, clientInitData, blendingClientInitData, InitResponse != null ? InitResponse.ServerInterfaceId : (ushort)18));
         }
 
         private void SetServerInterfaceId(int miv)
@@ -1177,7 +1177,8 @@ namespace AgentClient.Core.Common
                     return;
 
                 Logger.Trace("FlushCache {0} messages", messageCache.Count);
-                while (messageCache.Count > 0)
+                int pendingCount = messageCache.Count;
+                while (pendingCount-- > 0 && messageCache.Count > 0)
                     Send(messageCache.Dequeue());
             }
             catch (Exception ex)
