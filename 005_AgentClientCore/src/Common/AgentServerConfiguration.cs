@@ -82,7 +82,7 @@ namespace AgentClient.Core.Common
 
             // An optional "...?" prefix and an optional "CP=" or "ECP=" are skipped. Group 1 takes
             // the rest, so a plain string passes through unchanged.
-            var regex = new Regex(@"(?:.*\?)?(?:EV?CP=)?(.*)");
+            var regex = new Regex(@"(?:.*\?)?(?:(?:EV?)?CP=)?(.*)");
             var match = regex.Match(data);
 
             result = match.Success ? match.Groups[1].Value : string.Empty;
