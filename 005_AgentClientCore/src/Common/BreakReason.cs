@@ -111,7 +111,7 @@ namespace AgentClient.Core.Common
         {
             if (other == null) return false;
             if (ReferenceEquals(this, other)) return true;
-            return other.ItemId == ItemId && Equals(other.Description, description);
+            return other.ItemId == ItemId && Equals(other.description, description);
         }
 
         /// <summary>
