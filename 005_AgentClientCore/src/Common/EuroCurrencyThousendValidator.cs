@@ -19,7 +19,7 @@ namespace AgentClient.Core.Common
 
         /// <summary>
         /// Rebuilds an amount from the typed text. Dots and any other non-digit characters except
-        /// the comma are discarded before parsing.
+        /// the first comma are discarded before parsing.
         /// </summary>
         public override string GuessCorrectValue(string value)
         {
@@ -28,7 +28,7 @@ namespace AgentClient.Core.Common
             string chars = string.Empty;
             foreach (char character in value)
             {
-                if ("0123456789,".IndexOf(character) >= 0)
+                if ("0123456789,".IndexOf(character) >= 0 && !(character == ',' && chars.IndexOf(',') >= 0))
                     chars += character;
             }
 
@@ -38,7 +38,7 @@ namespace AgentClient.Core.Common
                 chars = "0";
 
             // "n" formats with group separators and two decimals in the current culture.
-            // double.Parse throws if the kept characters are not a number, such as "1,2,3".
+            // double.Parse throws if the kept characters are not a number, such as a lone ",".
             return string.Format("{0:n}", double.Parse(chars));
         }
     }
