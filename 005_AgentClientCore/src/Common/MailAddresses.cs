@@ -106,9 +106,15 @@ namespace AgentClient.Core.Common
 
         public override int GetHashCode()
         {
-            // Hashes the array reference, not its contents, so two instances that are Equal
-            // usually differ in hash.
-            return mailAddresses != null ? mailAddresses.GetHashCode() : 0;
+            // Combines the hashes of the slot contents, so two instances that are Equal share a hash.
+            if (mailAddresses == null) return 0;
+            unchecked
+            {
+                var hash = 17;
+                foreach (var address in mailAddresses)
+                    hash = hash * 31 + (address != null ? address.GetHashCode() : 0);
+                return hash;
+            }
         }
 
         public override bool Equals(object obj)
