@@ -114,7 +114,11 @@ namespace AgentClient.Core.Common
 
         public override int GetHashCode()
         {
-            return numbers != null ? numbers.GetHashCode() : 0;
+            if (numbers == null) return 0;
+            int hash = 17;
+            foreach (string number in numbers)
+                hash = unchecked(hash * 31 + (number != null ? number.GetHashCode() : 0));
+            return hash;
         }
 
         /// <summary>
