@@ -51,7 +51,7 @@ namespace AgentClient.Core.Common
                 var number = dataItems[1].GetString();
                 var id = dataItems[2].GetInt();
 
-                return new QuickDial(id, caption, number);
+                return new QuickDial(id, number, caption);
             }
             catch
             {
