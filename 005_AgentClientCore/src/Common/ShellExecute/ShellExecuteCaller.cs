@@ -176,7 +176,7 @@ namespace AgentClient.Core.Common.ShellExecute
                     var p = Process.Start(psi);
                     if (p != null)
                     {
-                        return p.ExitCode;
+                        return p.HasExited ? p.ExitCode : (int)ErrorCodes.ERROR_SUCCESS;
                     }
                 }
                 return (int)ErrorCodes.ERROR_INVALID_FUNCTION;
