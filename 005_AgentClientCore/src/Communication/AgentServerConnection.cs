@@ -58,11 +58,17 @@ namespace AgentClient.Core.Communication
 		}
 
 		/// <summary>
-		/// Despite its name this raises WsConnectionClose, not SocketClosed.
+		/// Raises WsConnectionClose and SocketClosed.
 		/// </summary>
 		protected void InvokeSocketClosed(EventArgs args) {
 			try {
 			    WsConnectionClose?.Invoke(this, args);
+			}
+			catch (Exception e) {
+				Logger.ErrorException(e);
+			}
+			try {
+			    SocketClosed?.Invoke(this, args);
 			}
 			catch (Exception e) {
 				Logger.ErrorException(e);
