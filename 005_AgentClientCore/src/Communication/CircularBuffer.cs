@@ -88,10 +88,10 @@ namespace AgentClient.Core.Communication
                 throw new ArgumentOutOfRangeException("length");
 
             // Grows before copying, so a write never overwrites unread bytes.
-            if (this.Free < length - sourceIndex)
-                this.AddLength(length - sourceIndex);
+            if (this.Free <= length)
+                this.AddLength(length);
 
-            int toCopy = length - sourceIndex;
+            int toCopy = length;
 
             // Bytes that do not fit before the end of the array wrap to index 0.
             int overflow = this.writePosition + toCopy - this.Length;
@@ -124,8 +124,9 @@ namespace AgentClient.Core.Communication
                 byteCount = this.Count;
 
             byte[] resultBuffer = new byte[byteCount];
-            // An empty request reaches ReadBytes with count 0, which throws.
-            this.ReadBytes(resultBuffer, 0, resultBuffer.Length, true);
+            // An empty request skips ReadBytes, which rejects a count of 0.
+            if (byteCount > 0)
+                this.ReadBytes(resultBuffer, 0, resultBuffer.Length, true);
             return resultBuffer;
         }
 
@@ -140,7 +141,8 @@ namespace AgentClient.Core.Communication
                 byteCount = this.Count;
 
             byte[] resultBuffer = new byte[byteCount];
-            this.ReadBytes(resultBuffer, 0, resultBuffer.Length, false);
+            if (byteCount > 0)
+                this.ReadBytes(resultBuffer, 0, resultBuffer.Length, false);
             return resultBuffer;
         }
 
