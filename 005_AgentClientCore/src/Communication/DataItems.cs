@@ -239,7 +239,7 @@ namespace AgentClient.Core.Communication
 
         /// <summary>
         /// Removes the items by position and rebuilds the text from the remaining parts. The parts
-        /// before and after the gap are concatenated with no separator between them.
+        /// before and after the gap are joined with this level's separator.
         /// </summary>
         public DataItems Remove(int index, int count)
         {
@@ -250,7 +250,7 @@ namespace AgentClient.Core.Communication
             layerValue = index > 0 ? string.Join(separator[level + 1].ToString(), splitted, 0, index) : string.Empty;
             if (splitted.Length > index + count)
             {
-                layerValue += string.Join(separator[level + 1].ToString(), splitted, index + count, splitted.Length - (index + count));
+                layerValue += (index > 0 ? separator[level + 1].ToString() : string.Empty) + string.Join(separator[level + 1].ToString(), splitted, index + count, splitted.Length - (index + count));
             }
             return this;
         }
