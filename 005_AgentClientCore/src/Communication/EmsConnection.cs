@@ -379,7 +379,7 @@ namespace AgentClient.Core.Communication
         }
 
         /// <summary>
-        /// Starts an async download and polls IsBusy every 50 ms until it ends. A cancel counts as
+        /// Downloads the bytes synchronously, so the IsBusy poll ends at once. A cancel counts as
         /// an error.
         /// </summary>
         private byte[] DownloadBytes(WebClient wc, string url)
@@ -408,7 +408,7 @@ namespace AgentClient.Core.Communication
                 }
             };
 
-            wc.DownloadDataAsync(uri);
+            responseBytes = wc.DownloadData(uri);
 
             while (wc.IsBusy)
             {
@@ -448,7 +448,7 @@ namespace AgentClient.Core.Communication
                                 // TempPath already ends with a backslash and creates the
                                 // transaction folder if needed.
                                 localFileName = FileHelper.ModifyNameIfFileExists(this.TempPath + fileName);
-                                wc.DownloadFileAsync(new Uri(endPoint), localFileName);
+                                wc.DownloadFile(new Uri(endPoint), localFileName);
                             }
                         }
                         catch (WebException ex)
