@@ -134,7 +134,13 @@ namespace AgentClient.Core.Communication
                     {
                         var url = httpResponse.Headers.Get("Location");
 
-                        if (!redirectedUrls.Contains(url))
+                        var currentUri = new Uri(parameter.Url);
+                        var targetUri = new Uri(currentUri, url);
+                        if (Uri.Compare(currentUri, targetUri, UriComponents.Host, UriFormat.SafeUnescaped, StringComparison.OrdinalIgnoreCase) != 0)
+                        {
+                            Logger.Error("HttpFileUploading.UploadHttpFile redirect to another host not followed: {0}", url);
+                        }
+                        else if (!redirectedUrls.Contains(url))
                         {
                             Logger.Debug("HttpFileUploading.UploadHttpFile redirect to {0}", url);
                             // The URL recorded is the one just posted, not the new target. A
