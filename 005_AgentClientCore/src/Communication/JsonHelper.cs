@@ -68,7 +68,7 @@ namespace AgentClient.Core.Communication
                 || (token.Type == JTokenType.Object && !token.HasValues)
                 || (token.Type == JTokenType.String && token.ToString() == string.Empty)
                 || (token.Type == JTokenType.Boolean && token.Value<bool>() == default(Boolean))
-                || (token.Type == JTokenType.Integer && token.Value<int>() == default(Int32))
+                || (token.Type == JTokenType.Integer && token.Value<long>() == default(Int64))
                 || (token.Type == JTokenType.Float && token.Value<double>() == default(Double))
                 || token.Type == JTokenType.Null;
         }
