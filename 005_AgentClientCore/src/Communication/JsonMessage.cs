@@ -105,7 +105,7 @@ namespace AgentClient.Core.Communication
             {
                 if (item.Children().Count() == 0)
                 {
-                    returnString.Append(item.Value<string>());
+                    returnString.Append(item.Type == JTokenType.Array ? string.Empty : item.Value<string>());
                 }
                 else
                 {
