@@ -40,7 +40,7 @@ namespace AgentClient.Core.Communication
         public LoginData(int customerId, string userName, string password, LoginRule loginRule)
         {
             Assembly assembly = Assembly.GetEntryAssembly();
-            clientVersion = assembly.GetName().Version.ToString();
+            clientVersion = assembly != null ? assembly.GetName().Version.ToString() : "UNKOWN";
             CustomerId = customerId;
             UserName = userName;
             Password = password;
