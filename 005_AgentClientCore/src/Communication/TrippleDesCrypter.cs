@@ -81,7 +81,12 @@ namespace AgentClient.Core.Communication
                 // bytes give 8 cipher bytes, and the 3 zero bytes left over are removed by the
                 // Replace below. That Replace also removes any NUL inside the text.
                 var resultBytes = new byte[secret.Length];
-                cryptStream.Read(resultBytes, 0, resultBytes.Length);
+                var total = 0;
+                int read;
+                while ((read = cryptStream.Read(resultBytes, total, resultBytes.Length - total)) > 0)
+                {
+                    total += read;
+                }
                 var result = Encoding.Default.GetString(resultBytes);
                 return result.Replace("\0", string.Empty);
             }
