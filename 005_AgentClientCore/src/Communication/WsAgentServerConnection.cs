@@ -52,8 +52,10 @@ namespace AgentClient.Core.Communication
             string proxyAdress, short proxyPort) : this(name, url, priory, tcpAgentServerConnection)
         {
             // This replaces the socket made by the chained constructor with one that goes through
-            // the proxy. It does so even when the URL is invalid.
+            // the proxy. When the URL is invalid, no socket is created.
             setting = new WebSocketSetting(url, proxyAdress, proxyPort);
+            if (socket == null) return;
+            socket.Close();
             socket = WebSocketFactory.Create(setting);
         }
 
