@@ -295,6 +295,8 @@ namespace AgentClient.Core.Dialer.CampaignBlocking
 						// Prüft den Wert der Zelle/ Einstellung ob es eine sinnvolle Änderung ist
 						if (detail.OnlyAppointments & blockedSelected)
 							{
+							// A blocked campaign cannot stay in only-appointments mode.
+							detail.OnlyAppointments = false;
 							selectedOnlyMeetingCampaigns = GetOnlyPersonalAppointmentsCampaigns();
 							}
 						else if (!detail.Selected & !blockedSelected)
