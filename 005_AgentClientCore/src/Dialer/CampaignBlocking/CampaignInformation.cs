@@ -63,11 +63,11 @@ namespace AgentClient.Core.Dialer.CampaignBlocking
 
 			todaysEndTime = TimeStringToDateTime(dataItems[8].GetString("00:00"));
 
-			// A missing start or stop becomes the moment of parsing, which makes RunTimeActivated
-			// true.
-			campaignStart = dataItems[9].GetDateTime(DateTime.Now);
+			// A missing start or stop becomes DateTime.MinValue, so a missing start leaves
+			// RunTimeActivated false.
+			campaignStart = dataItems[9].GetDateTime(DateTime.MinValue);
 
-			campaignStop = dataItems[10].GetDateTime(DateTime.Now);
+			campaignStop = dataItems[10].GetDateTime(DateTime.MinValue);
 
 			allowInsert = dataItems[11].GetBool();
 
