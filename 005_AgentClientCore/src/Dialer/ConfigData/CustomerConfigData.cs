@@ -57,6 +57,7 @@ namespace AgentClient.Core.Dialer.ConfigData
             quickDialNumbers = new Dictionary<int, QuickDial>();
             specialAppointment = string.Empty;
             alternateCalendarButtonCaption = string.Empty;
+            defaultSwapFileDirectory = string.Empty;
             screenRecordingSettings = ScreenRecordingSettings.Empty;
         }
         public CustomerConfigData(PowerHeader header, string data)
