@@ -318,7 +318,7 @@ namespace AgentClient.Core.Dialer.Result
 
         public override bool FollowUpNecessary
         {
-            get { return false; }
+            get { return true; }
         }
 
         public override SystemResultCode GetMaxSystemResultCode()
