@@ -580,8 +580,8 @@ namespace AgentClient.Core.Dialer
             // code.
             var breakReason = customerConfigData.BreakConfiguration.BreakReasons[breakReasonCode] ?? new BreakReason(breakReasonCode);
             // Already paused with an equal reason: nothing is sent. While currentBreakReason is
-            // null, nothing is sent either, since the null check comes first.
-            if (CurrentBreakReason != null && CurrentBreakReason.Equals(breakReason) == false) StartPause(breakReason);
+            // null, the pause is always started.
+            if (CurrentBreakReason == null || CurrentBreakReason.Equals(breakReason) == false) StartPause(breakReason);
             else Logger.Debug("StateController.StartPause {0} already setted", breakReasonCode);
         }
 
