@@ -208,13 +208,13 @@ namespace AgentClient.Core.Dialer.ToGo
                     // "[{IF}a=a;yes;no]" becomes "a=a;yes;no".
                     tmp = tmp.Substring(5, tmp.Length - (5+1));
                     //  [{IF}cond1=cond2;iftext;elsetext]
-                    string[] elements = tmp.Split(new string[] {";"}, StringSplitOptions.RemoveEmptyEntries);
-                    string[] condition = elements[0].Split(new string[] {"="}, StringSplitOptions.RemoveEmptyEntries);
+                    string[] elements = tmp.Split(new string[] {";"}, StringSplitOptions.None);
+                    string[] condition = elements[0].Split(new string[] {"="}, StringSplitOptions.None);
                     if (condition.Length > 1)
                     {
                         // "a=a;yes;no" yields "yes", "a=b;yes;no" yields "no".
                         string value = (condition[0] == condition[1]) ? elements[1] : elements[2];
-                        afflictedText = afflictedText.Replace(match.ToString(), value+rest);
+                        afflictedText = afflictedText.Replace(match.ToString(), value+ReplaceConditionPlaceHolder(rest));
                     }
                     else
                     {
