@@ -148,8 +148,8 @@ namespace AgentClient.Core.Dialer.ToGo
 
 				phoneNumberItems = new Dictionary<PhoneNumberIndex, NewCallPhoneNumber>();
 				var newCallPhoneNumber = new NewCallPhoneNumber(values[3][3][1][0].GetString(), FixFieldDataBaseId.Telefonnummer1, (PhoneNumberValidity)values[3][3][2][0].GetInt());
-				var newCallPhoneNumber2 = new NewCallPhoneNumber(values[3][3][1][1].GetString(), FixFieldDataBaseId.Telefonnummer1, (PhoneNumberValidity)values[3][3][2][1].GetInt());
-				var newCallPhoneNumber3 = new NewCallPhoneNumber(values[3][3][1][2].GetString(), FixFieldDataBaseId.Telefonnummer1, (PhoneNumberValidity)values[3][3][2][2].GetInt());
+				var newCallPhoneNumber2 = new NewCallPhoneNumber(values[3][3][1][1].GetString(), FixFieldDataBaseId.Telefonnummer2, (PhoneNumberValidity)values[3][3][2][1].GetInt());
+				var newCallPhoneNumber3 = new NewCallPhoneNumber(values[3][3][1][2].GetString(), FixFieldDataBaseId.Telefonnummer3, (PhoneNumberValidity)values[3][3][2][2].GetInt());
 				newCallPhoneNumber.Changed += HandlePhoneNumberChanged;
 				newCallPhoneNumber2.Changed += HandlePhoneNumberChanged;
 				newCallPhoneNumber3.Changed += HandlePhoneNumberChanged;
