@@ -128,7 +128,7 @@ namespace AgentClient.Core.Dialer.ToGo
             }
 
             var changedItem = (NewCallComposedOptItem)sender;
-            if (string.IsNullOrEmpty(changedItem.NewValue))
+            if (string.IsNullOrEmpty(changedItem.NewValue) && listSourceDependentOptDataItems.TrueForAll(d => string.IsNullOrEmpty(d.NewValue)))
             {
                 optionItemListView.RemoveFilter();
             }
