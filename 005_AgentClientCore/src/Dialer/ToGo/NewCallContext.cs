@@ -1656,7 +1656,7 @@ namespace AgentClient.Core.Dialer.ToGo {
 		}
 
 		internal void ResetCallAgainHandle() {
-			if (!String.IsNullOrEmpty(callAgainHandle)) return;
+			if (String.IsNullOrEmpty(callAgainHandle)) return;
 			Logger.Logger.Debug("NewCallContext.ResetCallAgainHandle ToGoId={0} callAgainHandle={1}", ToGoId, callAgainHandle);
 			callAgainHandle = String.Empty;
 		}
