@@ -817,6 +817,9 @@ namespace AgentClient.Core.Dialer.ToGo
                     pendingNewCalls.Remove(toGoId);
                 if (currentNewCalls.ContainsKey(toGoId))
                     currentNewCalls.Remove(toGoId);
+                NewCallContext preViewContext;
+                if (preViewNewCalls.TryGetValue(toGoId, out preViewContext) && preViewContext == newCallContext)
+                    preViewNewCalls.Remove(toGoId);
             }
             else if (newCallContext.UsageTag == UsageTag.Demo)
             {
