@@ -462,9 +462,9 @@ namespace AgentClient.Core.Dialer.ToGo
                 if (dataContext.HasResultCode)
                 {
                     context.ResultCodeChanged += dataContext.CheckForResultCode;
-                    // Runs once immediately, with the call as sender, so the initial visibility
+                    // Runs once immediately, with the context as sender, so the initial visibility
                     // matches the result code already set on the call.
-                    dataContext.CheckForResultCode(call, null);
+                    dataContext.CheckForResultCode(context, null);
                 }
 
                 if (!dataContext.IsFormula)
