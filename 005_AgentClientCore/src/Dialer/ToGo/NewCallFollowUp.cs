@@ -267,8 +267,8 @@ namespace AgentClient.Core.Dialer.ToGo
     }
 
     /// <summary>
-    /// ExceptSaturday is not compared, so two follow-ups differing only in that flag are equal;
-    /// GetHashCode leaves it out as well to stay consistent.
+    /// All fields including ExceptSaturday are compared; GetHashCode includes the same fields to
+    /// stay consistent.
     /// </summary>
     public bool Equals(NewCallFollowUp other)
     {
@@ -276,13 +276,13 @@ namespace AgentClient.Core.Dialer.ToGo
         return false;
       if (ReferenceEquals(this, other))
         return true;
-      return other.toGoId == toGoId && other.dateTimeValue.Equals(dateTimeValue) && other.personally.Equals(personally) && other.appointment.Equals(appointment) && other.notBefore.Equals(notBefore);
+      return other.toGoId == toGoId && other.dateTimeValue.Equals(dateTimeValue) && other.personally.Equals(personally) && other.appointment.Equals(appointment) && other.notBefore.Equals(notBefore) && other.exceptSaturday.Equals(exceptSaturday);
     }
 
     public override int GetHashCode()
     {
       int num1 = toGoId;
-      int num2 = (((((num1 * 397 ^ dateTimeValue.GetHashCode()) * 397 ^ personally.GetHashCode()) * 397 ^ appointment.GetHashCode())) * 397 ^ notBefore.GetHashCode());
+      int num2 = (((((num1 * 397 ^ dateTimeValue.GetHashCode()) * 397 ^ personally.GetHashCode()) * 397 ^ appointment.GetHashCode())) * 397 ^ notBefore.GetHashCode()) * 397 ^ exceptSaturday.GetHashCode();
       return num2;
     }
 
