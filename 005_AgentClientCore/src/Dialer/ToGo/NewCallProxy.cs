@@ -116,12 +116,13 @@ namespace AgentClient.Core.Dialer.ToGo
         #region GeneralResponse
         public event EventHandler<GeneralResponseEventArgs> WrapUpFailed;
         /// <summary>
-        /// Raises WrapUpFailed and always sends an error report; the pending wrap-up entry is left
-        /// in place.
+        /// Raises WrapUpFailed and always sends an error report; pending wrap-up entries are
+        /// cleared so the wrap-up can be sent again.
         /// </summary>
         private void HandleWrapUpGeneralResponse(object sender, PowerMessage message)
         {
             var generalResponse = (GeneralResponse)message;
+            pendingWrapUps.Clear();
             InvokeEventHandlerUnsynchronized(WrapUpFailed, new GeneralResponseEventArgs(generalResponse));
 
             SendErrorReport(String.Format("WrapUpRequest failed: {0}", generalResponse), true);
