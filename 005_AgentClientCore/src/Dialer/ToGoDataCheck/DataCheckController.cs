@@ -54,21 +54,23 @@ namespace AgentClient.Core.Dialer.ToGoDataCheck
 
         private void HandleDataCheckResponseReceived(object sender, DataCheckResponseEventArgs args)
         {
+            DataCheckResponseEventHandler handler;
+            bool found;
             lock (pendingRequests)
             {
-                DataCheckResponseEventHandler handler;
-                if (pendingRequests.TryGetValue(args.Handle, out handler))
+                found = pendingRequests.TryGetValue(args.Handle, out handler);
+            }
+            if (found)
+            {
+                if (SynchronizingObject != null)
                 {
-                    if (SynchronizingObject != null)
-                    {
-                        // Marshals the callback onto the synchronizing object's thread when one is
-                        // set; otherwise it runs on the thread that raised the proxy event.
-                        SynchronizingObject.Invoke(handler, new object[] { this, args });
-                    }
-                    else
-                    {
-                        handler.Invoke(this, args);
-                    }
+                    // Marshals the callback onto the synchronizing object's thread when one is
+                    // set; otherwise it runs on the thread that raised the proxy event.
+                    SynchronizingObject.Invoke(handler, new object[] { this, args });
+                }
+                else
+                {
+                    handler.Invoke(this, args);
                 }
             }
         }
