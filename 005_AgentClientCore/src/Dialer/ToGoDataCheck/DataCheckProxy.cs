@@ -48,7 +48,10 @@ namespace AgentClient.Core.Dialer.ToGoDataCheck
             var handle = Guid.NewGuid().ToString("N");
             var request = new DataCheckRequest(GetAgentId, CustomerId, campaignId, toGoId, checkInformation, handle);
             // Stored before sending so that a fast reply can still be matched.
-            pendingRequests[request.Handle] = request;
+            lock (pendingRequests)
+            {
+                pendingRequests[request.Handle] = request;
+            }
             Send(request);
             return handle;
         }
@@ -63,13 +66,16 @@ namespace AgentClient.Core.Dialer.ToGoDataCheck
             DataCheckRequest request;
             // Replies whose handle is unknown, such as duplicates or replies to requests already
             // answered, are dropped.
-            if (!pendingRequests.TryGetValue(response.Handle, out request))
-                return;
+            lock (pendingRequests)
+            {
+                if (!pendingRequests.TryGetValue(response.Handle, out request))
+                    return;
+                pendingRequests.Remove(response.Handle);
+            }
 
             // The event args pair the reply with its original request, so subscribers get the
             // request back as well as the result codes.
             var args = new DataCheckResponseEventArgs(request, response);
-            pendingRequests.Remove(response.Handle);
 
             InvokeDataCheckResponseReceived(args);
         }
