@@ -52,7 +52,7 @@ namespace AgentClient.Core.Guideline
     {
       if (obj == null) return false;
       if (ReferenceEquals(this, obj)) return true;
-      return obj.GetType() == typeof (ElementData) && Equals((ElementData) obj);
+      return Equals(obj as ElementData);
     }
 
     public bool Equals(ElementData other)
