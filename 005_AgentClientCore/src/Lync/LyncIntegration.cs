@@ -94,12 +94,24 @@ namespace AgentClient.Core.Lync
         /// </summary>
         public void Deactivate()
         {
-            // Deactivate stops only the keep-state timer and leaves the Lync event handlers and
-            // the host presence timer in place; Dispose removes those.
+            // Deactivate removes the Lync event handlers and stops the keep-state and host presence
+            // timers; Activate sets them up again.
             if (isActivated)
             {
                 Logger.TraceM("Lync integration is not configured any longer.");
                 isActivated = false;
+
+                if (lyncClient != null)
+                {
+                    lyncClient.StateChanged -= HandleStateChanged;
+                    lyncClient.Self.Contact.ContactInformationChanged -= HandleContactInformationChanged;
+                }
+
+                if (CheckHostPresenceTimer != null)
+                {
+                    CheckHostPresenceTimer.Stop();
+                    CheckHostPresenceTimer.Elapsed -= HandleCheckHostPresenceTimerElapsed;
+                }
 
                 if (KeepStateTimer != null)
                 {
