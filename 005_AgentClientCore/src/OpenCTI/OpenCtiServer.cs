@@ -92,7 +92,7 @@ namespace AgentClient.Core.OpenCTI
                 server.Start();
                 while (server != null && server.IsListening)
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls;
+                    ServicePointManager.SecurityProtocol = (ServicePointManager.SecurityProtocol | SecurityProtocolType.Tls12) & ~SecurityProtocolType.Ssl3;
                     
                      IAsyncResult result = server.BeginGetContext(ListenerCallback, server);
                      result.AsyncWaitHandle.WaitOne();
