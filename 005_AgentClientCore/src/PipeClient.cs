@@ -83,24 +83,25 @@ namespace AgentClient.Core
                     {
                         // Every send overwrites this field, so Close disposes only the latest
                         // write pipe.
-                        pipeClient = new NamedPipeClientStream(".", serverName + "In", PipeDirection.Out, PipeOptions.Asynchronous, TokenImpersonationLevel.Anonymous);
+                        var client = new NamedPipeClientStream(".", serverName + "In", PipeDirection.Out, PipeOptions.Asynchronous, TokenImpersonationLevel.Anonymous);
+                        pipeClient = client;
 
                         // With no server this times out after 1000 ms. The exception is logged and
                         // the message is dropped.
-                        pipeClient.Connect(1000);
+                        client.Connect(1000);
 
-                        if (true == pipeClient.IsConnected)
+                        if (true == client.IsConnected)
                         {
                             Logger.Debug("Send ClientMessage:{0}", message);
                             // The newline ends the message, and the reader takes exactly one line
                             // per connection.
                             var data = Encoding.UTF8.GetBytes(message + Environment.NewLine);
-                            pipeClient.Write(data, 0, data.Length);
+                            client.Write(data, 0, data.Length);
                             // Waits until the server has read the bytes before the pipe is
                             // disposed.
-                            pipeClient.WaitForPipeDrain();
-                            pipeClient.Flush();
-                            pipeClient.Dispose();
+                            client.WaitForPipeDrain();
+                            client.Flush();
+                            client.Dispose();
                         }
                     }
                     catch (Exception ex)
