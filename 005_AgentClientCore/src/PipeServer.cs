@@ -52,9 +52,9 @@ namespace AgentClient.Core
 
         public PipeServer(string serverName)
         {
-            // PipeIsOpen appends "In" itself, so this probes for serverName + "InIn". When it
+            // PipeIsOpen appends "In" itself, so this probes for serverName + "In". When it
             // returns early, serverName stays null and no listener thread starts.
-            if (PipeIsOpen(serverName + "In")) return;
+            if (PipeIsOpen(serverName)) return;
             this.serverName = serverName;
             runThread = true;
             try
@@ -195,6 +195,10 @@ namespace AgentClient.Core
                 catch (Exception e)
                 {
                     Logger.ErrorException(e);
+                    if (runThread)
+                    {
+                        StartPipeServer();
+                    }
                 }                
             }
         }
