@@ -164,6 +164,7 @@ namespace AgentClient.Core.Session
             }
             else
             {
+                openCtiServer?.Dispose();
                 openCtiServer = null;
             }
         }
