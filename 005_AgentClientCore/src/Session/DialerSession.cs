@@ -142,7 +142,7 @@ namespace AgentClient.Core.Session
         {
             ReadyForService = configController.IsCustomerConfigAvailable && 
                               configController.IsAgentConfigAvailable &&
-                              ViewProfileController.Initialized && 
+                              ViewProfileController != null && ViewProfileController.Initialized && 
                               ClientCache.IsInitialized;
             return ReadyForService;
         }
