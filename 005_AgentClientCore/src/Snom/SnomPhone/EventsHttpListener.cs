@@ -189,8 +189,7 @@ namespace AgentClient.Core.Snom.SnomPhone
                 if (nextChar == '\r') { continue; }
                 if (nextChar == -1)
                 {
-                    Thread.Sleep(1);
-                    continue;
+                    break;
                 };
                 data += Convert.ToChar(nextChar).ToString();
             }
