@@ -129,11 +129,9 @@ namespace AgentClient.Core.Softphone
     {
       try
       {
-        if (Paused)
-          return;
         // This covers the ordering where the alerting state arrives before the softphone can
         // answer. Here the stored currentState is used.
-        if (AbleToAnswerCall && AutoAnswerRequired(currentState))
+        if (!Paused && AbleToAnswerCall && AutoAnswerRequired(currentState))
         {
           Logger.Trace("AcdSoftphoneController.OnSoftphoneAbleAnswerCallChanged automatically call answering matched (LINEDISCONNECTMODE={0})", AutoAnswer);
           Softphone.AnswerCall();
