@@ -134,12 +134,12 @@ namespace AgentClient.Core.Softphone
         {
             try
             {
-                if (Paused)
-                    return;
+                if (!Paused)
+                {
+                    Logger.Trace("DialerSoftphoneController.OnSoftphoneAbleAnswerCallChanged answer call");
 
-                Logger.Trace("DialerSoftphoneController.OnSoftphoneAbleAnswerCallChanged answer call");
-
-                Softphone.AnswerCall();
+                    Softphone.AnswerCall();
+                }
             }
             catch (Exception ex)
             {
