@@ -76,10 +76,12 @@ namespace AgentClient.Core.Supervisor.Messages
     {
       Logger.Debug("Bytesize {0}", bytes.Length);
       ImageConverter ic = new ImageConverter();
-      Image img = (Image)ic.ConvertFrom(bytes);
-      // The image is copied into a new Bitmap so the result does not depend on the converted Image
-      // or its source.
-      return img != null ? new Bitmap(img) : null;
+      using (Image img = (Image)ic.ConvertFrom(bytes))
+      {
+        // The image is copied into a new Bitmap so the result does not depend on the converted Image
+        // or its source.
+        return img != null ? new Bitmap(img) : null;
+      }
     }
 
     internal override string GetLogAbleData(string data)
