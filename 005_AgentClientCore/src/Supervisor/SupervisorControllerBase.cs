@@ -478,7 +478,7 @@ using AgentClient.CrossCutting.Logger;
                 {
                     if (ableToAnswerVoIpCall == value) return;
                     ableToAnswerVoIpCall = value;
-                        InvokePropertyChanged("AbleToAnswerVoIPCall");
+                        InvokePropertyChanged("AbleToAnswerVoIpCall");
                 }
             }
 
@@ -493,7 +493,7 @@ using AgentClient.CrossCutting.Logger;
                 {
                     if (ableToHangUpVoIpCall == value) return;
                     ableToHangUpVoIpCall = value;
-                        InvokePropertyChanged("AbleToHangUpVoIPCall");
+                        InvokePropertyChanged("AbleToHangUpVoIpCall");
                 }
             }
             
@@ -841,6 +841,8 @@ using AgentClient.CrossCutting.Logger;
 
                     foreach (var currentConnectedClientItem in this.connectedClientItems)
                         this.onlineAgentsMonitorList.Add(new MonitorItem(currentConnectedClientItem));
+
+                    this.FireUpdated();
                 }
                 catch (Exception e)
                 {
