@@ -415,9 +415,10 @@ namespace AgentClient.Core.TapiController {
         /// </summary>
         protected void Synchronize() {
             lock (syncRoot) {
-                if (asyncResult == null) return;
+                var pending = asyncResult;
+                if (pending == null) return;
                 Logger.Trace("{0} {1}.Synchronize Blocked - Waiting (Timeout={2} s)...", this, GetType(), ASYNC_RESULT_TIMEOUT);
-                Logger.Trace(asyncResult.AsyncWaitHandle.WaitOne(ASYNC_RESULT_TIMEOUT * 1000, false)
+                Logger.Trace(pending.AsyncWaitHandle.WaitOne(ASYNC_RESULT_TIMEOUT * 1000, false)
                                  ? "{0} {1}.Synchronize Ready -> Here we go"
                                  : "{0} {1}.Synchronize Ready -> Timeout", this, GetType().Name);
                 asyncResult = null;
