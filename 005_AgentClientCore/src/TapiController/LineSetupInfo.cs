@@ -54,7 +54,7 @@ namespace AgentClient.Core.TapiController
             {
                 // Same country, other area: national trunk prefix then area code onward, e.g.
                 // "9"+"0"+"30"+"1234"+"56".
-                template = "{0}{1}{3}{4}{5}{6}";
+                template = "{0}{1}{4}{5}{6}";
             }
             else if (MainNumber != to.MainNumber)
             {
