@@ -25,6 +25,8 @@ namespace AgentClient.Core.TapiController
 
         public override string ToString()
         {
+            if (TransitInfo == null)
+                return string.Format("{0}, ComcernedId={1}, FSM={2}", base.ToString(), 0, 0);
             return string.Format("{0}, ComcernedId={1}, FSM={2}", base.ToString(), TransitInfo.CallId, TransitInfo.Fsm);
         }
 
