@@ -38,6 +38,7 @@ namespace AgentClient.Core.TapiCore
             Callback = null;
             AsyncState = state;
             Result = result;
+            completed = true;
             eventDone = new ManualResetEvent(true);
         }
 
