@@ -34,7 +34,7 @@ namespace AgentClient.Core.TextModules
 		private Dictionary<int, int> textmoduleUsageStatistic;
 		/// <summary>
 		/// Parts of a multi-part collection message keyed by sequence number; a repeated sequence
-		/// number throws in Add and that part is only logged.
+		/// number replaces the part stored under it.
 		/// </summary>
 		private Dictionary<int, string> multiTextmoduleCache;
 		/// <summary>
@@ -136,7 +136,7 @@ namespace AgentClient.Core.TextModules
 			{
 				var tmcMessage = message as MultiTextModuleCollectionMessage;
 				if (tmcMessage == null) return;
-				multiTextmoduleCache.Add(tmcMessage.SequenceNumber, tmcMessage.MessagePart);
+				multiTextmoduleCache[tmcMessage.SequenceNumber] = tmcMessage.MessagePart;
 
 				if (tmcMessage.IsLastMessage)
 				{
@@ -147,10 +147,10 @@ namespace AgentClient.Core.TextModules
 					{
 						resultString.Append(s);
 					}
-					textModuleCollections = MultiTextModuleCollectionMessage.GetTextModulesCollections(resultString.ToString());
 					// The cache is cleared only when the last part arrives; a sequence that never
-					// ends keeps its parts, and the next sequence's parts collide with them.
+					// ends keeps its parts until the next sequence's last part arrives.
 					multiTextmoduleCache.Clear();
+					textModuleCollections = MultiTextModuleCollectionMessage.GetTextModulesCollections(resultString.ToString());
 					CheckTextModuleTopicality();
 				}
 			}
