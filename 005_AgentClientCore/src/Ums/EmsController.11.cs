@@ -48,9 +48,12 @@ namespace AgentClient.Core.Ums
             foreach (var childUuid in childUuids)
             {
                 var childEntry = new CallHistoryEntry();
-                // An empty string comes back when the request fails, so parsing below then works
-                // on empty content.
+                // An empty string comes back when the request fails; such a child is skipped.
                 string content = GetChildTransactionContent(childUuid);
+                if (string.IsNullOrEmpty(content))
+                {
+                    continue;
+                }
                 dynamic dxml = DynamicXml.Parse(content);
                 childEntry.TransactionUuid = childUuid;
                 childEntry.CallStatus = AcdCallStatus.InterimReply;
@@ -61,10 +64,9 @@ namespace AgentClient.Core.Ums
                 childEntry.StatusTime = DateTimeExtensions.FromUnixTimestamp(startTimestamp).ToLocalTime();
 
                 var workitem = dxml.workitems.workitem;
-                List<DynamicXml> headersList = this.GetWorkitemHeaders(workitem);
-
                 try
                 {
+                    List<DynamicXml> headersList = this.GetWorkitemHeaders(workitem);
                     // Every header named "subject" overwrites the comment, so the last one wins;
                     // without a subject header the comment stays unset.
                     foreach (dynamic header in headersList)
@@ -126,7 +128,7 @@ namespace AgentClient.Core.Ums
             catch (Exception)
             {
                 // If no header node exists at all this throws out of the catch, and the caller's
-                // try around the header loop does not cover this call.
+                // try around the header loop covers this call.
                 var child = (DynamicXml)workitem.content.headers.header;
                 if (child != null)
                 {
