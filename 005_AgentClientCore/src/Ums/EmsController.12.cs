@@ -418,6 +418,7 @@ namespace AgentClient.Core.Ums
                 var list = mailaddress.Split(new[] { ';' });
                 foreach (var address in list)
                 {
+                    var addressValid = false;
                     var testit = new MailAddress(address);
                     // At least 2 parts!
                     var parts = testit.Host.Split('.').ToList();
@@ -426,18 +427,20 @@ namespace AgentClient.Core.Ums
                     parts.Remove(lastDomainPart);
                     if (parts.Count >= 1)
                     {
-                        result = true;
+                        addressValid = true;
                         foreach (string p in parts)
                         {
                             // no additional parts should be blank!
                             if (p.Trim().Length < 1)
                             {
-                                result = false;
+                                addressValid = false;
                             }
                         }
                     }
 
-                    result &= (lastDomainPart?.Length >= 2);
+                    addressValid &= (lastDomainPart?.Length >= 2);
+                    result = addressValid;
+                    if (!result) break;
                 }
             }
             catch (Exception e)
