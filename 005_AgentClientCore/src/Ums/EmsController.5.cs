@@ -104,13 +104,16 @@ namespace AgentClient.Core.Ums
     private void HandleGroupConfigChanged(object sender, AcdGroupConfigEventArgs acdGroupConfigEventArgs)
     {
       // This reacts only when an inbound workitem found no group config earlier.
-      if (gcAvailable == true)
+      if (gcAvailable == true && CurrentMessage != null)
       {
         Logger.InfoM("Gruppenkonfig erhalten");
         var groupConfig = ConfigController.GetGroupConfig(CurrentMessage.GroupId);
 
         if (groupConfig.GroupId != 0)
         {
+          // With AutoEmsStart the flag stays for the start that follows (StartEmsProcessingManuel
+          // clears it).
+          gcAvailable = groupConfig.AutoEmsStart;
           if (!string.IsNullOrEmpty(groupConfig.NonVoiceRingtone))
           {
             PlayRingToneIfNeeded();
