@@ -25,9 +25,10 @@ namespace AgentClient.Core.Ums
                         return;
                     }
                 }
+                return;
             }
 
-            // Reached for a single part, or when no listed part matched.
+            // Reached for a single part.
             if (textparts["content-type"] == type)
                 textparts.Value = value;
         }
