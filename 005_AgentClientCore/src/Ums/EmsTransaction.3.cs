@@ -153,9 +153,9 @@ namespace AgentClient.Core.Ums
         {
             get
             {
-                // Classifier values are used only when e-mail headers exist; if
-                // CurrentClassificator is null while headers exist, this throws.
-                return incomingWorkitemEMailHeaders == null || string.IsNullOrEmpty(CurrentClassificator.Subject)
+                // Classifier values are used only when e-mail headers exist and a
+                // classificator is current.
+                return incomingWorkitemEMailHeaders == null || CurrentClassificator == null || string.IsNullOrEmpty(CurrentClassificator.Subject)
                            ? Subject
                            : CurrentClassificator.Subject;
             }
@@ -165,7 +165,7 @@ namespace AgentClient.Core.Ums
         {
             get
             {
-                return incomingWorkitemEMailHeaders == null || string.IsNullOrEmpty(CurrentClassificator.From)
+                return incomingWorkitemEMailHeaders == null || CurrentClassificator == null || string.IsNullOrEmpty(CurrentClassificator.From)
                            ? FromAddresses
                            : CurrentClassificator.From;
             }
@@ -175,7 +175,7 @@ namespace AgentClient.Core.Ums
         {
             get
             {
-                return incomingWorkitemEMailHeaders == null || string.IsNullOrEmpty(CurrentClassificator.To)
+                return incomingWorkitemEMailHeaders == null || CurrentClassificator == null || string.IsNullOrEmpty(CurrentClassificator.To)
                            ? ToAddresses
                            : CurrentClassificator.To;
             }
@@ -188,7 +188,7 @@ namespace AgentClient.Core.Ums
         {
             get
             {
-                return incomingWorkitemEMailHeaders == null || string.IsNullOrEmpty(CurrentClassificator.ToCc)
+                return incomingWorkitemEMailHeaders == null || CurrentClassificator == null || string.IsNullOrEmpty(CurrentClassificator.ToCc)
                            ? CcAddresses
                            : CurrentClassificator.ToCc;
             }
