@@ -285,14 +285,17 @@ namespace AgentClient.Core.Ums
         {
             // Duplicate tags are dropped only while still queued; a tag already sent can be queued
             // again.
-            if (!this.pendingOverviewRequests.Contains(tag))
+            lock (this.synchronizeObject)
             {
-                Logger.Trace("UmsProxy.InquireUmsJobOverview (JobId={0}, AgentId={1})", tag, this.AgentId);
-                this.pendingOverviewRequests.Add(tag);
-            }
-            else
-            {
-                Logger.Debug("UmsProxy.InquireUmsJobOverview Tag={0}, AgentId={1} already requested", tag, this.AgentId);
+                if (!this.pendingOverviewRequests.Contains(tag))
+                {
+                    Logger.Trace("UmsProxy.InquireUmsJobOverview (JobId={0}, AgentId={1})", tag, this.AgentId);
+                    this.pendingOverviewRequests.Add(tag);
+                }
+                else
+                {
+                    Logger.Debug("UmsProxy.InquireUmsJobOverview Tag={0}, AgentId={1} already requested", tag, this.AgentId);
+                }
             }
 
             // Called on both paths, so a duplicate inquiry still sends the queue on if nothing is
@@ -307,17 +310,20 @@ namespace AgentClient.Core.Ums
         /// <param name="campaignId">The campaign id.</param>
         public void InquireUmsJobTemplates(int jobId, int campaignId = 0)
         {
-            if (!this.pendingTemplateRequests.ContainsKey(jobId))
+            lock (this.synchronizeObject)
             {
-                Logger.Trace("UmsProxy.InquireUmsJobTemplates (JobId={0}, AgentId={1})", jobId, this.AgentId);
-                // The customer id is read through a delegate, so it is read when the request is
-                // built into a message, not when it is queued.
-                var request = new UmsJobTemplatesRequest(new GetId(() => this.CustomerId), jobId, campaignId);
-                this.pendingTemplateRequests.Add(jobId, request);
-            }
-            else
-            {
-                Logger.Debug("UmsProxy.InquireUmsJobTemplates JobId={0}, AgentId={1} already requested", jobId, this.AgentId);
+                if (!this.pendingTemplateRequests.ContainsKey(jobId))
+                {
+                    Logger.Trace("UmsProxy.InquireUmsJobTemplates (JobId={0}, AgentId={1})", jobId, this.AgentId);
+                    // The customer id is read through a delegate, so it is read when the request is
+                    // built into a message, not when it is queued.
+                    var request = new UmsJobTemplatesRequest(new GetId(() => this.CustomerId), jobId, campaignId);
+                    this.pendingTemplateRequests.Add(jobId, request);
+                }
+                else
+                {
+                    Logger.Debug("UmsProxy.InquireUmsJobTemplates JobId={0}, AgentId={1} already requested", jobId, this.AgentId);
+                }
             }
 
             this.CheckPendingRequests();
