@@ -282,7 +282,7 @@ namespace AgentClient.Core.ViewProfiles
                 // Add throws if a profile named Captions.TabView already exists. The exception is
                 // logged, and Current stays unchanged.
                 currentViewProfiles.Add(Captions.TabView, ViewProfile.CreateTabView(Captions.TabView, ViewProfiles.Where(x => !x.IsTabView)));
-                Current = currentViewProfiles.Last().Value;
+                Current = currentViewProfiles[Captions.TabView];
             }
             catch (Exception ex)
             {
@@ -361,10 +361,9 @@ namespace AgentClient.Core.ViewProfiles
             {
                 if (Current.IsTabView)
                 {
-                    // The cache is written to the first tab, but GetCacheForm reads from the
-                    // active tab. A value stored here is only found again when the first tab is
-                    // the active one.
-                    TabViewProfile currentTab = Current.TabViewList.First();
+                    // The cache is written to the active tab, the same tab GetCacheForm reads
+                    // from.
+                    TabViewProfile currentTab = Current.TabViewList.First(x => x.Uuid == Current.ActiveTabUuid);
                     if(currentTab.CacheFormList == null)
                     {
                         currentTab.CacheFormList = new Dictionary<Type, CacheForm>();
