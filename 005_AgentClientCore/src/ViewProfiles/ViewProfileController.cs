@@ -121,6 +121,8 @@ namespace AgentClient.Core.ViewProfiles
             ViewProfile viewProfile;
             if (viewProfilesTemplates.TryGetValue(viewProfilesSettings.DefaultCustomerProfileName, out viewProfile))
             {
+                viewProfile = viewProfile.Clone();
+                viewProfile.ProfileType = ProfileTypes.Agent;
                 viewProfile.Name += " " + proxy.UserName;
             }
             else
