@@ -64,6 +64,31 @@ namespace AgentClient.Tests.App
             }
         }
 
+        /// <summary>Opened while a call is up, the call control shows that call, not empty call fields.</summary>
+        [Fact]
+        public void CallControlOpenedInACallShowsTheCall()
+        {
+            using (var standIn = new StandInSession("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal))
+            {
+                var controller = ((AcdSession)standIn.Session).StateController;
+                controller.LoginAcd(false);
+                StandInSession.PumpUntil(() => controller.AbleToSetReady, "Bereit not offered");
+                controller.SetReady(false);
+                StandInSession.PumpUntil(() => controller.GetCurrentState().Value == ExtendedStateValues.Free, "not Frei");
+                standIn.Command("call alice 0407654321");
+                StandInSession.PumpUntil(() => controller.AbleToAnswerCall, "the call cannot be answered");
+                controller.AnswerCall();
+                StandInSession.PumpUntil(() => controller.GetCurrentState().Value == ExtendedStateValues.Connected, "not connected");
+
+                using (var form = new FormCallControl((AcdSession)standIn.Session, null))
+                {
+                    form.Show();
+                    var number = form.Controls.Find("labelCallNumber", true)[0];
+                    StandInSession.PumpUntil(() => number.Text.Contains("0407654321"), "call number " + number.Text);
+                }
+            }
+        }
+
         private static void ShowCallControl(System.Action<FormCallControl, System.Windows.Forms.Control> test)
         {
             using (var standIn = new StandInSession())
