@@ -50,5 +50,23 @@ namespace AgentClient.Tests.App.Supervisor
                 Assert.Equal(8, monitor.Controls["agentGridView"].ContextMenuStrip.Items.Count);
             }
         }
+
+        /// <summary>Three columns chosen for the tiles are there again after a visit to the table view.</summary>
+        [Fact]
+        public void AgentMonitorKeepsItsColumnCountThroughTheTableView()
+        {
+            using (var monitor = new FormSupervisorAgentMonitor(((SupervisorSession)this.login.Session).SupervisorController))
+            {
+                var view = (ToolStripSplitButton)((ToolStrip)monitor.Controls["toolStrip"]).Items[0];
+                var grid = (AgentClient.App.Controls.AgentMonitorGridView.AgentMonitorGridView)monitor.Controls["agentGridView"];
+                view.DropDownItems["tileViewMenuItem"].PerformClick();
+                grid.ColumnCount = 3;
+
+                view.DropDownItems["tableViewMenuItem"].PerformClick();
+                view.DropDownItems["tileViewMenuItem"].PerformClick();
+
+                Assert.Equal(3, grid.ColumnCount);
+            }
+        }
     }
 }
