@@ -59,5 +59,17 @@ namespace AgentClient.Tests.App.Forms
                 Assert.Equal(new[] { "Zentrale", "Filiale Nord" }, StandInSession.Field<IList<AcdQuickDial>>(control, "quickDials").Select(q => q.Description));
             }
         }
+
+        [Fact]
+        public void QuickDialsWithoutAColumnCountSetStandSideBySideInTheFirstRow()
+        {
+            using (var control = new QuickDialControl())
+            {
+                control.QuickDials = new List<AcdQuickDial> { new AcdQuickDial(1, "0309998877", "Zentrale", true, 2), new AcdQuickDial(2, "0401112233", "Filiale Nord", true, 2) };
+
+                var panel = StandInSession.Field<System.Windows.Forms.TableLayoutPanel>(control, "tableLayoutPanel");
+                Assert.Equal(new[] { "0/0", "1/0" }, panel.Controls.Cast<System.Windows.Forms.Control>().Select(c => panel.GetColumn(c) + "/" + panel.GetRow(c)));
+            }
+        }
     }
 }
