@@ -2,6 +2,8 @@ namespace AgentClient.Tests.App.Controls
 {
     using System;
     using AgentClient.App.Controls.MonthCalendar;
+    using AgentClient.App.Controls.TimePicker;
+    using AgentClient.App.ExtendedControls;
     using Xunit;
 
     public class HolidayCalendarTests
@@ -51,6 +53,20 @@ namespace AgentClient.Tests.App.Controls
                 calendar.Value = new DateTime(2024, 5, 2);
 
                 Assert.Equal(1, raised);
+            }
+        }
+
+        [Fact]
+        public void TurningTheHourFrom23To0MovesTheCalendarAndPickerToTheNextDay()
+        {
+            using (var control = new CalendarAndPickerControl { ShowCalendar = true, ShowTimePicker = true })
+            {
+                control.DateTimeValue = new DateTime(2024, 4, 1, 23, 30, 0);
+
+                // The hour field turned up once: the picker stays on its day at 00:30.
+                StandInSession.Field<CoolTimePicker>(control, "coolTimePicker").Value = new DateTime(2024, 4, 1, 0, 30, 0);
+
+                Assert.Equal(new DateTime(2024, 4, 2, 0, 30, 0), control.DateTimeValue);
             }
         }
     }
