@@ -166,6 +166,20 @@ namespace AgentClient.Tests.App
             Assert.Contains("mail to_extern in " + this.Session.EmsController.CurrentMessage.Uuid + ": to billing@example.org; subject \"Invoice dispute\"; text \"Please forward this to the billing team.", this.console.ToString());
         }
 
+        /// <summary>The call control's E-Mail senden pressed again on a started e-mail shows the reply window it opened, not a second one.</summary>
+        [Fact]
+        public void CallControlsReplyPressedTwiceKeepsOneSendWindow()
+        {
+            this.StartMail("mail alice max@example.org Invoice dispute | Where is my invoice?");
+            var callControl = StandInSession.Field<AcdFormManager>(this.form, "acdFormManager").GetCallControlForm();
+            var reply = StandInSession.Field<BarLargeButtonItem>(callControl, "toolStripButtonEmsSent");
+            StandInSession.PumpUntil(() => reply.Visibility == BarItemVisibility.Always && reply.Enabled, "no E-Mail senden for the e-mail");
+
+            reply.PerformClick();
+            reply.PerformClick();
+            Assert.Single(Application.OpenForms.OfType<FormSendEMSMessage>());
+        }
+
         /// <summary>
         /// Miniansicht, Anruf > Rufnummer: a typed number and Return dial it. Return is handed on as Mono's message
         /// loop does while a menu is open: first to the drop-down that holds the keyboard, then to the box.
