@@ -140,6 +140,27 @@ namespace AgentClient.Tests.Calls
             Assert.Equal(0, statistic.CallsCountConnectedInbound);
         }
 
+        /// <summary>ACD > Statistik with both pause rows hidden from its menu: Anmeldedauer still shows the whole login time.</summary>
+        [Fact]
+        public void StatisticsLoginTimeStaysWholeWithThePauseRowsHidden()
+        {
+            var session = this.Alice();
+            Thread.Sleep(2000);
+            var statistic = session.GetAgentStatisticController();
+            using (var form = new FormAcdAgentStatistic(statistic))
+            {
+                form.Show();
+                StandInSession.PumpUntil(() => statistic.BreakTimeComplete > 0, "no break time");
+                var menu = StandInSession.Field<System.Windows.Forms.ContextMenuStrip>(form, "contextMenuStrip");
+                foreach (var row in new[] { "toolStripMenuItemPauseProductive", "toolStripMenuItemPauseRest" })
+                    typeof(System.Windows.Forms.ToolStrip).GetMethod("OnItemClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(menu, new object[] { new System.Windows.Forms.ToolStripItemClickedEventArgs(StandInSession.Field<System.Windows.Forms.ToolStripItem>(form, row)) });
+
+                var expected = string.Format(AgentClient.Core.Resources.Captions.Anmeldedauer_0, FormAcdAgentStatistic.DateTimeToString(statistic.LoginTimeComplete));
+                Assert.Equal(expected, StandInSession.Field<DevExpress.XtraBars.BarStaticItem>(form, "barStaticItemOnlineTime").Caption);
+            }
+        }
+
         [Fact]
         public void DialLinkGivenAtStartIsDialledOnceTheAgentIsLoggedIn()
         {
