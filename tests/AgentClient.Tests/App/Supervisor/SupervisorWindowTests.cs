@@ -4,6 +4,7 @@ namespace AgentClient.Tests.App.Supervisor
     using System.Linq;
     using System.Windows.Forms;
     using AgentClient.App;
+    using AgentClient.App.Controls.AgentMonitorGridView;
     using AgentClient.App.Forms;
     using AgentClient.Core.Common;
     using AgentClient.Core.Enums;
@@ -66,6 +67,23 @@ namespace AgentClient.Tests.App.Supervisor
                 view.DropDownItems["tileViewMenuItem"].PerformClick();
 
                 Assert.Equal(3, grid.ColumnCount);
+            }
+        }
+
+        [Fact]
+        public void OfflineAgentsAreShownAndHiddenAgainFromTheViewMenu()
+        {
+            using (var monitor = new FormSupervisorAgentMonitor(((SupervisorSession)this.login.Session).SupervisorController))
+            {
+                monitor.Show();
+                var grid = StandInSession.Field<AgentMonitorGridView>(monitor, "agentGridView");
+                var offline = StandInSession.Field<ToolStripMenuItem>(monitor, "showOfflineMenuItem");
+                var shown = grid.OfflineAgentsVisible;
+
+                offline.PerformClick();
+                Assert.Equal(!shown, grid.OfflineAgentsVisible);
+                offline.PerformClick();
+                Assert.Equal(shown, grid.OfflineAgentsVisible);
             }
         }
     }
