@@ -1,5 +1,6 @@
 namespace AgentClient.Tests.CrossCutting
 {
+    using System;
     using AgentClient.CrossCutting.Logger;
     using Xunit;
 
@@ -19,6 +20,23 @@ namespace AgentClient.Tests.CrossCutting
             Logger.Warn("line {0} closed", 3);
 
             Assert.Contains(Logger.GetLogReportsArray(false), entry => entry.EndsWith("[Warn] #" + LogfileCodes.Warnings + " line 3 closed"));
+        }
+
+        [Fact]
+        public void LastRowAskedForIsTheNewestEntry()
+        {
+            string[] entries;
+            string rows;
+            do
+            {
+                Logger.Warn("line {0} opened", 4);
+                entries = Logger.GetLogReportsArray();
+                rows = Logger.GetLastLogFileRows(1);
+            }
+            // Once more if another thread logged in between.
+            while (Logger.GetLogReportsArray().Length != entries.Length);
+
+            Assert.Equal(Environment.NewLine + entries[entries.Length - 1] + Environment.NewLine, rows);
         }
     }
 }
