@@ -41,6 +41,18 @@ namespace AgentClient.Tests.App
             });
         }
 
+        /// <summary>A quick dial's description typed in full is that quick dial.</summary>
+        [Fact]
+        public void TypedQuickDialDescriptionIsThatQuickDial()
+        {
+            ShowCallControl((form, target) =>
+            {
+                target.Text = "Zentrale";
+
+                Assert.Equal("0309998877", Assert.IsType<AcdQuickDial>(form.GetCallSetupInformation().Target).Number);
+            });
+        }
+
         [Fact]
         public void NewPauseReasonChosenInAPauseShowsAtOnce()
         {
