@@ -298,6 +298,25 @@ namespace AgentClient.Tests.Calls
             Assert.Equal("0407777", handedOn.CallPartyInformation.Phonenumber);
         }
 
+        /// <summary>The pick list's polling (ACD > PickContact) ends with its controller, also while it polls.</summary>
+        [Fact]
+        public void DisposedPickingControllerPollsNoMore()
+        {
+            var session = this.Alice();
+            var picking = session.ContactPickingController;
+            var log = this.standIn.CaptureConsole();
+            Func<int, int> requests = from => log.ToString().Substring(from).Split(new[] { "<- AcdPickableAgentsRequest" }, StringSplitOptions.None).Length - 1;
+            picking.StartRequery();
+            StandInSession.PumpUntil(() => requests(0) >= 2, "the pick list is not polled");
+
+            var disposed = log.ToString().Length;
+            picking.Dispose();
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            StandInSession.PumpUntil(() => watch.Elapsed.TotalSeconds > 4, "no wait");
+
+            Assert.InRange(requests(disposed), 0, 1);
+        }
+
         [Fact]
         public void PauseTakesOneOfTheBreakReasons()
         {
