@@ -181,6 +181,23 @@ namespace AgentClient.Tests.Ums
         }
 
         [Fact]
+        public void AttachmentFetchedIsWrittenWhenTheFetchReturns()
+        {
+            var picture = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".png");
+            using (var bitmap = new Bitmap(40, 30))
+                bitmap.Save(picture, ImageFormat.Png);
+            this.Offer($"mail alice ina@example.org Transportschaden | Foto anbei | {picture}");
+            var transaction = this.session.EmsController.CurrentTransaction;
+            StandInSession.PumpUntil(() => transaction.AttachedFiles?.Any() == true, "attachment not fetched");
+
+            // Fetched again, as a read-only view of the e-mail does.
+            this.session.EmsController.RequestExternalTransactionObjects(transaction, true);
+
+            Assert.Equal(File.ReadAllBytes(picture), File.ReadAllBytes(transaction.GetExternalObjects().Single().Value.Location));
+            File.Delete(picture);
+        }
+
+        [Fact]
         public void EmsStopPausesOnceTheMailIsClosedAndANewLoginGetsItsOpenMailBack()
         {
             this.SetReady();
