@@ -163,6 +163,18 @@ namespace AgentClient.Tests.Dialer
         }
 
         [Fact]
+        public void PauseByReasonCodeAfterLeavingThePauseTakesTheReason()
+        {
+            // Booking in left the pause, which cleared the reason of the pause.
+            this.Offer();
+            var state = this.session.StateController;
+
+            state.StartPause("Kaffee");
+
+            StandInSession.PumpUntil(() => this.State == AgentStateValue.Pause && state.CurrentBreakReason?.Code == "Kaffee", "no pause with the reason");
+        }
+
+        [Fact]
         public void SearchFindsADataSetByLastNameAndAnEmptySearchSendsNothing()
         {
             var search = new FormToGoSearch(this.session.NewCallController, Service.OM);
