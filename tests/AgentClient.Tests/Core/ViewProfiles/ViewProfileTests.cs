@@ -52,6 +52,28 @@ namespace AgentClient.Tests.Core.ViewProfiles
         }
 
         [Fact]
+        public void LayoutsJoinedAsTabsKeepAFormCacheStoredOnTheSecondTab()
+        {
+            using (var standIn = new StandInSession())
+            {
+                var session = (AcdSession)standIn.OpenSession(standIn.LogIn("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
+                StandInSession.PumpUntil(() => session.ReadyForService && session.ViewProfileController.Initialized, "session not ready");
+                var views = session.ViewProfileController;
+                // A saved layout whose name sorts after the tab view's, then Ansicht > TabView erzeugen.
+                views.UpdateViewProfiles(DefaultProfile.CreateDefaultAcdProfile("Zentrale", ProfileTypes.Agent), null);
+                views.AddAllNonTabProfiles();
+                Assert.True(views.Current.IsTabView);
+                Assert.True(views.Current.TabViewList.Count > 1);
+
+                // The second tab shown, a form there caches its state and reads it back.
+                views.Current.ActiveTabUuid = views.Current.TabViewList[1].Uuid;
+                var cache = new CacheForm();
+                views.SetCacheForm(typeof(CacheForm), cache);
+                Assert.Same(cache, views.GetCacheForm(typeof(CacheForm)));
+            }
+        }
+
+        [Fact]
         public void DialerLayoutOfTheSameNameLeavesTheAcdLayoutAsItWas()
         {
             using (var standIn = new StandInSession())
