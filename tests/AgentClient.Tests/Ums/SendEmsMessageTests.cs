@@ -8,6 +8,7 @@ namespace AgentClient.Tests.Ums
     using AgentClient.Core.Enums;
     using AgentClient.Core.Resources;
     using AgentClient.Core.Session;
+    using AgentClient.Core.Ums;
     using AgentClient.Tests.App;
     using global::DevExpress.XtraEditors;
     using Xunit;
@@ -77,6 +78,15 @@ namespace AgentClient.Tests.Ums
             this.Send(ViewEmsSendType.Forward, "billing@example.org", "For the billing team.");
             StandInSession.PumpUntil(() => this.console.ToString().Contains("alice's answer sent"), "forward not sent");
             Assert.Contains("to billing@example.org; subject \"Invoice dispute\"; text \"For the billing team.", this.Sent);
+        }
+
+        [Fact]
+        public void AddressListWithOneMistypedAddressIsInvalidWhereverItStands()
+        {
+            // The send form's check of its To and Cc fields.
+            Assert.True(EmsController.IsMailAddress("billing@example.org; team@example.org"));
+            Assert.False(EmsController.IsMailAddress("billing@example; team@example.org"));
+            Assert.False(EmsController.IsMailAddress("team@example.org; billing@localhost"));
         }
 
         [Fact]
