@@ -104,13 +104,16 @@ namespace AgentClient.Core.Ums
     private void HandleGroupConfigChanged(object sender, AcdGroupConfigEventArgs acdGroupConfigEventArgs)
     {
       // This reacts only when an inbound workitem found no group config earlier.
-      if (gcAvailable == true)
+      if (gcAvailable == true && CurrentMessage != null)
       {
         Logger.InfoM("Gruppenkonfig erhalten");
         var groupConfig = ConfigController.GetGroupConfig(CurrentMessage.GroupId);
 
         if (groupConfig.GroupId != 0)
         {
+          // With AutoEmsStart the flag stays for the start that follows (StartEmsProcessingManuel
+          // clears it).
+          gcAvailable = groupConfig.AutoEmsStart;
           if (!string.IsNullOrEmpty(groupConfig.NonVoiceRingtone))
           {
             PlayRingToneIfNeeded();
@@ -658,9 +661,9 @@ namespace AgentClient.Core.Ums
         List<Acd.CallHistory.CallHistoryEntry> callHistoryEntrys = GetContactHistory(mailaddress, phonenumber, subject, direction);
         InvokeEventHandler(CallHistoryChanged, new CallHistoryEntryEventArgs(callHistoryEntrys));
 
-        // Standing data is raised again only when a call is given and the stored entry is not
-        // empty.
-        if (standingDataEntry != null && !standingDataEntry.IsEmpty && call != null)    
+        // Standing data is raised again only when a call with party information is given and the
+        // stored entry is not empty.
+        if (standingDataEntry != null && !standingDataEntry.IsEmpty && call?.CallPartyInformation != null)    
         {
           this.InvokeEventHandler(StandingDataReceived, new StandingDataEntryEventArgs(call.CallPartyInformation.StandingDataEntry));
         }

@@ -41,6 +41,18 @@ namespace AgentClient.Tests.App
             });
         }
 
+        /// <summary>A quick dial's description typed in full is that quick dial.</summary>
+        [Fact]
+        public void TypedQuickDialDescriptionIsThatQuickDial()
+        {
+            ShowCallControl((form, target) =>
+            {
+                target.Text = "Zentrale";
+
+                Assert.Equal("0309998877", Assert.IsType<AcdQuickDial>(form.GetCallSetupInformation().Target).Number);
+            });
+        }
+
         [Fact]
         public void NewPauseReasonChosenInAPauseShowsAtOnce()
         {
@@ -61,6 +73,31 @@ namespace AgentClient.Tests.App
 
                 controller.SetCodedPause(reasons[0], false);
                 StandInSession.PumpUntil(() => band.Text.StartsWith("Pause: Mittagspause"), "band " + band.Text);
+            }
+        }
+
+        /// <summary>Opened while a call is up, the call control shows that call, not empty call fields.</summary>
+        [Fact]
+        public void CallControlOpenedInACallShowsTheCall()
+        {
+            using (var standIn = new StandInSession("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal))
+            {
+                var controller = ((AcdSession)standIn.Session).StateController;
+                controller.LoginAcd(false);
+                StandInSession.PumpUntil(() => controller.AbleToSetReady, "Bereit not offered");
+                controller.SetReady(false);
+                StandInSession.PumpUntil(() => controller.GetCurrentState().Value == ExtendedStateValues.Free, "not Frei");
+                standIn.Command("call alice 0407654321");
+                StandInSession.PumpUntil(() => controller.AbleToAnswerCall, "the call cannot be answered");
+                controller.AnswerCall();
+                StandInSession.PumpUntil(() => controller.GetCurrentState().Value == ExtendedStateValues.Connected, "not connected");
+
+                using (var form = new FormCallControl((AcdSession)standIn.Session, null))
+                {
+                    form.Show();
+                    var number = form.Controls.Find("labelCallNumber", true)[0];
+                    StandInSession.PumpUntil(() => number.Text.Contains("0407654321"), "call number " + number.Text);
+                }
             }
         }
 

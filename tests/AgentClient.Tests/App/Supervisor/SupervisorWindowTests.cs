@@ -4,6 +4,7 @@ namespace AgentClient.Tests.App.Supervisor
     using System.Linq;
     using System.Windows.Forms;
     using AgentClient.App;
+    using AgentClient.App.Controls.AgentMonitorGridView;
     using AgentClient.App.Forms;
     using AgentClient.Core.Common;
     using AgentClient.Core.Enums;
@@ -48,6 +49,41 @@ namespace AgentClient.Tests.App.Supervisor
                 Assert.Equal(new[] { "tileViewMenuItem", "tableViewMenuItem", "smallViewMenuItem" }, view.DropDownItems.Cast<ToolStripItem>().Take(3).Select(i => i.Name));
                 Assert.Equal(4, ((ToolStripMenuItem)view.DropDownItems["statusIconMenuItem"]).DropDownItems.Count);
                 Assert.Equal(8, monitor.Controls["agentGridView"].ContextMenuStrip.Items.Count);
+            }
+        }
+
+        /// <summary>Three columns chosen for the tiles are there again after a visit to the table view.</summary>
+        [Fact]
+        public void AgentMonitorKeepsItsColumnCountThroughTheTableView()
+        {
+            using (var monitor = new FormSupervisorAgentMonitor(((SupervisorSession)this.login.Session).SupervisorController))
+            {
+                var view = (ToolStripSplitButton)((ToolStrip)monitor.Controls["toolStrip"]).Items[0];
+                var grid = (AgentClient.App.Controls.AgentMonitorGridView.AgentMonitorGridView)monitor.Controls["agentGridView"];
+                view.DropDownItems["tileViewMenuItem"].PerformClick();
+                grid.ColumnCount = 3;
+
+                view.DropDownItems["tableViewMenuItem"].PerformClick();
+                view.DropDownItems["tileViewMenuItem"].PerformClick();
+
+                Assert.Equal(3, grid.ColumnCount);
+            }
+        }
+
+        [Fact]
+        public void OfflineAgentsAreShownAndHiddenAgainFromTheViewMenu()
+        {
+            using (var monitor = new FormSupervisorAgentMonitor(((SupervisorSession)this.login.Session).SupervisorController))
+            {
+                monitor.Show();
+                var grid = StandInSession.Field<AgentMonitorGridView>(monitor, "agentGridView");
+                var offline = StandInSession.Field<ToolStripMenuItem>(monitor, "showOfflineMenuItem");
+                var shown = grid.OfflineAgentsVisible;
+
+                offline.PerformClick();
+                Assert.Equal(!shown, grid.OfflineAgentsVisible);
+                offline.PerformClick();
+                Assert.Equal(shown, grid.OfflineAgentsVisible);
             }
         }
     }
