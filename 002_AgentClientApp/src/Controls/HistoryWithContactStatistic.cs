@@ -43,7 +43,7 @@ namespace AgentClient.App.Controls
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
         private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit repositoryItemEdit;
         private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit repositoryItemShow;
-        private readonly System.Collections.Generic.Dictionary<RepositoryItem, RepositoryItem> disabledRepositoryItems = new System.Collections.Generic.Dictionary<RepositoryItem, RepositoryItem>();
+        private readonly DisabledRepositoryItems disabledRepositoryItems = new DisabledRepositoryItems();
 
         /// <summary>
         /// Handlers are attached to the inner history GridView, so subscribers receive that view as
@@ -239,20 +239,7 @@ namespace AgentClient.App.Controls
 
             // A row in use gets a disabled copy of the shared editor, so the other rows keep theirs.
             if (context.NewCallController.CurrentlyInUse(row.Id))
-                args.RepositoryItem = GetDisabledRepositoryItem(args.RepositoryItem);
-        }
-
-        private RepositoryItem GetDisabledRepositoryItem(RepositoryItem item)
-        {
-            RepositoryItem disabled;
-            if (!disabledRepositoryItems.TryGetValue(item, out disabled))
-            {
-                disabled = (RepositoryItem)item.Clone();
-                disabled.Enabled = false;
-                campaignOverview.RepositoryItems.Add(disabled);
-                disabledRepositoryItems.Add(item, disabled);
-            }
-            return disabled;
+                args.RepositoryItem = disabledRepositoryItems.Get(args.RepositoryItem, campaignOverview);
         }
 
         private void HandleToGoResponseHandler(object sender, SearchToGoEventArgs args)

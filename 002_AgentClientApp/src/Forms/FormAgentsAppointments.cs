@@ -35,7 +35,7 @@ namespace AgentClient.App.Forms {
 		private AppointmentType appointmentType;
 		private BarCheckItem checkedItem;
 		private bool columnSelectionPermitted;
-		private readonly Dictionary<DevExpress.XtraEditors.Repository.RepositoryItem, DevExpress.XtraEditors.Repository.RepositoryItem> disabledRepositoryItems = new Dictionary<DevExpress.XtraEditors.Repository.RepositoryItem, DevExpress.XtraEditors.Repository.RepositoryItem>();
+		private readonly Controls.DisabledRepositoryItems disabledRepositoryItems = new Controls.DisabledRepositoryItems();
 
 		public FormAgentsAppointments() {
 			try {
@@ -329,21 +329,10 @@ namespace AgentClient.App.Forms {
 				// The edit button is disabled while the entry's record is in use in a call, so it
 				// cannot be opened twice. This is only applied to the appointments grid.
 				if (newCallController.CurrentlyInUse(appointment.ToGoId))
-					args.RepositoryItem = GetDisabledRepositoryItem(args.RepositoryItem);
+					args.RepositoryItem = disabledRepositoryItems.Get(args.RepositoryItem, appointmentsHoverDataGridView);
 			} catch (Exception exception) {
 				Logger.ErrorException(exception, null);
 			}
-		}
-
-		private DevExpress.XtraEditors.Repository.RepositoryItem GetDisabledRepositoryItem(DevExpress.XtraEditors.Repository.RepositoryItem item) {
-			DevExpress.XtraEditors.Repository.RepositoryItem disabled;
-			if (!disabledRepositoryItems.TryGetValue(item, out disabled)) {
-				disabled = (DevExpress.XtraEditors.Repository.RepositoryItem)item.Clone();
-				disabled.Enabled = false;
-				appointmentsHoverDataGridView.RepositoryItems.Add(disabled);
-				disabledRepositoryItems.Add(item, disabled);
-			}
-			return disabled;
 		}
 
 

@@ -131,23 +131,7 @@ namespace AgentClient.App.Forms
         private readonly DialerStatisticController statisticController;
         private NewCallController newCallController;
 
-        private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit disabledButtonEdit;
-        private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit disabledButtonShow;
-
-        private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit GetDisabledEditor(DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit source)
-        {
-            var isEdit = source == repositoryItemButtonEdit;
-            var disabled = isEdit ? disabledButtonEdit : disabledButtonShow;
-            if (disabled == null)
-            {
-                disabled = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();
-                disabled.Assign(source);
-                disabled.Enabled = false;
-                gridControl1.RepositoryItems.Add(disabled);
-                if (isEdit) disabledButtonEdit = disabled; else disabledButtonShow = disabled;
-            }
-            return disabled;
-        }
+        private readonly Controls.DisabledRepositoryItems disabledRepositoryItems = new Controls.DisabledRepositoryItems();
 
         private NewCallController NewCallController
         {
@@ -298,7 +282,7 @@ namespace AgentClient.App.Forms
                 // copy instead of changing the shared editor.
                 if (newCallController.CurrentlyInUse(selectedProfile.ToGoId))
                 {
-                    args.RepositoryItem = GetDisabledEditor((DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit)args.RepositoryItem);
+                    args.RepositoryItem = disabledRepositoryItems.Get(args.RepositoryItem, gridControl1);
                 }
             }
             catch (Exception ex)

@@ -32,7 +32,7 @@ namespace AgentClient.App.Forms
 		private bool waitForRequest;
 		private bool searchAllPhoneNumbers;
 		private string acdEntranceNumber = string.Empty;
-		private readonly Dictionary<RepositoryItem, RepositoryItem> disabledRepositoryItems = new Dictionary<RepositoryItem, RepositoryItem>();
+		private readonly Controls.DisabledRepositoryItems disabledRepositoryItems = new Controls.DisabledRepositoryItems();
 
 		private FormToGoSearch()
 		{
@@ -227,7 +227,7 @@ namespace AgentClient.App.Forms
 					// shared editor, so the other rows keep theirs.
 					if (newCallController.CurrentlyInUse(entry.Id))
 					{
-						args.RepositoryItem = GetDisabledRepositoryItem(args.RepositoryItem);
+						args.RepositoryItem = disabledRepositoryItems.Get(args.RepositoryItem, hoverDataGridView);
 					}
 				}
 				
@@ -236,19 +236,6 @@ namespace AgentClient.App.Forms
 			{
 				Logger.ErrorException(exception);
 			}
-		}
-
-		private RepositoryItem GetDisabledRepositoryItem(RepositoryItem item)
-		{
-			RepositoryItem disabled;
-			if (!disabledRepositoryItems.TryGetValue(item, out disabled))
-			{
-				disabled = (RepositoryItem)item.Clone();
-				disabled.Enabled = false;
-				hoverDataGridView.RepositoryItems.Add(disabled);
-				disabledRepositoryItems.Add(item, disabled);
-			}
-			return disabled;
 		}
 
 		private NewCallController NewCallController
