@@ -197,7 +197,7 @@ public class VideoCreator
                 graphics.DrawImage(this.bitmap, new Rectangle(0, 0, (int)newWidth, 600));
             }
 
-            this.bitmap = this.resizedImage.Clone(new Rectangle(0, 0, this.resizedImage.Width, this.resizedImage.Height), PixelFormat.Format24bppRgb);
+            this.SwapInResizedImage();
         }
 
         if ((this.bitmap.Height == 768) && (this.bitmap.Width == 1360 || this.bitmap.Width == 1024))
@@ -211,7 +211,7 @@ public class VideoCreator
                 graphics.DrawImage(this.bitmap, new Rectangle(0, 0, (int)newWidth, 720));
             }
 
-            this.bitmap = this.resizedImage.Clone(new Rectangle(0, 0, this.resizedImage.Width, this.resizedImage.Height), PixelFormat.Format24bppRgb);
+            this.SwapInResizedImage();
         }
 
         if ((this.bitmap.Height == 768) && (this.bitmap.Width == 1366 || this.bitmap.Width == 1242))
@@ -225,7 +225,7 @@ public class VideoCreator
                 graphics.DrawImage(this.bitmap, new Rectangle(0, 0, (int)newWidth, 600));
             }
 
-            this.bitmap = this.resizedImage.Clone(new Rectangle(0, 0, this.resizedImage.Width, this.resizedImage.Height), PixelFormat.Format24bppRgb);
+            this.SwapInResizedImage();
         }
 
         if (this.bitmap.Height == 800 || this.bitmap.Height == 768 || this.bitmap.Height == 864)
@@ -239,7 +239,7 @@ public class VideoCreator
                 graphics.DrawImage(this.bitmap, new Rectangle(0, 0, (int)newWidth, 720));
             }
 
-            this.bitmap = this.resizedImage.Clone(new Rectangle(0, 0, this.resizedImage.Width, this.resizedImage.Height), PixelFormat.Format24bppRgb);
+            this.SwapInResizedImage();
         }
 
         if (this.bitmap.Height > 1080 || this.bitmap.Height == 1024 || this.bitmap.Height == 960)
@@ -253,7 +253,7 @@ public class VideoCreator
                 graphics.DrawImage(this.bitmap, new Rectangle(0, 0, (int)newWidth, 1080));
             }
 
-            this.bitmap = this.resizedImage.Clone(new Rectangle(0, 0, this.resizedImage.Width, this.resizedImage.Height), PixelFormat.Format24bppRgb);
+            this.SwapInResizedImage();
         }
 
         var checkHeight = this.bitmap.Height % 2;
@@ -268,8 +268,16 @@ public class VideoCreator
                 graphics.DrawImage(this.bitmap, new Rectangle(0, 0, this.bitmap.Width - checkWidth, this.bitmap.Height - checkHeight));
             }
 
-            this.bitmap = this.resizedImage.Clone(new Rectangle(0, 0, this.resizedImage.Width, this.resizedImage.Height), PixelFormat.Format24bppRgb);
+            this.SwapInResizedImage();
         }
+    }
+
+    private void SwapInResizedImage()
+    {
+        var previous = this.bitmap;
+        this.bitmap = this.resizedImage!.Clone(new Rectangle(0, 0, this.resizedImage.Width, this.resizedImage.Height), PixelFormat.Format24bppRgb);
+        previous?.Dispose();
+        this.resizedImage.Dispose();
     }
 
     /// <summary>
