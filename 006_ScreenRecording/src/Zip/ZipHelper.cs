@@ -61,7 +61,13 @@ public class ZipHelper
                             packageStream.Read(packageByte, 0, (int)packageStream.Length);
                             packageStream.Close();
 
-                            var extendingPart = packageOut.CreatePart(new Uri("/" + fileToAdd.Name, UriKind.Relative), string.Empty, compressionOption);
+                            var partUri = PackUriHelper.CreatePartUri(new Uri(Uri.EscapeDataString(fileToAdd.Name), UriKind.Relative));
+                            for (var i = 1; packageOut.PartExists(partUri); i++)
+                            {
+                                partUri = PackUriHelper.CreatePartUri(new Uri(Uri.EscapeDataString(Path.GetFileNameWithoutExtension(fileToAdd.Name) + "(" + i + ")" + fileToAdd.Extension), UriKind.Relative));
+                            }
+
+                            var extendingPart = packageOut.CreatePart(partUri, string.Empty, compressionOption);
                             using (var memoryTest = new MemoryStream(packageByte))
                             {
                                 WriteAll(extendingPart.GetStream(), memoryTest); // Compress file into package
