@@ -64,6 +64,7 @@ namespace AgentClient.Softphone.Engine {
 
         private BackgroundWorker registerBackgroundWorker;
         private BackgroundWorker reRegisterBackgroundWorker;
+        private readonly ManualResetEvent registrationAnswered = new ManualResetEvent(false);
         #endregion
 
         //
@@ -517,7 +518,7 @@ namespace AgentClient.Softphone.Engine {
                     abtoPhone.Config.SignallingTransport = CConfig.SignallingTransportType.eTransportTLSv1;
                     IsSecure = true;
                     abtoPhone.Config.TlsForceSipScheme = true;
-                    abtoPhone.Config.TlsVerifyServerEnabled = false;                    
+                    abtoPhone.Config.TlsVerifyServerEnabled = true;
                     if (abtoPhone.Config.TlsForceSipScheme) {
                         try {
                             var hostEntry = Dns.GetHostEntry(settings.UserData.Domain);
@@ -562,6 +563,7 @@ namespace AgentClient.Softphone.Engine {
                 SetVoiceQualitySettings(settings.VoiceQualitySettings);
             } catch (Exception exception) {
                 Logger.ErrorException(exception);
+                registrationAnswered.Set();
             }
         }
 
@@ -853,6 +855,7 @@ namespace AgentClient.Softphone.Engine {
             Logger.DebugM(message);
 
             IsRegistered = false;
+            registrationAnswered.Set();
             //TryAnotherIpAdress at 503 No DNS results
             if (message.Contains("Registration failure: 503 No DNS results")) {
                 TryAnotherIpAdress();
@@ -869,6 +872,7 @@ namespace AgentClient.Softphone.Engine {
                     OnUnRegistered(message);
                 } else if (message.Contains("Registration success: 200 OK")) {
                     IsRegistered = true;
+                    registrationAnswered.Set();
                     InvokeAsyncEventHandler(SipStatusChanged, new SipStatusEventArgs(SipStatus.Registered));
 
                     if (phoneCallConnectionId != 0) {
@@ -1130,7 +1134,7 @@ namespace AgentClient.Softphone.Engine {
             DtmfStarted?.Invoke(this, new DualToneMultiFrequencyEventArgs(dtmf));
 
             bool succeedDial = false;
-            while (!succeedDial) {
+            while (!succeedDial && phoneCallConnectionId != 0) {
                 try {
                     switch (dtmf) {
                         case DualToneMultiFrequencyTones.Null:
@@ -1195,6 +1199,9 @@ namespace AgentClient.Softphone.Engine {
                             break;
                         case DualToneMultiFrequencyTones.Star:
                             abtoPhone.SendTone("*");
+                            succeedDial = true;
+                            break;
+                        default:
                             succeedDial = true;
                             break;
                     }
@@ -1273,12 +1280,17 @@ namespace AgentClient.Softphone.Engine {
         public bool IsInitialized { get; private set; }
 
         public void RegisterUserData(SoftphoneSettings settings) {
+            if (abtoPhone == null) {
+                InitializeAndSetUpSoftphone();
+                disposed = false;
+            }
             lock (abtoPhone) {
                 if (IsRegistered) {
                     return;
                 }
 
                 softphoneUserData = settings.UserData;
+                registrationAnswered.Reset();
                 InitSoftphone(settings);
 
                 if (settings.UserData.SecurtiySettingValue == SecurtiySetting.IfPossible && !registerBackgroundWorker.IsBusy) {
@@ -1301,6 +1313,12 @@ namespace AgentClient.Softphone.Engine {
         }
 
         private void HandleCheckForRegister(object sender, DoWorkEventArgs args) {
+            BackgroundWorker worker = sender as BackgroundWorker;
+            while (!registrationAnswered.WaitOne(100)) {
+                if (worker != null && worker.CancellationPending) {
+                    return;
+                }
+            }
             if (!IsRegistered) {
                 SoftphoneSettings settings = args.Argument as SoftphoneSettings;
                 if (settings != null) {
