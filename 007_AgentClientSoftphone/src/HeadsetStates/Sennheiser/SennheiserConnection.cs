@@ -33,38 +33,41 @@ namespace AgentClient.Softphone.HeadsetStates.Sennheiser
     protected override void CheckForEvents(object sender, ElapsedEventArgs e) {
       if (eventTimer == null)
         return;
-      // The timer is stopped while the request runs so that slow responses do not overlap. A throw
-      // from deserialization or a handler would skip the restart.
+      // The timer is stopped while the request runs so that slow responses do not overlap. The
+      // restart runs even if deserialization or a handler throws.
       eventTimer.Stop();
-      Response result = this.SendGet(callEventsTarget);
-      if(result.IsValid) {
-        EventListJson json = Newtonsoft.Json.JsonConvert.DeserializeObject<EventListJson>(result.Value);
-        // Handlers run on the timer's thread-pool thread, not the UI thread.
-        foreach(var eventElement in json.CallEvents) {
-          switch (eventElement.Event) {
-            case "MuteSoftphone":
-              HandleMuteStateChanged(true);
-              break;
-            case "UnmuteSoftphone":
-              HandleMuteStateChanged(false);
-              break;
-            case "InCallAccepted":
-              HandleCallAccepted();
-              break;
-            case "CallEnded":
-              HandleCallEnded();
-              break;
-            // Hook state changes are received but ignored.
-            case "OffHook":
-              break;
-            case "OnHook":
-              break;
-            default:
-              break;
+      try {
+        Response result = this.SendGet(callEventsTarget);
+        if(result.IsValid) {
+          EventListJson json = Newtonsoft.Json.JsonConvert.DeserializeObject<EventListJson>(result.Value);
+          // Handlers run on the timer's thread-pool thread, not the UI thread.
+          foreach(var eventElement in json.CallEvents) {
+            switch (eventElement.Event) {
+              case "MuteSoftphone":
+                HandleMuteStateChanged(true);
+                break;
+              case "UnmuteSoftphone":
+                HandleMuteStateChanged(false);
+                break;
+              case "InCallAccepted":
+                HandleCallAccepted();
+                break;
+              case "CallEnded":
+                HandleCallEnded();
+                break;
+              // Hook state changes are received but ignored.
+              case "OffHook":
+                break;
+              case "OnHook":
+                break;
+              default:
+                break;
+            }
           }
         }
+      } finally {
+        eventTimer.Start();
       }
-      eventTimer.Start();
     }
 
     private enum HttpMethod
