@@ -46,10 +46,10 @@ namespace AgentClient.TapiController.Customer
 
             try
             {
-                // Whenever this read succeeds its value replaces the localhost default, even when
-                // it is the empty-string default for a missing "Parameter" value. CreateSubKey
+                // A stored "Parameter" value replaces the localhost default; when the value is
+                // missing, the localhost default is kept. CreateSubKey
                 // creates the key if it is absent.
-                wsuri = (string)Registry.LocalMachine.CreateSubKey(KeyAgent).GetValue("Parameter", string.Empty);
+                wsuri = (string)Registry.LocalMachine.CreateSubKey(KeyAgent).GetValue("Parameter", wsuri);
             }
             catch (Exception ex)
             {
