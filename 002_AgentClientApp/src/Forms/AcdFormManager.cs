@@ -2599,16 +2599,8 @@ namespace AgentClient.App.Forms
           /// </summary>
           internal FormSendEMSMessage ShowSendMessage(ViewEmsSendType type, object editValue = null)
           {
-               FormSendEMSMessage sendForm;
-               switch (type)
-               {
-                    case ViewEmsSendType.Intermittent:
-                         sendForm = intermittentMessage;break;
-                    case ViewEmsSendType.Forward:
-                         sendForm = forwardMessage;break;
-                    default:
-                         sendForm = mailMessage; break;
-               }
+               // A window made below is stored in the field for its type.
+               ref FormSendEMSMessage sendForm = ref SendMessageForm(type);
  #pragma warning disable RECS0017 // Possible compare of value type with 'null'
                if (sendForm == null || sendForm.IsDisposed)
 #pragma warning restore RECS0017 // Possible compare of value type with 'null'
@@ -2620,17 +2612,21 @@ namespace AgentClient.App.Forms
 
                     var cachedForm = acdSession.ViewProfileController.GetCacheForm(typeof(FormSendEMSMessage));
                     sendForm.Show(cachedForm);
-                    switch (type)
-                    {
-                         case ViewEmsSendType.Intermittent:
-                              intermittentMessage = sendForm; break;
-                         case ViewEmsSendType.Forward:
-                              forwardMessage = sendForm; break;
-                         default:
-                              mailMessage = sendForm; break;
-                    }
                }
                return sendForm;
+          }
+
+          private ref FormSendEMSMessage SendMessageForm(ViewEmsSendType type)
+          {
+               switch (type)
+               {
+                    case ViewEmsSendType.Intermittent:
+                         return ref intermittentMessage;
+                    case ViewEmsSendType.Forward:
+                         return ref forwardMessage;
+                    default:
+                         return ref mailMessage;
+               }
           }
 
 #pragma warning disable RECS0017 // Possible compare of value type with 'null'
