@@ -326,9 +326,7 @@ namespace AgentClient.Core.Acd.AgentMonitor
         {
             // A copy of the shared internal list is taken under the lock and then enumerated.
             // Per-item exceptions are logged and that item is skipped.
-            List<AgentMonitorItem> wantedList;
-            lock (threadSynchronization)
-                wantedList = new List<AgentMonitorItem>(onlyLoggedOnAgents ? onlineAgentsMonitorList : allAgentsMonitorList);
+            var wantedList = CopyOfList(onlyLoggedOnAgents);
             IList<MonitorItem> agentMonitorItems = new List<MonitorItem>();
             foreach (var agentMonitorItem in wantedList)
             {
@@ -348,9 +346,7 @@ namespace AgentClient.Core.Acd.AgentMonitor
 
         public IEnumerable<MonitorItem> GetAgentMonitorItemsForOneGroupWithBlackList(bool onlyLoggedOnAgents, int groupId, IList<int> blockedListAgentIds)
         {
-            List<AgentMonitorItem> wantedList;
-            lock (threadSynchronization)
-                wantedList = new List<AgentMonitorItem>(onlyLoggedOnAgents ? onlineAgentsMonitorList : allAgentsMonitorList);
+            var wantedList = CopyOfList(onlyLoggedOnAgents);
             IList<MonitorItem> agentMonitorItems = new List<MonitorItem>();
             foreach (var agentMonitorItem in wantedList)
             {
@@ -371,9 +367,7 @@ namespace AgentClient.Core.Acd.AgentMonitor
 
         public IEnumerable<MonitorItem> GetAgentMonitorItemsForOneGroup(bool onlyLoggedOnAgents, int groupId)
         {
-            List<AgentMonitorItem> wantedList;
-            lock (threadSynchronization)
-                wantedList = new List<AgentMonitorItem>(onlyLoggedOnAgents ? onlineAgentsMonitorList : allAgentsMonitorList);
+            var wantedList = CopyOfList(onlyLoggedOnAgents);
             IList<MonitorItem> monitorItems = new List<MonitorItem>();
             foreach (var agentMonitorItem in wantedList)
             {
@@ -402,9 +396,7 @@ namespace AgentClient.Core.Acd.AgentMonitor
             try
             {
                 // OfflineAgentsVisible=false selects the online-only list.
-                List<AgentMonitorItem> wantedList;
-                lock (threadSynchronization)
-                    wantedList = new List<AgentMonitorItem>(filter.OfflineAgentsVisible ? allAgentsMonitorList : onlineAgentsMonitorList);
+                var wantedList = CopyOfList(!filter.OfflineAgentsVisible);
                 foreach (MonitorItem mi in wantedList)
                 {
                     //Erster Filter: Agent steht auf der Blacklist
@@ -440,6 +432,13 @@ namespace AgentClient.Core.Acd.AgentMonitor
         public IList GetList(bool onlyLoggedOnAgents)
         {
             return onlyLoggedOnAgents ? onlineAgentsMonitorList : allAgentsMonitorList;
+        }
+
+        /// <summary>A copy of the shared list, taken under the lock, to enumerate outside it.</summary>
+        private List<AgentMonitorItem> CopyOfList(bool onlyLoggedOnAgents)
+        {
+            lock (threadSynchronization)
+                return new List<AgentMonitorItem>(onlyLoggedOnAgents ? onlineAgentsMonitorList : allAgentsMonitorList);
         }
 
         #endregion Helpers for global View
