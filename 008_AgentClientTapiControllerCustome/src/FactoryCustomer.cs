@@ -36,7 +36,7 @@ namespace AgentClient.TapiController.Customer
     }
     internal class Brinevo : ITapiFunction
     {
-        private WelteRiaoap ctiService;
+        private CtiServiceSoap ctiService;
         const string KeyAgent = @"Software\telviTix\ACD TAPI Controller";
         private Dictionary<string, object> callList = new Dictionary<string, object>();
         public Brinevo()
@@ -60,7 +60,7 @@ namespace AgentClient.TapiController.Customer
             try
             {
                 Logger.Debug("{0} WS:{1}", Logger.GetMyFullName(), wsuri);
-                this.ctiService = new WelteRiaoapClient(b, new System.ServiceModel.EndpointAddress(wsuri));
+                this.ctiService = new CtiServiceSoapClient(b, new System.ServiceModel.EndpointAddress(wsuri));
             }
             catch (Exception ex)
             {

@@ -66,23 +66,23 @@ namespace AgentClient.TapiController.Customer.BrinevoService {
     }
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public class WelteRiaoapClient : System.ServiceModel.ClientBase<WelteRiaoap>, WelteRiaoap {
-        public WelteRiaoapClient() {
+    public class CtiServiceSoapClient : System.ServiceModel.ClientBase<CtiServiceSoap>, CtiServiceSoap {
+        public CtiServiceSoapClient() {
         }
         
-        public WelteRiaoapClient(string endpointConfigurationName) : 
+        public CtiServiceSoapClient(string endpointConfigurationName) : 
                 base(endpointConfigurationName) {
         }
         
-        public WelteRiaoapClient(string endpointConfigurationName, string remoteAddress) : 
+        public CtiServiceSoapClient(string endpointConfigurationName, string remoteAddress) : 
                 base(endpointConfigurationName, remoteAddress) {
         }
         
-        public WelteRiaoapClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
+        public CtiServiceSoapClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(endpointConfigurationName, remoteAddress) {
         }
         
-        public WelteRiaoapClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
+        public CtiServiceSoapClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(binding, remoteAddress) {
         }
         

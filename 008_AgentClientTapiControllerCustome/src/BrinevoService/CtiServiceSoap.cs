@@ -2,12 +2,12 @@ namespace AgentClient.TapiController.Customer.BrinevoService {
     using System.ServiceModel;
 
     /// <summary>
-    /// SOAP contract of the PBX web service (CtiService.asmx) that WelteRiaoapClient calls; the
+    /// SOAP contract of the PBX web service (CtiService.asmx) that CtiServiceSoapClient calls; the
     /// messages use the namespace its data types are serialized in.
     /// </summary>
     [ServiceContract(Namespace = PabxService.Namespace)]
     [XmlSerializerFormat(SupportFaults = true)]
-    public interface WelteRiaoap {
+    public interface CtiServiceSoap {
 
         [OperationContract(Action = PabxService.Namespace + "/MakeCall", ReplyAction = "*")]
         CallIdResult MakeCall(string extension, string destinationNr);
