@@ -174,8 +174,7 @@ namespace AgentClient.CrossCutting.Logger
         /// <returns>SHA-256 hash as Base64 string.</returns>
         string GetMacHashBase64(string str)
         {
-            string retValue = Convert.ToBase64String(hmacAlgo.ComputeHash(Encoding.UTF8.GetBytes(str)));
-            return retValue;
+            return Convert.ToBase64String(hmacAlgo.ComputeHash(Encoding.UTF8.GetBytes(str)));
         }
         #endregion Properties
     }
