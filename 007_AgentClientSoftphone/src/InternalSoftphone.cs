@@ -745,7 +745,7 @@ namespace AgentClient.Softphone
       Logger.Debug(Logger.GetMyFullName());
 
       // The defaults are 5062 for the RTP start port and 180 for the keep-alive time.
-      this.softphoneRtpStartPort = RegistryHelper.LoadRegistryValue(RtpStartPort, 5062, isNetworkDeployed);
+      this.softphoneRtpStartPort = RegistryHelper.LoadRegistryValue(RtpStartPort, SoftphoneEngineBase.DefaultRtpStartPort, isNetworkDeployed);
 
       return this.softphoneRtpStartPort;
     }
@@ -763,7 +763,7 @@ namespace AgentClient.Softphone
 
       Logger.Debug(Logger.GetMyFullName());
 
-      this.softphoneKeepAliveRtp = RegistryHelper.LoadRegistryValue(KeepAliveTimeRtp, 180, isNetworkDeployed);
+      this.softphoneKeepAliveRtp = RegistryHelper.LoadRegistryValue(KeepAliveTimeRtp, SoftphoneEngineBase.DefaultKeepAliveTimeRtp, isNetworkDeployed);
 
       return this.softphoneKeepAliveRtp;
     }
