@@ -384,7 +384,7 @@ namespace AgentClient.App.Controls
                 }
                 // Column 0 is the reason tree column. Only the text field columns that follow it
                 // are removed.
-                while (dataGridViewCallReason.Columns.Count > 1) //no remove first column! issue #1723
+                while (dataGridViewCallReason.Columns.Count > 1) //no remove first column!
                 {
                     dataGridViewCallReason.Columns.RemoveAt(dataGridViewCallReason.Columns.Count - 1);
                 }
