@@ -1639,24 +1639,24 @@ namespace AgentClient.App.Controls.AgentMonitorGridView
                     if (!currentItems[index].Name.StartsWith(keyChar)) index = 0;
                 }
 
-                StandardFunction asd;
-                StandardIntFunction asda;
+                StandardFunction isInRange;
+                StandardIntFunction step;
 
                 if (sortOrder == SortOrder.Ascending)
                 {
-                    asd = i => i < currentItems.Count;
-                    asda = (ref int i) => i++;
+                    isInRange = i => i < currentItems.Count;
+                    step = (ref int i) => i++;
                 }
                 else
                 {
                     // Going down stops before index 0, so the first item is never reached in
                     // descending order.
-                    asd = i => i > 0;
-                    asda = (ref int i) => i--;
+                    isInRange = i => i > 0;
+                    step = (ref int i) => i--;
                     if (index == 0) index = currentItems.Count - 1;
                 }
 
-                for (int i = index; asd(i); asda(ref i))
+                for (int i = index; isInRange(i); step(ref i))
                 {
                     // Substring(0, 1) needs a non-empty name, and the comparison uses
                     // culture-sensitive ToUpper on the name against the invariant-uppercased key.
