@@ -930,20 +930,20 @@ namespace AgentClient.App
                 // install-link query is only read for ClickOnce installs.
                 if (queryString == string.Empty) return null;
 
-                var anscdsrv = new AgentServerConfiguration(queryString, true);
+                var deployedConfiguration = new AgentServerConfiguration(queryString, true);
 
-                if (!(anscdsrv.ClientInitDataList.Count > 0)) return null;
+                if (!(deployedConfiguration.ClientInitDataList.Count > 0)) return null;
                 var hash = Guid.NewGuid();
 
                 // With a single entry the list is returned unchanged, so its download hash is kept
                 // rather than replaced.
-                if (anscdsrv.ClientInitDataList.Count < 2) return anscdsrv; //this should never happen
+                if (deployedConfiguration.ClientInitDataList.Count < 2) return deployedConfiguration; //this should never happen
 
                 //replace download hash with a new one
-                anscdsrv.ClientInitDataList[0].DownloadHash = hash.ToString("N");
-                anscdsrv.ClientInitDataList[1].DownloadHash = hash.ToString("N");
+                deployedConfiguration.ClientInitDataList[0].DownloadHash = hash.ToString("N");
+                deployedConfiguration.ClientInitDataList[1].DownloadHash = hash.ToString("N");
 
-                return anscdsrv;
+                return deployedConfiguration;
             }
             catch (Exception e)
             {
