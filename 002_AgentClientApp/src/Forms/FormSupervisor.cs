@@ -115,7 +115,7 @@ namespace AgentClient.App.Forms
       // Draws the connection state once at start-up. Until AgentOnlineStateChanged first fires,
       // the LED would otherwise keep the designer's grey.
       this.ShowAcdAgentOnlineState();
-      this.trackBarImage.Scroll += this.formManager.PictureScalartorScroll;
+      this.trackBarImage.Scroll += this.formManager.PictureScaleScroll;
       // OnPropertyChanged pushes each trackbar move into PictureScalar at once, not only when
       // focus leaves. The designer range is 0 to 100, starting at 1.
       this.trackBarImage.DataBindings.Add("Value", this.supervisorController, "PictureScalar", false, DataSourceUpdateMode.OnPropertyChanged);

@@ -25,7 +25,7 @@ namespace AgentClient.App.Forms
             supervisorController.AgentVideoEvent += HandleAgentVideoEvent;
         }
 
-        internal void PictureScalartorScroll(object sender, EventArgs e)
+        internal void PictureScaleScroll(object sender, EventArgs e)
         {
             if (sender is TrackBar trackBar)
                 supervisorController.PictureScalar = trackBar.Value;

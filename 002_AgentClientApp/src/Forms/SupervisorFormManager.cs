@@ -206,12 +206,12 @@ namespace AgentClient.App.Forms
         /// Does nothing until the video form exists. If scaling throws, the track bar is reset to
         /// 100.
         /// </summary>
-        internal void PictureScalartorScroll(object sender, EventArgs e)
+        internal void PictureScaleScroll(object sender, EventArgs e)
         {
             try
             {
                 if (supervisorVideoMonitoringForm != null)
-                   supervisorVideoMonitoringForm.PictureScalartorScroll(sender,e);
+                   supervisorVideoMonitoringForm.PictureScaleScroll(sender,e);
             }
             catch 
             {
