@@ -67,7 +67,7 @@ namespace AgentClient.App.ExtendedControls
 
         #region Appearance Properties
 
-        [System.ComponentModel.Category("PelritoFlatButton Appearance")]
+        [System.ComponentModel.Category("FlatButton Appearance")]
         [System.ComponentModel.Description("The control's Color when it has focus")]
         [System.ComponentModel.DefaultValue(typeof(System.Drawing.Color), "Gainsboro")]
         [UsedImplicitly]
@@ -81,7 +81,7 @@ namespace AgentClient.App.ExtendedControls
             }
         }
 
-        [System.ComponentModel.Category("PelritoFlatButton Appearance")]
+        [System.ComponentModel.Category("FlatButton Appearance")]
         [System.ComponentModel.Description("The control's Color when it has focus and the mouse cursor is hovering over it.")]
         [System.ComponentModel.DefaultValue(typeof(System.Drawing.Color), "DarkGray")]
         [UsedImplicitly]
@@ -95,7 +95,7 @@ namespace AgentClient.App.ExtendedControls
             }
         }
 
-        [System.ComponentModel.Category("PelritoFlatButton Appearance")]
+        [System.ComponentModel.Category("FlatButton Appearance")]
         [System.ComponentModel.Description("The control's normal background Color.")]
         [System.ComponentModel.DefaultValue(typeof(System.Drawing.Color), "Control")]
         [UsedImplicitly]
@@ -111,7 +111,7 @@ namespace AgentClient.App.ExtendedControls
             }
         }
 
-        [System.ComponentModel.Category("PelritoFlatButton Appearance")]
+        [System.ComponentModel.Category("FlatButton Appearance")]
         [System.ComponentModel.Description("The control's Color when the mouse cursor is hovering over it.")]
         [System.ComponentModel.DefaultValue(typeof(System.Drawing.Color), "Silver")]
         [UsedImplicitly]
@@ -125,7 +125,7 @@ namespace AgentClient.App.ExtendedControls
             }
         }
 
-        [System.ComponentModel.Category("PelritoFlatButton Appearance")]
+        [System.ComponentModel.Category("FlatButton Appearance")]
         [System.ComponentModel.Description("The image to be displayed on the face of the control.")]
         [System.ComponentModel.DefaultValue(typeof(System.Drawing.Image), "null")]
         [UsedImplicitly]
@@ -148,7 +148,7 @@ namespace AgentClient.App.ExtendedControls
             }
         }
 
-        [System.ComponentModel.Category("PelritoFlatButton Appearance")]
+        [System.ComponentModel.Category("FlatButton Appearance")]
         [System.ComponentModel.Description("The alignment of the image to be displayed on the face of the control.")]
         [System.ComponentModel.DefaultValue(typeof(System.Drawing.ContentAlignment), "MiddleLeft")]
         [System.ComponentModel.Browsable(true)]
@@ -162,11 +162,11 @@ namespace AgentClient.App.ExtendedControls
                 flatButton.ImageAlign = imageAlign;
                 // Changing the image alignment always resets text placement to Right, relative to
                 // the new image position.
-                TextAlign = AgentClient.App.ExtendedControls.PelritoFlatButtonTextAlignment.Right;
+                TextAlign = AgentClient.App.ExtendedControls.FlatButtonTextAlignment.Right;
             }
         }
 
-        [System.ComponentModel.Category("PelritoFlatButton Appearance")]
+        [System.ComponentModel.Category("FlatButton Appearance")]
         [System.ComponentModel.Description("The text to be displayed on the face of the control.")]
         [System.ComponentModel.DefaultValue(typeof(string), "")]
         [System.ComponentModel.Browsable(false)]
@@ -181,15 +181,15 @@ namespace AgentClient.App.ExtendedControls
             }
         }
 
-        [System.ComponentModel.Category("PelritoFlatButton Appearance")]
+        [System.ComponentModel.Category("FlatButton Appearance")]
         [System.ComponentModel.Description("The alignment, in relation to the image, of the text that will be displayed on the face of the control.")]
-        [System.ComponentModel.DefaultValue(typeof(PelritoFlatButtonTextAlignment), "Right")]
+        [System.ComponentModel.DefaultValue(typeof(FlatButtonTextAlignment), "Right")]
         [System.ComponentModel.Browsable(true)]
-        PelritoFlatButtonTextAlignment TextAlign
+        FlatButtonTextAlignment TextAlign
         {
             set
             {
-                PelritoFlatButtonTextAlignment pelritoFlatButtonTextAlignment = value;
+                FlatButtonTextAlignment textAlignment = value;
                 System.Drawing.ContentAlignment contentAlignment = flatButton.TextAlign;
                 // decide where TextAlignment is depending on ImageAlign
 
@@ -198,24 +198,24 @@ namespace AgentClient.App.ExtendedControls
                     case System.Drawing.ContentAlignment.TopRight:
                     case System.Drawing.ContentAlignment.MiddleRight:
                     case System.Drawing.ContentAlignment.BottomRight:
-                        contentAlignment = pelritoFlatButtonTextAlignment == PelritoFlatButtonTextAlignment.Centered ?
+                        contentAlignment = textAlignment == FlatButtonTextAlignment.Centered ?
                             System.Drawing.ContentAlignment.MiddleCenter : System.Drawing.ContentAlignment.MiddleLeft;
                         break;
                     case System.Drawing.ContentAlignment.TopCenter:
-                        contentAlignment = pelritoFlatButtonTextAlignment == PelritoFlatButtonTextAlignment.Centered ?
+                        contentAlignment = textAlignment == FlatButtonTextAlignment.Centered ?
                                             System.Drawing.ContentAlignment.MiddleCenter : System.Drawing.ContentAlignment.BottomCenter;
                         break;
                     case System.Drawing.ContentAlignment.MiddleCenter:
                         contentAlignment = System.Drawing.ContentAlignment.MiddleCenter;
                         break;
                     case System.Drawing.ContentAlignment.BottomCenter:
-                        contentAlignment = pelritoFlatButtonTextAlignment == PelritoFlatButtonTextAlignment.Centered ?
+                        contentAlignment = textAlignment == FlatButtonTextAlignment.Centered ?
                                             System.Drawing.ContentAlignment.MiddleCenter : System.Drawing.ContentAlignment.TopCenter;
                         break;
                     case System.Drawing.ContentAlignment.TopLeft:
                     case System.Drawing.ContentAlignment.MiddleLeft:
                     case System.Drawing.ContentAlignment.BottomLeft:
-                        contentAlignment = pelritoFlatButtonTextAlignment == PelritoFlatButtonTextAlignment.Centered ?
+                        contentAlignment = textAlignment == FlatButtonTextAlignment.Centered ?
                                             System.Drawing.ContentAlignment.MiddleCenter : System.Drawing.ContentAlignment.MiddleRight;
                         break;
                 }

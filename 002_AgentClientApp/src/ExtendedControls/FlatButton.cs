@@ -68,7 +68,7 @@ namespace AgentClient.App.ExtendedControls
 
         #region Properties
 
-        [Category("PelritoFlatButton Appearance")]
+        [Category("FlatButton Appearance")]
         [Description("The control's Color when it has focus")]
         [DefaultValue(typeof(Color), "Gainsboro")]
         internal Color ColorFocus
@@ -76,7 +76,7 @@ namespace AgentClient.App.ExtendedControls
             set { colorFocus = value; }
         }
 
-        [Category("PelritoFlatButton Appearance")]
+        [Category("FlatButton Appearance")]
         [Description("The control's Color when it has focus and" +
                      " the mouse cursor is hovering over it.")]
         [DefaultValue(typeof(Color), "DarkGray")]
@@ -85,7 +85,7 @@ namespace AgentClient.App.ExtendedControls
             set { colorFocusHover = value; }
         }
 
-        [Category("PelritoFlatButton Appearance")]
+        [Category("FlatButton Appearance")]
         [Description("The control's Color when the mouse cursor is hovering over it.")]
         [DefaultValue(typeof(Color), "Silver")]
         internal Color ColorNormalHover

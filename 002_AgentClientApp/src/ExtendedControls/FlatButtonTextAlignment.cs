@@ -3,7 +3,7 @@ namespace AgentClient.App.ExtendedControls
     /// <summary>
     /// Text alignment options for the flat button.
     /// </summary>
-    internal enum PelritoFlatButtonTextAlignment
+    internal enum FlatButtonTextAlignment
     {
         Centered,
         Right,
