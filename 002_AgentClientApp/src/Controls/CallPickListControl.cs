@@ -92,7 +92,7 @@ namespace AgentClient.App.Controls
         private string gridViewSearchText = string.Empty;
         #endregion
 
-        private bool isAsSupportingLauf223 = true;
+        private bool isAsSupportingGroupFilter = true;
 
         #region constructors, destructors and overrides
         // Konstruktor für den Designer
@@ -352,7 +352,7 @@ namespace AgentClient.App.Controls
 
         /// <summary>
         /// Binds the control to a session. SetupContactFilter must run before RegisterEventHandler,
-        /// because isAsSupportingLauf223 decides whether GroupListUpdated is subscribed.
+        /// because isAsSupportingGroupFilter decides whether GroupListUpdated is subscribed.
         /// </summary>
         internal void Init(AcdSession acdSession)
         {
@@ -402,7 +402,7 @@ namespace AgentClient.App.Controls
                     pickingController.AbleToPickUmsChanged += HandleAbleToPickMailChanged;
                     // The subscription depends on the same flag as in DeregisterEventHandler. If
                     // the flag changed between the two calls, the handler would not be removed.
-                    if (isAsSupportingLauf223)
+                    if (isAsSupportingGroupFilter)
                         pickingController.GroupListUpdated += HandleGroupListUpdated;
                 }
                 if(gridView != null)
@@ -442,14 +442,14 @@ namespace AgentClient.App.Controls
         {
             if(pickingController != null)
             {
-                isAsSupportingLauf223 = FillGroupNameList();
+                isAsSupportingGroupFilter = FillGroupNameList();
             }
             else
             {
                 Logger.WarnM("pickingController ist NULL!");
             }
 
-            if(isAsSupportingLauf223)
+            if(isAsSupportingGroupFilter)
             {
                 // wenn nicht deaktiviert ==> wir verhedern für den fall das HandleComboboxGroupEditValueChanged aufgerufen wird, eine Nulldereferenz
                 checkedComboboxGroups.Edit.EditValueChanged -= HandleComboboxGroupEditValueChanged;
@@ -546,7 +546,7 @@ namespace AgentClient.App.Controls
                     pickingController.PickEmailSuccessfulResponse -= OnPickEmailSuccessfulResponse;
                     pickingController.AbleToPickCallChanged -= HandleAbleToPickCallChanged;
                     pickingController.AbleToPickUmsChanged -= HandleAbleToPickMailChanged;
-                    if (isAsSupportingLauf223)
+                    if (isAsSupportingGroupFilter)
                         pickingController.GroupListUpdated -= HandleGroupListUpdated;
                 }
                 if(gridView != null)
@@ -846,7 +846,7 @@ namespace AgentClient.App.Controls
                 // Filtering by channel on the client happens only when the server does not filter
                 // by group and channel. Otherwise startSearch has already asked the server for the
                 // chosen channel.
-                if (searchChannelType != 0 && !isAsSupportingLauf223)
+                if (searchChannelType != 0 && !isAsSupportingGroupFilter)
                 {
                     List<PickAbleEmail> newList = new List<PickAbleEmail>();
                     foreach (var item in gridSource)
@@ -1032,7 +1032,7 @@ namespace AgentClient.App.Controls
             }
             else
             {
-                if(isAsSupportingLauf223)
+                if(isAsSupportingGroupFilter)
                 {
                     // The channel is matched by caption text, because the combo box edit value
                     // holds the item Description, as set in OnLoad. Any text not listed keeps
