@@ -68,7 +68,7 @@ namespace AgentClient.App
 
         private int originUser;
 
-        private int idd = 0;
+        private int acceptedRequestId = 0;
 
         #endregion
 
@@ -373,7 +373,7 @@ namespace AgentClient.App
                     // The request id is kept in a single field because the wrap-up result arrives
                     // later through HandleWrapUpResponse, which needs it for the reply. Only the
                     // most recent accepted request is remembered.
-                    idd = Requests[timer.GetHashCode()];
+                    acceptedRequestId = Requests[timer.GetHashCode()];
 
                     if (!erstellt)
                     {
@@ -466,7 +466,7 @@ namespace AgentClient.App
             // Maps the wrap-up outcome to accept state 1 (callback is carried out) or 0. The
             // sending side reads 1 as carried out, 2 as no reaction and anything else as declined.
             int state = boolEventArgs.BoolValue ? 1 : 0;
-            SendCallbackResponseMessage(state, "", idd);
+            SendCallbackResponseMessage(state, "", acceptedRequestId);
         }
 
         #endregion
