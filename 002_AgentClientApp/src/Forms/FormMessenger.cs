@@ -703,7 +703,7 @@ namespace AgentClient.App.Forms
             if (this.channelRadioButtons == null) return;
             foreach (RadioButton radioButton in this.channelRadioButtons)
             {
-                radioButton.Enabled = this.IsChannelPossible(DecreeUmsChannel(radioButton));
+                radioButton.Enabled = this.IsChannelPossible(ParseUmsChannel(radioButton));
             }
         }
 
@@ -721,7 +721,7 @@ namespace AgentClient.App.Forms
             if (this.channelRadioButtons == null) return;
             foreach (RadioButton radioButton in this.channelRadioButtons)
             {
-                if (!radioButton.Enabled || this.umsChannelKind.HasValue && DecreeUmsChannel(radioButton) != this.umsChannelKind.Value)
+                if (!radioButton.Enabled || this.umsChannelKind.HasValue && ParseUmsChannel(radioButton) != this.umsChannelKind.Value)
                 { continue; }
                 else
                 {
@@ -766,7 +766,7 @@ namespace AgentClient.App.Forms
                 RadioButton radioButton = sender as RadioButton;
                 if (radioButton != null && radioButton.Checked)
                 {
-                    this.Channel = UmsChannelFactory.Get(DecreeUmsChannel(radioButton));
+                    this.Channel = UmsChannelFactory.Get(ParseUmsChannel(radioButton));
                 }
                 // The default address for the channel replaces typed text. A selected
                 // address book entry then overrides it in the call below.
@@ -786,7 +786,7 @@ namespace AgentClient.App.Forms
         /// Parses the Tag text ("Email", "Fax", "Sms", "Letter") into the enum, ignoring case. A
         /// missing or unknown Tag gives Undefined.
         /// </summary>
-        private static UmsChannelKind DecreeUmsChannel(Control taggedRadioButton)
+        private static UmsChannelKind ParseUmsChannel(Control taggedRadioButton)
         {
             try
             {
