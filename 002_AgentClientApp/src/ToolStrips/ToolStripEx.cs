@@ -43,7 +43,7 @@ namespace AgentClient.App.ToolStrips
         {
             // On mouse activation the strip takes focus first, so the click reaches the item
             // instead of being spent activating the window.
-            if (m.Msg == 0x0021) // WM_MOUSEACTIVATE
+            if (m.Msg == NativeConstants.WM_MOUSEACTIVATE)
                 if (CanFocus && !Focused) Focus();
             base.WndProc(ref m);
         }
