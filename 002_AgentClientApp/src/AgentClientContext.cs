@@ -134,12 +134,12 @@ namespace AgentClient.App
             var proceed = agentServerConfiguration?.ClientInitDataList.Count > 0;
             if (proceed)
             {
-                Info("#{0} -- AgentServerConfiguration---------------------------------------------------------------------------------------------------", (int)LogfileCodes.FileConfig);
+                Info("#{0} -- AgentServerConfiguration---------------------------------------------------------------------------------------------------", LogfileCodes.FileConfig);
                 foreach (var item in agentServerConfiguration.ClientInitDataList)
                 {
-                    Info("#{0} {1}", (int)LogfileCodes.FileConfig, item.ToString());
+                    Info("#{0} {1}", LogfileCodes.FileConfig, item.ToString());
                 }
-                Info("#{0} ------------------------------------------------------------------------------------------------------------------------------", (int)LogfileCodes.FileConfig);
+                Info("#{0} ------------------------------------------------------------------------------------------------------------------------------", LogfileCodes.FileConfig);
                 
                 var lastLoggedInUser = RegistryHelper.LoadRegistryValue<string>(LastLoggedInAgent, string.Empty, IsNetworkDeployed);
                 // The splash screen covers the construction of AcdFormManager and is closed again

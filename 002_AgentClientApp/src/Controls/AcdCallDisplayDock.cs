@@ -420,7 +420,7 @@ namespace AgentClient.App.Controls
 
 			currentInquiry = call.CurrentInquiry;
 			// This assumes the inquiry target is an ICustodyItem. Any other target throws here.
-			labelInquiryNumber.Text = ((ICustodyItem)currentInquiry.Target).Name;
+			labelInquiryNumber.Text = currentInquiry.Target.Name;
 			pictureBoxInquiryState.Image = Properties.Resources.ArrowRightGreen_Size16;
 		}
 

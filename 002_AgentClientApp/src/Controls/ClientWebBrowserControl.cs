@@ -186,7 +186,7 @@ namespace AgentClient.App.Controls
         {
             // The cast assumes the ACD session's EMS controller is a UmsInboundController; any
             // other type throws InvalidCastException here.
-            bool useDotNetBrowserInWindow = ((UmsInboundController)acdSession.EmsController).ConfigController.UseDotNetBrowserInWindow;
+            bool useDotNetBrowserInWindow = acdSession.EmsController.ConfigController.UseDotNetBrowserInWindow;
 
             // Chat Browser: Always use Chromium (DotNetBrowser not compatible with Agent not readable Chat windows)
             if (this.IsChatBrowser)

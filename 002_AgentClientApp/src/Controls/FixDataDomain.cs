@@ -311,7 +311,7 @@ namespace AgentClient.App.Controls
                 ValidateFixInputValue(inputControl);
 
                 // == Update context
-                ((NewCallDataItem)Context.GetFixDataItem(config.FixFieldDataBaseId)).NewValue = NewCallContext.GetFirstPartOfTildeSeparatedString(GetFixValue(inputControl));
+                Context.GetFixDataItem(config.FixFieldDataBaseId).NewValue = NewCallContext.GetFirstPartOfTildeSeparatedString(GetFixValue(inputControl));
             }
             catch (Exception ex)
             {

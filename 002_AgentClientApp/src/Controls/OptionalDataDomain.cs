@@ -929,7 +929,7 @@ namespace AgentClient.App.Controls
                 if (!control.Visible || !fullyShown) return;
                 OptDataFieldConfig config = (OptDataFieldConfig)control.Tag;
                 ValidateInputValue(config.Position);
-                ((NewCallDataItem)Context.GetOptionalField(config.Position)).NewValue = GetValue(config.Position);
+                Context.GetOptionalField(config.Position).NewValue = GetValue(config.Position);
             }
             catch (Exception e)
             {
@@ -951,9 +951,9 @@ namespace AgentClient.App.Controls
                 // Order matters: the control is set from the call first, then validated. Reading
                 // the value back stores the control's form of the value, for example as a combo or
                 // date picker displays it.
-                SetValue(config.Position, ((NewCallDataItem)Context.GetOptionalField(config.Position)).NewValue, config.FormatString);
+                SetValue(config.Position, Context.GetOptionalField(config.Position).NewValue, config.FormatString);
                 ValidateInputValue(config.Position);
-                ((NewCallDataItem)Context.GetOptionalField(config.Position)).NewValue = GetValue(config.Position);
+                Context.GetOptionalField(config.Position).NewValue = GetValue(config.Position);
             }
             catch (Exception ex)
             {
@@ -1099,7 +1099,7 @@ namespace AgentClient.App.Controls
             }
             if (control is DateTimePickerEx) return GetTimePickerValue((DateTimePickerEx)control);
             // Fields without an input control report the call's original value.
-            return ((NewCallDataItem)Context.NewCall.OptDataItems[position]).OrigValue;
+            return Context.NewCall.OptDataItems[position].OrigValue;
         }
 
         private void SetValue(int position, string value, string format)

@@ -156,7 +156,7 @@ namespace AgentClient.App.Forms
             acdSession.CallController.OutboundError += HandleOutboundError;
             acdSession.CallController.DetailOutboundOrInquiryError += HandleDetailOutboundOrInquiryError;
             acdSession.CallController.InboundCall += HandleInboundCall;
-            ((UmsInboundController)acdSession.EmsController).UmsStateChanged += HandleUmsStateChanged;
+            acdSession.EmsController.UmsStateChanged += HandleUmsStateChanged;
             acdSession.CallController.CallReleased += HandleCallReleased;
             acdSession.StateController.WrapUpTime.ElapsedDurationTimeChanged += HandleWrapUpTimeElapsedDurationTimeChanged;
             acdSession.StateController.ExtendedAgentStateChanged += HandleExtendedAgentStateChanged;
@@ -169,7 +169,7 @@ namespace AgentClient.App.Forms
                 acdSession.CallController.OutboundError -= HandleOutboundError;
                 acdSession.CallController.DetailOutboundOrInquiryError -= HandleDetailOutboundOrInquiryError;
                 acdSession.CallController.InboundCall -= HandleInboundCall;
-                ((UmsInboundController)acdSession.EmsController).UmsStateChanged -= HandleUmsStateChanged;
+                acdSession.EmsController.UmsStateChanged -= HandleUmsStateChanged;
                 acdSession.CallController.CallReleased -= HandleCallReleased;
                 acdSession.StateController.WrapUpTime.ElapsedDurationTimeChanged -= HandleWrapUpTimeElapsedDurationTimeChanged;
                 acdSession.StateController.ExtendedAgentStateChanged -= HandleExtendedAgentStateChanged;
@@ -952,7 +952,7 @@ namespace AgentClient.App.Forms
                         if (AcdSession != null
                             && AcdSession.ConfigController.WindowsUnlockPauseEnabled
                             && AcdSession.StateController.GetCurrentState() is Pause
-                            && ((SimplifiedAgentState)AcdSession.GetSimplifiedAgentState()).TapiCallsCount == 0)
+                            && AcdSession.GetSimplifiedAgentState().TapiCallsCount == 0)
                         {
                             Logger.Debug("{0} {1}", Logger.GetMyFullName(null), "SessionSwitchReason.SessionUnlock");
 

@@ -435,7 +435,7 @@ namespace AgentClient.App.Forms
             // items in the same order as the current one.
             for (int i = 0; i < this.Context.ComposedOptItems.Count; i++)
             {
-                ((NewCallDataItem)this.Context.ComposedOptItems[i].OptDataItem).NewValue = ((NewCallDataItem)newContext.ComposedOptItems[i].OptDataItem).NewValue;
+                this.Context.ComposedOptItems[i].OptDataItem.NewValue = newContext.ComposedOptItems[i].OptDataItem.NewValue;
                 // Raising the change notification per item lets bound controls refresh to the
                 // copied value.
                 this.Context.InvokeNewCallContextChanged(this.Context.ComposedOptItems[i]);

@@ -682,7 +682,7 @@ namespace AgentClient.App.Forms
             {
                 // Agents with a blending partner check for updates through the blending
                 // controller. All others use the session.
-                if (((AgentClient.Core.Common.Agent)this.currentSession.TelephonyAgent).BlendingPartner != null)
+                if (this.currentSession.TelephonyAgent.BlendingPartner != null)
                     this.blendingController.CheckForUpdate(null);
                 else
                     this.currentSession.CheckForUpdate(null);

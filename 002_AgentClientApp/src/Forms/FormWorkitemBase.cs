@@ -237,7 +237,7 @@ namespace AgentClient.App.Forms
                 {
                     // The controller is cast to UmsInboundController without a check. With any
                     // other controller the cast throws and the catch below only logs it.
-                    if (!((UmsInboundController)EmsController).OpenAttachmentsInClientWindow)
+                    if (!EmsController.OpenAttachmentsInClientWindow)
                     {
                         Process.Start(externalObject.Location);
                     }

@@ -102,7 +102,7 @@ namespace AgentClient.App.ToolStrips
          SupervisorInfo = supervisorInfo;
          // Assumes SupervisorAgent is an Agent; another implementation throws an
          // InvalidCastException here.
-         supervisorMonitoredAgentToolStripItem.SetCampaignOrGroup(((Agent)supervisorController.SupervisorAgent).Service);
+         supervisorMonitoredAgentToolStripItem.SetCampaignOrGroup(supervisorController.SupervisorAgent.Service);
       }
 
       /// <summary>
