@@ -845,8 +845,7 @@ namespace AgentClient.App
                     }
                     // A file with no "RegKey" line throws KeyNotFoundException here, which the
                     // catch below logs, and the load falls back to the registry.
-                    var lac = new AgentServerConfiguration(fileConfig[Fileconfigkey], true);
-                    return lac;
+                    return new AgentServerConfiguration(fileConfig[Fileconfigkey], true);
                 }
             }
             catch

@@ -258,8 +258,7 @@ namespace AgentClient.App.Controls
             }
 
             // Each group is serialised as {"Id":..., "Name":...}, as produced by Convert.
-            string result = JsonSerializer.Serialize(resultList);
-            return result;
+            return JsonSerializer.Serialize(resultList);
         }
 
         public Dictionary<string, object> Convert(AcdGroup acdGroup)

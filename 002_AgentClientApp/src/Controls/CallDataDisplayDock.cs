@@ -193,8 +193,7 @@ namespace AgentClient.App.Controls
             // 01:02:05; whole days are dropped, so 90000 seconds shows as 01:00:00. Negative
             // values show as an empty string.
             DateTime date = new DateTime().AddSeconds(value);
-            string strDate = string.Format("{0:HH}:{0:mm}:{0:ss}", date);
-            return strDate;
+            return string.Format("{0:HH}:{0:mm}:{0:ss}", date);
         }
 
         /// <summary>

@@ -310,8 +310,7 @@ namespace AgentClient.App.Controls
             var selRows = gridView.GetSelectedRows();
             foreach (int row in selRows)
             {
-                var nchi = gridView.GetRow(row) as NewCallHistoryItem;
-                return nchi;
+                return gridView.GetRow(row) as NewCallHistoryItem;
             }
 
             return null;

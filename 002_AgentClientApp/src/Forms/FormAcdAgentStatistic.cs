@@ -695,8 +695,7 @@ namespace AgentClient.App.Forms
     internal static string DateTimeToString(int value)
     {
       System.DateTime dateTime = default(System.DateTime).AddSeconds(value);
-      string result = string.Format("{0:HH}:{0:mm}:{0:ss}", dateTime);
-      return result;
+      return string.Format("{0:HH}:{0:mm}:{0:ss}", dateTime);
     }
 
     private void DrawPieChart(DevExpress.XtraCharts.ChartControl pieChartControl, bool inbound)

@@ -156,8 +156,7 @@ namespace AgentClient.App.Controls.GuidelineControls
         /// </summary>
         public bool CheckForElementData ( int id )
         {
-            var result = elementData.Options.Count ( x => x.Id == id ) > 0;
-            return result;
+            return elementData.Options.Count ( x => x.Id == id ) > 0;
         }
 
         private void HandleEditValueChanged ( object sender, EventArgs e )
