@@ -134,12 +134,12 @@ namespace AgentClient.App
             var proceed = agentServerConfiguration?.ClientInitDataList.Count > 0;
             if (proceed)
             {
-                Info("#{0} -- AgentServerConfiguration---------------------------------------------------------------------------------------------------", (int)LogfileCodes.FileConfig);
+                Info("#{0} -- AgentServerConfiguration---------------------------------------------------------------------------------------------------", LogfileCodes.FileConfig);
                 foreach (var item in agentServerConfiguration.ClientInitDataList)
                 {
-                    Info("#{0} {1}", (int)LogfileCodes.FileConfig, item.ToString());
+                    Info("#{0} {1}", LogfileCodes.FileConfig, item.ToString());
                 }
-                Info("#{0} ------------------------------------------------------------------------------------------------------------------------------", (int)LogfileCodes.FileConfig);
+                Info("#{0} ------------------------------------------------------------------------------------------------------------------------------", LogfileCodes.FileConfig);
                 
                 var lastLoggedInUser = RegistryHelper.LoadRegistryValue<string>(LastLoggedInAgent, string.Empty, IsNetworkDeployed);
                 // The splash screen covers the construction of AcdFormManager and is closed again
@@ -845,8 +845,7 @@ namespace AgentClient.App
                     }
                     // A file with no "RegKey" line throws KeyNotFoundException here, which the
                     // catch below logs, and the load falls back to the registry.
-                    var lac = new AgentServerConfiguration(fileConfig[Fileconfigkey], true);
-                    return lac;
+                    return new AgentServerConfiguration(fileConfig[Fileconfigkey], true);
                 }
             }
             catch
@@ -930,20 +929,20 @@ namespace AgentClient.App
                 // install-link query is only read for ClickOnce installs.
                 if (queryString == string.Empty) return null;
 
-                var anscdsrv = new AgentServerConfiguration(queryString, true);
+                var deployedConfiguration = new AgentServerConfiguration(queryString, true);
 
-                if (!(anscdsrv.ClientInitDataList.Count > 0)) return null;
+                if (!(deployedConfiguration.ClientInitDataList.Count > 0)) return null;
                 var hash = Guid.NewGuid();
 
                 // With a single entry the list is returned unchanged, so its download hash is kept
                 // rather than replaced.
-                if (anscdsrv.ClientInitDataList.Count < 2) return anscdsrv; //this should never happen
+                if (deployedConfiguration.ClientInitDataList.Count < 2) return deployedConfiguration; //this should never happen
 
                 //replace download hash with a new one
-                anscdsrv.ClientInitDataList[0].DownloadHash = hash.ToString("N");
-                anscdsrv.ClientInitDataList[1].DownloadHash = hash.ToString("N");
+                deployedConfiguration.ClientInitDataList[0].DownloadHash = hash.ToString("N");
+                deployedConfiguration.ClientInitDataList[1].DownloadHash = hash.ToString("N");
 
-                return anscdsrv;
+                return deployedConfiguration;
             }
             catch (Exception e)
             {
