@@ -263,15 +263,15 @@ namespace AgentClient.Core.Common
             {
                 // A previous InitResponse is already available -> use it!
                 var initResponse = initResponses[clientInitData];
-                LiveConnection.Init(clientInitData, initResponse, new RC4Stereo());
+                LiveConnection.Init(clientInitData, initResponse, new NullCrypter());
             }
             else
             {
                 // Sorry, no previous InitResponse for this InitRequest was can be found -> go ahead!
                 RequestMessage initRequest = new InitRequest(clientInitData);
-                LiveConnection.Init(clientInitData, initRequest, new RC4Stereo());
+                LiveConnection.Init(clientInitData, initRequest, new NullCrypter());
             }
-            TransferConnection.Init(clientInitData, new RC4Stereo());
+            TransferConnection.Init(clientInitData, new NullCrypter());
         }
 
         private void HandleAgentServerLiveConnectionChanged(object sender, EventArgs e)
@@ -310,8 +310,8 @@ namespace AgentClient.Core.Common
             Logger.Trace("Init {0} {1}", this, clientInitData);
             LiveConnection = new LiveConnection();
             TransferConnection = new TransferConnection();
-            LiveConnection.Init(clientInitData, initResponse, new RC4Stereo());
-            TransferConnection.Init(clientInitData, new RC4Stereo());
+            LiveConnection.Init(clientInitData, initResponse, new NullCrypter());
+            TransferConnection.Init(clientInitData, new NullCrypter());
             ClientInitData = clientInitData;
         }
 

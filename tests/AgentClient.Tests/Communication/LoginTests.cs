@@ -55,7 +55,7 @@ namespace AgentClient.Tests.Communication
                     if (message is LoginConfirm confirm)
                         this.Answer.TrySetResult(confirm);
                 };
-                this.Init(this.initData, new InitRequest(this.initData), new RC4Stereo());
+                this.Init(this.initData, new InitRequest(this.initData), new NullCrypter());
             }
 
             public ILoginResponse LogIn(string user, string password)

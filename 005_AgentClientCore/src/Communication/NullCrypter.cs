@@ -6,9 +6,9 @@ namespace AgentClient.Core.Communication
     /// Encrypt and Decrypt leave the buffer unchanged, both resets do nothing, and CheckWord is
     /// empty.
     /// </summary>
-    public class RC4Stereo : ICrypter
+    public class NullCrypter : ICrypter
     {
-        public RC4Stereo()
+        public NullCrypter()
         {
             Logger.InfoM("Not Supported anymore!");
         }
