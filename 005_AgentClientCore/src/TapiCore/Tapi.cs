@@ -26,7 +26,7 @@ namespace AgentClient.Core.TapiCore
         private readonly List<ITapiLine> lines = new List<ITapiLine>();
         private readonly Dictionary<IntPtr, ITapiCall> calls = new Dictionary<IntPtr, ITapiCall>();
         private readonly Dictionary<int, AsyncResultTapi> pendingRequests = new Dictionary<int, AsyncResultTapi>();
-        private readonly List<TotteryCall> totteryCalls = new List<TotteryCall>();
+        private readonly List<PendingTapiCall> pendingCalls = new List<PendingTapiCall>();
         private SnomInfo snomInfo;
         private bool shutdown;
 
@@ -185,9 +185,9 @@ namespace AgentClient.Core.TapiCore
         }
 
         /// <summary>A call whose handle the provider did not hand back; it takes the next unknown call handle.</summary>
-        internal void NoticeTotteryCall(TotteryCall totteryCall)
+        internal void NoticePendingCall(PendingTapiCall pendingCall)
         {
-            lock (totteryCalls) totteryCalls.Add(totteryCall);
+            lock (pendingCalls) pendingCalls.Add(pendingCall);
         }
 
         /// <summary>The result of an asynchronous TAPI function, completed by its LINE_REPLY.</summary>
@@ -270,18 +270,18 @@ namespace AgentClient.Core.TapiCore
         /// <summary>An unknown call handle belongs to the oldest call waiting for its handle, or is a new call.</summary>
         private ITapiCall AdoptCall(IntPtr hCall)
         {
-            TotteryCall totteryCall;
-            lock (totteryCalls)
+            PendingTapiCall pendingCall;
+            lock (pendingCalls)
             {
-                totteryCall = totteryCalls.FirstOrDefault();
-                if (totteryCall != null) totteryCalls.Remove(totteryCall);
+                pendingCall = pendingCalls.FirstOrDefault();
+                if (pendingCall != null) pendingCalls.Remove(pendingCall);
             }
-            if (totteryCall == null) return NewCall(hCall, null);
-            Logger.Debug("Tapi {0} takes call handle {1}", totteryCall, hCall);
-            totteryCall.Call.Handle = hCall;
-            AddCall(totteryCall.Call);
-            totteryCall.Line.AddCall(totteryCall.Call);
-            return totteryCall.Call;
+            if (pendingCall == null) return NewCall(hCall, null);
+            Logger.Debug("Tapi {0} takes call handle {1}", pendingCall, hCall);
+            pendingCall.Call.Handle = hCall;
+            AddCall(pendingCall.Call);
+            pendingCall.Line.AddCall(pendingCall.Call);
+            return pendingCall.Call;
         }
 
         private ITapiCall NewCall(IntPtr hCall, ITapiLine line)

@@ -504,8 +504,8 @@ namespace AgentClient.Core.TapiCore
 				else
 				{ //Der TAPI dürfte die CallHandle des Gesprächs nicht bereitstellen?!
 					Logger.Warn("HandleAsynSetupTransferResult CallHandle is zero, the TSP hasn't set the Handle");
-					var totteryCall = new TotteryCall(replyId, this, Line);
-					Tapi.NoticeTotteryCall(totteryCall);
+					var pendingCall = new PendingTapiCall(replyId, this, Line);
+					Tapi.NoticePendingCall(pendingCall);
 				}
 			}
 			else //lineSetupTransfer fehlgeschlagen

@@ -224,7 +224,7 @@ namespace AgentClient.Core.TapiCore
                             tapiCall, replyId, this);
                             // When the provider has not yet set a call handle, the call cannot be
                             // stored in the handle-keyed table; it is handed to Tapi as a
-                            // TotteryCall under its reply id instead.
+                            // PendingTapiCall under its reply id instead.
                             if (tapiCall.Handle != IntPtr.Zero)
                             {
                                 Tapi.AddCall(tapiCall);
@@ -233,8 +233,8 @@ namespace AgentClient.Core.TapiCore
                             else
                             {
                                 Logger.Warn("CallHandle is zero, the TSP hasn't set the Handle");
-                                TotteryCall nextCall = new TotteryCall(replyId, tapiCall, this);
-                                Tapi.NoticeTotteryCall(nextCall);
+                                PendingTapiCall nextCall = new PendingTapiCall(replyId, tapiCall, this);
+                                Tapi.NoticePendingCall(nextCall);
                             }
                         }
                         else
@@ -303,8 +303,8 @@ namespace AgentClient.Core.TapiCore
                             else
                             {
                                 Logger.Warn("CallHandle is zero, the TSP hasn't set the Handle");
-                                TotteryCall nextCall = new TotteryCall(replyId, tapiCall, this);
-                                Tapi.NoticeTotteryCall(nextCall);
+                                PendingTapiCall nextCall = new PendingTapiCall(replyId, tapiCall, this);
+                                Tapi.NoticePendingCall(nextCall);
                             }
                         }
                         else

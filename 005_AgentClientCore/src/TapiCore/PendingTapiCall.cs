@@ -7,7 +7,7 @@ namespace AgentClient.Core.TapiCore
     /// <summary>
     /// A call started on a TAPI line that is waiting for the reply with ReplyId.
     /// </summary>
-    internal class TotteryCall
+    internal class PendingTapiCall
     {
         #region Fields
 
@@ -20,7 +20,7 @@ namespace AgentClient.Core.TapiCore
 
         #region Construction
 
-        public TotteryCall(int replyId, ITapiCall call, ITapiLine line)
+        public PendingTapiCall(int replyId, ITapiCall call, ITapiLine line)
         {
             // Local time of creation, which lets callers tell how long the call has been waiting.
             created = System.DateTime.Now;
@@ -59,7 +59,7 @@ namespace AgentClient.Core.TapiCore
 
         public override string ToString()
         {
-            return string.Format("TotteryCall replyId={0} created={1} tapiLine={2}", replyId, created, line);
+            return string.Format("PendingTapiCall replyId={0} created={1} tapiLine={2}", replyId, created, line);
         }
 
         #endregion
