@@ -25,16 +25,16 @@ namespace AgentClient.Core.Acd
     {
         private new void Init()
         {
-            InitStateBucks();
+            InitStateRetainers();
             RegisterMessageHandler();
         }
 
-        private void InitStateBucks()
+        private void InitStateRetainers()
         {
-            extStateBuck = new StateBuck<ExtendedState>(new IdleOffline());
-            extStateBuck.StateChange += HandleExtendedExtStateChange;
-            umsStateBuck = new StateBuck<UnifiedMessagingServiceState>(new Idle());
-            umsStateBuck.StateChange += HandleUmsStateChanged;
+            extStateRetainer = new StateRetainer<ExtendedState>(new IdleOffline());
+            extStateRetainer.StateChange += HandleExtendedExtStateChange;
+            umsStateRetainer = new StateRetainer<UnifiedMessagingServiceState>(new Idle());
+            umsStateRetainer.StateChange += HandleUmsStateChanged;
             HeartBeat += HandleHeartBeat;
         }
 
@@ -134,7 +134,7 @@ namespace AgentClient.Core.Acd
         /// </summary>
         private void HandleChangeState(object sender, PowerMessage message)
         {
-            ExtendedState lastExtState = extStateBuck.CurrentState;
+            ExtendedState lastExtState = extStateRetainer.CurrentState;
             ChangeState ms = (ChangeState)message;
 
             // The extended state is replaced only when the value differs, so an equal value raises
@@ -147,7 +147,7 @@ namespace AgentClient.Core.Acd
                     MethodInfo.GetCurrentMethod().Name,
                     tmpState);
 
-                extStateBuck.ChangeState(tmpState);
+                extStateRetainer.ChangeState(tmpState);
             }
 
             // The timestamp is refreshed even when nothing changed, since the message still
@@ -170,7 +170,7 @@ namespace AgentClient.Core.Acd
                 else
                     Logger.Error("Unknown value ({0}) for ChangeUmsState received", ms.UmsState);
 
-                umsStateBuck.ChangeState(state);
+                umsStateRetainer.ChangeState(state);
             }
 
             // The processing start time is kept only while the agent is processing a message; any
@@ -351,9 +351,9 @@ namespace AgentClient.Core.Acd
             try
             {
                 ExtendedState extendedState = ((ChangeExtendedState)message).State;
-                ExtendedState lastExtendedState = extStateBuck.CurrentState;
+                ExtendedState lastExtendedState = extStateRetainer.CurrentState;
 
-                extStateBuck.ChangeState(extendedState);
+                extStateRetainer.ChangeState(extendedState);
                 lastExtStateReceived = DateTime.Now;
 
                 Logger.Trace("AcdAgent HandleExtendedState: from {0} to {1}", lastExtendedState, extendedState);
@@ -379,7 +379,7 @@ namespace AgentClient.Core.Acd
                 UnifiedMessagingServiceState umsState =
                     ((ChangeUmsState)message).State;
                 UnifiedMessagingServiceState lastUmsState = CurrentUmsState;
-                umsStateBuck.ChangeState(umsState);
+                umsStateRetainer.ChangeState(umsState);
                 lastUmsStateReceived = DateTime.Now;
 
                 Logger.Trace("AcdAgent UmsState: from {0} to {1}", lastUmsState, umsState);
@@ -425,14 +425,14 @@ namespace AgentClient.Core.Acd
             Send((OutgoingMessage)new CommandAcdLogin(GetAgentId, GetPhoneNumber()));
         }
 
-        internal StateBuck<ExtendedState> ExtStateRetainer
+        internal StateRetainer<ExtendedState> ExtStateRetainer
         {
-            get { return extStateBuck; }
+            get { return extStateRetainer; }
         }
 
         internal bool IsAcdLoggedIn
         {
-            get { return IsLoggedIn && extStateBuck.CurrentState.StrongSimplifiedState != StrongSimplifiedState.Offline; }
+            get { return IsLoggedIn && extStateRetainer.CurrentState.StrongSimplifiedState != StrongSimplifiedState.Offline; }
         }
 
         private ApiMessageRouter ApiMessageRouter
@@ -453,12 +453,12 @@ namespace AgentClient.Core.Acd
 
         internal bool AbleToPickUms
         {
-            get { return (extStateBuck != null) && (extStateBuck.CurrentState != null) && extStateBuck.CurrentState.AbleToPickUms; }
+            get { return (extStateRetainer != null) && (extStateRetainer.CurrentState != null) && extStateRetainer.CurrentState.AbleToPickUms; }
         }
 
         internal bool AbleToPickCall
         {
-            get { return (extStateBuck != null) && (extStateBuck.CurrentState != null) && extStateBuck.CurrentState.AbleToPickCall; }
+            get { return (extStateRetainer != null) && (extStateRetainer.CurrentState != null) && extStateRetainer.CurrentState.AbleToPickCall; }
         }
 
         /// <summary>
@@ -469,12 +469,12 @@ namespace AgentClient.Core.Acd
         {
             get
             {
-                bool isInPause = null != extStateBuck && null != extStateBuck.CurrentState && extStateBuck.CurrentState.Value == ExtendedStateValues.Pause;
+                bool isInPause = null != extStateRetainer && null != extStateRetainer.CurrentState && extStateRetainer.CurrentState.Value == ExtendedStateValues.Pause;
                 if (isInPause)
                 {
-                    if (umsStateBuck != null)
+                    if (umsStateRetainer != null)
                     {
-                        isInPause = !(umsStateBuck.CurrentState is Waiting) && !(umsStateBuck.CurrentState is Ums.UmsStates.Processing);
+                        isInPause = !(umsStateRetainer.CurrentState is Waiting) && !(umsStateRetainer.CurrentState is Ums.UmsStates.Processing);
                     }
                 }
                 return isInPause;
@@ -487,31 +487,31 @@ namespace AgentClient.Core.Acd
         }
 
         /// <summary>
-        /// These members assume the messaging state bucket and its current state are not null.
+        /// These members assume the messaging state retainer and its current state are not null.
         /// </summary>
         internal bool AbleToAddUmsDurationTime
         {
-            get { return umsStateBuck.CurrentState.AbleToAddUmsDurationTime; }
+            get { return umsStateRetainer.CurrentState.AbleToAddUmsDurationTime; }
         }
 
         internal bool AbleToMarkSuccessful
         {
-            get { return umsStateBuck.CurrentState.AbleToMarkSuccessful; }
+            get { return umsStateRetainer.CurrentState.AbleToMarkSuccessful; }
         }
 
         internal bool AbleToMarkUnsuccessful
         {
-            get { return umsStateBuck.CurrentState.AbleToMarkUnsuccessful; }
+            get { return umsStateRetainer.CurrentState.AbleToMarkUnsuccessful; }
         }
 
         internal UmsStateValues UmsStateValue
         {
-            get { return umsStateBuck.CurrentState.UmsStateValue; }
+            get { return umsStateRetainer.CurrentState.UmsStateValue; }
         }
 
         internal UnifiedMessagingServiceState CurrentUmsState
         {
-            get { return umsStateBuck.CurrentState; }
+            get { return umsStateRetainer.CurrentState; }
         }
 
         public DateTime ProcessingBeginTimeStamp
@@ -538,14 +538,14 @@ namespace AgentClient.Core.Acd
                     apiConnection.ClientDisconnected -= HandleClientDisconnected;
                 }
 
-                if (extStateBuck != null)
+                if (extStateRetainer != null)
                 {
-                    extStateBuck.StateChange -= HandleExtendedExtStateChange;
+                    extStateRetainer.StateChange -= HandleExtendedExtStateChange;
                 }
 
-                if (umsStateBuck != null)
+                if (umsStateRetainer != null)
                 {
-                    umsStateBuck.StateChange -= HandleUmsStateChanged;
+                    umsStateRetainer.StateChange -= HandleUmsStateChanged;
                 }
 
                 ClientExitReady -= HandleClientExitReady;
@@ -579,8 +579,8 @@ namespace AgentClient.Core.Acd
         /// </summary>
         private static Dictionary<UmsStateValues, ConstructorInfo> stateContructors;
         private ApiConnection apiConnection;
-        private StateBuck<ExtendedState> extStateBuck;
-        private StateBuck<UnifiedMessagingServiceState> umsStateBuck;
+        private StateRetainer<ExtendedState> extStateRetainer;
+        private StateRetainer<UnifiedMessagingServiceState> umsStateRetainer;
         private DateTime lastExtStateReceived;
         private readonly ApiMessageRouter apiMessageRouter;
         private bool apiCommunicationStartet;

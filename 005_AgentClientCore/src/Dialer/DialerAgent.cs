@@ -14,7 +14,7 @@ namespace AgentClient.Core.Dialer
     /// </summary>
     public sealed class DialerAgent : TelephonyAgent
     {
-        private readonly StateBuck<ChangeState> stateBuck;
+        private readonly StateRetainer<ChangeState> stateRetainer;
 
         public event EventHandler<StateChangeEventArgs<ChangeState>> AgentStateChanged;
 
@@ -26,8 +26,8 @@ namespace AgentClient.Core.Dialer
             Logger.Trace("DialerAgent created AgentGuid={0}", AgentGuid);
             // Starts from an offline default so CurrentState has a value before the server sends
             // any state.
-            stateBuck = new StateBuck<ChangeState>(ChangeState.DefaultOffline);
-            stateBuck.StateChange += HandleStateChange;
+            stateRetainer = new StateRetainer<ChangeState>(ChangeState.DefaultOffline);
+            stateRetainer.StateChange += HandleStateChange;
 
             // The ChangeState handler is registered in the constructor, so state messages arriving
             // right after creation are not lost.
@@ -47,7 +47,7 @@ namespace AgentClient.Core.Dialer
 
             // Goes through the state holder, so subscribers hear of it through HandleStateChange
             // and not directly from here.
-            stateBuck.ChangeState(changeState);
+            stateRetainer.ChangeState(changeState);
             Logger.Debug("#{0} {1}.{2}: {3}", 300, System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, changeState);
         }
 
@@ -60,7 +60,7 @@ namespace AgentClient.Core.Dialer
         {
             get
             {
-                return stateBuck.CurrentState;
+                return stateRetainer.CurrentState;
             }
         }
 
@@ -115,9 +115,9 @@ namespace AgentClient.Core.Dialer
         public override void Dispose()
         {
             // Unsubscribes so the state holder keeps no reference to this agent after disposal.
-            if (stateBuck != null)
+            if (stateRetainer != null)
             {
-                stateBuck.StateChange -= HandleStateChange;
+                stateRetainer.StateChange -= HandleStateChange;
             }
 
             base.Dispose();

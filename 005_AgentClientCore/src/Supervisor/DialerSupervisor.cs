@@ -12,21 +12,21 @@ namespace AgentClient.Core.Supervisor
     /// </summary>
     public sealed class DialerSupervisor : Supervisor
     {
-        private readonly StateBuck<ChangeState> stateBuck;
+        private readonly StateRetainer<ChangeState> stateRetainer;
 
         public event EventHandler<StateChangeEventArgs<ChangeState>> AgentStateChanged;
 
         internal DialerSupervisor()
             : base(Service.OM)
         {
-            stateBuck = new StateBuck<ChangeState>(ChangeState.DefaultOffline);
-            stateBuck.StateChange += (sender, args) => InvokeEventHandler(AgentStateChanged, args);
-            RegisterMessageHandler(PowerMessageId.ChangeState, (sender, message) => stateBuck.ChangeState((ChangeState)message));
+            stateRetainer = new StateRetainer<ChangeState>(ChangeState.DefaultOffline);
+            stateRetainer.StateChange += (sender, args) => InvokeEventHandler(AgentStateChanged, args);
+            RegisterMessageHandler(PowerMessageId.ChangeState, (sender, message) => stateRetainer.ChangeState((ChangeState)message));
         }
 
         public ChangeState CurrentState
         {
-            get { return stateBuck.CurrentState; }
+            get { return stateRetainer.CurrentState; }
         }
     }
 }

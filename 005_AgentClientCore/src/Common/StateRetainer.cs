@@ -4,13 +4,13 @@ namespace AgentClient.Core.Common
 
 	using AgentClient.Core.CustomEventArgs;
 
-	public class StateBuck<TStateType>
+	public class StateRetainer<TStateType>
 	{
 		private TStateType currentState;
 		private TStateType lastState;
 		public event EventHandler<StateChangeEventArgs<TStateType>> StateChange;
 
-		public StateBuck(TStateType initializationState)
+		public StateRetainer(TStateType initializationState)
 		{
 			currentState = initializationState;
 			lastState = initializationState;
