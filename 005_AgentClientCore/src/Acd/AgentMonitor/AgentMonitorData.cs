@@ -54,9 +54,9 @@ namespace AgentClient.Core.Acd.AgentMonitor
                         continue;
 
                     var agentId = item[0].GetInt(0);
-                    var isStateUridgyMode = item[1].GetBool();
+                    var isReadyForTransfer = item[1].GetBool();
 
-                    if (isStateUridgyMode && agentId != 0 && !transferReadinessBlendingAgents.Contains(agentId))
+                    if (isReadyForTransfer && agentId != 0 && !transferReadinessBlendingAgents.Contains(agentId))
                         transferReadinessBlendingAgents.Add(agentId);
                     else if (!transferUnreadyBlendingAgents.Contains(agentId))
                         transferUnreadyBlendingAgents.Add(agentId);
