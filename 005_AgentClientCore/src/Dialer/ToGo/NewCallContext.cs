@@ -462,7 +462,7 @@ namespace AgentClient.Core.Dialer.ToGo {
 						RescheduleFollowUp(nextFollowUpTime);
 						if (campaignConfig.VoiceboxFinalized)
 							InducePseudoWrapUp(ToGoState.ConnectVoiceBox, changeState.ErrorDuration);
-						else DoAtvita(changeState, nextFollowUpTime);
+						else WrapUpWithoutConnect(changeState, nextFollowUpTime);
 						break;
 					}
 				case ToGoState.NoConnectBusy:
@@ -479,7 +479,7 @@ namespace AgentClient.Core.Dialer.ToGo {
 							break;
 						}
 						if (campaignConfig.IsWrapUpWithoutConnect(changeState.ToGoState, newCall.LastFollowUp.Personally))
-							DoAtvita(changeState, nextFollowUpTime);
+							WrapUpWithoutConnect(changeState, nextFollowUpTime);
 						else {
 							if (stateController.IsTapiOrSnomAgent)
 								WrapUp(false);
@@ -520,8 +520,8 @@ namespace AgentClient.Core.Dialer.ToGo {
 			}
 		}
 
-		private void DoAtvita(ChangeState state, DateTime nextFollowUpTime) {
-			Logger.Logger.Trace("NewCallContext.DoAtvita {0}", state.ToGoState);
+		private void WrapUpWithoutConnect(ChangeState state, DateTime nextFollowUpTime) {
+			Logger.Logger.Trace("NewCallContext.WrapUpWithoutConnect {0}", state.ToGoState);
 			if (AnotherCallPosible(state.ToGoState) || newCall.IsAppointment) {
 				var rescheduleFollowUpEventArgs = new RescheduleFollowUpEventArgs(nextFollowUpTime);
 				InvokeEventHandler(ManuallyRescheduleRequired, rescheduleFollowUpEventArgs);
