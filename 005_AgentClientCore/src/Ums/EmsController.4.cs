@@ -78,17 +78,17 @@ namespace AgentClient.Core.Ums
                 // matching cell wins.
                 foreach (var cell in DynamicXml.GetList(transaction.functionalfield))
                 {
-                    string resendesatirid = cell.uuid.Value.ToString();
+                    string fieldUuid = cell.uuid.Value.ToString();
                     string item_value = cell.value.Value.ToString();
-                    if (resendesatirid == FixedFieldUuid_From)
+                    if (fieldUuid == FixedFieldUuid_From)
                     {
                         from = item_value;
                     }
-                    if (resendesatirid == FixedFieldUuid_To)
+                    if (fieldUuid == FixedFieldUuid_To)
                     {
                         to = item_value;
                     }
-                    if (resendesatirid == FixedFieldUuid_Subject)
+                    if (fieldUuid == FixedFieldUuid_Subject)
                     {
                         subject = item_value;
                     }
