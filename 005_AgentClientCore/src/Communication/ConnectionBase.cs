@@ -77,7 +77,7 @@ namespace AgentClient.Core.Communication
 
         /// <summary>
         /// A message may sit in this queue and in the handshake queue at the same time. Both lists
-        /// and the exhalable dictionary are changed only while the service's sync object is held
+        /// and the interchangeable dictionary are changed only while the service's sync object is held
         /// (see SendMessage).
         /// </summary>
         private readonly List<OutgoingMessage> outMessageQueue = new List<OutgoingMessage>();
@@ -88,7 +88,7 @@ namespace AgentClient.Core.Communication
         /// This dictionary maps InterchangeableKey to the one queued message for that key, so a
         /// newer message with the same key replaces the older one.
         /// </summary>
-        private readonly Dictionary<string, OutgoingMessage> outExhalableDictionary = new Dictionary<string, OutgoingMessage>();
+        private readonly Dictionary<string, OutgoingMessage> outInterchangeableDictionary = new Dictionary<string, OutgoingMessage>();
 
         private readonly SyncObject outTransferringSyncAcd = new SyncObject();
 
@@ -392,12 +392,12 @@ namespace AgentClient.Core.Communication
                         // Only one message per InterchangeableKey stays queued. An older message
                         // with the same key is removed from both queues. A message requeued under
                         // its own key is left in place and only re-registered.
-                        if (OutExhalableDictionary.ContainsKey(message.InterchangeableKey))
+                        if (OutInterchangeableDictionary.ContainsKey(message.InterchangeableKey))
                         {
                             // replace message if already exist
-                            Logger.Warn("ConnectionBase.SendMessage: ExhalableKey already exist in Queue -> remove older identic message");
-                            var queuedMessage = OutExhalableDictionary[message.InterchangeableKey];
-                            OutExhalableDictionary.Remove(queuedMessage.InterchangeableKey);
+                            Logger.Warn("ConnectionBase.SendMessage: InterchangeableKey already exist in Queue -> remove older identic message");
+                            var queuedMessage = OutInterchangeableDictionary[message.InterchangeableKey];
+                            OutInterchangeableDictionary.Remove(queuedMessage.InterchangeableKey);
                             if (queuedMessage != message)
                             {
                                 OutMessageQueue.Remove(queuedMessage);
@@ -406,7 +406,7 @@ namespace AgentClient.Core.Communication
                         }
 
                         // add a new message
-                        OutExhalableDictionary.Add(message.InterchangeableKey, message);
+                        OutInterchangeableDictionary.Add(message.InterchangeableKey, message);
                     }
 
                     // Add to general OutgoingMessages
@@ -670,9 +670,9 @@ namespace AgentClient.Core.Communication
             get { return outHandshakeQueue; }
         }
 
-        internal Dictionary<string, OutgoingMessage> OutExhalableDictionary
+        internal Dictionary<string, OutgoingMessage> OutInterchangeableDictionary
         {
-            get { return outExhalableDictionary; }
+            get { return outInterchangeableDictionary; }
         }
 
         internal SyncObject OutTransferringSyncAcd

@@ -344,7 +344,7 @@ namespace AgentClient.Core.Communication
                         // Interchangeable messages are also dropped from the dictionary so a newer
                         // message with the same key can be queued.
                         if(message.Interchangeable)
-                            OutExhalableDictionary.Remove(message.InterchangeableKey);
+                            OutInterchangeableDictionary.Remove(message.InterchangeableKey);
                     }
                     else
                     {

@@ -1220,7 +1220,7 @@ namespace AgentClient.Core.Communication
                         ChangeToConnected();
                         OutMessageQueue.Clear();
                         OutHandshakeQueue.Clear();
-                        OutExhalableDictionary.Clear();
+                        OutInterchangeableDictionary.Clear();
                         FireSessionFinished();
                     }
 
@@ -1370,7 +1370,7 @@ namespace AgentClient.Core.Communication
                             // already sent.
                             if (message.Interchangeable)
                             {
-                                OutExhalableDictionary.Remove(message.InterchangeableKey);
+                                OutInterchangeableDictionary.Remove(message.InterchangeableKey);
                             }
                         }
                         else

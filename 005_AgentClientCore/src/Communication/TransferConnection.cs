@@ -217,7 +217,7 @@ namespace AgentClient.Core.Communication
 					if (Send(outMessage)) {
 						OutMessageQueue.RemoveAt(0);
 						if (outMessage.Interchangeable)
-							OutExhalableDictionary.Remove(outMessage.InterchangeableKey);
+							OutInterchangeableDictionary.Remove(outMessage.InterchangeableKey);
 					}
 					else {
                         Logger.Warn("OnSendMessageTimer send message '{0}' failed!", outMessage);
