@@ -33,10 +33,10 @@ namespace AgentClient.Core
 
             SendKeys.SendWait("^c"); // simulate control-c instead..
 
-            var clippy = Clipboard.GetDataObject();
+            var newClipboard = Clipboard.GetDataObject();
         
             if (ClipboardChanged != null)
-                ClipboardChanged(this, new ClipboardChangedEventArgs(clippy));
+                ClipboardChanged(this, new ClipboardChangedEventArgs(newClipboard));
             //set the old data back as we dont want to break the store..
             Clipboard.SetDataObject(oldClipboard);
         }
