@@ -19,7 +19,7 @@ namespace AgentClient.Core.Acd.AgentMonitor
         /// Receives a PowerMessage AgentMonitorData.
         /// </summary>
         /// <param name="header">The received header of the PowerMessage.</param>
-        /// <param name="data">The datafields as clear text formated according to XRP-949.</param>
+        /// <param name="data">The datafields as clear text.</param>
         internal AgentMonitorData(PowerHeader header, string data)
             : base(header)
         {

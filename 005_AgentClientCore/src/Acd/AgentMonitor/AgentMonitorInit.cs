@@ -12,7 +12,7 @@ namespace AgentClient.Core.Acd.AgentMonitor
         /// Consturctor 
         /// </summary>
         /// <param name="header">Header</param>
-        /// <param name="data">Data in clear text formated according to XRP-949</param>
+        /// <param name="data">Data in clear text</param>
         public AgentMonitorInit(PowerHeader header, string data)
             : base(header, data)
         { }
