@@ -19,7 +19,7 @@ namespace AgentClient.Core.Dialer.AgentStates {
 
 		public event EventHandler<CustomEventArgs.ManualWrapUpEventArgs> ManualWrapUpReceived = delegate { };
 
-		public event EventHandler<CustomEventArgs.EditToGoDataStateEventArgs2> EditToGoDataStateReceived = delegate { };
+		public event EventHandler<CustomEventArgs.EditToGoDataStateEventArgs> EditToGoDataStateReceived = delegate { };
 
 		public event EventHandler<CustomEventArgs.QCheckRejectedEventArgs> QCheckRejectedReceived = delegate { };
 		private volatile bool disposing;

@@ -5,7 +5,7 @@ namespace AgentClient.Core.CustomEventArgs
     /// <summary>
     /// Raised when the dialer reports the edit state of ToGo data.
     /// </summary>
-    public class EditToGoDataStateEventArgs2 : EventArgs
+    public class EditToGoDataStateEventArgs : EventArgs
     {
     }
 }
