@@ -23,11 +23,11 @@ namespace AgentClient.Core.Acd.PhoneBook
     /// <summary>
     /// Pairs a response handler with the criteria it was sent for.
     /// </summary>
-    internal class RequestReminiscence {
+    internal class PendingPhoneBookRequest {
         private readonly PhoneBookResponseHandler handler;
         private readonly SearchCriteria searchCreteria;
 
-        public RequestReminiscence(PhoneBookResponseHandler handler, SearchCriteria searchCreteria) {
+        public PendingPhoneBookRequest(PhoneBookResponseHandler handler, SearchCriteria searchCreteria) {
             this.handler = handler;
             this.searchCreteria = searchCreteria;
         }
