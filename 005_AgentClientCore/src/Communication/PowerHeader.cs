@@ -40,12 +40,12 @@ namespace AgentClient.Core.Communication
         /// </summary>
         public PowerHeader(OutgoingMessage message, bool preventHandshake)
         {
-            this.ExploitMessage(message);
+            this.CopyFromMessage(message);
             if (preventHandshake)
                 this.handshake = false;
         }
 
-        private void ExploitMessage(OutgoingMessage message)
+        private void CopyFromMessage(OutgoingMessage message)
         {
             this.magic = 0xffff;
             this.messageId = message.Id;
