@@ -21,12 +21,12 @@ namespace AgentClient.Core
     public class ApplicationDesktopToolbar : IDisposable
     {
 
-        public delegate void AltitudeConfigDelegate(bool asDocked);
+        public delegate void OrientationConfigDelegate(bool asDocked);
         public delegate void AutoHideChangedDelegate(bool asAutoHide);
 
         readonly XtraForm form = null;
-        readonly AltitudeConfigDelegate horizontalConfigDelegate;
-        readonly AltitudeConfigDelegate verticalConfigDelegate;
+        readonly OrientationConfigDelegate horizontalConfigDelegate;
+        readonly OrientationConfigDelegate verticalConfigDelegate;
         readonly AutoHideChangedDelegate autoHideChangedDelegate;
 
         private readonly int formDockingHeight = 100;
@@ -36,7 +36,7 @@ namespace AgentClient.Core
         bool isAppbarMode = false;
         private readonly bool IsCitrix;
         private DockEdges edge;
-        public ApplicationDesktopToolbar(XtraForm form, DockEdges edge, AltitudeConfigDelegate horizontalConfigDelegate, AltitudeConfigDelegate verticalConfigDelegate, AutoHideChangedDelegate autoHideChangedDelegate, int dockingHeight, int dockingWidth, bool isCitrix)
+        public ApplicationDesktopToolbar(XtraForm form, DockEdges edge, OrientationConfigDelegate horizontalConfigDelegate, OrientationConfigDelegate verticalConfigDelegate, AutoHideChangedDelegate autoHideChangedDelegate, int dockingHeight, int dockingWidth, bool isCitrix)
         {
             this.form = form;
             IsCitrix = isCitrix;
