@@ -53,7 +53,7 @@ namespace AgentClient.Core.Ums
 						messageText += messageData.Attachment;
 				}
 
-				string senseOfLife = String.Join(PowerMessage.S[1].ToString(),
+				return String.Join(PowerMessage.S[1].ToString(),
 					customerId().ToString(),
 					messageData.DialerCampaignId.ToString("d"),
 					messageData.JobId.ToString("d"),
@@ -64,7 +64,6 @@ namespace AgentClient.Core.Ums
 					messageData.StatisticName + PowerMessage.S[2] + address,
 					OutgoingMessage.Convert(messageData.SendingDateAndTime)
 				);
-				return senseOfLife;
 			}
 		}
 
