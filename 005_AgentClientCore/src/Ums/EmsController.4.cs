@@ -98,7 +98,7 @@ namespace AgentClient.Core.Ums
                 // The channel values are assigned only when the transaction has a uuid.
                 if (!string.IsNullOrEmpty(activityUum))
                 {
-                    itemPickAble.UmsChannel = 67;
+                    itemPickAble.UmsChannel = (int)UmsInboundChannels.Transaction;
                     itemPickAble.UmsSubChannel = channel;
                 }
                 if (!string.IsNullOrEmpty(resubmissiontype))
