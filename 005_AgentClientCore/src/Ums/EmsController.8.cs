@@ -224,8 +224,8 @@ namespace AgentClient.Core.Ums
                     else
                     {
                         flag = ((!isFailedMail)
-                            ? ((bool)(flag & this.PostModifiedWorkItem(iWorkitem)))
-                            : ((bool)(flag & this.PutModifiedWorkItem(iWorkitem))));
+                            ? (flag & this.PostModifiedWorkItem(iWorkitem))
+                            : (flag & this.PutModifiedWorkItem(iWorkitem)));
                     }
                 }
 
