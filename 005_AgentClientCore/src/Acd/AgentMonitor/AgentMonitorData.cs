@@ -19,7 +19,7 @@ namespace AgentClient.Core.Acd.AgentMonitor
         /// Receives a PowerMessage AgentMonitorData.
         /// </summary>
         /// <param name="header">The received header of the PowerMessage.</param>
-        /// <param name="data">The datafields as clear text formated according to XRP-949.</param>
+        /// <param name="data">The datafields as clear text.</param>
         internal AgentMonitorData(PowerHeader header, string data)
             : base(header)
         {
@@ -54,9 +54,9 @@ namespace AgentClient.Core.Acd.AgentMonitor
                         continue;
 
                     var agentId = item[0].GetInt(0);
-                    var isStateUridgyMode = item[1].GetBool();
+                    var isReadyForTransfer = item[1].GetBool();
 
-                    if (isStateUridgyMode && agentId != 0 && !transferReadinessBlendingAgents.Contains(agentId))
+                    if (isReadyForTransfer && agentId != 0 && !transferReadinessBlendingAgents.Contains(agentId))
                         transferReadinessBlendingAgents.Add(agentId);
                     else if (!transferUnreadyBlendingAgents.Contains(agentId))
                         transferUnreadyBlendingAgents.Add(agentId);
