@@ -1230,7 +1230,7 @@ namespace AgentClient.App.Controls
                         continue;
                     // Only rows in the DataSet sub-channel with UmsChannel 67 carry functional
                     // fields to fetch. All other rows are left out of the request.
-                    if(tmpPickAbleItem.UmsSubChannel==EmsChannelSimpleType.dataset && tmpPickAbleItem.UmsChannel==67)
+                    if(tmpPickAbleItem.UmsSubChannel==EmsChannelSimpleType.dataset && tmpPickAbleItem.UmsChannel==(int)UmsInboundChannels.Transaction)
                     {
                         // Vorgang abarbeiten
                         newTransctionsList.Add(tmpPickAbleItem.Uuid);
