@@ -15,7 +15,7 @@ dotnet build AgentClient.sln -nologo -v q -clp:NoSummary
 # RegKey:<base64 of AgentServerConfiguration.Serialize()>, "0;layout;last config id" and then
 # "|customer name;customer id;server 1;port 1;server 2;port 2;proxy;proxy port;http;proxy;service (1 = ACD, 2 = OM);config id;;hash;blending id;".
 # Two entries: the agent server (ACD) and its dialer (OM), both served by the stand-in.
-client=004_AgentClientClientPremium/bin/Debug
+client=AgentClient.ClientPremium/bin/Debug
 config="0;1;0|StandIn;1;127.0.0.1;$port;127.0.0.1;$port;;0;0;0;1;0;;;0;|StandIn;1;127.0.0.1;$port;127.0.0.1;$port;;0;0;0;2;0;;;0;"
 rm -f "$client/LocalAgentClientConfig.txt"
 echo "RegKey:$(printf %s "$config" | base64 -w0)" > "$client/LocalAgentClientConfig.txt"
