@@ -404,8 +404,7 @@ namespace AgentClient.App.Controls
             try
             {
                 time = time.AddSeconds(value);
-                var displayTime = string.Format("{0:HH}:{0:mm}:{0:ss}", time);
-                return displayTime;
+                return string.Format("{0:HH}:{0:mm}:{0:ss}", time);
             }
             catch (Exception exception)
             {
@@ -538,8 +537,7 @@ namespace AgentClient.App.Controls
                     if (args.Call.DoNotUpdateCallPartyInformation)
                     {
                         Logger.DebugM("keep CallPartyInformation of existing call");
-                        var callPartyInformation = call.CallPartyInformation;
-                        args.Call.CallPartyInformation = callPartyInformation;
+                        args.Call.CallPartyInformation = call.CallPartyInformation;
                     }
                 }
                 this.Call = args.Call;

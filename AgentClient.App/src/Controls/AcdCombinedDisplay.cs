@@ -260,8 +260,7 @@ namespace AgentClient.App.Controls
 			}
 			// The release is forwarded with empty arguments because the transaction-released event
 			// carries no message data.
-			var emsVentargument = new UmsInboundHandlerEventArgs(null, null);
-			umsDisplay.HandleReleaseMessage(emsVentargument);
+			umsDisplay.HandleReleaseMessage(new UmsInboundHandlerEventArgs(null, null));
 		}
 		
 		private void HandleMessageReleased(object sender, UmsInboundHandlerEventArgs args)

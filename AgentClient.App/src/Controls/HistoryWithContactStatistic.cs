@@ -254,8 +254,7 @@ namespace AgentClient.App.Controls
                 {
                     // Any exception here is logged and swallowed, so the overview keeps its
                     // previous rows.
-                    int cnt = args.SearchToGoResult.SearchToGoEntrys.Count;
-                    Logger.DebugM("Entry count: {0}", cnt);
+                    Logger.DebugM("Entry count: {0}", args.SearchToGoResult.SearchToGoEntrys.Count);
 
                     // The record open in this context is left out, so only the number's other
                     // records are listed.

@@ -301,8 +301,7 @@ namespace AgentClient.App.Controls
 
         public void HandleFocusedRowChanged(object sender, FocusedRowChangedEventArgs args)
         {
-            var hitTest = args.FocusedRowHandle;
-            var focusedDataEntry = gridView.GetRow(hitTest) as StandingDataEntry;
+            var focusedDataEntry = gridView.GetRow(args.FocusedRowHandle) as StandingDataEntry;
             if (focusedDataEntry != null)
             {
                 Logger.TraceM("Eintrag ausgewählt: " + focusedDataEntry.Id);

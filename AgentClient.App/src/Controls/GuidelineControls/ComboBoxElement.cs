@@ -116,8 +116,7 @@ namespace AgentClient.App.Controls.GuidelineControls
         {
             get
             {
-                var selectedOption = GetSelectedDataRow () as ElementOption;
-                return selectedOption;
+                return GetSelectedDataRow () as ElementOption;
             }
         }
 
