@@ -96,7 +96,7 @@ public class VideoCreator
             {
                 if (filename.Contains("jpg"))
                 {
-                    this.sortedNames.SetValue((object?)filename, sortIndex);
+                    this.sortedNames.SetValue(filename, sortIndex);
                     this.sortIndex++;
                 }
             }
@@ -188,7 +188,7 @@ public class VideoCreator
         //Downsize the pictures because of videocodec problems    
         if ((this.bitmap.Height == 720) && this.bitmap.Width == 1280)
         {
-            var ratio = 600f / (float)this.bitmap.Height;
+            var ratio = 600f / this.bitmap.Height;
             var newWidth = this.bitmap.Width * ratio;
             this.resizedImage = new Bitmap((int)newWidth, 600, PixelFormat.Format24bppRgb);
             using (Graphics graphics = Graphics.FromImage(this.resizedImage))
@@ -202,7 +202,7 @@ public class VideoCreator
 
         if ((this.bitmap.Height == 768) && (this.bitmap.Width == 1360 || this.bitmap.Width == 1024))
         {
-            var ratio = 720f / (float)this.bitmap.Height;
+            var ratio = 720f / this.bitmap.Height;
             var newWidth = this.bitmap.Width * ratio;
             this.resizedImage = new Bitmap((int)newWidth, 720, PixelFormat.Format24bppRgb);
             using (Graphics graphics = Graphics.FromImage(this.resizedImage))
@@ -216,7 +216,7 @@ public class VideoCreator
 
         if ((this.bitmap.Height == 768) && (this.bitmap.Width == 1366 || this.bitmap.Width == 1242))
         {
-            var ratio = 600f / (float)this.bitmap.Height;
+            var ratio = 600f / this.bitmap.Height;
             var newWidth = this.bitmap.Width * ratio;
             this.resizedImage = new Bitmap((int)newWidth, 600, PixelFormat.Format24bppRgb);
             using (Graphics graphics = Graphics.FromImage(this.resizedImage))
@@ -230,7 +230,7 @@ public class VideoCreator
 
         if (this.bitmap.Height == 800 || this.bitmap.Height == 768 || this.bitmap.Height == 864)
         {
-            var ratio = 720f / (float)this.bitmap.Height;
+            var ratio = 720f / this.bitmap.Height;
             var newWidth = this.bitmap.Width * ratio;
             this.resizedImage = new Bitmap((int)newWidth, 720, PixelFormat.Format24bppRgb);
             using (Graphics graphics = Graphics.FromImage(this.resizedImage))
@@ -244,7 +244,7 @@ public class VideoCreator
 
         if (this.bitmap.Height > 1080 || this.bitmap.Height == 1024 || this.bitmap.Height == 960)
         {
-            var ratio = 1080f / (float)this.bitmap.Height;
+            var ratio = 1080f / this.bitmap.Height;
             var newWidth = this.bitmap.Width * ratio;
             this.resizedImage = new Bitmap((int)newWidth, 1080, PixelFormat.Format24bppRgb);
             using (Graphics graphics = Graphics.FromImage(this.resizedImage))
