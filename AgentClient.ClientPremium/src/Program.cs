@@ -71,7 +71,7 @@ namespace AgentClient.ClientPremium
                 var softphone = new InternalSoftphone(agentClientApplicationInfo.Version);
 
                 agentClientContext =
-                    new AgentClientContext(agentClientApplicationInfo, (ISoftphone)softphone);
+                    new AgentClientContext(agentClientApplicationInfo, softphone);
 
                 // Blocks until the context exits its message loop; the softphone lives as long as
                 // this call.
