@@ -82,7 +82,7 @@ namespace AgentClient.App.ToolStrips
                 // Alle bisheringen Grafiken löschen.
                 e.Graphics.Clear(SystemColors.Control);
                 Rectangle border;
-                PointF pointAargin, pointBargin;
+                PointF lineStart, lineEnd;
 
                 // Trennlinie je nach Dock Style zeichnen 
                 switch (dockStyle)
@@ -92,30 +92,30 @@ namespace AgentClient.App.ToolStrips
                         // the control, and the fill starts 3 pixels lower so it does not cover
                         // the line.
                         border = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y + 3), new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom));
-                        pointAargin = new PointF(ClientRectangle.Location.X, ClientRectangle.Location.Y + 1);
-                        pointBargin = new PointF(ClientRectangle.Size.Width, ClientRectangle.Location.Y + 1);
+                        lineStart = new PointF(ClientRectangle.Location.X, ClientRectangle.Location.Y + 1);
+                        lineEnd = new PointF(ClientRectangle.Size.Width, ClientRectangle.Location.Y + 1);
                         break;
                     case DockEdges.Left:
                         // Docked left, the line sits 2 pixels inside the right edge, and the fill
                         // is 3 pixels narrower than the control.
                         border = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y), new Size(ClientRectangle.Size.Width - 3, ClientRectangle.Bottom));
-                        pointAargin = new PointF(ClientRectangle.Size.Width - 2, ClientRectangle.Location.Y);
-                        pointBargin = new PointF(ClientRectangle.Size.Width - 2, ClientRectangle.Bottom);
+                        lineStart = new PointF(ClientRectangle.Size.Width - 2, ClientRectangle.Location.Y);
+                        lineEnd = new PointF(ClientRectangle.Size.Width - 2, ClientRectangle.Bottom);
                         break;
                     case DockEdges.Right:
                         // Docked right, the line sits 1 pixel inside the left edge, and the fill
                         // starts 3 pixels to the right.
                         border = new Rectangle(new Point(ClientRectangle.Location.X + 3, ClientRectangle.Location.Y), new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom));
-                        pointAargin = new PointF(ClientRectangle.Location.X + 1, ClientRectangle.Location.Y);
-                        pointBargin = new PointF(ClientRectangle.Location.X + 1, ClientRectangle.Bottom);
+                        lineStart = new PointF(ClientRectangle.Location.X + 1, ClientRectangle.Location.Y);
+                        lineEnd = new PointF(ClientRectangle.Location.X + 1, ClientRectangle.Bottom);
                         break;
                     default:
                         // Docked at the top (the default case), the line lies 5 pixels above the
                         // bottom of the control. With a control from y 0 to 40, the line lies
                         // at y 35 and the fill ends at y 37.
                         border = new Rectangle(new Point(ClientRectangle.Location.X, ClientRectangle.Location.Y), new Size(ClientRectangle.Size.Width, ClientRectangle.Bottom - 3));
-                        pointAargin = new PointF(ClientRectangle.Location.X, ClientRectangle.Bottom - 5);
-                        pointBargin = new PointF(ClientRectangle.Size.Width, ClientRectangle.Bottom - 5);
+                        lineStart = new PointF(ClientRectangle.Location.X, ClientRectangle.Bottom - 5);
+                        lineEnd = new PointF(ClientRectangle.Size.Width, ClientRectangle.Bottom - 5);
                         break;
                 }
 
@@ -123,7 +123,7 @@ namespace AgentClient.App.ToolStrips
                 e.Graphics.FillRectangle(new SolidBrush(dockBarStyle.ButtonColor), border);
 
                 // die Linie am Rand zeichnen 
-                e.Graphics.DrawLine(new Pen(new SolidBrush(dockBarStyle.BorderColor), 3), pointAargin, pointBargin);
+                e.Graphics.DrawLine(new Pen(new SolidBrush(dockBarStyle.BorderColor), 3), lineStart, lineEnd);
 
             }
             catch (Exception ex)
