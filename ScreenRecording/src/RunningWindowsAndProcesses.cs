@@ -17,7 +17,7 @@ namespace ScreenRecording
         /// </summary>
         private const uint WsVisible = 0x10000000;
 
-        IntPtr thumbnailBelt;
+        IntPtr thumbnailStrip;
         /// <summary>
         /// The process IDs whose windows are treated as matched: named processes in
         /// CheckRunningWindowsClick, or only this process in GetRunningClientHandles.
@@ -190,7 +190,7 @@ namespace ScreenRecording
                             switch (applicationList.ListType)
                             {
                                 case ApplicationList.ApplicationListType.Blacklist:
-                                    if (handleToWindow == thumbnailBelt)
+                                    if (handleToWindow == thumbnailStrip)
                                         continue;
 
                                     HandlesToBlockedImages.Add(handleToWindow);
@@ -212,7 +212,7 @@ namespace ScreenRecording
                                 HandlesToImages.Add(handleToWindow);
                                 continue;
                             default:
-                                if (handleToWindow != thumbnailBelt)
+                                if (handleToWindow != thumbnailStrip)
                                     HandlesToImages.Add(handleToWindow);
                                 continue;
                         }
@@ -284,7 +284,7 @@ namespace ScreenRecording
             TaskbarButtons.GetWindows(hwndTaskbars);
 
             hwndThumbnails = DllImportUser32.FindWindow("TaskListOverlayWnd", null);
-            thumbnailBelt = DllImportUser32.FindWindow("TaskListThumbnailWnd", null);
+            thumbnailStrip = DllImportUser32.FindWindow("TaskListThumbnailWnd", null);
         }
 
         private static bool IsVisible(IntPtr hWnd)
