@@ -342,7 +342,7 @@ namespace AgentClient.Softphone.Engine
                 // applied.
                 stopRingtone = true;
                 // wird auf laut gestellt falls während des Ringens stumm oder von anderem Device entgegegnommen wird
-                SpeakerMuted = 0;
+                SpeakerMuted = Disabled;
                 // Playback moves back to speakerDevice even when the headset is worn, undoing any
                 // switch made to ringingDevice during ringing.
                 if (ringingOnOtherDeviceEnabled && hasWearingSensor) // Wenn vorher das Ringing auf einem anderen Gerät war, dann soll auch das Sprechen auf Rechner/Lautsprecher liegen.

@@ -690,7 +690,7 @@ namespace AgentClient.Softphone.Engine {
                 SpeakerDevice = abtoPhone.Config.ActivePlaybackDevice;
                 SpeakerVolume = settings.SpeakerVolume;
                 SpeakerRingingVolume = settings.SpeakerRingingVolume;
-                abtoPhone.PlaybackMuted = 0;
+                abtoPhone.PlaybackMuted = Disabled;
             }
 
             int recordDeviceCount = abtoPhone.Config.RecordDeviceCount;
@@ -712,7 +712,7 @@ namespace AgentClient.Softphone.Engine {
                 } catch (Exception exception) {
                     Logger.ErrorException(exception);
                 }
-                abtoPhone.RecordMuted = 0;
+                abtoPhone.RecordMuted = Disabled;
             }
             abtoPhone.Config.SetCodecOrder("G.711 a-law|G.711 mu-law", 0);
             abtoPhone.ApplyConfig();
@@ -1009,7 +1009,7 @@ namespace AgentClient.Softphone.Engine {
                 SetCalligVolume();
                 stopRingtone = true;
 
-                SpeakerMuted = 0;
+                SpeakerMuted = Disabled;
                 InvokeAsyncEventHandler(CallEstablished, new GEventArgs<PhoneCallInfo>(phoneCallInfo));
 
                 var sipRestartThread = new Thread(() => {
@@ -1381,29 +1381,29 @@ namespace AgentClient.Softphone.Engine {
 
         public AudioDeviceSettings GetMicrophoneSettings() {
             if (abtoPhone != null) {
-                return new AudioDeviceSettings(abtoPhone.RecordVolume, abtoPhone.RecordMuted == 1, abtoPhone.Config.ActiveRecordDevice);
+                return new AudioDeviceSettings(abtoPhone.RecordVolume, abtoPhone.RecordMuted == Enabled, abtoPhone.Config.ActiveRecordDevice);
             }
             InitializeAndSetUpSoftphone();
             disposed = false;
-            return abtoPhone == null ? null : new AudioDeviceSettings(abtoPhone.RecordVolume, abtoPhone.RecordMuted == 1, abtoPhone.Config.ActiveRecordDevice);
+            return abtoPhone == null ? null : new AudioDeviceSettings(abtoPhone.RecordVolume, abtoPhone.RecordMuted == Enabled, abtoPhone.Config.ActiveRecordDevice);
         }
 
         public AudioDeviceSettings GetSpeakerSettings() {
             if (abtoPhone != null) {
-                return new AudioDeviceSettings(abtoPhone.PlaybackVolume, abtoPhone.PlaybackMuted == 1, abtoPhone.Config.ActivePlaybackDevice);
+                return new AudioDeviceSettings(abtoPhone.PlaybackVolume, abtoPhone.PlaybackMuted == Enabled, abtoPhone.Config.ActivePlaybackDevice);
             }
             InitializeAndSetUpSoftphone();
             disposed = false;
-            return abtoPhone == null ? null : new AudioDeviceSettings(abtoPhone.PlaybackVolume, abtoPhone.PlaybackMuted == 1, abtoPhone.Config.ActivePlaybackDevice);
+            return abtoPhone == null ? null : new AudioDeviceSettings(abtoPhone.PlaybackVolume, abtoPhone.PlaybackMuted == Enabled, abtoPhone.Config.ActivePlaybackDevice);
         }
 
         public AudioDeviceSettings GetRingingSettings() {
             if (abtoPhone != null) {
-                return new AudioDeviceSettings(abtoPhone.PlaybackVolume, abtoPhone.PlaybackMuted == 1, ringingDevice.Name);
+                return new AudioDeviceSettings(abtoPhone.PlaybackVolume, abtoPhone.PlaybackMuted == Enabled, ringingDevice.Name);
             }
             InitializeAndSetUpSoftphone();
             disposed = false;
-            return abtoPhone == null ? null : new AudioDeviceSettings(abtoPhone.PlaybackVolume, abtoPhone.PlaybackMuted == 1, ringingDevice.Name);
+            return abtoPhone == null ? null : new AudioDeviceSettings(abtoPhone.PlaybackVolume, abtoPhone.PlaybackMuted == Enabled, ringingDevice.Name);
         }
 
         public void ChangeMicrophoneSettings(AudioDeviceSettings getAudioSettingsInfo) {
