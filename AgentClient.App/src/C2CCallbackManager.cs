@@ -58,7 +58,7 @@ namespace AgentClient.App
 
         private bool NoTimeout;
 
-        private bool NoTimeout2;
+        private bool NoCallbackResponseTimeout;
 
         private Dictionary<int, int> Requests = new Dictionary<int, int>();
 
@@ -428,7 +428,7 @@ namespace AgentClient.App
             if (OtherUserTimedOut)
                 return;
 
-            NoTimeout2 = true;
+            NoCallbackResponseTimeout = true;
             // args.RequestId is the timer hash code sent in the request, so this stops and removes
             // the matching timer.
             RemoveTimer(args.RequestId);
@@ -522,7 +522,7 @@ namespace AgentClient.App
                     // response timer starts.
                     OtherUserTimedOut = false;
                     ReactionTimeReached = false;
-                    NoTimeout2 = false;
+                    NoCallbackResponseTimeout = false;
 
                     timer.Elapsed += HandleCallbackRequestTimerOut;
                     timer.Start();
@@ -545,7 +545,7 @@ namespace AgentClient.App
             {
                 RemoveTimer(timer);
 
-                if (NoTimeout2 == false)
+                if (NoCallbackResponseTimeout == false)
                 {
                     // Marks the request as timed out so HandleC2CCallbackResponseReceived ignores
                     // a response that arrives later.
