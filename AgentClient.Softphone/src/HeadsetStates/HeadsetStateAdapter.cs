@@ -10,7 +10,7 @@ namespace AgentClient.Softphone.HeadsetStates
   /// </summary>
   public sealed class HeadsetStateAdapter : IDisposable  {
     private static HeadsetStateAdapter instance = null;
-    private static int observer = 0;
+    private static int attachedCount = 0;
 
     private readonly HeadsetConnection Connection;
     private int CallId = 0;
@@ -32,7 +32,7 @@ namespace AgentClient.Softphone.HeadsetStates
     public static HeadsetStateAdapter Attach() {
       if (instance == null) {
         instance = Init();
-        observer += 1;
+        attachedCount += 1;
       }
       return instance;
     }
@@ -42,8 +42,8 @@ namespace AgentClient.Softphone.HeadsetStates
     /// other callers are still holding it.
     /// </summary>
     public static void Detach() {
-      observer -= 1;
-      if (observer <= 0) {
+      attachedCount -= 1;
+      if (attachedCount <= 0) {
         if (instance != null) {
           instance.Dispose();
           instance = null;
