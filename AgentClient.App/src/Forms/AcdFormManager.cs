@@ -364,8 +364,7 @@ namespace AgentClient.App.Forms
                          var settingValue = agentMonitorForm.GetAgentListViewSettings();
                          ClientCache.Save("FormAgentMonitor_AgentListViewSettings", settingValue);
                          var cachedForm = new CacheForm();
-                         string result = Serialization.SerializeObject(settingValue);
-                         cachedForm.Values.FormAgentMonitor_AgentListViewSettings = result;
+                         cachedForm.Values.FormAgentMonitor_AgentListViewSettings = Serialization.SerializeObject(settingValue);
                          acdSession.ViewProfileController.SetCacheForm(typeof(FormAgentMonitor), cachedForm);
                     }
                }
@@ -1489,8 +1488,7 @@ namespace AgentClient.App.Forms
                     {
                         // Grid settings from a saved layout are migrated before use, so layouts
                         // written in older formats still load.
-                        string result = callPickListForm.MigrateGridViewSettings(dataGridViewSettings);
-                         callPickListForm.DataGridViewUserSettings = result;
+                         callPickListForm.DataGridViewUserSettings = callPickListForm.MigrateGridViewSettings(dataGridViewSettings);
                     }
                     callPickListForm.ColumnSelectionPermitted = Frozen == false && !IsFixLayoutIndividual;
                     callPickListForm.Frozen = Frozen;

@@ -894,8 +894,7 @@ namespace AgentClient.App.Forms
                     saveFileDialog.Filter = "Waveform Audio File Format|*.wav";
                     saveFileDialog.FilterIndex = 0;
                     saveFileDialog.OverwritePrompt = true;
-                    DialogResult result = saveFileDialog.ShowDialog();
-                    if (result == DialogResult.OK)
+                    if (saveFileDialog.ShowDialog() == DialogResult.OK)
                     {
                         // Recording starts only when a target .wav path was confirmed; an existing
                         // file needs an overwrite confirmation first.

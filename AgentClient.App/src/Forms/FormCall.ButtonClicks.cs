@@ -40,8 +40,7 @@ namespace AgentClient.App.Forms
                     resultCodeWithAppointmentInfoForm = new FormResultCodeWithAppointmentInfo(Context.NewCall, this.applicationInfo.Title);
                     resultCodeWithAppointmentInfoForm.Owner = this;
                     resultCodeWithAppointmentInfoForm.Visible = false;
-                    DialogResult res = resultCodeWithAppointmentInfoForm.ShowDialog(this);
-                    if (res == DialogResult.Cancel) return false;
+                    if (resultCodeWithAppointmentInfoForm.ShowDialog(this) == DialogResult.Cancel) return false;
                 }
             }
             catch (Exception ex)

@@ -457,8 +457,7 @@ namespace AgentClient.App.Forms
 			r.X = right - 8 - 1;
 			r.Width = 8;
 
-			SolidBrush rrbrush = new SolidBrush(c2);
-			e.Graphics.FillRectangle(rrbrush, r);
+			e.Graphics.FillRectangle(new SolidBrush(c2), r);
 		}
 		#endregion Private Methods
 

@@ -383,8 +383,7 @@ namespace AgentClient.App.Forms
                     acdFormManager.ShowSendMessage(ViewEmsSendType.Forward, comboBoxTarget.EditValue);
                 else
                 {
-                    CallSetupInformation callSetupInformation = GetCallSetupInformation();
-                    stateController.TransferEmail(callSetupInformation, true);
+                    stateController.TransferEmail(GetCallSetupInformation(), true);
                 }
             }
             if (e.Item == barLargeButtonInterimReplies)

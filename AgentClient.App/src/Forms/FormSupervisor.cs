@@ -309,8 +309,7 @@ namespace AgentClient.App.Forms
           // starts per double-click.
           if (this.focusedItem.AgentId == item.AgentId && this.focusedItem.Name == item.AgentName && this.focusedItem.AgentId != this.supervisorSession.AgentInfo.AgentId)
           {
-            BasicAgentInformation basicAgentInformation = new BasicAgentInformation(this.focusedItem.AgentId, this.focusedItem.Name, item.AgentMode, item.AgentUserType);
-            this.supervisorController.StartNewMonitoring(basicAgentInformation);
+            this.supervisorController.StartNewMonitoring(new BasicAgentInformation(this.focusedItem.AgentId, this.focusedItem.Name, item.AgentMode, item.AgentUserType));
             break;
           }
         }

@@ -194,8 +194,7 @@ namespace AgentClient.App.Forms
 					// Editing needs all three: the customer configuration allows it, the entry is
 					// editable and it has not been dialled; otherwise the record opens read-only.
 					bool modifyable = newCallController.CustomerConfig.ToGoDataEditable && entry.Editable && entry.ToGoState != ToGoState.Dialed;
-					NewCallEditRequestData newCallEditRequestData = new NewCallEditRequestData(entry.Id, entry.CampaignId, modifyable, service);
-					newCallController.RequireNewCallEdit(newCallEditRequestData);
+					newCallController.RequireNewCallEdit(new NewCallEditRequestData(entry.Id, entry.CampaignId, modifyable, service));
 				}
 			}
 			catch (Exception exception)

@@ -279,8 +279,7 @@ namespace AgentClient.App.Forms
                     fileDialog.FilterIndex = 2;
                 }
 
-                DialogResult result = fileDialog.ShowDialog();
-                if (result == DialogResult.OK)
+                if (fileDialog.ShowDialog() == DialogResult.OK)
                 {
                     var destFile = fileDialog.FileName;
                     try
