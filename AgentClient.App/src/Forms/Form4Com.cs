@@ -1051,9 +1051,9 @@ namespace AgentClient.App.Forms
 
         internal void SetWindowSize(FormPositionHandler formPosition)
         {
-            Rectangle dumbedSize = new Rectangle(formPosition.LastWindowPosition, formPosition.WindowsSize);
+            Rectangle savedBounds = new Rectangle(formPosition.LastWindowPosition, formPosition.WindowsSize);
 
-            bool onScreen = FormHelper.IsFormOnScreen(dumbedSize);
+            bool onScreen = FormHelper.IsFormOnScreen(savedBounds);
 
             // The saved size is applied only for the Normal state, so a maximized or minimized
             // form keeps its current restore size.
