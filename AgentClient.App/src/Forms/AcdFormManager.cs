@@ -435,7 +435,7 @@ namespace AgentClient.App.Forms
           /// Sucht zu einem Pesistentstring das passende Fenster.
           /// </summary>
           /// <param name="persistString">Der PersistString.</param>
-          /// <returns>Das passende InDoeackcontentfenster.</returns>
+          /// <returns>Das passende IDockContent-Fenster.</returns>
           internal virtual IDockContent GetContentFromPersistString(string persistString, string dataGridViewSettings,
              string dataUserViewSettings)
           {
