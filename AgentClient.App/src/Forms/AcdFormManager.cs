@@ -39,7 +39,7 @@ namespace AgentClient.App.Forms
           AgentClient.Core.Session.AcdSession acdSession;
           AgentClient.Core.Acd.StateController stateController;
           FormSendEMSMessage mailMessage;
-          FormSendEMSMessage intermittentMessage;
+          FormSendEMSMessage interimReplyMessage;
           FormSendEMSMessage forwardMessage;
           
           FormAgentMonitor agentMonitorForm;
@@ -2592,7 +2592,7 @@ namespace AgentClient.App.Forms
                ForceShowMiniView?.Invoke(this, EventArgs.Empty);
           }
           /// <summary>
-          /// One send window is kept per send type. Forward and Intermittent have their own slots,
+          /// One send window is kept per send type. Forward and InterimReply have their own slots,
           /// and any other type uses the mail slot.
           /// </summary>
           internal FormSendEMSMessage ShowSendMessage(ViewEmsSendType type, object editValue = null)
@@ -2618,8 +2618,8 @@ namespace AgentClient.App.Forms
           {
                switch (type)
                {
-                    case ViewEmsSendType.Intermittent:
-                         return ref intermittentMessage;
+                    case ViewEmsSendType.InterimReply:
+                         return ref interimReplyMessage;
                     case ViewEmsSendType.Forward:
                          return ref forwardMessage;
                     default:

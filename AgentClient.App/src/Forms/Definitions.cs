@@ -11,7 +11,7 @@ namespace AgentClient.App.Forms
 	/// <summary>
 	/// MAX is a count marker after the real send modes and must stay last.
 	/// </summary>
-	public enum ViewEmsSendType { NewMail, MailReply, Intermittent, Forward, ExternForward, FailedEmail, MAX }
+	public enum ViewEmsSendType { NewMail, MailReply, InterimReply, Forward, ExternForward, FailedEmail, MAX }
 	/// <summary>
 	/// Lower-case member names are kept as they stand, since their text may be used when matching
 	/// image names.

@@ -388,7 +388,7 @@ namespace AgentClient.App.Forms
             }
             if (e.Item == barLargeButtonInterimReplies)
             {
-                acdFormManager.ShowSendMessage(ViewEmsSendType.Intermittent);
+                acdFormManager.ShowSendMessage(ViewEmsSendType.InterimReply);
             }
         }
 

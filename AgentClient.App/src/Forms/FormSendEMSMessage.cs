@@ -40,7 +40,7 @@ namespace AgentClient.App.Forms
             labelSubject.Text = Captions.Betreff_Doppelpunkt;
             buttonSend.Text = Captions.Senden;
             buttonCancel.Text = Captions.Abbrechen;
-            Text = sendType == ViewEmsSendType.Intermittent ? Captions.Zwischenbescheid
+            Text = sendType == ViewEmsSendType.InterimReply ? Captions.Zwischenbescheid
                 : sendType == ViewEmsSendType.Forward || sendType == ViewEmsSendType.ExternForward ? Captions.EmailWeiterleiten
                 : sendType == ViewEmsSendType.NewMail ? Captions.Neue_E_Mail
                 : Captions.E_Mail;
@@ -48,7 +48,7 @@ namespace AgentClient.App.Forms
             var transaction = acdSession.EmsController.CurrentTransaction;
             if (transaction != null && sendType != ViewEmsSendType.NewMail)
             {
-                textEditTo.Text = sendType == ViewEmsSendType.MailReply || sendType == ViewEmsSendType.Intermittent
+                textEditTo.Text = sendType == ViewEmsSendType.MailReply || sendType == ViewEmsSendType.InterimReply
                     || sendType == ViewEmsSendType.FailedEmail ? transaction.FromAddresses : string.Empty;
                 textEditCc.Text = sendType == ViewEmsSendType.MailReply ? transaction.CcAddresses : string.Empty;
                 textEditSubject.Text = transaction.Subject;
@@ -102,7 +102,7 @@ namespace AgentClient.App.Forms
                 var emsController = acdSession.EmsController;
                 switch (sendType)
                 {
-                    case ViewEmsSendType.Intermittent:
+                    case ViewEmsSendType.InterimReply:
                         emsController.SendInterimReply(NewWorkitem(), attachmentControl.GetTransactionExternalObjects());
                         break;
 

@@ -1177,7 +1177,7 @@ namespace AgentClient.App.ToolStrips
 
                     if (toolStripItem == toolStripButtonInterimReplies)
                     {
-                        AcdFormManager.ShowSendMessage(ViewEmsSendType.Intermittent, null);
+                        AcdFormManager.ShowSendMessage(ViewEmsSendType.InterimReply, null);
                     }
                 }
             }

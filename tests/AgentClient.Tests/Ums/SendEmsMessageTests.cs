@@ -93,7 +93,7 @@ namespace AgentClient.Tests.Ums
         public void InterimReplyCarriesTheAgentsTextToTheCustomer()
         {
             this.OfferAndAccept("mail alice lisa@example.org Delivery status | Where is my order 9876?");
-            this.Send(ViewEmsSendType.Intermittent, null, "We are checking your order.");
+            this.Send(ViewEmsSendType.InterimReply, null, "We are checking your order.");
             StandInSession.PumpUntil(() => this.console.ToString().Contains("<- AcdInterimReplyRequest"), "interim reply not sent");
             Assert.Contains("to lisa@example.org; subject \"Delivery status\"; text \"We are checking your order.", this.Sent);
             Assert.Equal(UmsStateValues.ProcessingUms, this.session.EmsController.UmsStateValue);
