@@ -39,7 +39,7 @@ namespace AgentClient.App.Forms
           AgentClient.Core.Session.AcdSession acdSession;
           AgentClient.Core.Acd.StateController stateController;
           FormSendEMSMessage mailMessage;
-          FormSendEMSMessage intermittentMessage;
+          FormSendEMSMessage interimReplyMessage;
           FormSendEMSMessage forwardMessage;
           
           FormAgentMonitor agentMonitorForm;
@@ -364,8 +364,7 @@ namespace AgentClient.App.Forms
                          var settingValue = agentMonitorForm.GetAgentListViewSettings();
                          ClientCache.Save("FormAgentMonitor_AgentListViewSettings", settingValue);
                          var cachedForm = new CacheForm();
-                         string result = Serialization.SerializeObject(settingValue);
-                         cachedForm.Values.FormAgentMonitor_AgentListViewSettings = result;
+                         cachedForm.Values.FormAgentMonitor_AgentListViewSettings = Serialization.SerializeObject(settingValue);
                          acdSession.ViewProfileController.SetCacheForm(typeof(FormAgentMonitor), cachedForm);
                     }
                }
@@ -436,7 +435,7 @@ namespace AgentClient.App.Forms
           /// Sucht zu einem Pesistentstring das passende Fenster.
           /// </summary>
           /// <param name="persistString">Der PersistString.</param>
-          /// <returns>Das passende InDoeackcontentfenster.</returns>
+          /// <returns>Das passende IDockContent-Fenster.</returns>
           internal virtual IDockContent GetContentFromPersistString(string persistString, string dataGridViewSettings,
              string dataUserViewSettings)
           {
@@ -1489,8 +1488,7 @@ namespace AgentClient.App.Forms
                     {
                         // Grid settings from a saved layout are migrated before use, so layouts
                         // written in older formats still load.
-                        string result = callPickListForm.MigrateGridViewSettings(dataGridViewSettings);
-                         callPickListForm.DataGridViewUserSettings = result;
+                         callPickListForm.DataGridViewUserSettings = callPickListForm.MigrateGridViewSettings(dataGridViewSettings);
                     }
                     callPickListForm.ColumnSelectionPermitted = Frozen == false && !IsFixLayoutIndividual;
                     callPickListForm.Frozen = Frozen;
@@ -2594,7 +2592,7 @@ namespace AgentClient.App.Forms
                ForceShowMiniView?.Invoke(this, EventArgs.Empty);
           }
           /// <summary>
-          /// One send window is kept per send type. Forward and Intermittent have their own slots,
+          /// One send window is kept per send type. Forward and InterimReply have their own slots,
           /// and any other type uses the mail slot.
           /// </summary>
           internal FormSendEMSMessage ShowSendMessage(ViewEmsSendType type, object editValue = null)
@@ -2620,8 +2618,8 @@ namespace AgentClient.App.Forms
           {
                switch (type)
                {
-                    case ViewEmsSendType.Intermittent:
-                         return ref intermittentMessage;
+                    case ViewEmsSendType.InterimReply:
+                         return ref interimReplyMessage;
                     case ViewEmsSendType.Forward:
                          return ref forwardMessage;
                     default:

@@ -894,8 +894,7 @@ namespace AgentClient.App.Forms
                     saveFileDialog.Filter = "Waveform Audio File Format|*.wav";
                     saveFileDialog.FilterIndex = 0;
                     saveFileDialog.OverwritePrompt = true;
-                    DialogResult result = saveFileDialog.ShowDialog();
-                    if (result == DialogResult.OK)
+                    if (saveFileDialog.ShowDialog() == DialogResult.OK)
                     {
                         // Recording starts only when a target .wav path was confirmed; an existing
                         // file needs an overwrite confirmation first.
@@ -1052,9 +1051,9 @@ namespace AgentClient.App.Forms
 
         internal void SetWindowSize(FormPositionHandler formPosition)
         {
-            Rectangle dumbedSize = new Rectangle(formPosition.LastWindowPosition, formPosition.WindowsSize);
+            Rectangle savedBounds = new Rectangle(formPosition.LastWindowPosition, formPosition.WindowsSize);
 
-            bool onScreen = FormHelper.IsFormOnScreen(dumbedSize);
+            bool onScreen = FormHelper.IsFormOnScreen(savedBounds);
 
             // The saved size is applied only for the Normal state, so a maximized or minimized
             // form keeps its current restore size.

@@ -383,13 +383,12 @@ namespace AgentClient.App.Forms
                     acdFormManager.ShowSendMessage(ViewEmsSendType.Forward, comboBoxTarget.EditValue);
                 else
                 {
-                    CallSetupInformation callSetupInformation = GetCallSetupInformation();
-                    stateController.TransferEmail(callSetupInformation, true);
+                    stateController.TransferEmail(GetCallSetupInformation(), true);
                 }
             }
             if (e.Item == barLargeButtonInterimReplies)
             {
-                acdFormManager.ShowSendMessage(ViewEmsSendType.Intermittent);
+                acdFormManager.ShowSendMessage(ViewEmsSendType.InterimReply);
             }
         }
 
