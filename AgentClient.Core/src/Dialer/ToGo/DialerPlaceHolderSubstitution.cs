@@ -147,25 +147,25 @@ namespace AgentClient.Core.Dialer.ToGo
         /// <summary>
         /// Replace all optional placeholders
         /// </summary>
-        /// <param name="afflictedText">text, containing optional placeholders</param>
+        /// <param name="affectedText">text, containing optional placeholders</param>
         /// <param name="withCaption">if true the caption of the attribute is also replaced</param>
         /// <returns>replaced text</returns>
-        private string ReplaceOptionalPlaceHolders(string afflictedText, bool withCaption)
+        private string ReplaceOptionalPlaceHolders(string affectedText, bool withCaption)
         {
-            if(string.IsNullOrEmpty(afflictedText))
-                return afflictedText;
+            if(string.IsNullOrEmpty(affectedText))
+                return affectedText;
             // Each optional field is replaced independently; an exception is logged and the
             // remaining fields are still processed.
             foreach (var p in context.CampaignConfig.AllOptDataFieldConfigs.Values)
             {
                 try
                 {
-                    afflictedText = afflictedText.Replace(string.Format("[{0}]", p.ImportColumnName),
+                    affectedText = affectedText.Replace(string.Format("[{0}]", p.ImportColumnName),
                         context.GetOptionalValue(p.Position, true));
                     // A caption equal to another field's import column name would be replaced by
                     // whichever field comes first.
                     if (withCaption)
-                        afflictedText = afflictedText.Replace(string.Format("[{0}]", p.Caption),
+                        affectedText = affectedText.Replace(string.Format("[{0}]", p.Caption),
                             context.GetOptionalValue(p.Position, true));
                 }
                 catch (Exception ex)
@@ -174,19 +174,19 @@ namespace AgentClient.Core.Dialer.ToGo
                 }
             }
 
-            return afflictedText;
+            return affectedText;
         }
 
         /// <summary>
         /// Evaluates [{IF}a=b;iftext;elsetext] by plain string equality of a and b. A failing
         /// condition is skipped silently and stays in the text.
         /// </summary>
-        public static string ReplaceConditionPlaceHolder(string afflictedText)
+        public static string ReplaceConditionPlaceHolder(string affectedText)
         {
             // The greedy .* lets one match run to the last ']' on the line, so text after the
             // condition can end up inside the match.
             var regen = new Regex(@"\[\{IF\}.*=.*\]");
-            var matches = regen.Matches(afflictedText);
+            var matches = regen.Matches(affectedText);
             foreach (var match in matches)
             {
                 try
@@ -214,7 +214,7 @@ namespace AgentClient.Core.Dialer.ToGo
                     {
                         // "a=a;yes;no" yields "yes", "a=b;yes;no" yields "no".
                         string value = (condition[0] == condition[1]) ? elements[1] : elements[2];
-                        afflictedText = afflictedText.Replace(match.ToString(), value+ReplaceConditionPlaceHolder(rest));
+                        affectedText = affectedText.Replace(match.ToString(), value+ReplaceConditionPlaceHolder(rest));
                     }
                     else
                     {
@@ -225,14 +225,14 @@ namespace AgentClient.Core.Dialer.ToGo
                 {
                 }
             }
-            return afflictedText;
+            return affectedText;
         }
 
         /// <summary>
         /// Like Replace, but list-type optional fields are first swapped for their internal value
         /// or key. Captions are not replaced here.
         /// </summary>
-        public string ReplaceWithInternValue(string afflictedText)
+        public string ReplaceWithInternValue(string affectedText)
         {
             foreach (var p in context.CampaignConfig.AllOptDataFieldConfigs.Values)
             {
@@ -242,12 +242,12 @@ namespace AgentClient.Core.Dialer.ToGo
                     // keys, which only matters if the column placeholder is still present.
                     if (p.OptionItemValues.Count > 0)
                     {
-                            afflictedText = afflictedText.Replace(string.Format("[{0}]", p.ImportColumnName),
+                            affectedText = affectedText.Replace(string.Format("[{0}]", p.ImportColumnName),
                             ConvertValueToInternalValue(context.GetOptionalValue(p.Position, true), p.OptionItemValues));
                     }
                     if (p.ControlType == ControlType.DropDownList)
                     {
-                        afflictedText = afflictedText.Replace(string.Format("[{0}]", p.ImportColumnName),
+                        affectedText = affectedText.Replace(string.Format("[{0}]", p.ImportColumnName),
                         ConvertValueToInternalValue(context.GetOptionalValue(p.Position, true), p.OptionValues));
                     }
                 }
@@ -259,7 +259,7 @@ namespace AgentClient.Core.Dialer.ToGo
 
             // Runs the full substitution afterwards, so fields without options and all other
             // placeholders are filled as usual.
-            return Replace(afflictedText, false);
+            return Replace(affectedText, false);
         }
 
         /// <summary>
