@@ -22,18 +22,18 @@ namespace AgentClient.Core.Dialer
         /// <summary>
         /// Ist die Operatior-Bezeichnung, mit der die prüfung gemacht werden soll
         /// </summary>
-        private readonly string complexor;
+        private readonly string comparisonOperator;
 
         /// <summary>
         /// Initialisiert eine Neue Instanz der <see cref="OptValueTermComparer">OptValueTermComparer</see> Klasse.
         /// </summary>
         /// <param name="positionOrOptFieldId">Optional-Feld-Id oder Position Feld-Id</param>
         /// <param name="compareValue">Vergleichswert</param>
-        /// <param name="complexor">Operator</param>
-        public OptValueTermComparer(int positionOrOptFieldId, string compareValue, string complexor)
+        /// <param name="comparisonOperator">Operator</param>
+        public OptValueTermComparer(int positionOrOptFieldId, string compareValue, string comparisonOperator)
         {
             this.positionOrOptFieldId = positionOrOptFieldId;
-            this.complexor = complexor;
+            this.comparisonOperator = comparisonOperator;
             this.compareValue = compareValue;
         }
 
@@ -76,18 +76,18 @@ namespace AgentClient.Core.Dialer
                 // DateTime.TryParse and double.TryParse use the current culture. Under a German
                 // culture, "1,5" parses as 1.5.
                 if (DateTime.TryParse(optValue, out value1) && DateTime.TryParse(context.DependantValue, out value2))
-                    return Matched(value1, value2, context.Complexor);
+                    return Matched(value1, value2, context.ComparisonOperator);
             }
             if (context.IsEuroFormat || context.IsNumberFormat)
             {
                 double value1, value2;
                 if (double.TryParse(optValue, out value1) && double.TryParse(context.DependantValue, out value2))
-                    return Matched(value1, value2, context.Complexor);
+                    return Matched(value1, value2, context.ComparisonOperator);
                 // Text that does not parse as a number in a number field is still compared, as
                 // plain strings.
-                return Matched(optValue, context.DependantValue, context.Complexor);
+                return Matched(optValue, context.DependantValue, context.ComparisonOperator);
             }
-            return Matched(optValue, context.DependantValue, context.Complexor);
+            return Matched(optValue, context.DependantValue, context.ComparisonOperator);
         }
         /// <summary>
         /// Prüft die übereinstimmung mit den Wert aus fieldConfig, Wert zum Vergleich ist aus dem Konstruktor entnommen
@@ -106,32 +106,32 @@ namespace AgentClient.Core.Dialer
             {
                 DateTime value1, value2;
                 if (DateTime.TryParse(optValue, out value1) && DateTime.TryParse(CompareValue, out value2))
-                    return Matched(value1, value2, Complexor);
+                    return Matched(value1, value2, ComparisonOperator);
             }
             if (fieldConfig.IsEuroFormat || fieldConfig.IsNumberFormat)
             {
                 double value1, value2;
                 if (double.TryParse(optValue, out value1) && double.TryParse(CompareValue, out value2))
-                    return Matched(value1, value2, Complexor);
-                return Matched(optValue, CompareValue, Complexor);
+                    return Matched(value1, value2, ComparisonOperator);
+                return Matched(optValue, CompareValue, ComparisonOperator);
             }
-            return Matched(optValue, CompareValue, Complexor);
+            return Matched(optValue, CompareValue, ComparisonOperator);
         }
         /// <summary>
         /// Status mit der Übereinstimmung mit der Übergabe des Opretors
         /// </summary>
         /// <param name="value1">Wert gegen der zu prüfen ist</param>
         /// <param name="value2">Wert zum vergleich gegen welcher geprüft wird</param>
-        /// <param name="complexor">Der Operator der zu vergleich genutzt wird</param>
+        /// <param name="comparisonOperator">Der Operator der zu vergleich genutzt wird</param>
         /// <returns> de prüfwert
         ///   <c>true</c> Wenn die Übereinstimmung mit dem optionalen Wert gefunden wird
         ///   <c>false</c> Wenn die Übereinstimmung mit dem optionalen Wert nicht gefunden wird.
         /// </returns>
-        private static bool Matched(string value1, string value2, string complexor)
+        private static bool Matched(string value1, string value2, string comparisonOperator)
         {
             // The operator must match exactly: "=", "!=", ">" or "<". Anything else, including
             // null or added spaces, yields false.
-            switch (complexor)
+            switch (comparisonOperator)
             {
                 case "=": return value1 == value2;
                 case "!=": return value1 != value2;
@@ -149,14 +149,14 @@ namespace AgentClient.Core.Dialer
         /// </summary>
         /// <param name="value1">Wert gegen der zu prüfen ist</param>
         /// <param name="value2">Wert zum vergleich gegen welcher geprüft wird</param>
-        /// <param name="complexor">Der zu verwendene vergleichsoperator</param>
+        /// <param name="comparisonOperator">Der zu verwendene vergleichsoperator</param>
         /// <returns>
         ///   <c>true</c> Wenn der Wert mit dem Wert, der in DateTime format gegen den Operator passt
         ///   <c>false</c> Wenn der Wert mit dem Wert, der in DateTime format gegen den Operator nicht passt
         /// </returns>
-        private static bool Matched(DateTime value1, DateTime value2, string complexor)
+        private static bool Matched(DateTime value1, DateTime value2, string comparisonOperator)
         {
-            switch (complexor)
+            switch (comparisonOperator)
             {
                 // DateTime.Equals compares ticks only, so values with the same ticks but a
                 // different Kind count as equal.
@@ -174,14 +174,14 @@ namespace AgentClient.Core.Dialer
         /// </summary>
         /// <param name="value1">Wert gegen der zu prüfen ist</param>
         /// <param name="value2">Wert zum vergleich gegen welcher geprüft wird</param>
-        /// <param name="complexor">Der zu verwendene vergleichsoperator</param>
+        /// <param name="comparisonOperator">Der zu verwendene vergleichsoperator</param>
         /// <returns>
         ///   <c>true</c> das der wert als double nach operator zutrifft
         ///   <c>false</c> das der wert als double nach operator nicht zutrifft.
         /// </returns>
-        private static bool Matched(double value1, double value2, string complexor)
+        private static bool Matched(double value1, double value2, string comparisonOperator)
         {
-            switch (complexor)
+            switch (comparisonOperator)
             {
                 // Doubles within 0.0001 of each other count as equal, e.g. 2.00005 equals 2.0. ">"
                 // and "<" use no tolerance, so 2.00005 > 2.0 is true as well.
@@ -218,9 +218,9 @@ namespace AgentClient.Core.Dialer
         /// <summary>
         /// Ruft den Operator, der aufg den Opt-Wert angewendet werden soll
         /// </summary>
-        public string Complexor
+        public string ComparisonOperator
         {
-            get { return this.complexor; }
+            get { return this.comparisonOperator; }
         }
     }
 

@@ -138,7 +138,7 @@ namespace AgentClient.Core.Dialer.ConfigData
         public Color FontColor { get; protected set; }
         public int DependantPosition { get => dependantPosition; protected set => dependantPosition = value; }
         public string DependantValue { get; protected set; }
-        public string Complexor { get; protected set; }
+        public string ComparisonOperator { get; protected set; }
         public List<OptionValue> OptionValues { get; protected set; }
         public List<OptionItemValue> OptionItemValues { get; set; }
         public int OptionSourceListId { get; protected set; }

@@ -55,8 +55,8 @@ namespace AgentClient.Core.Dialer.ConfigData
             Mode = (DialerUmsMode)(dataItems[3].GetInt(dataItems[2].GetInt(0)));
 
             string compareValue = dataItems[4].GetString(string.Empty);
-            string complexor = dataItems[5].GetString(string.Empty);
-            optValueTermComparer = new OptValueTermComparer(positionOrOptFieldId, compareValue, complexor);
+            string comparisonOperator = dataItems[5].GetString(string.Empty);
+            optValueTermComparer = new OptValueTermComparer(positionOrOptFieldId, compareValue, comparisonOperator);
 
             // Item 6 means a letter address source for letters and an address field id for every
             // other channel, so only one of the two is ever set.
@@ -127,7 +127,7 @@ namespace AgentClient.Core.Dialer.ConfigData
 
         public override string ToString()
         {
-            return string.Format("ValueDependentUmsJob '{0}' CompareValue={1}, OptionalFieldIndex={2}, Complexor={3}, JobId={4}", description, optValueTermComparer.CompareValue, positionOrOptFieldId, optValueTermComparer.Complexor, JobId);
+            return string.Format("ValueDependentUmsJob '{0}' CompareValue={1}, OptionalFieldIndex={2}, Complexor={3}, JobId={4}", description, optValueTermComparer.CompareValue, positionOrOptFieldId, optValueTermComparer.ComparisonOperator, JobId);
         }
 
         #endregion

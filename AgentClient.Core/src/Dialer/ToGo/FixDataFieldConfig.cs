@@ -44,7 +44,7 @@ namespace AgentClient.Core.Dialer.ToGo
 
         /// <summary>
         /// The dependency is read from a fixed nested path in dataItems. A position of -1, also the
-        /// default when the value is unreadable, means no dependency, and the value and complexor
+        /// default when the value is unreadable, means no dependency, and the value and comparisonOperator
         /// are left unchanged.
         /// </summary>
         public void ResetFixField(DataItems dataItems)
@@ -55,7 +55,7 @@ namespace AgentClient.Core.Dialer.ToGo
             if (DependantPosition != -1)
             {
                 DependantValue = depFieldData[0][1].GetString();
-                Complexor = depFieldData[0][2].GetString();    
+                ComparisonOperator = depFieldData[0][2].GetString();    
             }
         }
     }

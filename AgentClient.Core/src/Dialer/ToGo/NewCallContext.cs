@@ -635,7 +635,7 @@ namespace AgentClient.Core.Dialer.ToGo {
 				}
 			}
 			foreach (var item in optRegionConfigs.Values) {
-				if (item.RegionId <= 0 || string.IsNullOrEmpty(item.Complexor)) {
+				if (item.RegionId <= 0 || string.IsNullOrEmpty(item.ComparisonOperator)) {
 					continue;
 				}
 				if (!newCall.OptDataItems.ContainsKey(item.DependantPosition))

@@ -46,7 +46,7 @@ namespace AgentClient.Core.Dialer.ToGo
             resultCodes = item.VisibleResultCodes;
             DependantPosition = item.DependantPosition;
             FieldTyp = NewCallDataContextType.FixField;
-            Complexor = item.Complexor;
+            ComparisonOperator = item.ComparisonOperator;
             DependantValue = item.DependantValue;
             visible = item.AlwaysVisble;
             fieldValue = string.Empty;
@@ -63,7 +63,7 @@ namespace AgentClient.Core.Dialer.ToGo
             resultCodes = item.VisibleResultCodes;
             DependantPosition = item.DependantPosition;
             visible = true;
-            Complexor = item.Complexor;
+            ComparisonOperator = item.ComparisonOperator;
             DependantValue = item.DependantValue;
             // Goes through the setter, so a FormulaChanged event fires during construction, before
             // any handler can be attached.
@@ -100,7 +100,7 @@ namespace AgentClient.Core.Dialer.ToGo
             Position = item.RegionId;
             resultCodes = item.VisibleResultCodes;
             DependantPosition = item.DependantPosition;
-            Complexor = item.Complexor;
+            ComparisonOperator = item.ComparisonOperator;
             DependantValue = item.DependantValue;
             visible = true;
             regionVisible = true;
@@ -195,7 +195,7 @@ namespace AgentClient.Core.Dialer.ToGo
             }
         }
 
-        public string Complexor { get; private set; }
+        public string ComparisonOperator { get; private set; }
 
         public string DependantValue { get; private set; }
 
@@ -313,7 +313,7 @@ namespace AgentClient.Core.Dialer.ToGo
             if (newCallDataContext.IsVisible && newCallDataContext.FieldValue != null)
             {
                 // The parent's current value is tested against this field's DependantValue using
-                // its Complexor.
+                // its ComparisonOperator.
                 Visible = OptValueTermComparer.Matched(newCallDataContext.FieldValue.ToString(), this);
             }
             else

@@ -57,7 +57,7 @@ namespace AgentClient.Core.Dialer.ToGo
       if (DependantPosition != -1)
       {
         DependantValue = dataItem[0][1].GetString(string.Empty);
-        Complexor = dataItem[0][2].GetString(string.Empty);
+        ComparisonOperator = dataItem[0][2].GetString(string.Empty);
       }
       DateTimeValuesOnlyInFuture = dataItems[2][8][0].GetInt(0) > 0;
       importColumnName = dataItems[3][0].GetString(string.Empty);

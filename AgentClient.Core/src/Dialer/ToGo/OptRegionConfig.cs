@@ -44,16 +44,16 @@ namespace AgentClient.Core.Dialer.ToGo
 
             var dependancy = dataItems[3][2][0];
             DependantPosition = dependancy[0][0].GetInt(-1);
-            // -1 means the region has no parent field, and DependantValue and Complexor stay null.
+            // -1 means the region has no parent field, and DependantValue and ComparisonOperator stay null.
             if (DependantPosition == -1)
             {
                 return;
             }
 
             DependantValue = dependancy[0][1].GetString(string.Empty);
-            Complexor = dependancy[0][2].GetString(string.Empty);
+            ComparisonOperator = dependancy[0][2].GetString(string.Empty);
 
-            Logger.Debug("Group {0} has DependantPosition={1}, Complexor={2}, Value={3}", regionId, DependantPosition, Complexor, DependantValue);
+            Logger.Debug("Group {0} has DependantPosition={1}, Complexor={2}, Value={3}", regionId, DependantPosition, ComparisonOperator, DependantValue);
         }
 
         public Dictionary<string, CustomResultCode> VisibleResultCodes { get; protected set; }
@@ -100,6 +100,6 @@ namespace AgentClient.Core.Dialer.ToGo
 
         public string DependantValue { get; protected set; }
 
-        public string Complexor { get; protected set; }
+        public string ComparisonOperator { get; protected set; }
     }
 }
