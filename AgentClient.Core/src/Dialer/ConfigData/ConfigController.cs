@@ -100,19 +100,19 @@ namespace AgentClient.Core.Dialer.ConfigData
         /// True only when the cached campaign is at least as new as both the campaign and import
         /// timestamps; any other case asks the server again and returns false.
         /// </summary>
-        internal bool CheckCampaignConfigData(int campaignId, DateTime debitActuality, DateTime debitImportActuality)
+        internal bool CheckCampaignConfigData(int campaignId, DateTime requiredCampaignTimeStamp, DateTime requiredImportTimeStamp)
         {
             CampaignConfig campaignConfig;
             if (campaignConfigs.TryGetValue(campaignId, out campaignConfig))
             {
-                if (campaignConfig.CampaignTimeStamp < debitActuality)
+                if (campaignConfig.CampaignTimeStamp < requiredCampaignTimeStamp)
                 {
-                    Logger.Trace("ConfigController.CheckCampaignConfigData Campaign with id={0} fouled ({1} debit campaign actuality {2}) --> Inquiry", campaignId, campaignConfig.CampaignTimeStamp, debitActuality);
+                    Logger.Trace("ConfigController.CheckCampaignConfigData Campaign with id={0} fouled ({1} debit campaign actuality {2}) --> Inquiry", campaignId, campaignConfig.CampaignTimeStamp, requiredCampaignTimeStamp);
                     proxy.InquiryCampaignConfigData(campaignId);
                     return false;
                 }
-                if (campaignConfig.ImportTimeStamp >= debitImportActuality) return true;
-                Logger.Trace("ConfigController.CheckCampaignConfigData Campaign with id={0} fouled ({1} debit import actuality {2}) --> Inquiry", campaignId, campaignConfig.ImportTimeStamp, debitImportActuality);
+                if (campaignConfig.ImportTimeStamp >= requiredImportTimeStamp) return true;
+                Logger.Trace("ConfigController.CheckCampaignConfigData Campaign with id={0} fouled ({1} debit import actuality {2}) --> Inquiry", campaignId, campaignConfig.ImportTimeStamp, requiredImportTimeStamp);
                 proxy.InquiryCampaignConfigData(campaignId);
                 return false;
             }
