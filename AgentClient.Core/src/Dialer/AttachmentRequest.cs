@@ -48,16 +48,16 @@ namespace AgentClient.Core.Dialer
         /// <returns>Gibt einen String mit allen Attachment IDs zurück.</returns>
         private string GetAttachmentIds()
         {
-            string returner = string.Empty;
+            string attachmentIds = string.Empty;
             foreach (int attachmentID in attachmentList)
             {
-                returner += attachmentID + S[2];
+                attachmentIds += attachmentID + S[2];
             }
             // Cuts one character off the end to drop the trailing S[2]. An empty list leaves an
             // empty string and Remove(-1) throws ArgumentOutOfRangeException, so the list must
             // hold at least one ID.
-            returner = returner.Remove(returner.Length - 1);
-            return returner;
+            attachmentIds = attachmentIds.Remove(attachmentIds.Length - 1);
+            return attachmentIds;
         }
 
     }
