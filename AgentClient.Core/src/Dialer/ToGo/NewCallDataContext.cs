@@ -497,8 +497,7 @@ namespace AgentClient.Core.Dialer.ToGo
                     dataContext.FieldValue = call.OptDataItems[dataContext.Position].NewValue;
             }
 
-            List<NewCallDataContext> preReturn = dataContextList;
-            return preReturn;
+            return dataContextList;
         }
 
 
