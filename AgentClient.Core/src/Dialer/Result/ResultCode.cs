@@ -288,7 +288,7 @@ namespace AgentClient.Core.Dialer.Result
         public override SystemResultCode GetMaxSystemResultCode()
         {
             // Busy escalates to the MaxBusy instance held in the lookup map.
-            return (SystemResultCode) GetSystemResultCode(SystemResultCodeValue.NoConnectMaxBusy);
+            return GetSystemResultCode(SystemResultCodeValue.NoConnectMaxBusy);
         }
     }
 
@@ -306,7 +306,7 @@ namespace AgentClient.Core.Dialer.Result
         public override SystemResultCode GetMaxSystemResultCode()
         {
             // No answer escalates to MaxNoAnswer.
-            return (SystemResultCode) GetSystemResultCode(SystemResultCodeValue.NoConnectMaxNoAnswer);
+            return GetSystemResultCode(SystemResultCodeValue.NoConnectMaxNoAnswer);
         }
     }
 
@@ -324,7 +324,7 @@ namespace AgentClient.Core.Dialer.Result
         public override SystemResultCode GetMaxSystemResultCode()
         {
             // Other escalates to MaxOther.
-            return (SystemResultCode)GetSystemResultCode(SystemResultCodeValue.NoConnectMaxOther);
+            return GetSystemResultCode(SystemResultCodeValue.NoConnectMaxOther);
         }
     }
 
