@@ -281,9 +281,7 @@ namespace AgentClient.Core.Dialer.ToGo
 
     public override int GetHashCode()
     {
-      int num1 = toGoId;
-      int num2 = (((((num1 * 397 ^ dateTimeValue.GetHashCode()) * 397 ^ personally.GetHashCode()) * 397 ^ appointment.GetHashCode())) * 397 ^ notBefore.GetHashCode()) * 397 ^ exceptSaturday.GetHashCode();
-      return num2;
+      return (((((toGoId * 397 ^ dateTimeValue.GetHashCode()) * 397 ^ personally.GetHashCode()) * 397 ^ appointment.GetHashCode())) * 397 ^ notBefore.GetHashCode()) * 397 ^ exceptSaturday.GetHashCode();
     }
 
     public override string ToString()
