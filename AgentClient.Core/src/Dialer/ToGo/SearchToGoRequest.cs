@@ -37,7 +37,7 @@ namespace AgentClient.Core.Dialer.ToGo
                 // fields nested between handle and the boolean flags. A campaign id of 0 or less
                 // is sent as an empty field, meaning no campaign filter. Reordering breaks the
                 // server parse.
-                string data =
+                return
                     Convert(agentId()) + PowerMessage.S[1] +
                     Convert(handle) + PowerMessage.S[1] +
                     filter.AcdEntranceNumber + PowerMessage.S[2] +
@@ -51,8 +51,6 @@ namespace AgentClient.Core.Dialer.ToGo
                     Convert(filter.SearchAllPhoneNumbers) + PowerMessage.S[1] +
                     Convert(filter.SearchAlsoInNewDataSets) + PowerMessage.S[1] +
                     Convert(extendedSearch);
-
-                return data;
             }
         }
         #endregion
