@@ -185,8 +185,8 @@ namespace AgentClient.Core.Dialer.ToGo
         {
             // The greedy .* lets one match run to the last ']' on the line, so text after the
             // condition can end up inside the match.
-            var regen = new Regex(@"\[\{IF\}.*=.*\]");
-            var matches = regen.Matches(affectedText);
+            var regex = new Regex(@"\[\{IF\}.*=.*\]");
+            var matches = regex.Matches(affectedText);
             foreach (var match in matches)
             {
                 try
