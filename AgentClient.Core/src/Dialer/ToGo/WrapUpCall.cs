@@ -88,9 +88,9 @@ namespace AgentClient.Core.Dialer.ToGo
         stringBuilder.Append(Convert((int)context.ToGoDataState) + PowerMessage.S[1]);
         stringBuilder.Append(Convert(statusCallTimes.TotalTime) + PowerMessage.S[2] + Convert(statusCallTimes.ConnectedTime) + PowerMessage.S[2] + Convert(statusCallTimes.Connected) + PowerMessage.S[2] + Convert(statusCallTimes.RingingTime) + PowerMessage.S[2] + Convert(statusCallTimes.TimeToConnect) + PowerMessage.S[1]);
         stringBuilder.Append(GuidelineResultUpdate.GetJoinedResultData(context.GuidelineResult, 2) + PowerMessage.S[1]);
-        // True unless the usage tag is nonzero and the call is unchanged, though an empty callback
+        // True unless the usage tag is other than Dialer and the call is unchanged, though an empty callback
         // handle always gives true.
-        bool value = !((int)newCall.UsageTag != 0 && !newCall.Changed) || newCall.CallAgainHandle == string.Empty;
+        bool value = !(newCall.UsageTag != UsageTag.Dialer && !newCall.Changed) || newCall.CallAgainHandle == string.Empty;
         stringBuilder.Append(Convert(value) + PowerMessage.S[2] + context.CallAgainHandle);
         return stringBuilder.ToString();
       }
