@@ -272,15 +272,13 @@ namespace AgentClient.Core.Dialer.ToGo
             var context = sender as NewCallContext;
             if (context != null)
             {
-                var newCallContext = context;
-                resultCode = newCallContext.ResultCode;
+                resultCode = context.ResultCode;
             }
 
             var dialer = sender as NewCallEditDialer;
             if (dialer != null)
             {
-                var newCallDialer = dialer;
-                resultCode = newCallDialer.ResultCode;
+                resultCode = dialer.ResultCode;
             }
 
             foreach (var pair in resultCodes)
