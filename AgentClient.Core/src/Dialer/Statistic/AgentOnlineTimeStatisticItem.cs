@@ -25,8 +25,7 @@ namespace AgentClient.Core.Dialer.Statistic
             // format displays it. Durations of 24 hours or more carry over into the day part.
             get
             {
-                var dt = DateTime.MinValue;
-                return dt.Add(time);
+                return DateTime.MinValue.Add(time);
             }
         }
 
