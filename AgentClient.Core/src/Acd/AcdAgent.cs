@@ -298,7 +298,7 @@ namespace AgentClient.Core.Acd
                 if (connectionState == ConnectionState.Confirmed)
                 {
                     RequeryAgentState();
-                    Send((OutgoingMessage)new AcdClientUmsLastProcessingRequest(GetAgentId, AcdClientUmsLastProcessingRequest.Task.Reset));
+                    Send(new AcdClientUmsLastProcessingRequest(GetAgentId, AcdClientUmsLastProcessingRequest.Task.Reset));
                 }
                 base.OnLiveConnectionStateChanged(sender, args);
             }
@@ -422,7 +422,7 @@ namespace AgentClient.Core.Acd
 
         internal void LoginAcd()
         {
-            Send((OutgoingMessage)new CommandAcdLogin(GetAgentId, GetPhoneNumber()));
+            Send(new CommandAcdLogin(GetAgentId, GetPhoneNumber()));
         }
 
         internal StateRetainer<ExtendedState> ExtStateRetainer

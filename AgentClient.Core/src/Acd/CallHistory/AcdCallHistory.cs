@@ -108,7 +108,7 @@ namespace AgentClient.Core.Acd.CallHistory
                 foreach (var reasonString in joinedCodes)
                 {
                     if (reasonString.Length <= 0) continue;
-                    var rasonItems = new DataItems((IEnumerable<string>)reasonString.Split('_'));
+                    var rasonItems = new DataItems(reasonString.Split('_'));
                     // An id that cannot be read becomes 0 and is still looked up.
                     if (rasonItems.Count < 1) continue;
                     var reasonId = rasonItems[0].GetInt(0);
