@@ -1058,16 +1058,16 @@ namespace AgentClient.Core.Acd
             }
 
             // 1, reason bestimmen
-            var childalreason = groupFeatures?.CallReasons?.FirstOrDefault(reason => reason.DisplayDescription.Equals(contactReasonDescription));
+            var childReason = groupFeatures?.CallReasons?.FirstOrDefault(reason => reason.DisplayDescription.Equals(contactReasonDescription));
 
 
             // 2, parent in tree suchen 
             CallReason parentReason = null;
-            if (childalreason != null && configController?.GetTreeCallReasons != null)
+            if (childReason != null && configController?.GetTreeCallReasons != null)
             {
                 foreach (var treeCallReason in configController.GetTreeCallReasons)
                 {
-                    if (treeCallReason.Value.Contains(childalreason.ItemId))
+                    if (treeCallReason.Value.Contains(childReason.ItemId))
                     {
                         parentReason = groupFeatures?.CallReasons?.FirstOrDefault(reason => reason.ItemId == treeCallReason.Key);
                         if (parentReason != null)
@@ -1081,7 +1081,7 @@ namespace AgentClient.Core.Acd
             {
                 return new TimeDependantCallReason(startTimeSpan, null, (DateTime.Now - startTimeSpan).TotalSeconds)
                 {
-                    CallReason = new TreeCallReason(parentReason, childalreason),
+                    CallReason = new TreeCallReason(parentReason, childReason),
                 };
             }
 
