@@ -73,115 +73,115 @@ namespace AgentClient.Core.Acd.Ums
 
     #region private stuff
 
-    private static string ReplaceStandingData(string afflictedText, AgentClient.Core.Acd.StandingData.StandingDataEntry standingData)
+    private static string ReplaceStandingData(string affectedText, AgentClient.Core.Acd.StandingData.StandingDataEntry standingData)
     {
-      afflictedText = ReplacePhoneNumbers(afflictedText, standingData.PhoneNumbers);
-      afflictedText = ReplaceEMails(afflictedText, standingData.MailAddresses);
-      afflictedText = afflictedText.Replace(@"[{KundenNr}]", standingData.CustomerNumber);
-      afflictedText = ReplaceAddress(afflictedText, standingData.Address);
+      affectedText = ReplacePhoneNumbers(affectedText, standingData.PhoneNumbers);
+      affectedText = ReplaceEMails(affectedText, standingData.MailAddresses);
+      affectedText = affectedText.Replace(@"[{KundenNr}]", standingData.CustomerNumber);
+      affectedText = ReplaceAddress(affectedText, standingData.Address);
       // The differing-address and account placeholders are filled only in the older data mode;
       // otherwise the cleanup pass removes them.
       if (GlobalConstantValues.IsAsSupportingNewStammdata == false)
       {
-        afflictedText = ReplaceDifferingAddress(afflictedText, standingData.DifferingAddress);
-        afflictedText = ReplaceAccountRelationship(afflictedText, standingData.AccountRelationship);
+        affectedText = ReplaceDifferingAddress(affectedText, standingData.DifferingAddress);
+        affectedText = ReplaceAccountRelationship(affectedText, standingData.AccountRelationship);
       }
 
-      return afflictedText;
+      return affectedText;
     }
 
-    private static string ReplaceEMails(string afflictedText, MailAddresses mailAddresses)
+    private static string ReplaceEMails(string affectedText, MailAddresses mailAddresses)
     {
-      afflictedText = afflictedText.Replace(@"[{EMail1}]", mailAddresses[1]);
-      afflictedText = afflictedText.Replace(@"[{EMail2}]", mailAddresses[2]);
-      afflictedText = afflictedText.Replace(@"[{EMail3}]", mailAddresses[3]);
-      afflictedText = afflictedText.Replace(@"[{EMail4}]", mailAddresses[4]);
-      return afflictedText;
+      affectedText = affectedText.Replace(@"[{EMail1}]", mailAddresses[1]);
+      affectedText = affectedText.Replace(@"[{EMail2}]", mailAddresses[2]);
+      affectedText = affectedText.Replace(@"[{EMail3}]", mailAddresses[3]);
+      affectedText = affectedText.Replace(@"[{EMail4}]", mailAddresses[4]);
+      return affectedText;
     }
 
-    private static string ReplacePhoneNumbers(string afflictedText, PhoneNumbers phoneNumbers)
+    private static string ReplacePhoneNumbers(string affectedText, PhoneNumbers phoneNumbers)
     {
-      afflictedText = afflictedText.Replace(@"[{TelefonNr1}]", phoneNumbers[1]);
-      afflictedText = afflictedText.Replace(@"[{TelefonNr2}]", phoneNumbers[2]);
-      afflictedText = afflictedText.Replace(@"[{TelefonNr3}]", phoneNumbers[3]);
-      afflictedText = afflictedText.Replace(@"[{TelefonNr4}]", phoneNumbers[4]);
-      return afflictedText;
+      affectedText = affectedText.Replace(@"[{TelefonNr1}]", phoneNumbers[1]);
+      affectedText = affectedText.Replace(@"[{TelefonNr2}]", phoneNumbers[2]);
+      affectedText = affectedText.Replace(@"[{TelefonNr3}]", phoneNumbers[3]);
+      affectedText = affectedText.Replace(@"[{TelefonNr4}]", phoneNumbers[4]);
+      return affectedText;
     }
 
-    private static string ReplaceAddress(string afflictedText, MailingAddress address)
+    private static string ReplaceAddress(string affectedText, MailingAddress address)
     {
-      afflictedText = afflictedText.Replace(@"[{Firma}]", address.CompanyName);
-      afflictedText = afflictedText.Replace(@"[{Standort}]", address.CompanyLocation);
-      afflictedText = afflictedText.Replace(@"[{Abteilung}]", address.Department);
+      affectedText = affectedText.Replace(@"[{Firma}]", address.CompanyName);
+      affectedText = affectedText.Replace(@"[{Standort}]", address.CompanyLocation);
+      affectedText = affectedText.Replace(@"[{Abteilung}]", address.Department);
       // The salutation is always blanked, never filled from the address.
-      afflictedText = afflictedText.Replace(@"[{Anrede}]", string.Empty);
-      afflictedText = afflictedText.Replace(@"[{Vorname}]", address.FirstName);
-      afflictedText = afflictedText.Replace(@"[{Nachname}]", address.LastName);
-      afflictedText = afflictedText.Replace(@"[{Strasse}]", address.Street);
-      afflictedText = afflictedText.Replace(@"[{Hausnummer}]", address.Number);
-      afflictedText = afflictedText.Replace(@"[{PLZ}]", address.ZipCode);
-      afflictedText = afflictedText.Replace(@"[{Ort}]", address.CityName);
-      return afflictedText;
+      affectedText = affectedText.Replace(@"[{Anrede}]", string.Empty);
+      affectedText = affectedText.Replace(@"[{Vorname}]", address.FirstName);
+      affectedText = affectedText.Replace(@"[{Nachname}]", address.LastName);
+      affectedText = affectedText.Replace(@"[{Strasse}]", address.Street);
+      affectedText = affectedText.Replace(@"[{Hausnummer}]", address.Number);
+      affectedText = affectedText.Replace(@"[{PLZ}]", address.ZipCode);
+      affectedText = affectedText.Replace(@"[{Ort}]", address.CityName);
+      return affectedText;
     }
 
-    private static string ReplaceDifferingAddress(string afflictedText, MailingAddress differingAddress)
+    private static string ReplaceDifferingAddress(string affectedText, MailingAddress differingAddress)
     {
-      afflictedText = afflictedText.Replace(@"[{abw_Firma}]", string.Empty);
-      afflictedText = afflictedText.Replace(@"[{abw_Anrede}]", string.Empty);
-      afflictedText = afflictedText.Replace(@"[{abw_Vorname}]", differingAddress.FirstName);
-      afflictedText = afflictedText.Replace(@"[{abw_Nachname}]", differingAddress.LastName);
-      afflictedText = afflictedText.Replace(@"[{abw_Strasse}]", differingAddress.Street);
-      afflictedText = afflictedText.Replace(@"[{abw_Hausnummer}]", differingAddress.Number);
-      afflictedText = afflictedText.Replace(@"[{abw_PLZ}]", differingAddress.ZipCode);
-      afflictedText = afflictedText.Replace(@"[{abw_Ort}]", differingAddress.CityName);
-      return afflictedText;
+      affectedText = affectedText.Replace(@"[{abw_Firma}]", string.Empty);
+      affectedText = affectedText.Replace(@"[{abw_Anrede}]", string.Empty);
+      affectedText = affectedText.Replace(@"[{abw_Vorname}]", differingAddress.FirstName);
+      affectedText = affectedText.Replace(@"[{abw_Nachname}]", differingAddress.LastName);
+      affectedText = affectedText.Replace(@"[{abw_Strasse}]", differingAddress.Street);
+      affectedText = affectedText.Replace(@"[{abw_Hausnummer}]", differingAddress.Number);
+      affectedText = affectedText.Replace(@"[{abw_PLZ}]", differingAddress.ZipCode);
+      affectedText = affectedText.Replace(@"[{abw_Ort}]", differingAddress.CityName);
+      return affectedText;
     }
 
-    private static string ReplaceAccountRelationship(string afflictedText, AccountRelationship accountRelationship)
+    private static string ReplaceAccountRelationship(string affectedText, AccountRelationship accountRelationship)
     {
-      afflictedText = afflictedText.Replace(@"[{abw_Kontoinhaber}]", accountRelationship.AccountHolder);
-      afflictedText = afflictedText.Replace(@"[{Bank}]", accountRelationship.BankName);
-      afflictedText = afflictedText.Replace(@"[{Konto}]", accountRelationship.Account);
-      afflictedText = afflictedText.Replace(@"[{BLZ}]", accountRelationship.BankCode);
-      return afflictedText;
+      affectedText = affectedText.Replace(@"[{abw_Kontoinhaber}]", accountRelationship.AccountHolder);
+      affectedText = affectedText.Replace(@"[{Bank}]", accountRelationship.BankName);
+      affectedText = affectedText.Replace(@"[{Konto}]", accountRelationship.Account);
+      affectedText = affectedText.Replace(@"[{BLZ}]", accountRelationship.BankCode);
+      return affectedText;
     }
 
-    private string ReplaceInterValues(string afflictedText)
+    private string ReplaceInterValues(string affectedText)
     {
-      afflictedText = afflictedText.Replace(@"[{Intern_Ergebnis-Kommentar}]", string.Empty);
-      afflictedText = afflictedText.Replace(@"[{Intern_Kampagnenname}]", string.Empty);
-      afflictedText = afflictedText.Replace(@"[{Intern_Agentenname}]", agentName);
+      affectedText = affectedText.Replace(@"[{Intern_Ergebnis-Kommentar}]", string.Empty);
+      affectedText = affectedText.Replace(@"[{Intern_Kampagnenname}]", string.Empty);
+      affectedText = affectedText.Replace(@"[{Intern_Agentenname}]", agentName);
       // Both time and date are taken from separate DateTime.Now reads, so around midnight they can
       // fall on different sides of the date change.
-      afflictedText = afflictedText.Replace(@"[{Intern_SendTime}]", AcdSession.GetUserTimeFromLocalTime(DateTime.Now).ToString("T", new CultureInfo(Captions.SpecificCulture)));
-      afflictedText = afflictedText.Replace(@"[{Intern_SendDate}]", AcdSession.GetUserTimeFromLocalTime(DateTime.Now).ToString("D", new CultureInfo(Captions.SpecificCulture)));
-      return afflictedText;
+      affectedText = affectedText.Replace(@"[{Intern_SendTime}]", AcdSession.GetUserTimeFromLocalTime(DateTime.Now).ToString("T", new CultureInfo(Captions.SpecificCulture)));
+      affectedText = affectedText.Replace(@"[{Intern_SendDate}]", AcdSession.GetUserTimeFromLocalTime(DateTime.Now).ToString("D", new CultureInfo(Captions.SpecificCulture)));
+      return affectedText;
     }
 
-    private string ReplaceInterEmsValues(string afflictedText)
+    private string ReplaceInterEmsValues(string affectedText)
     {
-      afflictedText = afflictedText.Replace(@"[{Name}]", emsInfo.Name);
-      afflictedText = afflictedText.Replace(@"[{ExternalKey}]", emsInfo.ExternalKey);
-      afflictedText = afflictedText.Replace(@"[{ExternalKey2}]", emsInfo.ExternalKey2);
-      afflictedText = afflictedText.Replace(@"[{Rufnummer}]", emsInfo.Rufnummer);
-      afflictedText = afflictedText.Replace(@"[{Mailaddress}]", emsInfo.Mailaddress);
-      afflictedText = afflictedText.Replace(@"[{GroupName}]", emsInfo.GroupName);
-      afflictedText = afflictedText.Replace(@"[{OutboundNumber}]", emsInfo.OutboundNumber);
-      afflictedText = afflictedText.Replace(@"[{UmsInputName}]", emsInfo.UmsInputName);
-      afflictedText = afflictedText.Replace(@"[{SourceIdentifierName}]", emsInfo.SourceIdentifierName);
-      return afflictedText;
+      affectedText = affectedText.Replace(@"[{Name}]", emsInfo.Name);
+      affectedText = affectedText.Replace(@"[{ExternalKey}]", emsInfo.ExternalKey);
+      affectedText = affectedText.Replace(@"[{ExternalKey2}]", emsInfo.ExternalKey2);
+      affectedText = affectedText.Replace(@"[{Rufnummer}]", emsInfo.Rufnummer);
+      affectedText = affectedText.Replace(@"[{Mailaddress}]", emsInfo.Mailaddress);
+      affectedText = affectedText.Replace(@"[{GroupName}]", emsInfo.GroupName);
+      affectedText = affectedText.Replace(@"[{OutboundNumber}]", emsInfo.OutboundNumber);
+      affectedText = affectedText.Replace(@"[{UmsInputName}]", emsInfo.UmsInputName);
+      affectedText = affectedText.Replace(@"[{SourceIdentifierName}]", emsInfo.SourceIdentifierName);
+      return affectedText;
     }
 
     /// <summary>
     /// Lazy ".*?" stops at the first "}]", so "[{A}] text [{B}]" drops only the two tokens and
     /// keeps " text ".
     /// </summary>
-    private static string DeleteUnnecessaryPlaceHolders(string afflictedText)
+    private static string DeleteUnnecessaryPlaceHolders(string affectedText)
     {
       Regex regex1 = new Regex(@"\[\{.*?\}\]");
-      afflictedText = regex1.Replace(afflictedText, string.Empty);
+      affectedText = regex1.Replace(affectedText, string.Empty);
 
-      return afflictedText;
+      return affectedText;
     }
 
     #endregion
