@@ -131,8 +131,7 @@ namespace AgentClient.Core.Acd
         /// </summary>
         public IList GetEmptyColumnName()
         {
-            IList output = Fields.Where(x => string.IsNullOrEmpty(x.ColumnName)).ToList();
-            return output;
+            return Fields.Where(x => string.IsNullOrEmpty(x.ColumnName)).ToList();
         }
     }
 

@@ -3630,8 +3630,7 @@ else throw new InvalidStateOrNotPermittedException("");
             if (text == null)
                 text = string.Empty;
 
-            Regex r = new Regex(pattern);
-            return r.IsMatch(text);
+            return new Regex(pattern).IsMatch(text);
         }
 
         /// <summary>
@@ -3746,8 +3745,7 @@ else throw new InvalidStateOrNotPermittedException("");
                 {
                     data.PrefAgent = acdAgent.AgentId;
                 }
-                var request = new AcdFollowUpRequest(acdAgent.GetAgentId, CurrentMessage.UmsMessageId, data.PrefAgent, data.DestinationGroup, data.SnoozeTime);
-                acdAgent.Send(request);
+                acdAgent.Send(new AcdFollowUpRequest(acdAgent.GetAgentId, CurrentMessage.UmsMessageId, data.PrefAgent, data.DestinationGroup, data.SnoozeTime));
             }
             else
             {

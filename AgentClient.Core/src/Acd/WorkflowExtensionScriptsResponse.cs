@@ -30,8 +30,7 @@ namespace AgentClient.Core.Acd
                 var code = param[3].GetString();
                 DateTime lastUpdate = param[4].GetDateTime();
 
-                WorkflowExtensionScript workflowExtensionScript = new WorkflowExtensionScript(workflowExtensionScriptsId, name, mimeType, code, lastUpdate);
-                workflowExtensionScripts.Add(workflowExtensionScript);
+                workflowExtensionScripts.Add(new WorkflowExtensionScript(workflowExtensionScriptsId, name, mimeType, code, lastUpdate));
             }
         }
 

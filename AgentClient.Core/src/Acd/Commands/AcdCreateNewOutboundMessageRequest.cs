@@ -19,8 +19,7 @@ namespace AgentClient.Core.Acd.Commands
 		{
 			get
 			{
-				string commandParameter = OutgoingMessage.Convert(groupId);	
-				return commandParameter;
+				return OutgoingMessage.Convert(groupId);
 			}
 		}
 	}

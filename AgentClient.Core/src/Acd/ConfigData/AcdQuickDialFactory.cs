@@ -11,8 +11,7 @@ namespace AgentClient.Core.Acd.ConfigData
     {
         public static IEnumerable<AcdQuickDial> CreateCustody(IEnumerable<DataItems> dataItems)
         {
-            var result = new AcdQuickDialCustody(CreateList(dataItems));
-            return result;
+            return new AcdQuickDialCustody(CreateList(dataItems));
         }
 
         private static IEnumerable<AcdQuickDial> CreateList(IEnumerable<DataItems> dataItems)

@@ -404,8 +404,7 @@ namespace AgentClient.Core.Acd.ConfigData
         {
             string text = string.Format("{0}", data);
             // The log text is cut to 500000 characters.
-            int num = 500000;
-            return text.Limit(num);
+            return text.Limit(500000);
         }
 
         internal Dictionary<int, List<int>> TreeCallReasons => CustomerConfigData.treeCallReasons;

@@ -136,8 +136,7 @@ namespace AgentClient.Core.Acd.ConfigData
                 {
                     continue;
                 }
-                EmailReason emailReason = new EmailReason(item[0].GetInt(), item[1].GetString());
-                items.Add(emailReason);
+                items.Add(new EmailReason(item[0].GetInt(), item[1].GetString()));
             }
 
             return items;

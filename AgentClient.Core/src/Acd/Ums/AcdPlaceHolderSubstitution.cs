@@ -178,8 +178,7 @@ namespace AgentClient.Core.Acd.Ums
     /// </summary>
     private static string DeleteUnnecessaryPlaceHolders(string affectedText)
     {
-      Regex regex1 = new Regex(@"\[\{.*?\}\]");
-      affectedText = regex1.Replace(affectedText, string.Empty);
+      affectedText = new Regex(@"\[\{.*?\}\]").Replace(affectedText, string.Empty);
 
       return affectedText;
     }
