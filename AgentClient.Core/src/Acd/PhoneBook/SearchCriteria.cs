@@ -51,7 +51,7 @@ namespace AgentClient.Core.Acd.PhoneBook
 			    else {
 					// The old format sends the enum name, so the combined values (1000 and up) are
 					// sent with an empty code and a warning is logged.
-					if ((int) filter.FilterCriterion < 1000) {
+					if ((int) filter.FilterCriterion < (int) SearchCriterion.AllContactSources) {
 						filtercriterion = filter.FilterCriterion.ToString(); 
 					}
 				    else {
