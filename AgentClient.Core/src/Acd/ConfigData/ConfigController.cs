@@ -1462,7 +1462,7 @@ namespace AgentClient.Core.Acd.ConfigData
             get
             {
                 // return seconds in miliseconds
-                int value = this.customerConfig != null ? this.customerConfig.CustomerExtendedSettings.NonVoiceRequestInterval : 5;
+                int value = this.customerConfig != null ? this.customerConfig.CustomerExtendedSettings.NonVoiceRequestInterval : CustomerExtendedSettings.DefaultNonVoiceRequestInterval;
                 return value * 1000;
             }
         }
