@@ -10,22 +10,22 @@ namespace AgentClient.Core.Acd.StandingData
 		/// <summary>Since Miv 5.0, CallAccept and CallSetup messages of the Acd response with a standing data entry.
 		/// Here an unconventional character is used to delimit the records and another one to delimit within the records,
 		/// which amounts to the necessity of in-advance transformation before using the well established methods to transform to an StandingDataEntry.</summary>
-		/// <param name="inconvenientSeparated">Comprises one to 8 records in case of call setup and one record in case of call accepted.</param>
+		/// <param name="unconventionalString">Comprises one to 8 records in case of call setup and one record in case of call accepted.</param>
 		/// <param name="delimiter1">The suggested field and record delimiting characters.</param>
 		/// <param name="delimiter2">The suggested, another field-delimiting character.</param>
 		/// <param name="delimiter3">The suggested, another record-delimiting character.</param>
 		/// <returns> A Dictionary of standing data entries, containing one to 8 standing data entries.Indexed by the entry ids. At greatest a standing data entry has an Id greater than zero. </returns>
-	    public static Dictionary<int, StandingDataEntry> CreateFromUnconventionalString(string inconvenientSeparated, int delimiter1, int delimiter2, int delimiter3)
+	    public static Dictionary<int, StandingDataEntry> CreateFromUnconventionalString(string unconventionalString, int delimiter1, int delimiter2, int delimiter3)
 		{
 			// The three replacements run in this order, so a delimiter that equals S[1] or S[2] is
 			// already mapped before a later replacement sees it; reordering them can merge record
 			// and field boundaries.
-			inconvenientSeparated = inconvenientSeparated.Replace(PowerMessage.S[delimiter1], PowerMessage.S[1]);
-			inconvenientSeparated = inconvenientSeparated.Replace(PowerMessage.S[delimiter2], PowerMessage.S[2]);
-			inconvenientSeparated = inconvenientSeparated.Replace(PowerMessage.S[delimiter3], PowerMessage.S[3]);
+			unconventionalString = unconventionalString.Replace(PowerMessage.S[delimiter1], PowerMessage.S[1]);
+			unconventionalString = unconventionalString.Replace(PowerMessage.S[delimiter2], PowerMessage.S[2]);
+			unconventionalString = unconventionalString.Replace(PowerMessage.S[delimiter3], PowerMessage.S[3]);
 			// After normalisation the string uses the standard S[1]/S[2]/S[3] separators, so
 			// DataItems parses it at level 0 like any other message.
-			var dataItems = new DataItems(inconvenientSeparated, 0);
+			var dataItems = new DataItems(unconventionalString, 0);
 			return CreateDictionary(dataItems);
 		}
 
