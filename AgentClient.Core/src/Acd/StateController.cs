@@ -3404,11 +3404,11 @@ else throw new InvalidStateOrNotPermittedException("");
             get
             {
                 var groupUid = configController.GetCurrentGroupConfig().ChatEntranceUuid;
-                var coWithMe = configController.GetCurrentGroupConfig().MeetMeCoBrowsing;
+                var meetMeCoBrowsing = configController.GetCurrentGroupConfig().MeetMeCoBrowsing;
                 var meetMe = !string.IsNullOrEmpty(groupUid);
 
 
-                return ((currentExtState.Value == ExtendedStateValues.Connected || currentExtState.Value == ExtendedStateValues.OutboundConnected) && (coWithMe || meetMe));
+                return ((currentExtState.Value == ExtendedStateValues.Connected || currentExtState.Value == ExtendedStateValues.OutboundConnected) && (meetMeCoBrowsing || meetMe));
             }
         }
 
