@@ -1058,16 +1058,16 @@ namespace AgentClient.Core.Acd
             }
 
             // 1, reason bestimmen
-            var childalreason = groupFeatures?.CallReasons?.FirstOrDefault(reason => reason.DisplayDescription.Equals(contactReasonDescription));
+            var childReason = groupFeatures?.CallReasons?.FirstOrDefault(reason => reason.DisplayDescription.Equals(contactReasonDescription));
 
 
             // 2, parent in tree suchen 
             CallReason parentReason = null;
-            if (childalreason != null && configController?.GetTreeCallReasons != null)
+            if (childReason != null && configController?.GetTreeCallReasons != null)
             {
                 foreach (var treeCallReason in configController.GetTreeCallReasons)
                 {
-                    if (treeCallReason.Value.Contains(childalreason.ItemId))
+                    if (treeCallReason.Value.Contains(childReason.ItemId))
                     {
                         parentReason = groupFeatures?.CallReasons?.FirstOrDefault(reason => reason.ItemId == treeCallReason.Key);
                         if (parentReason != null)
@@ -1081,7 +1081,7 @@ namespace AgentClient.Core.Acd
             {
                 return new TimeDependantCallReason(startTimeSpan, null, (DateTime.Now - startTimeSpan).TotalSeconds)
                 {
-                    CallReason = new TreeCallReason(parentReason, childalreason),
+                    CallReason = new TreeCallReason(parentReason, childReason),
                 };
             }
 
@@ -3404,11 +3404,11 @@ else throw new InvalidStateOrNotPermittedException("");
             get
             {
                 var groupUid = configController.GetCurrentGroupConfig().ChatEntranceUuid;
-                var coWithMe = configController.GetCurrentGroupConfig().MeetMeCoBrowsing;
+                var meetMeCoBrowsing = configController.GetCurrentGroupConfig().MeetMeCoBrowsing;
                 var meetMe = !string.IsNullOrEmpty(groupUid);
 
 
-                return ((currentExtState.Value == ExtendedStateValues.Connected || currentExtState.Value == ExtendedStateValues.OutboundConnected) && (coWithMe || meetMe));
+                return ((currentExtState.Value == ExtendedStateValues.Connected || currentExtState.Value == ExtendedStateValues.OutboundConnected) && (meetMeCoBrowsing || meetMe));
             }
         }
 
@@ -3630,8 +3630,7 @@ else throw new InvalidStateOrNotPermittedException("");
             if (text == null)
                 text = string.Empty;
 
-            Regex r = new Regex(pattern);
-            return r.IsMatch(text);
+            return new Regex(pattern).IsMatch(text);
         }
 
         /// <summary>
@@ -3746,8 +3745,7 @@ else throw new InvalidStateOrNotPermittedException("");
                 {
                     data.PrefAgent = acdAgent.AgentId;
                 }
-                var request = new AcdFollowUpRequest(acdAgent.GetAgentId, CurrentMessage.UmsMessageId, data.PrefAgent, data.DestinationGroup, data.SnoozeTime);
-                acdAgent.Send(request);
+                acdAgent.Send(new AcdFollowUpRequest(acdAgent.GetAgentId, CurrentMessage.UmsMessageId, data.PrefAgent, data.DestinationGroup, data.SnoozeTime));
             }
             else
             {
