@@ -694,7 +694,7 @@ namespace AgentClient.Core.Communication
                     Logger.TraceM("Proxy config addr: {0} port: {1}", this.acdAgent.ClientInitData.ProxyAddress, this.acdAgent.ClientInitData.ProxyPort);
                     if (this.acdAgent.ClientInitData.ProxyPort > 0)
                     {
-                        serverProxy = new WebProxy(this.acdAgent.ClientInitData.ProxyAddress, (int)this.acdAgent.ClientInitData.ProxyPort);
+                        serverProxy = new WebProxy(this.acdAgent.ClientInitData.ProxyAddress, this.acdAgent.ClientInitData.ProxyPort);
                     }
                     else
                     {

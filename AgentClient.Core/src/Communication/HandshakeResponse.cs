@@ -46,8 +46,8 @@ namespace AgentClient.Core.Communication
             // The fields are split on the level-1 separator. int.Parse throws on a missing or
             // non-numeric field, so a malformed handshake fails construction.
             string[] channels = data.Split(S[1]);
-            transactionId = int.Parse(channels[(int)Position.TransactionId]);
-            messageId = (PowerMessageId)int.Parse(channels[(int)Position.MessageId]);
+            transactionId = int.Parse(channels[Position.TransactionId]);
+            messageId = (PowerMessageId)int.Parse(channels[Position.MessageId]);
         }
 
         public HandshakeResponse(PowerMessage message)

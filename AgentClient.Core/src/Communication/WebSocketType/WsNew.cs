@@ -42,7 +42,7 @@ namespace AgentClient.Core.Communication.WebSocketType
 
                 if (!string.IsNullOrEmpty(setting.ProxyUrl))
                 {
-                    clientWebSocket.Options.Proxy = new WebProxy(setting.ProxyUrl, (int)setting.ProxyPort);
+                    clientWebSocket.Options.Proxy = new WebProxy(setting.ProxyUrl, setting.ProxyPort);
                 }
                 else
                 {
@@ -253,7 +253,7 @@ namespace AgentClient.Core.Communication.WebSocketType
             if (setting.HasProxy)
             {                
                 if(!string.IsNullOrEmpty(setting.ProxyUrl))
-                    clientWebSocket.Options.Proxy = new WebProxy(setting.ProxyUrl, (int)setting.ProxyPort);
+                    clientWebSocket.Options.Proxy = new WebProxy(setting.ProxyUrl, setting.ProxyPort);
                 else
                     clientWebSocket.Options.Proxy = WebRequest.GetSystemWebProxy();
                 

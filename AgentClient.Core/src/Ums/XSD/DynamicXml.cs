@@ -253,7 +253,7 @@ using System.Xml.XPath;
 	                    return true;
 	                }
 
-	                var element = _root.Element((string) binder.Name);
+	                var element = _root.Element(binder.Name);
 
 	                if (element != null)
 	                {
@@ -274,7 +274,7 @@ using System.Xml.XPath;
 	                    return true;
 	                }
 
-	                _root.Add(new XAttribute((string) binder.Name, value));
+	                _root.Add(new XAttribute(binder.Name, value));
 	            }
 	            return true;
 	        }
@@ -288,20 +288,20 @@ using System.Xml.XPath;
 	        public override bool TryGetMember(GetMemberBinder binder, out object result)
 	        {
 	            result = null;
-	            var attribute = _root.Attribute((string) binder.Name);
+	            var attribute = _root.Attribute(binder.Name);
 	            if (attribute != null)
 	            {
 	                result = attribute.Value;
 	                return true;
 	            }
 
-	            var childs = _root.Elements((string) binder.Name);
+	            var childs = _root.Elements(binder.Name);
 	            if (childs.Count() > 1)
 	            {
 	                result = childs.Select(n => new DynamicXml(n)).ToList();
 	                return true;
 	            }
-	            var element = _root.Element((string) binder.Name);
+	            var element = _root.Element(binder.Name);
 	            if (element != null)
 	            {
 	                result = new DynamicXml(element);
