@@ -79,8 +79,7 @@ namespace AgentClient.Core
             {
                 try
                 {
-                    IDataObject dataObject = Clipboard.GetDataObject();
-                    return dataObject;
+                    return Clipboard.GetDataObject();
                 }
                 catch (Exception)
                 {
@@ -107,8 +106,7 @@ namespace AgentClient.Core
             {
                 try
                 {
-                    var text = Clipboard.GetText();
-                    return text;
+                    return Clipboard.GetText();
                 }
                 catch (Exception)
                 {
@@ -135,8 +133,7 @@ namespace AgentClient.Core
             {
                 var hWnd = DllImportUser32.GetClipboardOwner();
                 DllImportUser32.GetWindowThreadProcessId(hWnd, out processId);
-                var process = Process.GetProcessById((int)processId);
-                return process;
+                return Process.GetProcessById((int)processId);
             }
             catch (Exception e)
             {

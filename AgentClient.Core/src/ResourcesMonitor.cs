@@ -74,8 +74,7 @@ namespace AgentClient.Core
             try
             {
                 // bytes
-                var usage = Process.GetCurrentProcess().PrivateMemorySize64;
-                return usage;
+                return Process.GetCurrentProcess().PrivateMemorySize64;
             }
             catch (PlatformNotSupportedException e)
             {

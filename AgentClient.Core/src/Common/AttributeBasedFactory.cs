@@ -79,8 +79,7 @@ namespace AgentClient.Core.Common
             try
             {
                 ConstructorInfo constructorInfo = constructorInfos[significantProperty];
-                TClass o = (TClass)constructorInfo.Invoke(parameters);
-                return o;
+                return (TClass)constructorInfo.Invoke(parameters);
             }
             catch (Exception ex)
             {

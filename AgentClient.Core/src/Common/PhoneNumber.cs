@@ -43,8 +43,7 @@ namespace AgentClient.Core.Common
             if (completeNumber.Substring(0, number.Length) != number)
                 throw new ArgumentException("completeNumber dosn't starts with number");
 
-            string extension = completeNumber.Substring(number.Length);
-            return extension;
+            return completeNumber.Substring(number.Length);
         }
 
         /// <summary>

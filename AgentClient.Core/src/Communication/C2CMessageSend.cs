@@ -31,8 +31,7 @@ namespace AgentClient.Core.Communication
             get
             {
                 byte[] data = System.Convert.FromBase64String(this.payload);
-                string decodedString = Encoding.UTF8.GetString(data);
-                return decodedString;
+                return Encoding.UTF8.GetString(data);
             }
         }
     }

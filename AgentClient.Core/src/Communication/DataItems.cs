@@ -329,8 +329,7 @@ namespace AgentClient.Core.Communication
         /// </summary>
         public Color GetColor()
         {
-            var datatest = layerValues[0];
-            if (!Regex.IsMatch(datatest, "([0-9]|[a-f]|[A-F]){6}\\b")) throw new ArgumentException();
+            if (!Regex.IsMatch(layerValues[0], "([0-9]|[a-f]|[A-F]){6}\\b")) throw new ArgumentException();
             
 
             var data = layerValues[0];
@@ -488,8 +487,7 @@ namespace AgentClient.Core.Communication
 
             int b;
             int.TryParse(layerValues[0], out b);
-            bool result = b > 0;
-            return result;
+            return b > 0;
         }
 
         public DateTime GetDateTime(DateTime defaultValue)

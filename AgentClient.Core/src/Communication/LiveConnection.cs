@@ -414,8 +414,7 @@ namespace AgentClient.Core.Communication
         private int GetCurrentServerIndex()
         {
             IAgentServerConnection current = serverList.First(x => x.CurrentServerConection == this.AgentServerConnection.CurrentServerConection);
-            int index = serverList.IndexOf(current);
-            return index;
+            return serverList.IndexOf(current);
         }
         #endregion
 
@@ -770,8 +769,7 @@ namespace AgentClient.Core.Communication
 
                 return false;
             }
-            bool ret = true;
-            return ret;
+            return true;
         }
 
         private bool Authorize()

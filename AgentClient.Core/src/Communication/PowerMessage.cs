@@ -206,8 +206,7 @@ namespace AgentClient.Core.Communication
                 int charCount = utf8Decoder.GetCharCount(todecode_byte, 0, todecode_byte.Length);
                 char[] decodeChar = new char[charCount];
                 utf8Decoder.GetChars(todecode_byte, 0, todecode_byte.Length, decodeChar, 0);
-                string result = new String(decodeChar);
-                return result;
+                return new String(decodeChar);
             }
             catch (Exception e)
             {

@@ -514,9 +514,7 @@ namespace AgentClient.Core.Ums
             {
                 filename = "C:\\Users\\devuser\\Source\\xml_spec\\functionalfield_response_example.xml";
             }
-            var mockPath = filename;
-            var fileContent = File.ReadAllText(mockPath);
-            return fileContent;
+            return File.ReadAllText(filename);
         }
 
     }

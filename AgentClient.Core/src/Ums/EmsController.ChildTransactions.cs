@@ -205,8 +205,7 @@ namespace AgentClient.Core.Ums
         private ShellExecuteCall createExecuteCall(string url, bool useExternal)
         {
             var operation = useExternal ? ShellExecuteOperation.Open : ShellExecuteOperation.OpenAgentClientBrowser;
-            var executeCall = new ShellExecuteCall(operation, url, "", "", ShellExecuterShowCmd.Show, "Chat", true, ShellExecuteAcdFeatureType.HttpRequestBlock);
-            return executeCall;
+            return new ShellExecuteCall(operation, url, "", "", ShellExecuterShowCmd.Show, "Chat", true, ShellExecuteAcdFeatureType.HttpRequestBlock);
         }
 
         #region Overrides of UmsInboundController

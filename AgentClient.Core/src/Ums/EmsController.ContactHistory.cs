@@ -14,8 +14,7 @@ namespace AgentClient.Core.Ums
   {
     internal List<CallHistoryEntry> GetContactHistory(string mailaddress, string phonenumber, string subject = "", string direction = "")
     {
-      var ret = GetContactHistoryForEmsChannel(mailaddress, phonenumber).ToList();
-      return ret;
+      return GetContactHistoryForEmsChannel(mailaddress, phonenumber).ToList();
     }
 
     /// <summary>

@@ -203,8 +203,7 @@ namespace AgentClient.Core.Ums
 
         public bool IsChannelAvailable(UmsChannelKind channelKind)
         {
-            var isAvailable = availableChannels != null && availableChannels.Contains(channelKind);
-            return isAvailable;
+            return availableChannels != null && availableChannels.Contains(channelKind);
         }
 
         public override string ToString()

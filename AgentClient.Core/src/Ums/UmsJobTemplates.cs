@@ -49,8 +49,7 @@ namespace AgentClient.Core.Ums
 
         private static UmsTemplate GetTemplate(DataItems dataItems)
         {
-            var template = new UmsTemplate(dataItems[0].GetString(), (UmsChannelTemplateStates)dataItems[1].GetInt());
-            return template;
+            return new UmsTemplate(dataItems[0].GetString(), (UmsChannelTemplateStates)dataItems[1].GetInt());
         }
 
         /// <summary>

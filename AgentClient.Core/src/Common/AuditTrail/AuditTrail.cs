@@ -92,8 +92,7 @@ namespace AgentClient.Core.Common.AuditTrail
         /// </summary>
         public static void Append(Agent agent, ShellExecuteCall shellCall)
         {
-            string text = shellCall.File;
-            Append(agent,AuditType.HttpRequest, text);
+            Append(agent,AuditType.HttpRequest, shellCall.File);
         }
 
         private static AuditTrailInformation LogHttpRequest(string text)
