@@ -1168,7 +1168,7 @@ namespace AgentClient.App.Controls
                 // case.
                 if(!tmpData.Equals(lastRequestData) || forceFetch)
                 {
-                    emsController.QueryFunctionalFieldsContest(tmpData, gridView.RowCount);
+                    emsController.QueryFunctionalFieldContents(tmpData, gridView.RowCount);
                     lastRequestData = tmpData;
                 }
                 

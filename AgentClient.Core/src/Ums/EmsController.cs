@@ -366,7 +366,7 @@ namespace AgentClient.Core.Ums
         /// of being logged. The result is handed to FFContents, which fills the cached field
         /// values.
         /// </summary>
-        public void QueryFunctionalFieldsContest(string postData, int limit = 100)
+        public void QueryFunctionalFieldContents(string postData, int limit = 100)
         {
             postData = convertPostData(postData);
             
