@@ -419,9 +419,9 @@ namespace AgentClient.Core.Ums
                 foreach (var address in list)
                 {
                     var addressValid = false;
-                    var testit = new MailAddress(address);
+                    var parsedAddress = new MailAddress(address);
                     // At least 2 parts!
-                    var parts = testit.Host.Split('.').ToList();
+                    var parts = parsedAddress.Host.Split('.').ToList();
                     // local part of the top-level-domain is mandatory
                     var lastDomainPart = parts.LastOrDefault();
                     parts.Remove(lastDomainPart);
