@@ -31,7 +31,7 @@ namespace AgentClient.Core.Communication
         public PowerHeader(PowerMessageId messageId)
         {
             this.messageId = messageId;
-            this.magic = 0xffff;
+            this.magic = MagicNumber;
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace AgentClient.Core.Communication
 
         private void CopyFromMessage(OutgoingMessage message)
         {
-            this.magic = 0xffff;
+            this.magic = MagicNumber;
             this.messageId = message.Id;
             this.crypted = message.Crypted;
             this.handshake = message.Handshake;
@@ -62,7 +62,7 @@ namespace AgentClient.Core.Communication
             this.magic = BitConverter.ToUInt16(headerData, 0);
             // Any first two bytes other than 0xffff reject the header before other fields are
             // read.
-            if (this.magic != 0xffff) throw new InvalidHeaderException();
+            if (this.magic != MagicNumber) throw new InvalidHeaderException();
             this.serverInterfaceId = BitConverter.ToUInt16(headerData, 2);
             this.messageId = (PowerMessageId)BitConverter.ToUInt32(headerData, 4);
             this.contentLength = BitConverter.ToUInt32(headerData, 8);
@@ -149,7 +149,7 @@ namespace AgentClient.Core.Communication
                 options |= Options.HandShake;
 
             // Must stay HeaderSize bytes; the offsets below match the parsing constructor.
-            var data = new byte[16];
+            var data = new byte[HeaderSize];
 
 
             // BitConverter uses the machine's byte order, so both ends must agree on it; on x86
