@@ -408,7 +408,7 @@ namespace AgentClient.Core.Communication
                     // The 16-byte header is built last, after the cache is filled, because it
                     // carries the payload length: cache length minus 16, e.g. 116 bytes gives 100.
                     Array.ConstrainedCopy(
-                                          messageAsPowerHeader.GetData(23, (uint)(message.SendDataCache.Length - PowerHeader.HeaderSize), (ushort)message.TransactionId), 0,
+                                          messageAsPowerHeader.GetData(ServerMessageInterfaceId, (uint)(message.SendDataCache.Length - PowerHeader.HeaderSize), (ushort)message.TransactionId), 0,
                                           message.SendDataCache,                                                      0, PowerHeader.HeaderSize);
 
                     Logger.Debug("#{6} [{5}] -{4} TX->{6} | Data-Channel | {3} TransactionId={2} send: {0} Bytes Data={1}",

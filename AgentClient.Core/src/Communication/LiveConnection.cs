@@ -43,9 +43,9 @@ namespace AgentClient.Core.Communication
         private int lastSendPingNumber;
         private int lastReceivedPongNumber;
 
-        private ushort loginServerInterfaceId = 23;
+        private ushort loginServerInterfaceId = ServerMessageInterfaceId;
 
-        private ushort agreedUponMiv = 23;
+        private ushort agreedUponMiv = ServerMessageInterfaceId;
 
         #endregion
 
@@ -158,7 +158,7 @@ namespace AgentClient.Core.Communication
         protected internal void Login(LoginRequest loginRequest)
         {
             Logger.Debug("#{4} [{3}] {0}.{1}: {2}", MethodInfo.GetCurrentMethod().DeclaringType.Name, MethodInfo.GetCurrentMethod().Name, loginRequest, ClientInitData.Service, 202);
-            loginServerInterfaceId = 23;
+            loginServerInterfaceId = ServerMessageInterfaceId;
             this.loginRequest = loginRequest;
             loginRequest.Mode = LoginMode.Human;
             PerformState();
@@ -1123,9 +1123,9 @@ namespace AgentClient.Core.Communication
                     // offering 25 gives 23, while one offering 20 keeps 20. Every later non-login
                     // header uses this value.
                     agreedUponMiv = ((LoginConfirm)message).ServerInterfaceId;
-                    if (23 < agreedUponMiv)
+                    if (ServerMessageInterfaceId < agreedUponMiv)
                     {
-                        agreedUponMiv = 23;
+                        agreedUponMiv = ServerMessageInterfaceId;
                     }
                 }
                 // The session key and LoginResponse must be set before PerformState. Otherwise

@@ -264,7 +264,7 @@ namespace AgentClient.Core.Communication
 					var header = new PowerHeader(message, false);
 					message.SentTime = DateTime.Now;
 					// Update lenght in header
-					Array.ConstrainedCopy(header.GetData(23, (uint)(message.SendDataCache.Length - PowerHeader.HeaderSize), (ushort)message.TransactionId), 0, message.SendDataCache, 0, PowerHeader.HeaderSize);
+					Array.ConstrainedCopy(header.GetData(ServerMessageInterfaceId, (uint)(message.SendDataCache.Length - PowerHeader.HeaderSize), (ushort)message.TransactionId), 0, message.SendDataCache, 0, PowerHeader.HeaderSize);
 					Logger.Debug("-{4} TX->{5} | Transfer-Channel | {3} TransactionId={2} send: {0} Bytes Data={1}", message.SendDataCache.Length, message.GetLogAbleData(message.LastDataCache), message.TransactionId, message, AgentServerConnection.Name, AgentServerConnection.Info);
 					AgentServerConnection.Send(message, SessionKey);
 				}
