@@ -242,7 +242,7 @@ namespace AgentClient.Core.TapiController {
         }
 
         public LINEDISCONNECTMODE DisconnectMode {
-            get { return (LINEDISCONNECTMODE) (tapiCall?.DisconnectMode ?? 0); }
+            get { return tapiCall?.DisconnectMode ?? 0; }
         }
 
         public LineSetupInfo SetupInfo {
@@ -333,7 +333,7 @@ namespace AgentClient.Core.TapiController {
         #region overrides
 
         public LINECALLSTATE State {
-            get { return (LINECALLSTATE) (tapiCall?.LineCallState ?? LINECALLSTATE.UNKNOWN); }
+            get { return tapiCall?.LineCallState ?? LINECALLSTATE.UNKNOWN; }
         }
 
         public override string ToString() {
