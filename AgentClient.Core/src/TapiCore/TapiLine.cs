@@ -208,7 +208,7 @@ namespace AgentClient.Core.TapiCore
             }
 
             // Create a call object
-            ITapiCall tapiCall = (ITapiCall)new TapiCall(this, Tapi, false);
+            ITapiCall tapiCall = new TapiCall(this, Tapi, false);
 
             // Make a specified call
             tapiCall.MakeCall(destination, countryCode,
@@ -277,7 +277,7 @@ namespace AgentClient.Core.TapiCore
             }
 
             // Create a call object
-            ITapiCall tapiCall = (ITapiCall)new TapiCall(this, Tapi, false);
+            ITapiCall tapiCall = new TapiCall(this, Tapi, false);
             // Make a specified call
             tapiCall.MakeCall(destination, fakedCallerNumber, countryCode,
                 new AsyncCallback(delegate(IAsyncResult asyncResult)
