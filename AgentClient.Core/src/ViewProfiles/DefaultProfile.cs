@@ -12,8 +12,7 @@ namespace AgentClient.Core.ViewProfiles
         /// </summary>
         public static ViewProfile CreateDefaultAcdProfile(string name, ProfileTypes profileType)
         {
-            var viewProfile = new ViewProfile(name, profileType, DefaultAcdDockPanelConfig);
-            return viewProfile;
+            return new ViewProfile(name, profileType, DefaultAcdDockPanelConfig);
         }
 
         public static ViewProfile CreateDefaultDialerProfile(string name, ProfileTypes profileType = ProfileTypes.Agent)

@@ -35,8 +35,7 @@ namespace AgentClient.Core.ViewProfiles
         {
             try
             {
-                var viewProfilesSettings = args.ViewProfilesSettings;
-                SetViewProfilesSettings(viewProfilesSettings);
+                SetViewProfilesSettings(args.ViewProfilesSettings);
             }
             catch (Exception e)
             {

@@ -164,8 +164,7 @@ namespace AgentClient.Core.Snom.SnomPhone
             {
                 throw new Exception("Invalid http request: " + headerLine);
             }
-            string httpUrl = tokens[1];
-            return httpUrl;
+            return tokens[1];
         }
 
         public void WriteSuccessResponse(StreamWriter writer)

@@ -45,8 +45,7 @@ namespace AgentClient.Core.Supervisor.Messages
         byte[] byteArray;
         byteArray = BitmapToByteArray(screenshot);
         var imageAsBase4 = System.Convert.ToBase64String(byteArray);
-        string data = myData + imageAsBase4;
-        return data;
+        return myData + imageAsBase4;
       }
     }
 
