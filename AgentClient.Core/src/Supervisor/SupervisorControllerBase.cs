@@ -896,7 +896,7 @@ using AgentClient.CrossCutting.Logger;
             {
                 get
                 {
-                    return 180;
+                    return ScreenShotParameter.SmallPictureHeight;
                 }
             }
 
@@ -904,7 +904,7 @@ using AgentClient.CrossCutting.Logger;
             {
                 get
                 {
-                    return 400;
+                    return ScreenShotParameter.SmallPictureWidth;
                 }
             }
 
