@@ -61,7 +61,7 @@ namespace AgentClient.Core.Audio
         /// Devices whose name cannot be found are not reported. A failed name lookup is retried
         /// once, then logged.
         /// </summary>
-        private void SendEvent(string deviceId, bool isAvailable, bool alsoInvoked = false)
+        private void SendEvent(string deviceId, bool isAvailable, bool isRetry = false)
         {
             try
             {
@@ -80,7 +80,7 @@ namespace AgentClient.Core.Audio
             }
             catch(Exception e)
             {
-                if(alsoInvoked)
+                if(isRetry)
                 {
                     Logger.ErrorException(e);
                 }
