@@ -109,11 +109,11 @@ namespace AgentClient.Core.Softphone
           return;
 
         StrongSimplifiedState state = newState.StrongSimplifiedState;
-        StrongSimplifiedState lastState1 = lastState.StrongSimplifiedState;
+        StrongSimplifiedState lastStrongState = lastState.StrongSimplifiedState;
         // Calls are cleared only when leaving Call or PreparingCall for a state outside both. A
         // move between Call and PreparingCall keeps the call.
-        bool flag = state == StrongSimplifiedState.Call || state == StrongSimplifiedState.PreparingCall;
-        if ((lastState1 == StrongSimplifiedState.Call || lastState1 == StrongSimplifiedState.PreparingCall) && !flag &&
+        bool isInCall = state == StrongSimplifiedState.Call || state == StrongSimplifiedState.PreparingCall;
+        if ((lastStrongState == StrongSimplifiedState.Call || lastStrongState == StrongSimplifiedState.PreparingCall) && !isInCall &&
             Softphone.ClearCall())
         {
           Logger.TraceM($"Call cleared after receiving extended state '{newState}'. Last state was '{lastState}'.");
