@@ -126,11 +126,11 @@ namespace AgentClient.Core.TapiCore
         {
             // Initialize struct fields
 
-            FieldInfo[] tis = obj.GetType().GetFields(
+            FieldInfo[] fields = obj.GetType().GetFields(
                 BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
 
             // Check every fields
-            foreach (FieldInfo info in tis)
+            foreach (FieldInfo info in fields)
             {
                 Type ft = info.FieldType;
                 // Array
