@@ -164,12 +164,12 @@ namespace AgentClient.Core.OpenCTI
                         case "CANDIAL":
                             //Retrieves a value saying if agent can dial
 
-                            var data2 = System.Text.Encoding.UTF8;
+                            var utf8 = System.Text.Encoding.UTF8;
 
                             if (acdsession.StateController.AbleToMakeCall)
-                                buffer = data2.GetBytes("1");
+                                buffer = utf8.GetBytes("1");
                             else
-                                buffer = data2.GetBytes("0");
+                                buffer = utf8.GetBytes("0");
 
                             break;
 
