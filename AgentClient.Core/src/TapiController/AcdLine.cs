@@ -253,23 +253,23 @@ namespace AgentClient.Core.TapiController {
         /// </summary>
         public string AbbreviateAddressIfPossible(string phonenumber) {
             try {
-                var shadowNumber = phonenumber.Replace(setupInfo.MainNumber, string.Empty).Trim();
-                if (tapiLine.InternalLength == shadowNumber.Length) {
-                    Logger.Debug("AbbreviateAddress: {0} -> {1}", phonenumber, shadowNumber);
-                    return shadowNumber;
+                var shortenedNumber = phonenumber.Replace(setupInfo.MainNumber, string.Empty).Trim();
+                if (tapiLine.InternalLength == shortenedNumber.Length) {
+                    Logger.Debug("AbbreviateAddress: {0} -> {1}", phonenumber, shortenedNumber);
+                    return shortenedNumber;
                 }
-                if (tapiLine.InternalLength < shadowNumber.Length) {
-                    shadowNumber = phonenumber.Replace(setupInfo.TrunkPrefixNat + setupInfo.AreaCode + setupInfo.MainNumber, string.Empty).Trim();
-                    if (tapiLine.InternalLength == shadowNumber.Length) {
-                        Logger.Debug("AbbreviateAddress: {0} -> {1}", phonenumber, shadowNumber);
-                        return shadowNumber;
+                if (tapiLine.InternalLength < shortenedNumber.Length) {
+                    shortenedNumber = phonenumber.Replace(setupInfo.TrunkPrefixNat + setupInfo.AreaCode + setupInfo.MainNumber, string.Empty).Trim();
+                    if (tapiLine.InternalLength == shortenedNumber.Length) {
+                        Logger.Debug("AbbreviateAddress: {0} -> {1}", phonenumber, shortenedNumber);
+                        return shortenedNumber;
                     }
                 }
-                if (tapiLine.InternalLength < shadowNumber.Length) {
-                    shadowNumber = phonenumber.Replace(setupInfo.TrunkPrefixInt + setupInfo.AreaCode + setupInfo.MainNumber, string.Empty).Trim();
-                    if (tapiLine.InternalLength == shadowNumber.Length) {
-                        Logger.Debug("AbbreviateAddress: {0} -> {1}", phonenumber, shadowNumber);
-                        return shadowNumber;
+                if (tapiLine.InternalLength < shortenedNumber.Length) {
+                    shortenedNumber = phonenumber.Replace(setupInfo.TrunkPrefixInt + setupInfo.AreaCode + setupInfo.MainNumber, string.Empty).Trim();
+                    if (tapiLine.InternalLength == shortenedNumber.Length) {
+                        Logger.Debug("AbbreviateAddress: {0} -> {1}", phonenumber, shortenedNumber);
+                        return shortenedNumber;
                     }
                 }
             } catch {
