@@ -207,6 +207,10 @@ namespace AgentClient.App.Forms {
 		public GroupMonitorController MonitorController {
 			set {
 				this.groupMonitorControl.MonitorController = value;
+				// As in the control, a null controller keeps the old list.
+				if (value != null) {
+					this.groupMonitorView = value.Items;
+				}
 			}
 		} // MonitorController
 
