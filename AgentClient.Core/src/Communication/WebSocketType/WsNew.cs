@@ -131,12 +131,13 @@ namespace AgentClient.Core.Communication.WebSocketType
                                 OnMessage?.Invoke(this, new JsonMessageArgs(jsonMessage));
                             }
 
-                            // This reset sits inside the try, so a message that fails to parse
-                            // stays in the buffer and gets prepended to the next frame.
                             message = string.Empty;
                         }
                         catch (Exception ex)
                         {
+                            // A message that fails to parse is dropped, so it is not prepended to
+                            // the next frame.
+                            message = string.Empty;
                             Logger.ErrorException(ex);
                             OnError?.Invoke(this, EventArgs.Empty);
                         }
