@@ -780,8 +780,8 @@ namespace AgentClient.App.Controls
         void HandleCellValueChanging(object sender, CellValueChangedEventArgs e)
         {
             var value = 0;
-            // An unparsable value counts as 0, which removes all entries for that reason.
-            int.TryParse(e.Value.ToString(), out value);
+            // An empty or unparsable value counts as 0, which removes all entries for that reason.
+            int.TryParse(e.Value?.ToString(), out value);
             var tempCallReason = gridView.GetRow(e.RowHandle) as CallReason;
             if (tempCallReason == null) 
                 return;
