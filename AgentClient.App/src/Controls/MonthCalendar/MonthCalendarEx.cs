@@ -249,9 +249,6 @@ namespace AgentClient.App.Controls.MonthCalendar
             if (e.Year != currentYear)
             {
                 currentYear = e.Year;
-                // A year change that keeps the month number, for example March 2012 to March 2013,
-                // ends here after the reset.
-                if (currentMonth == e.Month) return;
             }
 
             currentMonth = e.Month;
