@@ -252,9 +252,10 @@ namespace AgentClient.App.Controls.MonthCalendar
             }
 
             currentMonth = e.Month;
-            // Taken from value, not from the previous currentDay, so 31 clamped to 28 in February
-            // comes back as 31 in March while value still holds the 31st.
-            currentDay = value.Day;
+            // A date selected directly in the new month keeps its day. Otherwise the day is taken
+            // from value, not from the previous currentDay, so 31 clamped to 28 in February comes
+            // back as 31 in March while value still holds the 31st.
+            currentDay = SelectedDates.Count > 0 && SelectedDates[0].Year == e.Year && SelectedDates[0].Month == e.Month ? SelectedDates[0].Day : value.Day;
 
             // Every month has at least 28 days, so only later days can overflow. Example: the 31st
             // moving to February 2013 becomes 28, to February 2012 becomes 29.

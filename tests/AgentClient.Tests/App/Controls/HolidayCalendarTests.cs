@@ -73,6 +73,19 @@ namespace AgentClient.Tests.App.Controls
         }
 
         [Fact]
+        public void TurningTheHourKeepsTheDayOfTheValueGiven()
+        {
+            using (var control = new CalendarAndPickerControl { ShowCalendar = true, ShowTimePicker = true })
+            {
+                control.DateTimeValue = new DateTime(2024, 5, 15, 10, 30, 0);
+
+                StandInSession.Field<CoolTimePicker>(control, "coolTimePicker").Value = new DateTime(2024, 5, 15, 11, 30, 0);
+
+                Assert.Equal(new DateTime(2024, 5, 15, 11, 30, 0), control.DateTimeValue);
+            }
+        }
+
+        [Fact]
         public void TurningTheHourFrom23To0MovesTheCalendarAndPickerToTheNextDay()
         {
             using (var control = new CalendarAndPickerControl { ShowCalendar = true, ShowTimePicker = true })
