@@ -80,11 +80,11 @@ namespace AgentClient.App.Controls
             if (pictureBoxAgent == null)
                 return;
 
-            // The headset light is updated before the state icon and the text.
-            pictureBoxAgent.Image = GetHeadSetStateImage(StateView.GetSimplifiedAgentStateValue());
-
             if (stateView == null)
                 return;
+
+            // The headset light is updated before the state icon and the text.
+            pictureBoxAgent.Image = GetHeadSetStateImage(StateView.GetSimplifiedAgentStateValue());
 
             pictureBoxState.Image = stateView.GetImageAgentStatus23X20();
             labelDescription.Text = stateView.GetSimplifiedStateDescription();
