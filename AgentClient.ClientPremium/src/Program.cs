@@ -76,6 +76,10 @@ namespace AgentClient.ClientPremium
                 // Blocks until the context exits its message loop; the softphone lives as long as
                 // this call.
                 Application.Run(agentClientContext);
+
+                // The Chromium engine serves every browser of the process, so it is shut down
+                // once, on this thread, after the last window has closed.
+                CefSharp.Cef.Shutdown();
             }
             catch (Exception ex)
             {

@@ -97,9 +97,6 @@ namespace AgentClient.App.Controls
         /// </summary>
         ~ClientWebBrowserControl()
         {
-            //Perform the Shutdown
-            Cef.Shutdown();
-
             if (this.browserController != null)
             {
                 // Unhook event listeners
