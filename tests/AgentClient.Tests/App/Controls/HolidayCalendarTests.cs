@@ -1,6 +1,7 @@
 namespace AgentClient.Tests.App.Controls
 {
     using System;
+    using System.Collections.Generic;
     using AgentClient.App.Controls.MonthCalendar;
     using AgentClient.App.Controls.TimePicker;
     using AgentClient.App.ExtendedControls;
@@ -41,6 +42,21 @@ namespace AgentClient.Tests.App.Controls
         }
 
         [Fact]
+        public void YearStepMarksTheNewYearAndMovesTheSelection()
+        {
+            using (var calendar = new MonthCalendarEx())
+            {
+                calendar.Value = new DateTime(2024, 3, 29);
+
+                // The next-year button: the same month, one year on.
+                calendar.ActiveMonth.Set(3, 2025);
+
+                Assert.Equal(new DateTime(2025, 3, 29), calendar.SelectedDates[0]);
+                Assert.True(StandInSession.Field<Dictionary<DateTime, DateItem>>(calendar, "dateInfo").ContainsKey(new DateTime(2025, 3, 2)));
+            }
+        }
+
+        [Fact]
         public void SettingAnEqualValueRaisesNoValueChanged()
         {
             using (var calendar = new MonthCalendarEx())
@@ -53,6 +69,19 @@ namespace AgentClient.Tests.App.Controls
                 calendar.Value = new DateTime(2024, 5, 2);
 
                 Assert.Equal(1, raised);
+            }
+        }
+
+        [Fact]
+        public void TurningTheHourKeepsTheDayOfTheValueGiven()
+        {
+            using (var control = new CalendarAndPickerControl { ShowCalendar = true, ShowTimePicker = true })
+            {
+                control.DateTimeValue = new DateTime(2024, 5, 15, 10, 30, 0);
+
+                StandInSession.Field<CoolTimePicker>(control, "coolTimePicker").Value = new DateTime(2024, 5, 15, 11, 30, 0);
+
+                Assert.Equal(new DateTime(2024, 5, 15, 11, 30, 0), control.DateTimeValue);
             }
         }
 
