@@ -571,8 +571,8 @@ namespace AgentClient.Core.Blending
                     return;
 
                 // The current and blended sessions are swapped before the readiness checks. If the
-                // target isn't ready, the method returns with the swap already made and
-                // ServiceSwitched not raised.
+                // target isn't ready, the swap is undone before the method returns and
+                // ServiceSwitched is not raised.
                 currentSession = service == Service.OM ? (TelephonySession)this.dialerSession : this.acdSession;
                 blendedSession = currentSession != this.acdSession ? this.acdSession : this.dialerSession;
 
@@ -605,6 +605,8 @@ namespace AgentClient.Core.Blending
                     }
                     else
                     {
+                        currentSession = blendedSession;
+                        blendedSession = currentSession != this.acdSession ? this.acdSession : this.dialerSession;
                         Logger.WarnM("Dialer --> ACD blocked, because acdAgent isn't ready for service");
                         return;
                     }
@@ -631,6 +633,8 @@ namespace AgentClient.Core.Blending
                     }
                     else
                     {
+                        currentSession = blendedSession;
+                        blendedSession = currentSession != this.acdSession ? this.acdSession : this.dialerSession;
                         Logger.WarnM("ACD --> Dialer blocked, because dialerAgent isn't ready for service");
                         // When the dialer isn't ready, the ACD agent is set back to ready so it
                         // isn't left waiting.

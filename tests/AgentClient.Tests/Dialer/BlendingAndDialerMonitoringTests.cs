@@ -5,7 +5,10 @@ namespace AgentClient.Tests.Dialer
     using System.Linq;
     using System.Windows.Forms;
     using AgentClient.App.Forms;
+    using AgentClient.Core.Acd;
     using AgentClient.Core.Common;
+    using AgentClient.Core.Communication;
+    using AgentClient.Core.Dialer;
     using AgentClient.Core.Dialer.CallPreview;
     using AgentClient.Core.Dialer.ToGo;
     using AgentClient.Core.Enums;
@@ -55,6 +58,27 @@ namespace AgentClient.Tests.Dialer
                     StandInSession.PumpUntil(() => Current() == Service.ACD && !strip.Visible, "not switched back to the ACD");
                 }
             }
+        }
+
+        [Fact]
+        public void SwitchToADialerNotReadyForServiceLeavesTheAcdCurrent()
+        {
+            // Sessions of agents that have not reached their server (port 1 has none): the dialer's is not ready.
+            var acdAgent = new AcdAgent();
+            acdAgent.Init(ClientInitData.Deserialize("StandIn;1;127.0.0.1;1;127.0.0.1;1;;0;0;0;1;0;;;0"));
+            var dialerAgent = new DialerAgent();
+            dialerAgent.Init(ClientInitData.Deserialize("StandIn;1;127.0.0.1;1;127.0.0.1;1;;0;0;0;2;0;;;0"));
+            var acd = new AcdSession(acdAgent, LicenseType.Normal);
+            var dialer = new DialerSession(dialerAgent, LicenseType.Normal);
+            var blending = new AgentClient.Core.Blending.BlendingController();
+            foreach (var (name, value) in new[] { ("acdSession", (object)acd), ("dialerSession", dialer), ("currentSession", acd), ("blendedSession", dialer) })
+                typeof(AgentClient.Core.Blending.BlendingController).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(blending, value);
+
+            blending.SwitchToService(Service.OM);
+
+            Assert.Same(acd, StandInSession.Field<TelephonySession>(blending, "currentSession"));
+            acd.Dispose();
+            dialer.Dispose();
         }
 
         [Fact]
