@@ -139,8 +139,9 @@ namespace AgentClient.Core.Common
                     {
                         if (br.ItemId > 0) brs.Add(br);
 
-                        // This reason can be both listed and remembered as Preparation.
-                        if (br.Description == "Rüstzeit")
+                        // This reason can be both listed and remembered as Preparation. Description
+                        // gives the raw "Rüstzeit" as its localized caption.
+                        if (br.Description == Resources.Captions.Rüstzeit)
                         {
                             preparationBreakReason = br;
                         }
