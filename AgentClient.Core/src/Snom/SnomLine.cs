@@ -98,9 +98,9 @@ namespace AgentClient.Core.Snom
 
         void snomPhone_StateChange(object sender, SnomStateEventArgs e)
         {
-            // Any state other than Connected clears the open flag first. As a result, CallClose
-            // finds the line already closed and returns early.
-            if (e.NewState != Enums.SnomPhoneState.Connected)
+            // Any state other than Connected clears the open flag first, except the end of a
+            // connected call, which CallClose closes.
+            if (e.NewState != Enums.SnomPhoneState.Connected && !(e.NewState == Enums.SnomPhoneState.Idle && e.LastState == Enums.SnomPhoneState.Connected))
                 IsOpen = false;
             if (e.NewState == Enums.SnomPhoneState.Idle && e.LastState == Enums.SnomPhoneState.Connected)
                 CallClose();

@@ -107,5 +107,37 @@ namespace AgentClient.Tests.Core.Telephony
                 phone.Stop();
             }
         }
+
+        [Fact]
+        public void DeskPhoneLineReportsItselfClosedWhenTheAnsweredCallIsHungUp()
+        {
+            var port = FreePort();
+            var phone = new DeskPhone(Path.Combine(Path.GetDirectoryName(typeof(DeskPhone).Assembly.Location), "phone.txt"));
+            phone.Start(port);
+            try
+            {
+                using (var tapi = new Tapi("Test", -1, null))
+                {
+                    tapi.SnomInfo = new SnomInfo { SnomIp = "127.0.0.1", SnomPort = (ushort)port, WebUser = "admin", WebPwd = "secret", OwnPort = (ushort)FreePort(), IsValid = true };
+                    var line = (SnomLine)tapi.Lines.Single();
+                    var closed = 0;
+                    var open = false;
+                    line.Closed += (sender, args) => Interlocked.Increment(ref closed);
+                    line.CallsCountChanged += (sender, args) => open = args.IntegerValue == 1;
+
+                    phone.Command("ring 030555");
+                    phone.Command("answer");
+                    Assert.True(WaitFor(() => open), "the line did not follow the answer");
+                    phone.Command("hangup");
+                    var reported = WaitFor(() => closed > 0);
+                    line.Dispose();
+                    Assert.True(reported, "the line did not report the call's end");
+                }
+            }
+            finally
+            {
+                phone.Stop();
+            }
+        }
     }
 }
