@@ -26,20 +26,19 @@ namespace AgentClient.Softphone.HeadsetStates
     }
     
     /// <summary>
-    /// The count grows only when the instance is created. Later Attach calls reuse the instance
-    /// without adding to the count.
+    /// Each Attach adds to the count. The instance is created by the first and reused by later
+    /// Attach calls.
     /// </summary>
     public static HeadsetStateAdapter Attach() {
       if (instance == null) {
         instance = Init();
-        attachedCount += 1;
       }
+      attachedCount += 1;
       return instance;
     }
 
     /// <summary>
-    /// The first Detach drops the count to zero or below and disposes the shared instance, even if
-    /// other callers are still holding it.
+    /// The Detach that drops the count to zero or below disposes the shared instance.
     /// </summary>
     public static void Detach() {
       attachedCount -= 1;

@@ -5,10 +5,23 @@ namespace AgentClient.Tests.Softphone
     using System.Threading;
     using AgentClient.CrossCutting.SoftphoneInterface;
     using AgentClient.Softphone;
+    using AgentClient.Softphone.HeadsetStates;
     using Xunit;
 
     public class InternalSoftphoneTests
     {
+        [Fact]
+        public void HeadsetAdapterAttachedTwiceStaysAfterOneDetach()
+        {
+            var adapter = HeadsetStateAdapter.Attach();
+            HeadsetStateAdapter.Attach();
+            HeadsetStateAdapter.Detach();
+
+            Assert.Same(adapter, HeadsetStateAdapter.Attach());
+            HeadsetStateAdapter.Detach();
+            HeadsetStateAdapter.Detach();
+        }
+
         [Fact]
         public void DialerCallReachesTheEngineAndItsStateComesBack()
         {
