@@ -38,21 +38,11 @@ namespace AgentClient.Tests.App.Controls
 
                 calendar.ActiveMonth.Set(3, 2013);
                 Assert.Equal(new DateTime(2013, 3, 31), calendar.SelectedDates[0]);
-            }
-        }
 
-        [Fact]
-        public void YearStepMarksTheNewYearAndMovesTheSelection()
-        {
-            using (var calendar = new MonthCalendarEx())
-            {
-                calendar.Value = new DateTime(2024, 3, 29);
-
-                // The next-year button: the same month, one year on.
-                calendar.ActiveMonth.Set(3, 2025);
-
-                Assert.Equal(new DateTime(2025, 3, 29), calendar.SelectedDates[0]);
-                Assert.True(StandInSession.Field<Dictionary<DateTime, DateItem>>(calendar, "dateInfo").ContainsKey(new DateTime(2025, 3, 2)));
+                // The next-year button: the same month, one year on, its Sundays marked anew.
+                calendar.ActiveMonth.Set(3, 2014);
+                Assert.Equal(new DateTime(2014, 3, 31), calendar.SelectedDates[0]);
+                Assert.True(StandInSession.Field<Dictionary<DateTime, DateItem>>(calendar, "dateInfo").ContainsKey(new DateTime(2014, 3, 2)));
             }
         }
 

@@ -86,6 +86,8 @@ namespace AgentClient.Tests.Core.Telephony
                     var counts = new List<int>();
                     line.NewCall += (sender, args) => Interlocked.Increment(ref newCalls);
                     line.CallsCountChanged += (sender, args) => { lock (counts) counts.Add(args.IntegerValue); };
+                    var closed = 0;
+                    line.Closed += (sender, args) => Interlocked.Increment(ref closed);
 
                     phone.Command("ring 030555");
                     Assert.True(WaitFor(() => newCalls > 0), "the line did not follow the incoming call");
@@ -93,6 +95,7 @@ namespace AgentClient.Tests.Core.Telephony
                     Assert.True(WaitFor(() => { lock (counts) return counts.Contains(1); }), "the line did not follow the answer");
                     phone.Command("hangup");
                     Assert.True(WaitFor(() => { lock (counts) return counts.LastOrDefault() == 0 && counts.Count > 1; }), "the line did not follow the hang-up");
+                    Assert.True(WaitFor(() => closed > 0), "the line did not report the call's end");
 
                     line.MakeCall("309998877");
                     Assert.Equal("calling", phone.State);
@@ -100,38 +103,6 @@ namespace AgentClient.Tests.Core.Telephony
 
                     // As the client does on exit: the desk-phone line is disposed, its event listener stops.
                     line.Dispose();
-                }
-            }
-            finally
-            {
-                phone.Stop();
-            }
-        }
-
-        [Fact]
-        public void DeskPhoneLineReportsItselfClosedWhenTheAnsweredCallIsHungUp()
-        {
-            var port = FreePort();
-            var phone = new DeskPhone(Path.Combine(Path.GetDirectoryName(typeof(DeskPhone).Assembly.Location), "phone.txt"));
-            phone.Start(port);
-            try
-            {
-                using (var tapi = new Tapi("Test", -1, null))
-                {
-                    tapi.SnomInfo = new SnomInfo { SnomIp = "127.0.0.1", SnomPort = (ushort)port, WebUser = "admin", WebPwd = "secret", OwnPort = (ushort)FreePort(), IsValid = true };
-                    var line = (SnomLine)tapi.Lines.Single();
-                    var closed = 0;
-                    var open = false;
-                    line.Closed += (sender, args) => Interlocked.Increment(ref closed);
-                    line.CallsCountChanged += (sender, args) => open = args.IntegerValue == 1;
-
-                    phone.Command("ring 030555");
-                    phone.Command("answer");
-                    Assert.True(WaitFor(() => open), "the line did not follow the answer");
-                    phone.Command("hangup");
-                    var reported = WaitFor(() => closed > 0);
-                    line.Dispose();
-                    Assert.True(reported, "the line did not report the call's end");
                 }
             }
             finally
