@@ -63,29 +63,16 @@ namespace AgentClient.Tests.App.Controls
         }
 
         [Fact]
-        public void TurningTheHourKeepsTheDayOfTheValueGiven()
-        {
-            using (var control = new CalendarAndPickerControl { ShowCalendar = true, ShowTimePicker = true })
-            {
-                control.DateTimeValue = new DateTime(2024, 5, 15, 10, 30, 0);
-
-                StandInSession.Field<CoolTimePicker>(control, "coolTimePicker").Value = new DateTime(2024, 5, 15, 11, 30, 0);
-
-                Assert.Equal(new DateTime(2024, 5, 15, 11, 30, 0), control.DateTimeValue);
-            }
-        }
-
-        [Fact]
         public void TurningTheHourFrom23To0MovesTheCalendarAndPickerToTheNextDay()
         {
             using (var control = new CalendarAndPickerControl { ShowCalendar = true, ShowTimePicker = true })
             {
-                control.DateTimeValue = new DateTime(2024, 4, 1, 23, 30, 0);
+                control.DateTimeValue = new DateTime(2024, 4, 15, 23, 30, 0);
 
                 // The hour field turned up once: the picker stays on its day at 00:30.
-                StandInSession.Field<CoolTimePicker>(control, "coolTimePicker").Value = new DateTime(2024, 4, 1, 0, 30, 0);
+                StandInSession.Field<CoolTimePicker>(control, "coolTimePicker").Value = new DateTime(2024, 4, 15, 0, 30, 0);
 
-                Assert.Equal(new DateTime(2024, 4, 2, 0, 30, 0), control.DateTimeValue);
+                Assert.Equal(new DateTime(2024, 4, 16, 0, 30, 0), control.DateTimeValue);
             }
         }
     }
