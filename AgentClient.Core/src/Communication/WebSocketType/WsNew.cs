@@ -130,17 +130,16 @@ namespace AgentClient.Core.Communication.WebSocketType
 
                                 OnMessage?.Invoke(this, new JsonMessageArgs(jsonMessage));
                             }
-
-                            message = string.Empty;
                         }
                         catch (Exception ex)
                         {
-                            // A message that fails to parse is dropped, so it is not prepended to
-                            // the next frame.
-                            message = string.Empty;
                             Logger.ErrorException(ex);
                             OnError?.Invoke(this, EventArgs.Empty);
                         }
+
+                        // A message that fails to parse is dropped as well, so it is not prepended
+                        // to the next frame.
+                        message = string.Empty;
                     }
                 }
             }
