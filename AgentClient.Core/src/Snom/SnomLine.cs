@@ -98,11 +98,12 @@ namespace AgentClient.Core.Snom
 
         void snomPhone_StateChange(object sender, SnomStateEventArgs e)
         {
+            var callEnded = e.NewState == Enums.SnomPhoneState.Idle && e.LastState == Enums.SnomPhoneState.Connected;
             // Any state other than Connected clears the open flag first, except the end of a
             // connected call, which CallClose closes.
-            if (e.NewState != Enums.SnomPhoneState.Connected && !(e.NewState == Enums.SnomPhoneState.Idle && e.LastState == Enums.SnomPhoneState.Connected))
+            if (e.NewState != Enums.SnomPhoneState.Connected && !callEnded)
                 IsOpen = false;
-            if (e.NewState == Enums.SnomPhoneState.Idle && e.LastState == Enums.SnomPhoneState.Connected)
+            if (callEnded)
                 CallClose();
             else if (e.NewState == Enums.SnomPhoneState.Alerting)
             {
