@@ -34,12 +34,14 @@ namespace AgentClient.Tests.Communication
             try
             {
                 socket.Start();
-                using (var client = listener.AcceptTcpClient())
+                var accepted = listener.AcceptTcpClientAsync();
+                Assert.True(accepted.Wait(5000), "the client did not connect");
+                using (var client = accepted.Result)
                 {
                     var stream = client.GetStream();
                     var request = new StringBuilder();
-                    while (!request.ToString().EndsWith("\r\n\r\n"))
-                        request.Append((char)stream.ReadByte());
+                    for (int read; !request.ToString().EndsWith("\r\n\r\n") && (read = stream.ReadByte()) >= 0; )
+                        request.Append((char)read);
                     var key = Regex.Match(request.ToString(), @"Sec-WebSocket-Key:\s*(\S+)", RegexOptions.IgnoreCase).Groups[1].Value;
                     var accept = Convert.ToBase64String(SHA1.Create().ComputeHash(Encoding.ASCII.GetBytes(key + "258EAFA5-E914-47DA-95CA-C5AB0DC85B11")));
                     var answer = Encoding.ASCII.GetBytes("HTTP/1.1 101 Switching Protocols\r\nUpgrade: websocket\r\nConnection: Upgrade\r\nSec-WebSocket-Accept: " + accept + "\r\n\r\n");
@@ -53,11 +55,16 @@ namespace AgentClient.Tests.Communication
 
                     Assert.True(arrived.Wait(5000), "the second message was not delivered");
                     Assert.Equal(7u, received);
+
+                    // Closed while the server's end is still open, whose close frame is awaited before
+                    // that end goes, so the close does not meet an aborted link.
+                    socket.Close();
+                    stream.ReadTimeout = 5000;
+                    stream.ReadByte();
                 }
             }
             finally
             {
-                socket.Close();
                 listener.Stop();
             }
         }
