@@ -63,22 +63,26 @@ namespace AgentClient.Tests.Dialer
         [Fact]
         public void SwitchToADialerNotReadyForServiceLeavesTheAcdCurrent()
         {
-            // Sessions of agents that have not reached their server (port 1 has none): the dialer's is not ready.
-            var acdAgent = new AcdAgent();
-            acdAgent.Init(ClientInitData.Deserialize("StandIn;1;127.0.0.1;1;127.0.0.1;1;;0;0;0;1;0;;;0"));
-            var dialerAgent = new DialerAgent();
-            dialerAgent.Init(ClientInitData.Deserialize("StandIn;1;127.0.0.1;1;127.0.0.1;1;;0;0;0;2;0;;;0"));
-            var acd = new AcdSession(acdAgent, LicenseType.Normal);
-            var dialer = new DialerSession(dialerAgent, LicenseType.Normal);
-            var blending = new AgentClient.Core.Blending.BlendingController();
-            foreach (var (name, value) in new[] { ("acdSession", (object)acd), ("dialerSession", dialer), ("currentSession", acd), ("blendedSession", dialer) })
-                typeof(AgentClient.Core.Blending.BlendingController).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(blending, value);
+            // The stand-in's thread context: what the sessions hand on runs on this thread, not on another thread's window.
+            using (new StandInSession())
+            {
+                // Sessions of agents that have not reached their server (port 1 has none): the dialer's is not ready.
+                var acdAgent = new AcdAgent();
+                acdAgent.Init(ClientInitData.Deserialize("StandIn;1;127.0.0.1;1;127.0.0.1;1;;0;0;0;1;0;;;0"));
+                var dialerAgent = new DialerAgent();
+                dialerAgent.Init(ClientInitData.Deserialize("StandIn;1;127.0.0.1;1;127.0.0.1;1;;0;0;0;2;0;;;0"));
+                var acd = new AcdSession(acdAgent, LicenseType.Normal);
+                var dialer = new DialerSession(dialerAgent, LicenseType.Normal);
+                var blending = new AgentClient.Core.Blending.BlendingController();
+                foreach (var (name, value) in new[] { ("acdSession", (object)acd), ("dialerSession", dialer), ("currentSession", acd), ("blendedSession", dialer) })
+                    typeof(AgentClient.Core.Blending.BlendingController).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(blending, value);
 
-            blending.SwitchToService(Service.OM);
+                blending.SwitchToService(Service.OM);
 
-            Assert.Same(acd, StandInSession.Field<TelephonySession>(blending, "currentSession"));
-            acd.Dispose();
-            dialer.Dispose();
+                Assert.Same(acd, StandInSession.Field<TelephonySession>(blending, "currentSession"));
+                acd.Dispose();
+                dialer.Dispose();
+            }
         }
 
         [Fact]

@@ -12,6 +12,7 @@ namespace AgentClient.Tests.Docking
     using AgentClient.Core.Enums;
     using AgentClient.CrossCutting;
     using AgentClient.Core.Session;
+    using AgentClient.Tests.App;
     using XtraForm = global::DevExpress.XtraEditors.XtraForm;
     using DockPanelTheme;
     using WeifenLuo.WinFormsUI.Docking;
@@ -51,6 +52,9 @@ namespace AgentClient.Tests.Docking
         [Fact]
         public void DialerLayoutPutsEachWindowWhereTheXmlSays()
         {
+            // The stand-in's thread context: the session hands its events to this thread, which pumps them,
+            // and not to another thread's window that no one pumps.
+            using (new StandInSession(Service.OM))
             using (var form = new XtraForm())
             using (var agent = Agent.CreateAgent(Service.OM, UserType.Agent))
             using (var session = (DialerSession)Session.CreateSession(agent, LicenseType.Normal))
