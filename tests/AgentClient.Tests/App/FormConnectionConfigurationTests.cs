@@ -25,6 +25,9 @@ namespace AgentClient.Tests.App
             var info = new AgentClientApplicationInfo("Test", new System.Version(1, 0), false, SystemType.Desktop, StartUpInfo.CreateEmpty());
             AgentServerConfigurationEventArgs changed = null;
             string shownText = null;
+            // The stand-in's thread context: the login dialog's agent hands its events to this thread, not to
+            // another thread's window that no one pumps.
+            using (new StandInSession())
             using (var login = new FormLogin(configuration, info, LicenseType.Normal))
             using (var timer = new Timer { Interval = 50 })
             {
