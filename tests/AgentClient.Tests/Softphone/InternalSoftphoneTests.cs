@@ -2,6 +2,7 @@ namespace AgentClient.Tests.Softphone
 {
     using System;
     using System.Collections.Generic;
+    using System.Reflection;
     using System.Threading;
     using AgentClient.CrossCutting.SoftphoneInterface;
     using AgentClient.Softphone;
@@ -51,6 +52,28 @@ namespace AgentClient.Tests.Softphone
 
             Assert.True(SpinWait.SpinUntil(() => softphone.AbleToStartTestCall, 5000));
             softphone.Dispose();
+        }
+
+        [Fact]
+        public void DisposedSoftphoneLeavesNoHandlerOnTheHeadsetSessions()
+        {
+            var softphone = new InternalSoftphone(new Version(1, 0));
+            var engine = typeof(InternalSoftphone).GetField("softphoneEngine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(softphone);
+
+            softphone.Dispose();
+
+            // The headset sessions outlive the softphone, so none of their events may still reach its engine.
+            foreach (var session in new object[] { AgentClient.Softphone.Plantronics.Spokes.Instance, AgentClient.Softphone.Plantronics3.Spokes.Instance })
+            {
+                foreach (var field in session.GetType().BaseType.GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+                {
+                    var handler = field.GetValue(session) as Delegate;
+                    if (handler != null)
+                    {
+                        Assert.DoesNotContain(handler.GetInvocationList(), h => h.Target == engine);
+                    }
+                }
+            }
         }
     }
 }
