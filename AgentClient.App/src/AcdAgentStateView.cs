@@ -18,11 +18,11 @@ namespace AgentClient.App
 	/// bei einer Änderung am Statuscontroller. Das Event wird auch aufgerufen, wenn sich Parameter am InboundCall ändern.
 	/// Es kann über die hier vorhandenen Methoden auf die Änderungen am Acd-Status reagiert werden.
 	/// </summary>
-	public class AcdAgentStateView
+	public class AcdAgentStateView : IDisposable
 	{
 		/// <summary>
-		/// Kept in step with the controller setters below, so the finalizer can detach exactly what
-		/// is attached.
+		/// Kept in step with the controller setters below, so Dispose can detach exactly what is
+		/// attached.
 		/// </summary>
 		private StateController stateController;
 		private AcdCallController callController;
@@ -90,9 +90,11 @@ namespace AgentClient.App
 		}
 
 		/// <summary>
-		/// Detaches the handlers attached in the constructor and in both setters.
+		/// Detaches the handlers attached in the constructor and in both setters. The session and
+		/// controllers hold the view through these handlers, so it is released only here, by the
+		/// owner that discards it.
 		/// </summary>
-		~AcdAgentStateView()
+		public void Dispose()
 		{
 			if (acdSession != null)
 				acdSession.AgentOnlineStateChanged -= HandleAgentOnlineStateChanged;

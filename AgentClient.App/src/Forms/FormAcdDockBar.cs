@@ -52,7 +52,10 @@ namespace AgentClient.App.Forms
             acdCallDisplayDock.InitCallDispatcher(acdSession.CallDispatcher, () => DateTime.Now);
             callDataDisplayDock.Initialize(acdSession.GetAgentStatisticController());
             acdUmsDisplayDock.InitMessageDispatcher(acdSession.EmsController);
-            new AcdAgentStateView(acdSession).Changed += acdUmsDisplayDock.OnAgentStateViewEventChanged;
+            var agentStateView = new AcdAgentStateView(acdSession);
+            agentStateView.Changed += acdUmsDisplayDock.OnAgentStateViewEventChanged;
+            // The session keeps the view through its handlers, so the view is released with the bar.
+            Disposed += (sender, e) => agentStateView.Dispose();
             callsWaitingDisplayDock.Initialize(acdSession.GroupMonitorController);
             // Mono leaves a side-docked strip's height out of its auto-sized toolbar's preferred size, so
             // at a side each toolbar is kept at least as large as its strip wants, or the displays cover it.

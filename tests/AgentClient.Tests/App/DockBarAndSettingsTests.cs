@@ -5,6 +5,7 @@ namespace AgentClient.Tests.App
     using System.Linq;
     using System.Reflection;
     using System.Windows.Forms;
+    using AgentClient.App;
     using AgentClient.App.Forms;
     using AgentClient.Core.Common;
     using AgentClient.Core.Enums;
@@ -98,6 +99,17 @@ namespace AgentClient.Tests.App
             bar.Dispose();
 
             Assert.False(guideline.DropDown.Visible);
+        }
+
+        /// <summary>Docked and then Position > Abdocken: the closed bar's agent state view no longer hangs on the session.</summary>
+        [Fact]
+        public void UndockedBarLeavesNoAgentStateViewOnTheSession()
+        {
+            StandInSession.Field<ToolStripMenuItem>(this.DockBar(), "standartAnsichtToolStripMenuItem").PerformClick();
+
+            Assert.Null(StandInSession.Field<Form>(this.form, "acdDockBarForm"));
+            var handlers = StandInSession.Field<Delegate>(this.Session, "AgentOnlineStateChanged")?.GetInvocationList() ?? new Delegate[0];
+            Assert.DoesNotContain(handlers, handler => handler.Target is AcdAgentStateView);
         }
 
         [Fact]
