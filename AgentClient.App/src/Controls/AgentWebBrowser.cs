@@ -47,9 +47,16 @@ namespace AgentClient.App.Controls
             Browser = null;
         }
 
+        /// <summary>
+        /// The wrapped browser's events are raised again by this wrapper, with the wrapper as
+        /// sender.
+        /// </summary>
         public AgentWebBrowser(IAgentWebBrowser browser)
         {
             Browser = browser;
+            Browser.DocumentCompleted += (sender, args) => DocumentCompleted(this, args);
+            Browser.DocumentTitleChanged += (sender, args) => DocumentTitleChanged(this, args);
+            Browser.Navigated += (sender, args) => Navigated(this, args);
         }
 
         /// <summary>
