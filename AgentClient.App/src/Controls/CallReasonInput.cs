@@ -570,8 +570,9 @@ namespace AgentClient.App.Controls
 
         void HandleTextBoxCodesKeyUp(object sender, KeyEventArgs e)
         {
-            // Codes are applied only when Return is pressed, not on every key.
-            if (e.KeyData != Keys.Return) return;
+            // Codes are applied only when Return is pressed, not on every key, and only while a
+            // group's reasons are loaded to look them up in.
+            if (e.KeyData != Keys.Return || currentGroupConfig == null) return;
 
             lastTextBoxSelectedCodes.Clear();
             try {
