@@ -279,8 +279,8 @@ namespace AgentClient.Core.TapiController
 
         /// <summary>
         /// Transfer of a call to another line. The server is told about the new call first, and the
-        /// transfer goes ahead only when the destination line has no calls; otherwise the out call
-        /// is reported as disconnected at once.
+        /// transfer goes ahead only when the origin call and the destination line are known and the
+        /// line has no calls; otherwise the out call is reported as disconnected at once.
         /// </summary>
         private void HandleTransitTransferToLine(object sender, PowerMessage message)
         {
@@ -331,6 +331,13 @@ namespace AgentClient.Core.TapiController
                     // null.
                     SendTransitMessage(new CallDisconnect(GetAgentId, outCall));                    
                 }                
+            }
+            catch (Exception exception) when (exception is AcdCallNotFoundException || exception is AcdLineNotFoundException)
+            {
+                // Without its origin call or destination line the transfer cannot start, and the
+                // new call the server was told of is reported as disconnected.
+                Logger.Logger.ErrorException(exception);
+                Send(new CallDisconnect(GetAgentId, transferToLine.TransitInfo));
             }
             catch (Exception exception)
             {
