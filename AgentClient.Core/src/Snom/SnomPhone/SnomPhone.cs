@@ -65,8 +65,8 @@ namespace AgentClient.Core.Snom.SnomPhone
                 _eventsManager = new EventsManager(PhoneIpAddress, Username, Password, cache, eventsListeningPort);
                 _eventsManager.EventArrived += EventsManagerEventArrived;
             }
-            StateChecker(lastState);
             statechecker = new Timer(StateChecker, lastState, 1000, RefreshTime);
+            StateChecker(lastState);
             DialableAddress = GetSetting("user_name1");
 
 

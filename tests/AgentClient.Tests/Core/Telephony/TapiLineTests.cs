@@ -70,6 +70,13 @@ namespace AgentClient.Tests.Core.Telephony
         }
 
         [Fact]
+        public void DeskPhoneThatCannotBeReachedGivesItsOwnError()
+        {
+            // Nothing answers at the phone's port.
+            Assert.Throws<WebException>(() => new AgentClient.Core.Snom.SnomPhone.SnomPhone("127.0.0.1:" + FreePort()));
+        }
+
+        [Fact]
         public void DeskPhoneLineRegistersDialsAndFollowsThePhonesEvents()
         {
             var port = FreePort();
