@@ -339,6 +339,7 @@ namespace AgentClient.Core.Snom.SnomPhone
             {
                 UnregisterEvents();
             }
+            statechecker.Change(-1, -1);
         }
 
         #endregion

@@ -110,6 +110,14 @@ namespace AgentClient.Tests.Core.Telephony
 
                     // As the client does on exit: the desk-phone line is disposed, its event listener stops.
                     line.Dispose();
+
+                    // Nor does it ask the phone for its state any more: a call ringing there then, for
+                    // longer than the 3 seconds between two state checks, is not taken up.
+                    var offered = newCalls;
+                    phone.Command("hangup");
+                    phone.Command("ring 030555");
+                    Thread.Sleep(4000);
+                    Assert.Equal(offered, newCalls);
                 }
             }
             finally
