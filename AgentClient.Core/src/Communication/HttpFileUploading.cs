@@ -115,9 +115,9 @@ namespace AgentClient.Core.Communication
         }
 
         /// <summary>
-        /// Only 302 Found is followed. Other statuses are accepted silently, and exceptions from
-        /// the response are logged and not rethrown. A Location already posted to is logged as a
-        /// loop and not followed.
+        /// Only 302 Found is followed, and other statuses returned are accepted silently. Exceptions
+        /// from the response, such as an error status or a timeout, are logged and rethrown. A
+        /// Location already posted to is logged as a loop and not followed.
         /// </summary>
         private static void RecieveResponse(HttpWebRequest request, HttpFileParam parameter, List<string> redirectedUrls)
         {
@@ -159,6 +159,7 @@ namespace AgentClient.Core.Communication
             catch (Exception exc)
             {
                 Logger.ErrorException(exc);
+                throw;
             }
             finally
             {
