@@ -140,13 +140,13 @@ namespace AgentClient.Core.Communication
                         {
                             Logger.Error("HttpFileUploading.UploadHttpFile redirect to another host not followed: {0}", url);
                         }
-                        else if (!redirectedUrls.Contains(url))
+                        else if (!redirectedUrls.Contains(targetUri.AbsoluteUri))
                         {
                             Logger.Debug("HttpFileUploading.UploadHttpFile redirect to {0}", url);
                             // The URL recorded is the one just posted, not the new target. A
                             // redirect back to any earlier URL is therefore detected as a loop.
                             redirectedUrls.Add(parameter.Url);
-                            parameter.Url = url;
+                            parameter.Url = targetUri.AbsoluteUri;
                             UploadHttpFile(parameter, redirectedUrls);
                         }
                         else

@@ -25,6 +25,17 @@ namespace AgentClient.Tests.Communication
             Assert.IsType<WebException>(upload.Exception?.InnerException);
         }
 
+        [Fact]
+        public void ARedirectToAPathOnTheSameServerIsFollowed()
+        {
+            var paths = new List<string>();
+            var upload = Upload(paths, HttpStatusCode.Found, HttpStatusCode.OK);
+
+            Assert.True(((IAsyncResult)upload).AsyncWaitHandle.WaitOne(10000), "the upload did not end");
+            Assert.Null(upload.Exception);
+            Assert.Equal(new[] { "/upload", "/done" }, paths);
+        }
+
         /// <summary>
         /// Uploads a small file to a server that answers the posts in turn with the given statuses,
         /// a 302 pointing at the path /done, and keeps the paths posted to.
