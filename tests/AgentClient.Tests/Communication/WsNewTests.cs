@@ -38,14 +38,7 @@ namespace AgentClient.Tests.Communication
                 Assert.True(accepted.Wait(5000), "the client did not connect");
                 using (var client = accepted.Result)
                 {
-                    var stream = client.GetStream();
-                    var request = new StringBuilder();
-                    for (int read; !request.ToString().EndsWith("\r\n\r\n") && (read = stream.ReadByte()) >= 0; )
-                        request.Append((char)read);
-                    var key = Regex.Match(request.ToString(), @"Sec-WebSocket-Key:\s*(\S+)", RegexOptions.IgnoreCase).Groups[1].Value;
-                    var accept = Convert.ToBase64String(SHA1.Create().ComputeHash(Encoding.ASCII.GetBytes(key + "258EAFA5-E914-47DA-95CA-C5AB0DC85B11")));
-                    var answer = Encoding.ASCII.GetBytes("HTTP/1.1 101 Switching Protocols\r\nUpgrade: websocket\r\nConnection: Upgrade\r\nSec-WebSocket-Accept: " + accept + "\r\n\r\n");
-                    stream.Write(answer, 0, answer.Length);
+                    var stream = Handshake(client);
                     foreach (var text in new[] { "no message", "{\"Type\":7,\"Version\":23,\"Id\":1,\"Flags\":0,\"Data\":[\"1\"]}" })
                     {
                         var payload = Encoding.UTF8.GetBytes(text);
@@ -66,6 +59,97 @@ namespace AgentClient.Tests.Communication
             finally
             {
                 listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void ACloseThatFailsOnABrokenLinkIsNotThrownOnTheThreadPool()
+        {
+            var port = TapiLineTests.FreePort();
+            var listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            var socket = new WsNew(new WebSocketSetting("ws://127.0.0.1:" + port + "/"));
+            var opened = new ManualResetEventSlim();
+            socket.OnOpen += (sender, args) => opened.Set();
+            var contextBefore = SynchronizationContext.Current;
+            var context = new RecordingContext();
+            try
+            {
+                socket.Start();
+                var accepted = listener.AcceptTcpClientAsync();
+                Assert.True(accepted.Wait(5000), "the client did not connect");
+                using (var client = accepted.Result)
+                {
+                    Handshake(client);
+                    Assert.True(opened.Wait(5000), "the link did not open");
+
+                    // A send larger than the socket buffers stays pending while the server reads
+                    // nothing, so the close frame waits behind it until the server resets the link.
+                    socket.Send(new string('a', 16 * 1024 * 1024));
+                    SynchronizationContext.SetSynchronizationContext(context);
+                    socket.Close();
+                    SynchronizationContext.SetSynchronizationContext(contextBefore);
+                    client.Client.LingerState = new LingerOption(true, 0);
+                    client.Close();
+
+                    Assert.True(context.Completed.Wait(5000), "the close did not end");
+                    Assert.Null(context.Thrown);
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(contextBefore);
+                listener.Stop();
+            }
+        }
+
+        /// <summary>
+        /// Reads the client's opening handshake and accepts it.
+        /// </summary>
+        private static NetworkStream Handshake(TcpClient client)
+        {
+            var stream = client.GetStream();
+            var request = new StringBuilder();
+            for (int read; !request.ToString().EndsWith("\r\n\r\n") && (read = stream.ReadByte()) >= 0; )
+                request.Append((char)read);
+            var key = Regex.Match(request.ToString(), @"Sec-WebSocket-Key:\s*(\S+)", RegexOptions.IgnoreCase).Groups[1].Value;
+            var accept = Convert.ToBase64String(SHA1.Create().ComputeHash(Encoding.ASCII.GetBytes(key + "258EAFA5-E914-47DA-95CA-C5AB0DC85B11")));
+            var answer = Encoding.ASCII.GetBytes("HTTP/1.1 101 Switching Protocols\r\nUpgrade: websocket\r\nConnection: Upgrade\r\nSec-WebSocket-Accept: " + accept + "\r\n\r\n");
+            stream.Write(answer, 0, answer.Length);
+            return stream;
+        }
+
+        /// <summary>
+        /// Runs what is posted to it at once and keeps what an async void method throws to it, as
+        /// the thread pool would otherwise get it.
+        /// </summary>
+        private class RecordingContext : SynchronizationContext
+        {
+            public readonly ManualResetEventSlim Completed = new ManualResetEventSlim();
+
+            public Exception Thrown { get; private set; }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                var before = Current;
+                SetSynchronizationContext(this);
+                try
+                {
+                    d(state);
+                }
+                catch (Exception exception)
+                {
+                    Thrown = exception;
+                }
+                finally
+                {
+                    SetSynchronizationContext(before);
+                }
+            }
+
+            public override void OperationCompleted()
+            {
+                Completed.Set();
             }
         }
     }

@@ -177,8 +177,8 @@ namespace AgentClient.Core.Communication.WebSocketType
 
 
         /// <summary>
-        /// async void: callers cannot await the close, and exceptions from CloseOutputAsync are not
-        /// observed by them.
+        /// async void: callers cannot await the close, so an exception from CloseOutputAsync is
+        /// logged here.
         /// </summary>
         public async void Close()
         {
@@ -190,9 +190,16 @@ namespace AgentClient.Core.Communication.WebSocketType
                 }
             }
 
-            if (clientWebSocket.State == WebSocketState.Open)
+            try
             {
-                await clientWebSocket.CloseOutputAsync(WebSocketCloseStatus.NormalClosure, string.Empty, CancellationToken.None);
+                if (clientWebSocket.State == WebSocketState.Open)
+                {
+                    await clientWebSocket.CloseOutputAsync(WebSocketCloseStatus.NormalClosure, string.Empty, CancellationToken.None);
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.ErrorException(ex, "hash: " + ConnectionId());
             }
         }
 
