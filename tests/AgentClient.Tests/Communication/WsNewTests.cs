@@ -1,6 +1,7 @@
 namespace AgentClient.Tests.Communication
 {
     using System;
+    using System.Linq;
     using System.Net;
     using System.Net.Sockets;
     using System.Security.Cryptography;
@@ -51,6 +52,49 @@ namespace AgentClient.Tests.Communication
 
                     // Closed while the server's end is still open, whose close frame is awaited before
                     // that end goes, so the close does not meet an aborted link.
+                    socket.Close();
+                    stream.ReadTimeout = 5000;
+                    stream.ReadByte();
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void ACharacterSplitAcrossTwoChunksIsKept()
+        {
+            var port = TapiLineTests.FreePort();
+            var listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            var socket = new WsNew(new WebSocketSetting("ws://127.0.0.1:" + port + "/"));
+            string received = null;
+            var arrived = new ManualResetEventSlim();
+            socket.OnMessage += (sender, args) =>
+            {
+                received = args.MessageContent;
+                arrived.Set();
+            };
+            try
+            {
+                socket.Start();
+                var accepted = listener.AcceptTcpClientAsync();
+                Assert.True(accepted.Wait(5000), "the client did not connect");
+                using (var client = accepted.Result)
+                {
+                    var stream = Handshake(client);
+                    // The link reads 1024 bytes at a time: the two bytes of the umlaut are bytes 1024 and 1025.
+                    const string head = "{\"Type\":7,\"Version\":23,\"Id\":1,\"Flags\":0,\"Data\":[\"";
+                    var text = new string('a', 1023 - head.Length) + "\u00e4b";
+                    var payload = Encoding.UTF8.GetBytes(head + text + "\"]}");
+                    var frame = new byte[] { 0x81, 126, (byte)(payload.Length >> 8), (byte)payload.Length }.Concat(payload).ToArray();
+                    stream.Write(frame, 0, frame.Length);
+
+                    Assert.True(arrived.Wait(5000), "the message was not delivered");
+                    Assert.Equal(text, received);
+
                     socket.Close();
                     stream.ReadTimeout = 5000;
                     stream.ReadByte();

@@ -92,9 +92,11 @@ namespace AgentClient.Core.Communication.WebSocketType
                 }
 
                 var message = string.Empty;
+                var decoder = Encoding.UTF8.GetDecoder();
 
                 // Frames arrive in 1024-byte chunks and are joined in message until EndOfMessage.
-                // A UTF-8 character split across two chunks is decoded in two halves.
+                // The decoder keeps the first half of a UTF-8 character split across two chunks
+                // until the second half arrives.
                 while (clientWebSocket.State == WebSocketState.Open)
                 {
                     var buffer = new ArraySegment<byte>(new byte[1024]);
@@ -102,7 +104,8 @@ namespace AgentClient.Core.Communication.WebSocketType
 
                     var messageBytes = buffer.Skip(buffer.Offset).Take(result.Count).ToArray();
 
-                    message += Encoding.UTF8.GetString(messageBytes);
+                    var messageChars = new char[Encoding.UTF8.GetMaxCharCount(messageBytes.Length)];
+                    message += new string(messageChars, 0, decoder.GetChars(messageBytes, 0, messageBytes.Length, messageChars, 0, result.EndOfMessage));
                     if (result.EndOfMessage)
                     {
                         // Embedded NUL characters are stripped. If nothing else is left, the whole
