@@ -30,6 +30,11 @@ namespace AgentClient.Core.Communication.WebSocketType
         /// </summary>
         private Task SendTask = new Task(() => { });
 
+        /// <summary>
+        /// Guards the wait for SendTask and its reassignment, so only one SendAsync is outstanding.
+        /// </summary>
+        private readonly object sendLock = new object();
+
         public WsNew(WebSocketSetting setting)
         {
             this.setting = setting;
@@ -75,9 +80,8 @@ namespace AgentClient.Core.Communication.WebSocketType
             try
             {
                 Logger.InfoM("hash: {0}, {1}", ConnectionId(), Logger.LogCallStack());
-                // Waits until a pending send finishes before reconnecting. Locking on SendTask
-                // only helps while the field is not reassigned during the wait.
-                lock(SendTask)
+                // Waits until a pending send finishes before reconnecting.
+                lock(sendLock)
                 {
                     while(SendTask.Status != TaskStatus.Created && !SendTask.IsCompleted)
                     {
@@ -185,7 +189,7 @@ namespace AgentClient.Core.Communication.WebSocketType
         /// </summary>
         public async void Close()
         {
-            lock(SendTask)
+            lock(sendLock)
             {
                 if(!SendTask.IsCompleted)
                 {
@@ -214,17 +218,18 @@ namespace AgentClient.Core.Communication.WebSocketType
                 {
                     var outputBuffer = new ArraySegment<byte>(Encoding.UTF8.GetBytes(data));
 
-                    lock(SendTask)
+                    // Only one SendAsync may be outstanding on a ClientWebSocket. The wait serialises
+                    // sends by polling the previous task, and the next one is set under the same lock.
+                    lock(sendLock)
                     {
                         while(SendTask.Status != TaskStatus.Created && !SendTask.IsCompleted)
                         {
                             Thread.Sleep(10);
                         }
+
+                        SendTask = clientWebSocket.SendAsync(outputBuffer, WebSocketMessageType.Text, true, CancellationToken.None);
                     }
 
-                    // Only one SendAsync may be outstanding on a ClientWebSocket. The wait above
-                    // serialises sends by polling the previous task.
-                    SendTask = clientWebSocket.SendAsync(outputBuffer, WebSocketMessageType.Text, true, CancellationToken.None);
                     await SendTask;
                     
                     if(SendTask.Exception != null)
