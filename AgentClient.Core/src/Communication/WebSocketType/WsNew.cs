@@ -267,6 +267,8 @@ namespace AgentClient.Core.Communication.WebSocketType
             clientWebSocket.Options.Proxy = null;
             if (setting.HasProxy)
             {                
+                clientWebSocket.Options.UseDefaultCredentials = true;
+
                 if(!string.IsNullOrEmpty(setting.ProxyUrl))
                     clientWebSocket.Options.Proxy = new WebProxy(setting.ProxyUrl, setting.ProxyPort);
                 else
