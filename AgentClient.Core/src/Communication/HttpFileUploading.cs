@@ -115,9 +115,9 @@ namespace AgentClient.Core.Communication
         }
 
         /// <summary>
-        /// Only 302 Found is followed. Other statuses are accepted silently, and exceptions from
-        /// the response are logged and not rethrown. A Location already posted to is logged as a
-        /// loop and not followed.
+        /// Only 302 Found is followed, and other statuses returned are accepted silently. Exceptions
+        /// from the response, such as an error status or a timeout, are logged and rethrown. A
+        /// Location already posted to is logged as a loop and not followed.
         /// </summary>
         private static void RecieveResponse(HttpWebRequest request, HttpFileParam parameter, List<string> redirectedUrls)
         {
@@ -140,13 +140,13 @@ namespace AgentClient.Core.Communication
                         {
                             Logger.Error("HttpFileUploading.UploadHttpFile redirect to another host not followed: {0}", url);
                         }
-                        else if (!redirectedUrls.Contains(url))
+                        else if (!redirectedUrls.Contains(targetUri.AbsoluteUri))
                         {
                             Logger.Debug("HttpFileUploading.UploadHttpFile redirect to {0}", url);
                             // The URL recorded is the one just posted, not the new target. A
                             // redirect back to any earlier URL is therefore detected as a loop.
                             redirectedUrls.Add(parameter.Url);
-                            parameter.Url = url;
+                            parameter.Url = targetUri.AbsoluteUri;
                             UploadHttpFile(parameter, redirectedUrls);
                         }
                         else
@@ -159,6 +159,7 @@ namespace AgentClient.Core.Communication
             catch (Exception exc)
             {
                 Logger.ErrorException(exc);
+                throw;
             }
             finally
             {

@@ -30,6 +30,11 @@ namespace AgentClient.Core.Communication.WebSocketType
         /// </summary>
         private Task SendTask = new Task(() => { });
 
+        /// <summary>
+        /// Guards the wait for SendTask and its reassignment, so only one SendAsync is outstanding.
+        /// </summary>
+        private readonly object sendLock = new object();
+
         public WsNew(WebSocketSetting setting)
         {
             this.setting = setting;
@@ -75,9 +80,8 @@ namespace AgentClient.Core.Communication.WebSocketType
             try
             {
                 Logger.InfoM("hash: {0}, {1}", ConnectionId(), Logger.LogCallStack());
-                // Waits until a pending send finishes before reconnecting. Locking on SendTask
-                // only helps while the field is not reassigned during the wait.
-                lock(SendTask)
+                // Waits until a pending send finishes before reconnecting.
+                lock(sendLock)
                 {
                     while(SendTask.Status != TaskStatus.Created && !SendTask.IsCompleted)
                     {
@@ -92,9 +96,11 @@ namespace AgentClient.Core.Communication.WebSocketType
                 }
 
                 var message = string.Empty;
+                var decoder = Encoding.UTF8.GetDecoder();
 
                 // Frames arrive in 1024-byte chunks and are joined in message until EndOfMessage.
-                // A UTF-8 character split across two chunks is decoded in two halves.
+                // The decoder keeps the first half of a UTF-8 character split across two chunks
+                // until the second half arrives.
                 while (clientWebSocket.State == WebSocketState.Open)
                 {
                     var buffer = new ArraySegment<byte>(new byte[1024]);
@@ -102,7 +108,8 @@ namespace AgentClient.Core.Communication.WebSocketType
 
                     var messageBytes = buffer.Skip(buffer.Offset).Take(result.Count).ToArray();
 
-                    message += Encoding.UTF8.GetString(messageBytes);
+                    var messageChars = new char[Encoding.UTF8.GetMaxCharCount(messageBytes.Length)];
+                    message += new string(messageChars, 0, decoder.GetChars(messageBytes, 0, messageBytes.Length, messageChars, 0, result.EndOfMessage));
                     if (result.EndOfMessage)
                     {
                         // Embedded NUL characters are stripped. If nothing else is left, the whole
@@ -177,12 +184,12 @@ namespace AgentClient.Core.Communication.WebSocketType
 
 
         /// <summary>
-        /// async void: callers cannot await the close, and exceptions from CloseOutputAsync are not
-        /// observed by them.
+        /// async void: callers cannot await the close, so an exception from CloseOutputAsync is
+        /// logged here.
         /// </summary>
         public async void Close()
         {
-            lock(SendTask)
+            lock(sendLock)
             {
                 if(!SendTask.IsCompleted)
                 {
@@ -190,9 +197,16 @@ namespace AgentClient.Core.Communication.WebSocketType
                 }
             }
 
-            if (clientWebSocket.State == WebSocketState.Open)
+            try
             {
-                await clientWebSocket.CloseOutputAsync(WebSocketCloseStatus.NormalClosure, string.Empty, CancellationToken.None);
+                if (clientWebSocket.State == WebSocketState.Open)
+                {
+                    await clientWebSocket.CloseOutputAsync(WebSocketCloseStatus.NormalClosure, string.Empty, CancellationToken.None);
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.ErrorException(ex, "hash: " + ConnectionId());
             }
         }
 
@@ -204,17 +218,18 @@ namespace AgentClient.Core.Communication.WebSocketType
                 {
                     var outputBuffer = new ArraySegment<byte>(Encoding.UTF8.GetBytes(data));
 
-                    lock(SendTask)
+                    // Only one SendAsync may be outstanding on a ClientWebSocket. The wait serialises
+                    // sends by polling the previous task, and the next one is set under the same lock.
+                    lock(sendLock)
                     {
                         while(SendTask.Status != TaskStatus.Created && !SendTask.IsCompleted)
                         {
                             Thread.Sleep(10);
                         }
+
+                        SendTask = clientWebSocket.SendAsync(outputBuffer, WebSocketMessageType.Text, true, CancellationToken.None);
                     }
 
-                    // Only one SendAsync may be outstanding on a ClientWebSocket. The wait above
-                    // serialises sends by polling the previous task.
-                    SendTask = clientWebSocket.SendAsync(outputBuffer, WebSocketMessageType.Text, true, CancellationToken.None);
                     await SendTask;
                     
                     if(SendTask.Exception != null)
@@ -252,6 +267,8 @@ namespace AgentClient.Core.Communication.WebSocketType
             clientWebSocket.Options.Proxy = null;
             if (setting.HasProxy)
             {                
+                clientWebSocket.Options.UseDefaultCredentials = true;
+
                 if(!string.IsNullOrEmpty(setting.ProxyUrl))
                     clientWebSocket.Options.Proxy = new WebProxy(setting.ProxyUrl, setting.ProxyPort);
                 else
