@@ -571,8 +571,8 @@ namespace AgentClient.Core.Blending
                     return;
 
                 // The current and blended sessions are swapped before the readiness checks. If the
-                // target isn't ready, the swap is undone before the method returns and
-                // ServiceSwitched is not raised.
+                // target isn't ready or the ACD still needs an agent number extension, the swap is
+                // undone before the method returns and ServiceSwitched is not raised.
                 currentSession = service == Service.OM ? (TelephonySession)this.dialerSession : this.acdSession;
                 blendedSession = currentSession != this.acdSession ? this.acdSession : this.dialerSession;
 
@@ -601,6 +601,17 @@ namespace AgentClient.Core.Blending
                         {
                             Logger.WarnM("aborted because AgentNumberExtensionRequiredException catched");
                             this.dialerSession.StopBlending(false);
+                            if (dialerSession.SoftphoneController != null)
+                            {
+                                dialerSession.SoftphoneController.Paused = false;
+                            }
+                            if (acdSession.SoftphoneController != null)
+                            {
+                                acdSession.SoftphoneController.Paused = true;
+                            }
+                            currentSession = blendedSession;
+                            blendedSession = currentSession != this.acdSession ? this.acdSession : this.dialerSession;
+                            return;
                         }
                     }
                     else
@@ -643,8 +654,7 @@ namespace AgentClient.Core.Blending
                     }
                 }
 
-                // The dialer's CurrentService is updated even after an ACD switch fell back via
-                // AgentNumberExtensionRequiredException.
+                // The dialer's CurrentService is updated only once the switch went through.
                 dialerSession.CurrentService = service;
 
                 SwitchToServiceEventArgs args = new SwitchToServiceEventArgs(service);

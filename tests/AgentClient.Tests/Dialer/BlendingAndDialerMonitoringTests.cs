@@ -8,6 +8,7 @@ namespace AgentClient.Tests.Dialer
     using AgentClient.Core.Acd;
     using AgentClient.Core.Common;
     using AgentClient.Core.Communication;
+    using AgentClient.Core.CustomEventArgs;
     using AgentClient.Core.Dialer;
     using AgentClient.Core.Dialer.CallPreview;
     using AgentClient.Core.Dialer.ToGo;
@@ -82,6 +83,30 @@ namespace AgentClient.Tests.Dialer
                 Assert.Same(acd, StandInSession.Field<TelephonySession>(blending, "currentSession"));
                 acd.Dispose();
                 dialer.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SwitchToAnAcdThatNeedsAnAgentNumberExtensionLeavesTheDialerCurrent()
+        {
+            using (var standIn = new StandInSession())
+            {
+                var port = standIn.InitData.ServerPort1;
+                var acd = (AcdSession)standIn.OpenSession(standIn.LogIn("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
+                var dialer = (DialerSession)standIn.OpenSession(standIn.LogIn("bob", "bob2", new AgentLoginRule("agent"), LicenseType.Normal,
+                    ClientInitData.Deserialize($"StandIn;1;127.0.0.1;{port};127.0.0.1;{port};;0;0;0;2;0;;;0;")), LicenseType.Normal);
+                dialer.CurrentService = Service.OM;
+                StandInSession.PumpUntil(() => acd.ReadyForService && dialer.ReadyForService && dialer.StateController.CurrentStateValue == AgentStateValue.Pause, "sessions not ready");
+                // Her station is extension based, and no extension is given yet.
+                var login = StandInSession.Field<object>(acd.Agent, "info");
+                login.GetType().GetField("currentAgentNumber", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .SetValue(login, new AgentNumber("1001", true, AgentNumberType.Phone));
+                var blending = Blending(dialer, acd, dialer);
+
+                blending.SwitchToService(Service.ACD);
+
+                Assert.Same(dialer, StandInSession.Field<TelephonySession>(blending, "currentSession"));
+                Assert.Equal(Service.OM, dialer.ConfigController.CurrentService);
             }
         }
 
@@ -187,6 +212,16 @@ namespace AgentClient.Tests.Dialer
 
                 StandInSession.PumpUntil(() => controller.CurrentConnectedAgent == null && controller.AbleToStartMonitoring, "bob still connected to alice");
             }
+        }
+
+        /// <summary>A blending controller on the sessions given, as Init leaves it once the partner is logged in.</summary>
+        private static AgentClient.Core.Blending.BlendingController Blending(TelephonySession current, AcdSession acd = null, DialerSession dialer = null)
+        {
+            var blending = new AgentClient.Core.Blending.BlendingController();
+            var blended = current == acd ? (TelephonySession)dialer : acd;
+            foreach (var (name, value) in new[] { ("acdSession", (object)acd), ("dialerSession", dialer), ("currentSession", current), ("blendedSession", blended) })
+                typeof(AgentClient.Core.Blending.BlendingController).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(blending, value);
+            return blending;
         }
 
         /// <summary>Bob logged in as supervisor, online before his session is made (its controller takes his online state then), the session ready.</summary>
