@@ -547,7 +547,8 @@ namespace AgentClient.Core.Blending
                     SwitchToService(Service.ACD, true);
                 }
 
-                acdSession.HandleSwitchToAcd(true);
+                // A switch that was blocked or failed leaves the dialer current.
+                acdSession.HandleSwitchToAcd(currentSession == acdSession);
             }
             catch (Exception e)
             {
@@ -571,8 +572,9 @@ namespace AgentClient.Core.Blending
                     return;
 
                 // The current and blended sessions are swapped before the readiness checks. If the
-                // target isn't ready or the ACD still needs an agent number extension, the swap is
-                // undone before the method returns and ServiceSwitched is not raised.
+                // target isn't ready, the ACD still needs an agent number extension or the switch
+                // fails, the swap is undone before the method returns and ServiceSwitched is not
+                // raised.
                 currentSession = service == Service.OM ? (TelephonySession)this.dialerSession : this.acdSession;
                 blendedSession = currentSession != this.acdSession ? this.acdSession : this.dialerSession;
 
@@ -665,6 +667,8 @@ namespace AgentClient.Core.Blending
             catch (Exception e)
             {
                 Logger.ErrorException(e, null);
+                currentSession = service == Service.OM ? (TelephonySession)this.acdSession : this.dialerSession;
+                blendedSession = currentSession != this.acdSession ? this.acdSession : this.dialerSession;
             }
             finally
             {

@@ -111,6 +111,29 @@ namespace AgentClient.Tests.Dialer
         }
 
         [Fact]
+        public void ForcedSwitchToAnAcdNotReadyForServiceIsAnsweredAsFailed()
+        {
+            using (var standIn = new StandInSession())
+            {
+                var log = standIn.CaptureConsole();
+                // Just opened: the session is ready for service only once this thread has pumped its configuration in.
+                var acd = (AcdSession)standIn.OpenSession(standIn.LogIn("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
+                var dialerAgent = new DialerAgent();
+                dialerAgent.Init(ClientInitData.Deserialize("StandIn;1;127.0.0.1;1;127.0.0.1;1;;0;0;0;2;0;;;0"));
+                var dialer = new DialerSession(dialerAgent, LicenseType.Normal);
+                var blending = Blending(dialer, acd, dialer);
+                Assert.False(acd.ReadyForService);
+
+                typeof(AgentClient.Core.Blending.BlendingController).GetMethod("HandleSwitchToAcd", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(blending, new object[] { acd.Agent, null });
+
+                StandInSession.PumpUntil(() => log.ToString().Contains("<- ForceSwitchToACDReceived"), "the forced switch not answered");
+                Assert.Contains("<- ForceSwitchToACDReceived 101|0", log.ToString());
+                dialer.Dispose();
+            }
+        }
+
+        [Fact]
         public void SupervisorMonitoringTheAgentsDialerSessionSeesHerStateAndCampaign()
         {
             using (var standIn = new StandInSession(Service.OM))
