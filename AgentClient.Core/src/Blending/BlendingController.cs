@@ -1017,8 +1017,7 @@ namespace AgentClient.Core.Blending
                         }
                     }
                 }
-
-                if (pipeMessage.CurrentState == ActiveState.free)
+                else if (pipeMessage.CurrentState == ActiveState.free)
                 {
                     // A free message restores readiness only after a pipe-caused pause, and it
                     // resets the flag either way.

@@ -134,6 +134,42 @@ namespace AgentClient.Tests.Dialer
         }
 
         [Fact]
+        public void PipePauseForAPartnerFreeInTheDialerIsEndedWhenThePartnerIsFreeAtTheAcd()
+        {
+            var data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            try
+            {
+                using (var standIn = new StandInSession())
+                {
+                    // A customer whose breaks need no reason: the pipe's pause is an uncoded one.
+                    foreach (var file in Directory.GetFiles(standIn.Server.DataFolder, "*.txt"))
+                        File.WriteAllLines(Path.Combine(data, Path.GetFileName(file)), File.ReadAllLines(file).Select(l => l == "breaks 1 1" ? "breaks 1 0" : l));
+                    standIn.Server.DataFolder = data;
+                    var acd = (AcdSession)standIn.OpenSession(standIn.LogIn("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
+                    StandInSession.PumpUntil(() => acd.ReadyForService, "session not ready");
+                    var controller = acd.StateController;
+                    controller.LoginAcd(false);
+                    StandInSession.PumpUntil(() => controller.AbleToSetReady, "Bereit not offered");
+                    controller.SetReady(false);
+                    StandInSession.PumpUntil(() => controller.GetCurrentState().Value == ExtendedStateValues.Free, "not ready");
+                    var blending = Blending(acd);
+                    var pipeMessage = typeof(AgentClient.Core.Blending.BlendingController).GetMethod("HandlePipeMessage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+                    // Customer 1, agent 101: in the dialer (2) and free (1), then at the ACD (1) and free.
+                    pipeMessage.Invoke(blending, new object[] { null, new StringEventArgs("1;101;2;1") });
+                    StandInSession.PumpUntil(() => controller.GetCurrentState().Value == ExtendedStateValues.Pause, "no pause while the partner is in the dialer");
+                    pipeMessage.Invoke(blending, new object[] { null, new StringEventArgs("1;101;1;1") });
+
+                    StandInSession.PumpUntil(() => controller.GetCurrentState().Value == ExtendedStateValues.Free, "not ready again once the partner is free at the ACD");
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
+            }
+        }
+
+        [Fact]
         public void SupervisorMonitoringTheAgentsDialerSessionSeesHerStateAndCampaign()
         {
             using (var standIn = new StandInSession(Service.OM))
