@@ -1005,15 +1005,16 @@ namespace AgentClient.Core.Blending
                     }
                     if (currentSession is DialerSession)
                     {
-                        // Dialer pauses look up break reasons in the ACD session's config.
-                        BreakReason breakReason = AcdSession.ConfigController.SelectAbleBreakReasons.FirstOrDefault(br => br.ItemId == dialerSession.PipeCode);
+                        // Dialer pauses look up break reasons in the ACD session's config. A dialer
+                        // logged in without blending partner has none and takes an uncoded pause.
+                        BreakReason breakReason = AcdSession?.ConfigController.SelectAbleBreakReasons.FirstOrDefault(br => br.ItemId == ((DialerSession)currentSession).PipeCode);
                         if (breakReason != null)
                         {
-                            dialerSession.StateController.StartPause(breakReason);
+                            ((DialerSession)currentSession).StateController.StartPause(breakReason);
                         }
                         else
                         {
-                            dialerSession.StateController.StartPause();
+                            ((DialerSession)currentSession).StateController.StartPause();
                         }
                     }
                 }

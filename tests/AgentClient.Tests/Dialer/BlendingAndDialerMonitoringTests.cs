@@ -170,6 +170,27 @@ namespace AgentClient.Tests.Dialer
         }
 
         [Fact]
+        public void PipeMessageOfABusyPartnerPausesADialerLoggedInWithoutBlendingPartner()
+        {
+            using (var standIn = new StandInSession(Service.OM))
+            {
+                var dialer = (DialerSession)standIn.OpenSession(standIn.LogIn("bob", "bob2", new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
+                dialer.CurrentService = Service.OM;
+                StandInSession.PumpUntil(() => dialer.ReadyForService && dialer.StateController.AbleToMakeOutDial, "Einbuchen not offered");
+                dialer.StateController.MakeOutDial();
+                StandInSession.PumpUntil(() => dialer.StateController.CurrentStateValue != AgentStateValue.Pause, "not booked in");
+                // As Init leaves it for a session with no blending partner: the session current, no partner.
+                var blending = Blending(dialer);
+
+                // Customer 1, agent 102: at the ACD (1) and busy (2).
+                typeof(AgentClient.Core.Blending.BlendingController).GetMethod("HandlePipeMessage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(blending, new object[] { null, new StringEventArgs("1;102;1;2") });
+
+                StandInSession.PumpUntil(() => dialer.StateController.CurrentStateValue == AgentStateValue.Pause, "no pause while the partner is busy");
+            }
+        }
+
+        [Fact]
         public void SupervisorMonitoringTheAgentsDialerSessionSeesHerStateAndCampaign()
         {
             using (var standIn = new StandInSession(Service.OM))
