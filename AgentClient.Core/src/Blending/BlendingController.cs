@@ -547,7 +547,8 @@ namespace AgentClient.Core.Blending
                     SwitchToService(Service.ACD, true);
                 }
 
-                acdSession.HandleSwitchToAcd(true);
+                // A switch that was blocked or failed leaves the dialer current.
+                acdSession.HandleSwitchToAcd(currentSession == acdSession);
             }
             catch (Exception e)
             {
@@ -571,8 +572,9 @@ namespace AgentClient.Core.Blending
                     return;
 
                 // The current and blended sessions are swapped before the readiness checks. If the
-                // target isn't ready, the swap is undone before the method returns and
-                // ServiceSwitched is not raised.
+                // target isn't ready, the ACD still needs an agent number extension or the switch
+                // fails, the swap is undone before the method returns and ServiceSwitched is not
+                // raised.
                 currentSession = service == Service.OM ? (TelephonySession)this.dialerSession : this.acdSession;
                 blendedSession = currentSession != this.acdSession ? this.acdSession : this.dialerSession;
 
@@ -601,6 +603,17 @@ namespace AgentClient.Core.Blending
                         {
                             Logger.WarnM("aborted because AgentNumberExtensionRequiredException catched");
                             this.dialerSession.StopBlending(false);
+                            if (dialerSession.SoftphoneController != null)
+                            {
+                                dialerSession.SoftphoneController.Paused = false;
+                            }
+                            if (acdSession.SoftphoneController != null)
+                            {
+                                acdSession.SoftphoneController.Paused = true;
+                            }
+                            currentSession = blendedSession;
+                            blendedSession = currentSession != this.acdSession ? this.acdSession : this.dialerSession;
+                            return;
                         }
                     }
                     else
@@ -643,8 +656,7 @@ namespace AgentClient.Core.Blending
                     }
                 }
 
-                // The dialer's CurrentService is updated even after an ACD switch fell back via
-                // AgentNumberExtensionRequiredException.
+                // The dialer's CurrentService is updated only once the switch went through.
                 dialerSession.CurrentService = service;
 
                 SwitchToServiceEventArgs args = new SwitchToServiceEventArgs(service);
@@ -655,6 +667,8 @@ namespace AgentClient.Core.Blending
             catch (Exception e)
             {
                 Logger.ErrorException(e, null);
+                currentSession = service == Service.OM ? (TelephonySession)this.acdSession : this.dialerSession;
+                blendedSession = currentSession != this.acdSession ? this.acdSession : this.dialerSession;
             }
             finally
             {
@@ -991,20 +1005,20 @@ namespace AgentClient.Core.Blending
                     }
                     if (currentSession is DialerSession)
                     {
-                        // Dialer pauses look up break reasons in the ACD session's config.
-                        BreakReason breakReason = AcdSession.ConfigController.SelectAbleBreakReasons.FirstOrDefault(br => br.ItemId == dialerSession.PipeCode);
+                        // Dialer pauses look up break reasons in the ACD session's config. A dialer
+                        // logged in without blending partner has none and takes an uncoded pause.
+                        BreakReason breakReason = AcdSession?.ConfigController.SelectAbleBreakReasons.FirstOrDefault(br => br.ItemId == ((DialerSession)currentSession).PipeCode);
                         if (breakReason != null)
                         {
-                            dialerSession.StateController.StartPause(breakReason);
+                            ((DialerSession)currentSession).StateController.StartPause(breakReason);
                         }
                         else
                         {
-                            dialerSession.StateController.StartPause();
+                            ((DialerSession)currentSession).StateController.StartPause();
                         }
                     }
                 }
-
-                if (pipeMessage.CurrentState == ActiveState.free)
+                else if (pipeMessage.CurrentState == ActiveState.free)
                 {
                     // A free message restores readiness only after a pipe-caused pause, and it
                     // resets the flag either way.

@@ -8,6 +8,7 @@ namespace AgentClient.Tests.Dialer
     using AgentClient.Core.Acd;
     using AgentClient.Core.Common;
     using AgentClient.Core.Communication;
+    using AgentClient.Core.CustomEventArgs;
     using AgentClient.Core.Dialer;
     using AgentClient.Core.Dialer.CallPreview;
     using AgentClient.Core.Dialer.ToGo;
@@ -82,6 +83,110 @@ namespace AgentClient.Tests.Dialer
                 Assert.Same(acd, StandInSession.Field<TelephonySession>(blending, "currentSession"));
                 acd.Dispose();
                 dialer.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SwitchToAnAcdThatNeedsAnAgentNumberExtensionLeavesTheDialerCurrent()
+        {
+            using (var standIn = new StandInSession())
+            {
+                var port = standIn.InitData.ServerPort1;
+                var acd = (AcdSession)standIn.OpenSession(standIn.LogIn("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
+                var dialer = (DialerSession)standIn.OpenSession(standIn.LogIn("bob", "bob2", new AgentLoginRule("agent"), LicenseType.Normal,
+                    ClientInitData.Deserialize($"StandIn;1;127.0.0.1;{port};127.0.0.1;{port};;0;0;0;2;0;;;0;")), LicenseType.Normal);
+                dialer.CurrentService = Service.OM;
+                StandInSession.PumpUntil(() => acd.ReadyForService && dialer.ReadyForService && dialer.StateController.CurrentStateValue == AgentStateValue.Pause, "sessions not ready");
+                // Her station is extension based, and no extension is given yet.
+                var login = StandInSession.Field<object>(acd.Agent, "info");
+                login.GetType().GetField("currentAgentNumber", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .SetValue(login, new AgentNumber("1001", true, AgentNumberType.Phone));
+                var blending = Blending(dialer, acd, dialer);
+
+                blending.SwitchToService(Service.ACD);
+
+                Assert.Same(dialer, StandInSession.Field<TelephonySession>(blending, "currentSession"));
+                Assert.Equal(Service.OM, dialer.ConfigController.CurrentService);
+            }
+        }
+
+        [Fact]
+        public void ForcedSwitchToAnAcdNotReadyForServiceIsAnsweredAsFailed()
+        {
+            using (var standIn = new StandInSession())
+            {
+                var log = standIn.CaptureConsole();
+                // Just opened: the session is ready for service only once this thread has pumped its configuration in.
+                var acd = (AcdSession)standIn.OpenSession(standIn.LogIn("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
+                var dialerAgent = new DialerAgent();
+                dialerAgent.Init(ClientInitData.Deserialize("StandIn;1;127.0.0.1;1;127.0.0.1;1;;0;0;0;2;0;;;0"));
+                var dialer = new DialerSession(dialerAgent, LicenseType.Normal);
+                var blending = Blending(dialer, acd, dialer);
+                Assert.False(acd.ReadyForService);
+
+                typeof(AgentClient.Core.Blending.BlendingController).GetMethod("HandleSwitchToAcd", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(blending, new object[] { acd.Agent, null });
+
+                StandInSession.PumpUntil(() => log.ToString().Contains("<- ForceSwitchToACDReceived"), "the forced switch not answered");
+                Assert.Contains("<- ForceSwitchToACDReceived 101|0", log.ToString());
+                dialer.Dispose();
+            }
+        }
+
+        [Fact]
+        public void PipePauseForAPartnerFreeInTheDialerIsEndedWhenThePartnerIsFreeAtTheAcd()
+        {
+            var data = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            try
+            {
+                using (var standIn = new StandInSession())
+                {
+                    // A customer whose breaks need no reason: the pipe's pause is an uncoded one.
+                    foreach (var file in Directory.GetFiles(standIn.Server.DataFolder, "*.txt"))
+                        File.WriteAllLines(Path.Combine(data, Path.GetFileName(file)), File.ReadAllLines(file).Select(l => l == "breaks 1 1" ? "breaks 1 0" : l));
+                    standIn.Server.DataFolder = data;
+                    var acd = (AcdSession)standIn.OpenSession(standIn.LogIn("alice", "alice1", new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
+                    StandInSession.PumpUntil(() => acd.ReadyForService, "session not ready");
+                    var controller = acd.StateController;
+                    controller.LoginAcd(false);
+                    StandInSession.PumpUntil(() => controller.AbleToSetReady, "Bereit not offered");
+                    controller.SetReady(false);
+                    StandInSession.PumpUntil(() => controller.GetCurrentState().Value == ExtendedStateValues.Free, "not ready");
+                    var blending = Blending(acd);
+                    var pipeMessage = typeof(AgentClient.Core.Blending.BlendingController).GetMethod("HandlePipeMessage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+                    // Customer 1, agent 101: in the dialer (2) and free (1), then at the ACD (1) and free.
+                    pipeMessage.Invoke(blending, new object[] { null, new StringEventArgs("1;101;2;1") });
+                    StandInSession.PumpUntil(() => controller.GetCurrentState().Value == ExtendedStateValues.Pause, "no pause while the partner is in the dialer");
+                    pipeMessage.Invoke(blending, new object[] { null, new StringEventArgs("1;101;1;1") });
+
+                    StandInSession.PumpUntil(() => controller.GetCurrentState().Value == ExtendedStateValues.Free, "not ready again once the partner is free at the ACD");
+                }
+            }
+            finally
+            {
+                Directory.Delete(data, true);
+            }
+        }
+
+        [Fact]
+        public void PipeMessageOfABusyPartnerPausesADialerLoggedInWithoutBlendingPartner()
+        {
+            using (var standIn = new StandInSession(Service.OM))
+            {
+                var dialer = (DialerSession)standIn.OpenSession(standIn.LogIn("bob", "bob2", new AgentLoginRule("agent"), LicenseType.Normal), LicenseType.Normal);
+                dialer.CurrentService = Service.OM;
+                StandInSession.PumpUntil(() => dialer.ReadyForService && dialer.StateController.AbleToMakeOutDial, "Einbuchen not offered");
+                dialer.StateController.MakeOutDial();
+                StandInSession.PumpUntil(() => dialer.StateController.CurrentStateValue != AgentStateValue.Pause, "not booked in");
+                // As Init leaves it for a session with no blending partner: the session current, no partner.
+                var blending = Blending(dialer);
+
+                // Customer 1, agent 102: at the ACD (1) and busy (2).
+                typeof(AgentClient.Core.Blending.BlendingController).GetMethod("HandlePipeMessage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(blending, new object[] { null, new StringEventArgs("1;102;1;2") });
+
+                StandInSession.PumpUntil(() => dialer.StateController.CurrentStateValue == AgentStateValue.Pause, "no pause while the partner is busy");
             }
         }
 
@@ -187,6 +292,16 @@ namespace AgentClient.Tests.Dialer
 
                 StandInSession.PumpUntil(() => controller.CurrentConnectedAgent == null && controller.AbleToStartMonitoring, "bob still connected to alice");
             }
+        }
+
+        /// <summary>A blending controller on the sessions given, as Init leaves it once the partner is logged in.</summary>
+        private static AgentClient.Core.Blending.BlendingController Blending(TelephonySession current, AcdSession acd = null, DialerSession dialer = null)
+        {
+            var blending = new AgentClient.Core.Blending.BlendingController();
+            var blended = current == acd ? (TelephonySession)dialer : acd;
+            foreach (var (name, value) in new[] { ("acdSession", (object)acd), ("dialerSession", dialer), ("currentSession", current), ("blendedSession", blended) })
+                typeof(AgentClient.Core.Blending.BlendingController).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(blending, value);
+            return blending;
         }
 
         /// <summary>Bob logged in as supervisor, online before his session is made (its controller takes his online state then), the session ready.</summary>
