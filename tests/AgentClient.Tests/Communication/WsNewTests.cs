@@ -19,17 +19,19 @@ namespace AgentClient.Tests.Communication
     public class WsNewTests
     {
         [Fact]
-        public void AMessageThatFailsToParseDoesNotSpoilTheNextOne()
+        public void AMessageThatFailsToParseDoesNotSpoilTheNextOneWhoseCharacterIsSplitAcrossTwoChunks()
         {
             var port = TapiLineTests.FreePort();
             var listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             var socket = new WsNew(new WebSocketSetting("ws://127.0.0.1:" + port + "/"));
             uint received = 0;
+            string content = null;
             var arrived = new ManualResetEventSlim();
             socket.OnMessage += (sender, args) =>
             {
                 received = args.MessageId;
+                content = args.MessageContent;
                 arrived.Set();
             };
             try
@@ -40,61 +42,22 @@ namespace AgentClient.Tests.Communication
                 using (var client = accepted.Result)
                 {
                     var stream = Handshake(client);
-                    foreach (var text in new[] { "no message", "{\"Type\":7,\"Version\":23,\"Id\":1,\"Flags\":0,\"Data\":[\"1\"]}" })
-                    {
-                        var payload = Encoding.UTF8.GetBytes(text);
-                        stream.Write(new byte[] { 0x81, (byte)payload.Length }, 0, 2);
-                        stream.Write(payload, 0, payload.Length);
-                    }
-
-                    Assert.True(arrived.Wait(5000), "the second message was not delivered");
-                    Assert.Equal(7u, received);
-
-                    // Closed while the server's end is still open, whose close frame is awaited before
-                    // that end goes, so the close does not meet an aborted link.
-                    socket.Close();
-                    stream.ReadTimeout = 5000;
-                    stream.ReadByte();
-                }
-            }
-            finally
-            {
-                listener.Stop();
-            }
-        }
-
-        [Fact]
-        public void ACharacterSplitAcrossTwoChunksIsKept()
-        {
-            var port = TapiLineTests.FreePort();
-            var listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
-            var socket = new WsNew(new WebSocketSetting("ws://127.0.0.1:" + port + "/"));
-            string received = null;
-            var arrived = new ManualResetEventSlim();
-            socket.OnMessage += (sender, args) =>
-            {
-                received = args.MessageContent;
-                arrived.Set();
-            };
-            try
-            {
-                socket.Start();
-                var accepted = listener.AcceptTcpClientAsync();
-                Assert.True(accepted.Wait(5000), "the client did not connect");
-                using (var client = accepted.Result)
-                {
-                    var stream = Handshake(client);
+                    var payload = Encoding.UTF8.GetBytes("no message");
+                    stream.Write(new byte[] { 0x81, (byte)payload.Length }, 0, 2);
+                    stream.Write(payload, 0, payload.Length);
                     // The link reads 1024 bytes at a time: the two bytes of the umlaut are bytes 1024 and 1025.
                     const string head = "{\"Type\":7,\"Version\":23,\"Id\":1,\"Flags\":0,\"Data\":[\"";
                     var text = new string('a', 1023 - head.Length) + "\u00e4b";
-                    var payload = Encoding.UTF8.GetBytes(head + text + "\"]}");
+                    payload = Encoding.UTF8.GetBytes(head + text + "\"]}");
                     var frame = new byte[] { 0x81, 126, (byte)(payload.Length >> 8), (byte)payload.Length }.Concat(payload).ToArray();
                     stream.Write(frame, 0, frame.Length);
 
-                    Assert.True(arrived.Wait(5000), "the message was not delivered");
-                    Assert.Equal(text, received);
+                    Assert.True(arrived.Wait(5000), "the second message was not delivered");
+                    Assert.Equal(7u, received);
+                    Assert.Equal(text, content);
 
+                    // Closed while the server's end is still open, whose close frame is awaited before
+                    // that end goes, so the close does not meet an aborted link.
                     socket.Close();
                     stream.ReadTimeout = 5000;
                     stream.ReadByte();
