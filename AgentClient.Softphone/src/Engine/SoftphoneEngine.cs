@@ -241,19 +241,7 @@ namespace AgentClient.Softphone.Engine
             if (SpokesMajor == 2)
             {
                 // unsubscribe from device status events
-                spokes2.ButtonPress -= HeadsetButtonPressed2;
-                spokes2.MuteChanged -= HeadsetMuteChanged;
-                spokes2.PutOn -= DevicePutOn;
-                spokes2.TakenOff -= DeviceTakenOff;
-                spokes2.Near -= HeadsetProximityNear;
-                spokes2.Far -= HeadsetProximityFar;
-                spokes2.InRange -= HeadsetProximityInRange;
-                spokes2.OutOfRange -= HeadsetProximityOutOfRange;
-                spokes2.Docked -= DeviceDocked;
-                spokes2.UnDocked -= DeviceUnDocked;
-                spokes2.Attached -= PlantronicsDeviceAttached;
-                spokes2.Detached -= PlantronicsDeviceDetached;
-                spokes2.CapabilitiesChanged -= PlantronicsDeviceCapabilitiesChanged;
+                DeregisterSpokes2Handler();
                 spokes3.CapabilitiesChanged -= PlantronicsDeviceCapabilitiesChanged;
 
                 // disconnect
@@ -263,19 +251,7 @@ namespace AgentClient.Softphone.Engine
             else
             {
                 // unsubscribe from device status events
-                spokes3.ButtonPress -= HeadsetButtonPressed3;
-                spokes3.MuteChanged -= HeadsetMuteChanged3;
-                spokes3.PutOn -= DevicePutOn;
-                spokes3.TakenOff -= DeviceTakenOff;
-                spokes3.Near -= HeadsetProximityNear;
-                spokes3.Far -= HeadsetProximityFar;
-                spokes3.InRange -= HeadsetProximityInRange;
-                spokes3.OutOfRange -= HeadsetProximityOutOfRange;
-                spokes3.Docked -= DeviceDocked;
-                spokes3.UnDocked -= DeviceUnDocked;
-                spokes3.Attached -= PlantronicsDeviceAttached3;
-                spokes3.Detached -= PlantronicsDeviceDetached;
-                spokes3.CapabilitiesChanged -= PlantronicsDeviceCapabilitiesChanged;
+                DeregisterSpokes3Handler();
                 spokes2.CapabilitiesChanged -= PlantronicsDeviceCapabilitiesChanged;
 
                 // disconnect
