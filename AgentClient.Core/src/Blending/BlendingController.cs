@@ -1003,18 +1003,18 @@ namespace AgentClient.Core.Blending
                             ((AcdSession)currentSession).StateController.StartUncodedPause(true);
                         }
                     }
-                    if (currentSession is DialerSession)
+                    if (currentSession is DialerSession currentDialerSession)
                     {
                         // Dialer pauses look up break reasons in the ACD session's config. A dialer
                         // logged in without blending partner has none and takes an uncoded pause.
-                        BreakReason breakReason = AcdSession?.ConfigController.SelectAbleBreakReasons.FirstOrDefault(br => br.ItemId == ((DialerSession)currentSession).PipeCode);
+                        BreakReason breakReason = AcdSession?.ConfigController.SelectAbleBreakReasons.FirstOrDefault(br => br.ItemId == currentDialerSession.PipeCode);
                         if (breakReason != null)
                         {
-                            ((DialerSession)currentSession).StateController.StartPause(breakReason);
+                            currentDialerSession.StateController.StartPause(breakReason);
                         }
                         else
                         {
-                            ((DialerSession)currentSession).StateController.StartPause();
+                            currentDialerSession.StateController.StartPause();
                         }
                     }
                 }
