@@ -74,9 +74,7 @@ namespace AgentClient.Tests.Dialer
                 dialerAgent.Init(ClientInitData.Deserialize("StandIn;1;127.0.0.1;1;127.0.0.1;1;;0;0;0;2;0;;;0"));
                 var acd = new AcdSession(acdAgent, LicenseType.Normal);
                 var dialer = new DialerSession(dialerAgent, LicenseType.Normal);
-                var blending = new AgentClient.Core.Blending.BlendingController();
-                foreach (var (name, value) in new[] { ("acdSession", (object)acd), ("dialerSession", dialer), ("currentSession", acd), ("blendedSession", dialer) })
-                    typeof(AgentClient.Core.Blending.BlendingController).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(blending, value);
+                var blending = Blending(acd, acd, dialer);
 
                 blending.SwitchToService(Service.OM);
 
